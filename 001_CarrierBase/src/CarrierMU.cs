@@ -21,7 +21,7 @@ using System.Drawing;
 using System.Data;
 using System.Threading;
 using System.Xml.Serialization;
-using GARVENEX.LOGGER.log4net;
+using GARVENEX.CommonFunction;
 
 using Carrier.DB;
 using Newtonsoft.Json.Linq;

@@ -10,7 +10,7 @@ using System.Management;
 using System.Text.RegularExpressions;
 using System.Configuration;
 using System.Management.Instrumentation;
-using GARVENEX.LOGGER.log4net;
+using GARVENEX.CommonFunction;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Carrier.DB;
@@ -712,7 +712,7 @@ namespace Carrier.Base
                 catch (Exception ex)
                 {
 
-                    GARVENEX.LOGGER.log4net.Logger.Info("getChinaPay---setGARVENEXChinaPay第一次请求错误：" + ex.Message +
+                    GARVENEX.CommonFunction.Logger.Info("getChinaPay---setGARVENEXChinaPay第一次请求错误：" + ex.Message +
                         ex.Source + ex.StackTrace);
                     try
                     {
@@ -724,7 +724,7 @@ namespace Carrier.Base
                     }
                     catch (Exception ex2)
                     {
-                        GARVENEX.LOGGER.log4net.Logger.Info("getChinaPay---setGARVENEXChinaPay第二次请求错误：" + ex2.Message +
+                        GARVENEX.CommonFunction.Logger.Info("getChinaPay---setGARVENEXChinaPay第二次请求错误：" + ex2.Message +
                             ex2.Source + ex2.StackTrace);
                         ss = serice.setGARVENEXChinaPayByPlatForm(strVersion, strMerId, strOrdId, strGateId, strPriv1, strTransAmt, strCuryId,
                              strTransDate, strTransType, strBgRetUrl, strPageRetUrl, strChkValue, ChinaPayUrl, plainText, certSerial,
@@ -735,7 +735,7 @@ namespace Carrier.Base
                 }
 
 
-                GARVENEX.LOGGER.log4net.Logger.Info("getChinaPay---支付返回" + ss);
+                GARVENEX.CommonFunction.Logger.Info("getChinaPay---支付返回" + ss);
 
 
                 XmlDocument doc = new XmlDocument();
@@ -766,7 +766,7 @@ namespace Carrier.Base
             catch (Exception ex)
             {
                 errMsg = "PNR：" + strpnrNO + "支付失败";
-                GARVENEX.LOGGER.log4net.Logger.Info("getChinaPay---错误" + ex.Message + ex.StackTrace + ex.Source);
+                GARVENEX.CommonFunction.Logger.Info("getChinaPay---错误" + ex.Message + ex.StackTrace + ex.Source);
                 return RET_CODE.UNKNOWN_ERROR;
             }
 

@@ -252,19 +252,19 @@ namespace GARVENEX.MISATOR
                 {
                     if (xntmp.InnerText.ToUpper() == "TRUE")
                     {
-                        GARVENEX.LOGGER.log4net.Logger.Info("[" + orderno + "]解锁订单成功");
+                        GARVENEX.CommonFunction.Logger.Info("[" + orderno + "]解锁订单成功");
                         return true;
                     }
                     else
                     {
-                        GARVENEX.LOGGER.log4net.Logger.Info("[" + orderno + "]解锁订单失败：" + str);
+                        GARVENEX.CommonFunction.Logger.Info("[" + orderno + "]解锁订单失败：" + str);
                         return false;
                     }
                 }
             }
             catch
             {
-                GARVENEX.LOGGER.log4net.Logger.Info("[" + orderno + "]解锁订单异常：" + str);
+                GARVENEX.CommonFunction.Logger.Info("[" + orderno + "]解锁订单异常：" + str);
                 return false;
             }
         }

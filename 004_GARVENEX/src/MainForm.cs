@@ -14,7 +14,7 @@ using static GARVENEX.CommonObject.InfoCache;
 using GARVENEX.CommonObject.Control;
 using System.Runtime.InteropServices;
 using GARVENEX.GARVENEXEtermControls;
-using GARVENEX.LOGGER.log4net;
+using GARVENEX.CommonFunction;
 using GARVENEX.CommandQuery.Controls;
 using GARVENEX.Other;
 using GARVENEX.CarrierClass;

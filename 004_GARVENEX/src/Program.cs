@@ -31,7 +31,7 @@ namespace GARVENEX
                 }
                 catch(Exception ex)
                 {
-                    LOGGER.log4net.Logger.Error("系统发生异常，上层托管出现未处理异常，导致未正常关闭！错误信息：" + ex);
+                    CommonFunction.Logger.Error("系统发生异常，上层托管出现未处理异常，导致未正常关闭！错误信息：" + ex);
                 }
             }
             else
@@ -46,7 +46,7 @@ namespace GARVENEX
         /// <param name="e"></param>
         private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs e)
         {
-            LOGGER.log4net.Logger.Error("应用程序发生异常：" + e.Exception);
+            CommonFunction.Logger.Error("应用程序发生异常：" + e.Exception);
             string errorMsg = e.Exception is ApplicationException ? e.Exception.Message : "系统运行发生异常";
             MyMessageBox.Show(errorMsg, "票据处理系统");
         }

@@ -49,7 +49,7 @@ namespace GARVENEX.CommonObject
                 }
                 catch (Exception ex)
                 {
-                    GARVENEX.LOGGER.log4net.Logger.Info("执行改变事件时出错" + ex.ToString());
+                    GARVENEX.CommonFunction.Logger.Info("执行改变事件时出错" + ex.ToString());
                 }
             }
         }

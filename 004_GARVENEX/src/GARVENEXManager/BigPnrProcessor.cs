@@ -12,7 +12,7 @@ using GARVENEX.CommonObject.Objects;
 using System.Text;
 
 using Newtonsoft.Json.Linq;
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 using GARVENEX.CommonObject.Enums;
 using GARVENEX.AirLineB2B.OP;
 

@@ -868,7 +868,7 @@ namespace GARVENEX.GARVENEXManager
                                     }
                                     catch (Exception ee)
                                     {
-                                        GARVENEX.LOGGER.log4net.Logger.Info("自动出票失败：" + ee.Message);
+                                        GARVENEX.CommonFunction.Logger.Info("自动出票失败：" + ee.Message);
                                     }
                                 }
                                 else
@@ -1186,7 +1186,7 @@ namespace GARVENEX.GARVENEXManager
             catch (Exception ee)
             {
                 MyMessageBox.Show(ee.Message);
-                GARVENEX.LOGGER.log4net.Logger.Info(ee.ToString());
+                GARVENEX.CommonFunction.Logger.Info(ee.ToString());
             }
             finally
             {

@@ -5,7 +5,7 @@ using DalbeRix;
 using GARVENEX.BaseEtermConnector;
 using GARVENEX.BaseEtermConnector.Exception;
 using GARVENEX.GARVENEXManager.Exception;
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 using System.Runtime.CompilerServices;
 
 namespace GARVENEX.GARVENEXManager

@@ -16,7 +16,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARVENEX.GARVENEXSetting.Exception;
 using GARVENEX.GARVENEXSetting.OP;
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 
 
 namespace GARVENEX.GARVENEXSetting

@@ -1,5 +1,5 @@
 using GARVENEX.CarrierClass;
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 

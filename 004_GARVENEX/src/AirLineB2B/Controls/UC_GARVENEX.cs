@@ -5,7 +5,7 @@ using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;
 using GARVENEX.CommonObject.Objects;
 using GARVENEX.GARVENEXManager;
-using GARVENEX.LOGGER;
+using GARVENEX.CommonFunction;
 using GARVENEX.Properties;
 using System;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using GARVENEX.LOGGER;
+using GARVENEX.CommonFunction;
 using DalbeRix;
 using DalbeRix.Object;
 using GARVENEX.CommonObject.Control;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using GARVENEX.CommonObject.Enum;
-using GARVENEX.CommonObject.Config;
+using static GARVENEX.CommonObject.Config;
 using GARVENEX.CommonObject.CommonObject.Flight;
 namespace GARVENEX.CommonObject.Objects
 {
@@ -55,7 +55,7 @@ namespace GARVENEX.CommonObject.Objects
             // passes, so both are stripped whichever comes first.
             avInfo = avInfo.Trim(new char[] { (char)16 }).Trim();
             //去掉结尾的no more output非航班信息（如航班有供应商代码的信息）。
-            avInfo = avInfo.TrimEnd(Config.Config.formatEnd);
+            avInfo = avInfo.TrimEnd(Config.formatEnd);
             avInfo = avInfo.Replace((char)TeminalChar.CharacterReturn, (char)TeminalChar.SpaceShift);
             // After this line every newline becomes '\r'. The AVH splitter looks for "\n<", so
             // extension info is only split off when it is present in some other form.

@@ -1,6 +1,6 @@
-using GARVENEX.CommonObject.Config;
+using static GARVENEX.CommonObject.Config;
 using GARVENEX.CommonObject.CommonObject.Flight;
-using GARVENEX.LOGGER;
+using GARVENEX.CommonFunction;
 using System;
 using System.Collections.Generic;
 using System.Text.RegularExpressions;
@@ -55,8 +55,8 @@ namespace GARVENEX.CommonObject.Objects
                 result.extendInfo = extendIndoSplit[1];
             }
             //处理航班汇总信息，子舱位相关信息
-            avInfo = avInfo.Replace(Config.Config.etermRedStart, "");
-            avInfo = avInfo.Replace(Config.Config.etermRedEnd, "");
+            avInfo = avInfo.Replace(Config.etermRedStart, "");
+            avInfo = avInfo.Replace(Config.etermRedEnd, "");
             // The first ">"-separated piece is the summary line; an empty reply makes info[0]
             // throw, which the catch below wraps.
             string[] info = avInfo.Split(Convert.ToChar(">"), StringSplitOptions.RemoveEmptyEntries);

@@ -1,7 +1,7 @@
 using System;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.Enums;
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 using System.Text.RegularExpressions;
 
 using GARVENEX.CommonFunction;

@@ -10,9 +10,9 @@ namespace GARVENEX.GARVENEXSetting.Controls
     using GARVENEX.CommonObject;
     using GARVENEX.CommonObject.BaseObj;
     using GARVENEX.CommonObject.Control;
-    using GARVENEX.CommonObject.InfoCache;
+    using static GARVENEX.CommonObject.InfoCache;
     using GARVENEX.CommonObject.Interface;
-    using GARVENEX.LOGGER.log4net;
+    using GARVENEX.CommonFunction;
     using GARVENEX.Properties;
     public class UC_CreditContract : FHBaseUserControl, IControlReset
     {

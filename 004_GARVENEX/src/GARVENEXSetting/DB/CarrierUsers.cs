@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using GARVENEX.DBObject;
 using DalbeRix;
-using DalbeRix.DBManager;
+using DalbeRix;
 using GARVENEX.CarrierAttributeManager;
-using GARVENEX.Logger;
+using GARVENEX.CommonFunction;
 using GARVENEX.CarrierLoader;
 
 namespace GARVENEX.GARVENEXSetting.DB

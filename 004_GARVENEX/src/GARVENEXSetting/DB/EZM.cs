@@ -5,7 +5,7 @@ using GARVENEX.DBObject;
 using DalbeRix;
 using DalbeRix.Exception;
 using GARVENEX.GARVENEXSetting.Exception;
-using DalbeRix.DBManager;
+using DalbeRix;
 using GARVENEX.CommonFunction;
 using GARVENEX.CarrierAttributeManager;
 

@@ -6,7 +6,7 @@ using DalbeRix.Exception;
 using GARVENEX.GARVENEXSetting.Exception;
 using GARVENEX.CommonFunction;
 using GARVENEX.CarrierAttributeManager;
-using DalbeRix.DBManager;
+using DalbeRix;
 
 namespace GARVENEX.GARVENEXSetting.DB
 {

@@ -3,7 +3,7 @@ using GARVENEX.CommonFunction;
 using DalbeRix;
 using DalbeRix.Exception;
 using GARVENEX.DBObject;
-using DalbeRix.DBManager;
+using DalbeRix;
 using GARVENEX.GARVENEXSetting.Exception;
 using System;
 

@@ -1,7 +1,7 @@
 using GARVENEX.CarrierAttributeManager;
 using GARVENEX.CommonFunction;
 using DalbeRix;
-using DalbeRix.DBManager;
+using DalbeRix;
 using DalbeRix.Exception;
 using GARVENEX.DBObject;
 using GARVENEX.GARVENEXSetting.Exception;

@@ -19,7 +19,7 @@ using System.Windows.Forms;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 using GARVENEX.CommonObject.Objects;
 using GARVENEX.AirLineB2B.OP;
 using GARVENEX.MISATOR.OP;

@@ -8,7 +8,7 @@ using System.Data;
 using System.Text.RegularExpressions;
 using GARVENEX.GARVENEXManager;
 using GARVENEX.MISATOR.Controls;
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.PNR;
 using GARVENEX.Common.DES;

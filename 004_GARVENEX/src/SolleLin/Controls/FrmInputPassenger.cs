@@ -11,7 +11,7 @@ using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
 using Carrier.Base;
-using GARVENEX.LOGGER.log4net;
+using GARVENEX.CommonFunction;
 using Common.Helpers;
 using Carrier.Base.Model;
 using GARVENEX.CommonObject;

@@ -548,7 +548,7 @@ namespace GARVENEX.SolleLin.Controls
             {
                 // Any missing node in the response surfaces here as an exception. It is logged
                 // with its stack trace and shown as one generic message.
-                GARVENEX.LOGGER.log4net.Logger.Info("航旅纵横下单出错" + ee.ToString());
+                GARVENEX.CommonFunction.Logger.Info("航旅纵横下单出错" + ee.ToString());
                 MessageBox.Show("下单出错");
             }
         }

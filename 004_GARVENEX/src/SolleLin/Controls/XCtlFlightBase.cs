@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Carrier.Base;
 using Common.Helpers;
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 using GARVENEX.Entity.Model;
 using GARVENEX.Properties;
 using PopupControl;

@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Carrier.Base;
-using GARVENEX.LOGGER.log4net;
+using GARVENEX.CommonFunction;
 using Common.Helpers;
 
 namespace GARVENEX.SolleLin.Controls

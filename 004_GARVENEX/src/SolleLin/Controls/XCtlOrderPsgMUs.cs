@@ -21,9 +21,9 @@ using System.Windows.Forms;
 using System.Threading;
 using Carrier.Base.Model;
 using Newtonsoft.Json;
-using GARVENEX.LOGGER.log4net;
+using GARVENEX.CommonFunction;
 using GARVENEX.CommonObject;
-using GARVENEX.LOGGER;
+using GARVENEX.CommonFunction;
 
 namespace GARVENEX.SolleLin.Controls
 {

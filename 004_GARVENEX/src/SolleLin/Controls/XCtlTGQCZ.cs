@@ -1,4 +1,4 @@
-using GARVENEX.CommonObject.InfoCache;
+using static GARVENEX.CommonObject.InfoCache;
 using System;
 using System.ComponentModel;
 using System.Drawing;

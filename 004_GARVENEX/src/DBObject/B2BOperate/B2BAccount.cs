@@ -4,7 +4,6 @@ using System.Linq;
 using GARVENEX.CommonFunction;
 using DalbeRix;
 using DalbeRix.Exception;
-using FHDBClassAnalysis;
 
 #pragma warning disable 1591
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using DalbeRix.Exception;
 using DalbeRix;
-using DalbeRix.SaveMethod;
 using GARVENEX.DBObject.Exceptions;
 
 namespace GARVENEX.DBObject.PriceEngine

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using DalbeRix.Exception;
 using DalbeRix;
-using DalbeRix.SaveMethod;
 using GARVENEX.DBObject.Exceptions;
 
 namespace GARVENEX.DBObject.PriceEngine

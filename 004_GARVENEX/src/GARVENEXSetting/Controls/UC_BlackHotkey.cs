@@ -2,7 +2,6 @@ using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;
 using GARVENEX.CommonObject.Enum;
 using GARVENEX.DBObject.Black;
-using GARVENEX.DBObject.System;
 using GARVENEX.GARVENEXSetting.OP;
 using System;
 using System.Collections.Generic;

@@ -4,9 +4,7 @@ using System.Linq;
 using GARVENEX.DBObject;
 using DalbeRix;
 using DalbeRix;
-using GARVENEX.CarrierAttributeManager;
 using GARVENEX.CommonFunction;
-using GARVENEX.CarrierLoader;
 
 namespace GARVENEX.GARVENEXSetting.DB
 {

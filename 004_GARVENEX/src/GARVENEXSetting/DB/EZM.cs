@@ -7,7 +7,6 @@ using DalbeRix.Exception;
 using GARVENEX.GARVENEXSetting.Exception;
 using DalbeRix;
 using GARVENEX.CommonFunction;
-using GARVENEX.CarrierAttributeManager;
 
 namespace GARVENEX.GARVENEXSetting.DB
 {

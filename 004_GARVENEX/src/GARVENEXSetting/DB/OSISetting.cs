@@ -5,7 +5,6 @@ using DalbeRix;
 using DalbeRix.Exception;
 using GARVENEX.GARVENEXSetting.Exception;
 using GARVENEX.CommonFunction;
-using GARVENEX.CarrierAttributeManager;
 using DalbeRix;
 
 namespace GARVENEX.GARVENEXSetting.DB

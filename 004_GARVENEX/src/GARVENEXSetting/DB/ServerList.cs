@@ -1,4 +1,3 @@
-using GARVENEX.CarrierAttributeManager;
 using GARVENEX.CommonFunction;
 using DalbeRix;
 using DalbeRix;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GARVENEX.DBObject;
-using DalbeRix.Attribute;
 using DalbeRix.Exception;
 using GARVENEX.CommonFunction;
 using GARVENEX.GARVENEXSetting.Exception;

@@ -28,7 +28,7 @@ namespace GARVENEX.DBObject.ExtendObj
                     Dictionary<LocalOSSysInfoEnum, string> dictionary = new Dictionary<LocalOSSysInfoEnum, string>();
                     foreach (LocalOSSysInfo info in self)
                     {
-                        LocalOSSysInfoEnum key = PrireRaEnum.ReturnEnumTypeByName<LocalOSSysInfoEnum>(info.InfoKey);
+                        LocalOSSysInfoEnum key = GARVENEX.CommonFunction.PrireRaEnum.ReturnEnumTypeByName<LocalOSSysInfoEnum>(info.InfoKey);
                         if (!dictionary.ContainsKey(key))
                         {
                             dictionary.Add(key, info.InfoValue);

@@ -27,7 +27,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 // tracked changes.
                 _b2buser = value;
                 if (RecordModify)
-                    ModifyProperties.Add("B2BUser");
+                    ModifyProperties.Add("b2buser");
             }
         }
 
@@ -39,7 +39,7 @@ namespace GARVENEX.GARVENEXSetting.DB
             {
                 _b2bpwd = value;
                 if (RecordModify)
-                    ModifyProperties.Add("B2BPwd");
+                    ModifyProperties.Add("b2bpwd");
             }
         }
 
@@ -53,7 +53,7 @@ namespace GARVENEX.GARVENEXSetting.DB
             {
                 _carrier = value;
                 if (RecordModify)
-                    ModifyProperties.Add("Carrier");
+                    ModifyProperties.Add("carrier");
             }
         }
         private string _vipcode = string.Empty;
@@ -66,7 +66,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _vipcode = value;
 
                 if (RecordModify)
-                    ModifyProperties.Add("VIPCode");
+                    ModifyProperties.Add("vipcode");
             }
         }
         /// <summary>
@@ -82,7 +82,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _inuse = value;
 
                 if (RecordModify)
-                    ModifyProperties.Add("Inuse");
+                    ModifyProperties.Add("inuse");
             }
         }
         private string _linkphone = string.Empty;
@@ -95,7 +95,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _linkphone = value;
 
                 if (RecordModify)
-                    ModifyProperties.Add("LinkPhone");
+                    ModifyProperties.Add("linkphone");
             }
         }
         private string _linkman = string.Empty;
@@ -108,7 +108,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _linkman = value;
 
                 if (RecordModify)
-                    ModifyProperties.Add("LinkMan");
+                    ModifyProperties.Add("linkman");
             }
         }
         private string _ext1 = string.Empty;
@@ -121,7 +121,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _ext1 = value;
 
                 if (RecordModify)
-                    ModifyProperties.Add("Ext1");
+                    ModifyProperties.Add("ext1");
             }
         }
         private string _ext2 = string.Empty;
@@ -134,7 +134,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _ext2 = value;
 
                 if (RecordModify)
-                    ModifyProperties.Add("Ext2");
+                    ModifyProperties.Add("ext2");
             }
         }
         /// <summary>

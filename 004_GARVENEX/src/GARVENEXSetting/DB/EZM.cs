@@ -11,8 +11,8 @@ using GARVENEX.CommonFunction;
 namespace GARVENEX.GARVENEXSetting.DB
 {
     /// <summary>
-    /// One shipment number code per category. The EZM property maps to the "EZM" column and ChName
-    /// to "ChName".
+    /// One shipment number code per category. The EZMStr property maps to the "EZMStr" column and
+    /// ChName to "ChName".
     /// </summary>
     internal class EZM : FHDBObjectBase
     {
@@ -27,7 +27,7 @@ namespace GARVENEX.GARVENEXSetting.DB
             {
                 _ezmstr = value;
                 if (RecordModify)
-                    ModifyProperties.Add("EZM");
+                    ModifyProperties.Add("EZMStr");
             }
         }
         private string _chname=string.Empty;
@@ -118,8 +118,8 @@ namespace GARVENEX.GARVENEXSetting.DB
             try
             {
                 // This overwrites any OrderBy already on the condition object, so results are
-                // always sorted by the EZM column.
-                ezmCondition.OrderBy = "EZM";
+                // always sorted by the EZMStr column.
+                ezmCondition.OrderBy = "EZMStr";
                 EZM[] ezmList = ezmCondition.Select<EZM>();
                 // The result array has exactly one entry per row, so an empty query yields an
                 // empty array, not null.

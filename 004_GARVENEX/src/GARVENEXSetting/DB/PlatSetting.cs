@@ -40,7 +40,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _useraccount = value;
                 // The tracked name must be the column name "Account", not the property name.
                 if (RecordModify)
-                    ModifyProperties.Add("Account");
+                    ModifyProperties.Add("UserAccount");
             }
         }
 
@@ -55,7 +55,7 @@ namespace GARVENEX.GARVENEXSetting.DB
             {
                 _userpassword = value;
                 if (RecordModify)
-                    ModifyProperties.Add("Password");
+                    ModifyProperties.Add("UserPassword");
             }
         }
         private string _others=string.Empty;

@@ -24,7 +24,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _username = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("USERNAME");
+                    ModifyProperties.Add("UserName");
                 }
             }
         }
@@ -36,8 +36,6 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _pwd = value;
                 if (this.RecordModify)
                 {
-                    // This column name is recorded in mixed case, unlike most of the upper-case
-                    // names here.
                     ModifyProperties.Add("Pwd");
                 }
             }
@@ -51,7 +49,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _ip = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("IP");
+                    ModifyProperties.Add("Ip");
                 }
             }
         }
@@ -64,7 +62,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _port = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("PORT");
+                    ModifyProperties.Add("Port");
                 }
             }
         }
@@ -95,7 +93,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _setindex = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("SETINDEX");
+                    ModifyProperties.Add("SetIndex");
                 }
             }
         }
@@ -107,7 +105,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _issavepwd = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("ISSAVEPWD");
+                    ModifyProperties.Add("IsSavePwd");
                 }
 
             }
@@ -121,7 +119,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _isautologin = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("ISAUTOLOGIN");
+                    ModifyProperties.Add("IsAutoLogin");
                 }
 
             }

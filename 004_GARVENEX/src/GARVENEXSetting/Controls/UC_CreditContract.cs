@@ -296,7 +296,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     if (Cache.b2bPaymentItem.operatorname != "")//企业直连授权
                     {
                         // Enterprise grants are deactivated by setting Active to 'N', not deleted.
-                        string strActive = string.Format(@"UPDATE credit_payment SET Active = 'N' WHERE operatorname = '{0}' AND loginname = '{1}'", EscapeSqlValue(loginname), EscapeSqlValue(type));
+                        string strActive = string.Format(@"UPDATE credit_payment SET Active = 'N' WHERE operatorname = '{0}' AND loginname = '{1}'", EscapeSqlValue(type), EscapeSqlValue(loginname));
                         int iNum = DbManagerSQL.ExecuteSql(strActive);
                         // If no rows are affected, the method returns before reloading, so the
                         // cache and label keep the old grant.

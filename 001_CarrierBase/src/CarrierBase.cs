@@ -99,9 +99,9 @@ namespace Carrier.Base
         public string fueltax { get; set; }
         public string airporttax { get; set; }
         public string carrier { get; set; }
-
-
-
+        public string linkman { get; set; }
+        public string linkphone { get; set; }
+        public string payType { get; set; }
     }
 
     /// <summary>

@@ -35,7 +35,7 @@ namespace Carrier.Base
      * 得到预订单，提交生成订单
      * 在访问查看订单编号
      */
-    public class CarrierMU : NormalOpertion, ICarrier
+    public partial class CarrierMU : NormalOpertion, ICarrier
     {
 
         #region 通用参数

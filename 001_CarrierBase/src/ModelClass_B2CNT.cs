@@ -1120,6 +1120,12 @@ namespace Carrier.Base
             }
         }
 
+        public string b2borderno { get; set; }
+        public string agentrate { get; set; }
+        public string allticket { get; set; }
+        public string totaltax { get; set; }
+        public string discountprice { get; set; }
+
     }
     
      /// <summary>

@@ -2314,7 +2314,7 @@ end";
 
         private void RefreshB2B(object obj)
         {
-            GARVENEX.CarrierClass.LocalOrder.refresh();
+            Carrier.DB.LocalOrder.refresh();
         }
         #endregion
 

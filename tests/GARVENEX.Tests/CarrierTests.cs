@@ -79,5 +79,27 @@ namespace GARVENEX.Tests
             Assert.Equal(4, pa.Status("ct_op"));
             Assert.Equal(3, pa.Status("ct_none"));
         }
+
+        [Fact]
+        public void PaidB2BOrderShowsStoredTickets()
+        {
+            LocalOrder.SaveOrder("CT1001", "ABC123", "NXYZ12", "CZ", "u1", "1000", "50", "1040", "1050", "ZHANG/SAN", 1, "CAN", "PEK", "CZ3101", "2026-12-20 08:00", "Y", "B2B");
+            DataRow row = LocalOrder.getNewOrder().Select("订单号='CT1001'")[0];
+            Assert.Equal("PendingPayment", row["订单状态"]);
+
+            PaymentReply pay = new PaymentReply { payprice = "1040", lcti = new System.Collections.Generic.List<CommTktInfo> { new CommTktInfo { seq = "1", name = "ZHANG/SAN", tktno = "784-1234567890" } } };
+            LocalOrder.SavePayInfo("CT1001", pay);
+            Assert.Equal("OutTicketSucceed", LocalOrder.getNewOrder().Select("订单号='CT1001'")[0]["订单状态"]);
+
+            PaymentReply stored = LocalOrder.getPayInfo("CT1001", "ABC123");
+            Assert.True(stored.flag);
+            Assert.Equal("784-1234567890", stored.lcti[0].tktno);
+            Assert.False(LocalOrder.getPayInfo("CT1001", "OTHER1").flag);
+
+            DbManagerSQL.ExecuteSql("update tb2border set createtime='2000-01-01 00:00:00' where orderno='CT1001'");
+            LocalOrder.CleanupData();
+            Assert.False(LocalOrder.getPayInfo("CT1001", "ABC123").flag);
+            Assert.Equal("0", DbManagerSQL.GetSingle("select count(*) from tb2bticket where orderno='CT1001'").ToString());
+        }
     }
 }

@@ -23,7 +23,7 @@ namespace Carrier.DB
         /// <summary>
         /// 执行SQL语句，返回影响的记录数
         /// </summary>
-        public static int ExecuteSql(string sql)
+        public static int ExecuteSql(string sql, params SQLiteParameter[] parameters)
         {
             using (SQLiteConnection conn = new SQLiteConnection(ConnectionString))
             {
@@ -31,6 +31,7 @@ namespace Carrier.DB
                 using (SQLiteTransaction tran = conn.BeginTransaction())
                 using (SQLiteCommand cmd = new SQLiteCommand(sql, conn, tran))
                 {
+                    cmd.Parameters.AddRange(parameters);
                     int rows = cmd.ExecuteNonQuery();
                     tran.Commit();
                     return rows;
@@ -59,11 +60,12 @@ namespace Carrier.DB
         /// <summary>
         /// 执行查询，返回DataSet
         /// </summary>
-        public static DataSet Query(string sql)
+        public static DataSet Query(string sql, params SQLiteParameter[] parameters)
         {
             using (SQLiteConnection conn = new SQLiteConnection(ConnectionString))
             using (SQLiteDataAdapter da = new SQLiteDataAdapter(sql, conn))
             {
+                da.SelectCommand.Parameters.AddRange(parameters);
                 DataSet ds = new DataSet();
                 da.Fill(ds, "ds");
                 return ds;

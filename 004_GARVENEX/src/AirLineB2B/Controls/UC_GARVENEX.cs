@@ -1615,7 +1615,7 @@ namespace GARVENEX.AirLineB2B.Controls
             }
             // Ticket info is read from the local store by order number and PNR. On success it is
             // published through showTktInfo, and showTktInfo_OnChange opens the ticket form.
-            PaymentReply payInfo = GARVENEX.CarrierClass.LocalOrder.getPayInfo(book_no, pnr);
+            PaymentReply payInfo = Carrier.DB.LocalOrder.getPayInfo(book_no, pnr);
             if (payInfo.flag)
             {
                 PNRQueueInfo pNRQueueInfo = new PNRQueueInfo();

@@ -17,7 +17,7 @@ namespace Carrier.DB
         /// </summary>
         const int KEEP_DAYS = 7;
 
-        static void checkTable()
+        internal static void checkTable()
         {
             DbManagerSQL.ExecuteSql("CREATE TABLE IF NOT EXISTS [tb2border] ([orderno] varchar(50) PRIMARY KEY, [pnr] varchar(10), [bigpnr] varchar(10), [carrier] varchar(10), [b2buser] varchar(50), [createtime] datetime, [ticketprice] varchar(20), [tax] varchar(20), [payprice] varchar(20), [totalprice] varchar(20), [passengers] varchar(200), [state] varchar(20), [fromcity] char(3), [tocity] char(3), [flightno] varchar(20), [flighttime] varchar(20), [psgcount] integer, [cab] varchar(10), [channelno] varchar(50), [paytype] varchar(20), [payorderno] varchar(50), [paytime] varchar(20), [accountno] varchar(50));"
                 + "CREATE TABLE IF NOT EXISTS [tb2bticket] ([orderno] varchar(50), [seq] varchar(10), [name] varchar(50), [idno] varchar(30), [tktno] varchar(20));");

@@ -18,6 +18,7 @@ namespace GARVENEX.CarrierClass
         {
             DbManagerSQL.ExecuteSql("CREATE TABLE IF NOT EXISTS [tversion] ([Version] varchar(20), [UpdateTime] datetime)");
             LocalOrder.checkTable();
+            GARVENEX.DBObject.LocalTables.Create();
         }
 
         /// <summary>

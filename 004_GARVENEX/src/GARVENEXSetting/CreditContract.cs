@@ -1,10 +1,11 @@
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
+using System.Data.SQLite;
 using System.Net;
 using System.Text;
 using GARVENEX.CommonFunction;
-using GARVENEX.GARVENEXSetting.DB;
+using Carrier.DB;
 using Newtonsoft.Json.Linq;
 
 namespace GARVENEX.GARVENEXSetting
@@ -62,12 +63,10 @@ namespace GARVENEX.GARVENEXSetting
                 }
                 if (saveLocal)
                 {
-                    credit_payment row = new credit_payment();
-                    row.accountno = (string)reply["accountno"];
-                    row.operatorname = (string)reply["operatorname"];
-                    row.loginname = loginName;
-                    row.Active = "Y";
-                    row.InsertOne();
+                    DbManagerSQL.ExecuteSql("insert into credit_payment (accountno, operatorname, loginname, Active) values (@accountno, @operatorname, @loginname, 'Y')",
+                        new SQLiteParameter("@accountno", (string)reply["accountno"]),
+                        new SQLiteParameter("@operatorname", (string)reply["operatorname"]),
+                        new SQLiteParameter("@loginname", loginName));
                 }
                 return okText;
             }

@@ -57,7 +57,7 @@ namespace GARVENEX.GARVENEXSetting
             {
                 MyMessageBox.Show(ex.Message, "提示");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("系统错误,错误信息:" + ex.ToString(), "提示");
             }
@@ -75,7 +75,7 @@ namespace GARVENEX.GARVENEXSetting
             {
                 MyMessageBox.Show(ex.Message, "提示");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("系统错误,错误信息:" + ex.ToString(), "提示");
             }
@@ -99,7 +99,7 @@ namespace GARVENEX.GARVENEXSetting
             {
                 MyMessageBox.Show(ex.Message, "提示");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("系统错误,错误信息:" + ex.ToString(), "提示");
             }
@@ -132,7 +132,7 @@ namespace GARVENEX.GARVENEXSetting
                     uc.Dock = DockStyle.Fill;
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any failure becomes a SettingException, so the callers' first catch shows a
                 // short message.
@@ -157,7 +157,7 @@ namespace GARVENEX.GARVENEXSetting
             {
                 MyMessageBox.Show(ex.Message, "提示");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("系统错误,错误信息:" + ex.ToString(), "提示");
             }
@@ -177,7 +177,7 @@ namespace GARVENEX.GARVENEXSetting
             {
                 MyMessageBox.Show(ex.Message, "提示");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("系统错误,错误信息:" + ex.ToString(), "提示");
             }
@@ -202,20 +202,26 @@ namespace GARVENEX.GARVENEXSetting
         public void Show(SysSettingEnum settingEunm)
         {
             // Stored in the static field so SysSetting_Load shows this panel when the form loads
-            // for the first time. For example, a member named Carrier gives "Setting_Carrier".
+            // for the first time. For example, UserAccount gives "Setting_UserAccount"; the
+            // members whose tree node is named otherwise are mapped to that node's name.
             nodeName = "Setting_" + settingEunm.ToString();
-            // Only the children of root nodes are searched, so a root-level name such as
-            // Setting_OtherPlatform is never found here.
-            for (int i = 0; i < _instance.treeViewContent.Nodes.Count; i++)
+            switch (settingEunm)
             {
-                TreeNode childNode = _instance.treeViewContent.Nodes[i].Nodes[nodeName];
-                if (childNode != null)
-                {
-                    // Selecting a node raises AfterSelect, which swaps the panel. Re-selecting the
-                    // node that is already selected raises nothing.
-                    _instance.treeViewContent.SelectedNode = childNode;
-                    break;
-                }
+                case SysSettingEnum.FontAndColor: nodeName = "Setting_FareandColork"; break;
+                case SysSettingEnum.CarrierUsers: nodeName = "Setting_Carrier"; break;
+                case SysSettingEnum.B2BbaseSetting: nodeName = "Setting_B2BGfw"; break;
+                case SysSettingEnum.LH800BaseSetting: nodeName = "Setting_MISATOR"; break;
+                case SysSettingEnum.LH800AutktSetting: nodeName = "Setting_LH800Common"; break;
+                case SysSettingEnum.LH800MonitorSetting: nodeName = "Setting_LH800Other"; break;
+                case SysSettingEnum.otherPlatformSetting: nodeName = "Setting_OtherPlatform"; break;
+            }
+            // Root nodes and their children are searched.
+            TreeNode[] nodes = _instance.treeViewContent.Nodes.Find(nodeName, true);
+            if (nodes.Length > 0)
+            {
+                // Selecting a node raises AfterSelect, which swaps the panel. Re-selecting the
+                // node that is already selected raises nothing.
+                _instance.treeViewContent.SelectedNode = nodes[0];
             }
 
             Instance.ShowDialog();
@@ -311,7 +317,7 @@ namespace GARVENEX.GARVENEXSetting
                 // are replaced by a generic SettingException.
                 throw ex;
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 throw new SettingException("系统显示错误");
             }

@@ -123,11 +123,12 @@ namespace GARVENEX.GARVENEXSetting
         {
             try
             {
-                // Looks up an open form by the name FrmMain; if there is none, nothing happens.
-                Form fm = Application.OpenForms["FrmMain"];
+                // Looks up an open form by the name SysSetting (the settings window); if there is
+                // none, nothing happens.
+                Form fm = Application.OpenForms["SysSetting"];
                 if (fm != null)
                 {
-                    Application.OpenForms["FrmMain"].Close();
+                    Application.OpenForms["SysSetting"].Close();
                 }
             }
             catch (System.Exception exc)

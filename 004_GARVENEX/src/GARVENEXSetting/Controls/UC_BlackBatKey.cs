@@ -89,7 +89,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     this.loadBatchKeyCache();
                     MyMessageBox.Show("请重启EPT进程以生效", "警告");
                 }
-                catch (Exception ex)
+                catch (System.Exception ex)
                 {
                     MyMessageBox.Show("取消时异常：" + ex.Message, "警告");
                 }
@@ -192,7 +192,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show("保存到本地配置时发生异常，请告知FAE", "警告");
             }
-            catch (Exception)
+            catch (System.Exception)
             {
                 MyMessageBox.Show("保存到本地配置时发生异常，请告知FAE", "警告");
             }
@@ -294,7 +294,7 @@ btrfs filesystem df /userdata | awk 'NR == 1{print \$6}' | cut -d ':' -f 2 | tr 
             {
                 MyMessageBox.Show(ex.Message, "警告");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("进程异常，请联系开发人员：\r\n" + ex.ToString(), "严重警告");
             }
@@ -313,7 +313,7 @@ btrfs filesystem df /userdata | awk 'NR == 1{print \$6}' | cut -d ':' -f 2 | tr 
             {
                 MyMessageBox.Show(ex.Message, "警告");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("进程异常，请联系开发人员：\r\n" + ex.ToString(), "严重警告");
             }

@@ -433,7 +433,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(qe.Message, "提示信息");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("初始化报错：" + ex.ToString(), "系统故障");
             }
@@ -459,7 +459,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(qe.Message, "提示信息");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("初始化报错：" + ex.ToString(), "系统故障");
             }

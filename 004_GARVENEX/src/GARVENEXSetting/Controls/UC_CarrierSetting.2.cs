@@ -1,9 +1,7 @@
 namespace GARVENEX.GARVENEXSetting.Controls
 {
-    using GARVENEX.AirLineB2B.OP;
     using GARVENEX.CommonObject.BaseObj;
     using GARVENEX.CommonObject.Interface;
-    using GARVENEX.GARVENEXSetting.BLL.BillSetting;
     using GARVENEX.GARVENEXSetting.DB;
     using Carrier.Base;
     using System;
@@ -25,7 +23,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     // The user list is only refiltered when it holds users; otherwise the grid
                     // keeps its previous data source.
                     this.dgvCarrierInfo.DataSource = this.userList.FindAll(delegate (CarrierUsers s) {
-                        return s.CarrierCode == carrierCode;
+                        return s.carrier == carrierCode;
                     });
                 }
                 this.InitSetting(carrierCode);

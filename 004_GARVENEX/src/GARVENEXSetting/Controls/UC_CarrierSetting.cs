@@ -3,11 +3,9 @@ using GARVENEX.CarrierClass;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.Control;
 using static GARVENEX.CommonObject.InfoCache;
-using GARVENEX.CommonObject.ValidatorControlPanle;
 using GARVENEX.GARVENEXSetting.DB;
 using GARVENEX.GARVENEXSetting.OP;
 using GARVENEX.CommonFunction;
-using GARVENEX.Style;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -67,7 +65,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(exx.Message, "警告");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("加载数据出现异常,异常:" + ex.ToString(), "异常");
             }
@@ -86,7 +84,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(exx.Message, "警告");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("加载数据出现异常,异常:" + ex.ToString(), "异常");
             }
@@ -101,7 +99,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             btnOK.Text = "添 加";
             if (dgvAllCarrier != null && dgvAllCarrier.SelectedRows.Count > 0)
             {
-                GARVENEX.AirLineB2B.OP.ComboxItem cusArea = (GARVENEX.AirLineB2B.OP.ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
+                ComboxItem cusArea = (ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
                 txtCarrier.Text = cusArea.comboxVlaue;
             }
             txtCarrier.ReadOnly = true;
@@ -175,7 +173,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                 sm.ext2 = ext2;
 
 
-                GARVENEX.AirLineB2B.OP.ComboxItem cusSource;
+                ComboxItem cusSource;
                 if (isadd)
                 {
                     CarrierUserOP.Add(sm);
@@ -184,7 +182,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     // The account grid is refilled for the airline selected on the left, not for
                     // the code in the text box. The two are the same here because btnAdd copies
                     // the selected code into the read-only box.
-                    cusSource = (GARVENEX.AirLineB2B.OP.ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
+                    cusSource = (ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
                     string carrierCode = cusSource.comboxVlaue;
                     // When the reloaded list is empty the grid keeps its previous data source.
                     if (userList != null && userList.Count > 0)
@@ -220,7 +218,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     CarrierUserOP.Update(sm);
                     MyMessageBox.Show("更新运营商设置信息成功");
                     userList = CarrierUserOP.GetList();
-                    cusSource = (GARVENEX.AirLineB2B.OP.ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem; ;
+                    cusSource = (ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem; ;
                     string carrierCode = cusSource.comboxVlaue;
                     if (userList != null && userList.Count > 0)
                     {
@@ -230,7 +228,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     AirLineB2B.Controls.XFrmPNR.Instance.AddCarrier();
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("加载数据出现异常,异常:" + ex.ToString(), "异常");
             }
@@ -246,7 +244,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
 
             userList = CarrierUserOP.GetList();
             dgvAllCarrier.DataSource = InitCarrierData();
-            GARVENEX.AirLineB2B.OP.ComboxItem cusArea = (GARVENEX.AirLineB2B.OP.ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
+            ComboxItem cusArea = (ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
             string carrierCode = cusArea.comboxVlaue;
             if (userList != null && userList.Count > 0)
             {
@@ -299,7 +297,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     sm.Tid = System.Convert.ToInt64(btnOK.Tag);
                     CarrierUserOP.Delete(sm);
                     userList = CarrierUserOP.GetList();
-                    GARVENEX.AirLineB2B.OP.ComboxItem cusSource = (GARVENEX.AirLineB2B.OP.ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
+                    ComboxItem cusSource = (ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
                     string carrierCode = cusSource.comboxVlaue;
                     if (userList != null && userList.Count > 0)
                     {
@@ -308,7 +306,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     AirLineB2B.Controls.XFrmPNR.Instance.AddCarrier();
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("加载数据出现异常,异常:" + ex.ToString(), "异常");
             }
@@ -347,7 +345,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             }
             else if (e.ColumnIndex == 3)
             {
-                if (e.Value != null && e.Value.ToString() == "0")
+                if (e.Value != null && e.Value.ToString() == "1")
                 {
                     e.Value = "启 用";
                 }
@@ -362,121 +360,121 @@ namespace GARVENEX.GARVENEXSetting.Controls
         /// against saved records, so changing a value hides accounts already saved under the old
         /// code.
         /// </summary>
-        private List<GARVENEX.AirLineB2B.OP.ComboxItem> InitCarrierData()
+        private List<ComboxItem> InitCarrierData()
         {
-            List<GARVENEX.AirLineB2B.OP.ComboxItem> list = new List<GARVENEX.AirLineB2B.OP.ComboxItem>();
+            List<ComboxItem> list = new List<ComboxItem>();
 
-            GARVENEX.AirLineB2B.OP.ComboxItem z88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem z88 = new ComboxItem();
             z88.comboxText = "Z8 西藏航空";
             z88.comboxVlaue = "Z8";
             list.Add(z88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem hu88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem hu88 = new ComboxItem();
             hu88.comboxText = "HU 海南航空";
             hu88.comboxVlaue = "HU";
             list.Add(hu88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem E88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem E88 = new ComboxItem();
             E88.comboxText = "E8 中国传媒航空";
             E88.comboxVlaue = "E8";
             list.Add(E88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem ZH88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem ZH88 = new ComboxItem();
             ZH88.comboxText = "ZH 深圳航空";
             ZH88.comboxVlaue = "ZH";
             list.Add(ZH88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem MF88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem MF88 = new ComboxItem();
             MF88.comboxText = "MF 厦门航空";
             MF88.comboxVlaue = "MF";
             list.Add(MF88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem CA88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem CA88 = new ComboxItem();
             CA88.comboxText = "CA 中国国航";
             CA88.comboxVlaue = "CA";
             list.Add(CA88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem CZ88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem CZ88 = new ComboxItem();
             CZ88.comboxText = "CZ 中国南航";
             CZ88.comboxVlaue = "CZ";
             list.Add(CZ88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem CS88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem CS88 = new ComboxItem();
             CS88.comboxText = "HD 天津航空";
             CS88.comboxVlaue = "CS";
             list.Add(CS88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem MU88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem MU88 = new ComboxItem();
             MU88.comboxText = "MU 东方航空";
             MU88.comboxVlaue = "MU";
             list.Add(MU88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem KNA8 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem KNA8 = new ComboxItem();
             KNA8.comboxText = "KN 中国联合航空";
             KNA8.comboxVlaue = "KNA";
             list.Add(KNA8);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem HZ88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem HZ88 = new ComboxItem();
             HZ88.comboxText = "HZ 红土航空";
             HZ88.comboxVlaue = "HZ";
             list.Add(HZ88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem CSN88 = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem CSN88 = new ComboxItem();
             CSN88.comboxText = "3U 四川航空";
             CSN88.comboxVlaue = "3U";
             list.Add(CSN88);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem uqk = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem uqk = new ComboxItem();
             uqk.comboxText = "UQ 乌鲁木齐航空";
             uqk.comboxVlaue = "UQ";
             list.Add(uqk);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem BK = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem BK = new ComboxItem();
             BK.comboxText = "BK 奥凯航空";
             BK.comboxVlaue = "BK";
             list.Add(BK);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem GS = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem GS = new ComboxItem();
             GS.comboxText = "GS 天津航空";
             GS.comboxVlaue = "GS";
             list.Add(GS);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem HO = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem HO = new ComboxItem();
             HO.comboxText = "HO 吉祥航空";
             HO.comboxVlaue = "HO";
             list.Add(HO);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem mau = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem mau = new ComboxItem();
             mau.comboxText = "MAU 摩山航空";
             mau.comboxVlaue = "MAU";
             list.Add(mau);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem KY = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem KY = new ComboxItem();
             KY.comboxText = "KY 昆明航空";
             KY.comboxVlaue = "KY";
             list.Add(KY);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem DZH = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem DZH = new ComboxItem();
             DZH.comboxText = "DZH 东海海洋";
             DZH.comboxVlaue = "DZH";
             list.Add(DZH);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem zs = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem zs = new ComboxItem();
             zs.comboxText = "ZS 至上德尔";
             zs.comboxVlaue = "ZS";
             list.Add(zs);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem fm = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem fm = new ComboxItem();
             fm.comboxText = "FM 上海航空";
             fm.comboxVlaue = "FM";
             list.Add(fm);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem xl = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem xl = new ComboxItem();
             xl.comboxText = "XL 建新航空";
             xl.comboxVlaue = "XL";
             list.Add(xl);
 
-            GARVENEX.AirLineB2B.OP.ComboxItem JC = new GARVENEX.AirLineB2B.OP.ComboxItem();
+            ComboxItem JC = new ComboxItem();
             JC.comboxText = "JC 绍洲航空";
             JC.comboxVlaue = "JC";
             list.Add(JC);
@@ -503,7 +501,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                 {
                     if (dgvAllCarrier != null && dgvAllCarrier.SelectedRows.Count > 0)
                     {
-                        GARVENEX.AirLineB2B.OP.ComboxItem cusArea = (GARVENEX.AirLineB2B.OP.ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
+                        ComboxItem cusArea = (ComboxItem)dgvAllCarrier.SelectedRows[0].DataBoundItem;
                         txtCarrier.Text = cusArea.comboxVlaue;
                     }
                     else
@@ -572,10 +570,10 @@ namespace GARVENEX.GARVENEXSetting.Controls
                 btnOK.Text = "保 存";
                 gbOptionName.Text = "运营商详情";
             }
-            catch (Exception e)
+            catch (System.Exception e)
             {
                 Logger.Error("加载出现异常," + e);
-                throw new Exception("加载出现异常,");
+                throw new System.Exception("加载出现异常,");
             }
         }
     }

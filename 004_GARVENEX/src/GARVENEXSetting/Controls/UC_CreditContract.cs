@@ -227,7 +227,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(exception2.Message, "提示");
             }
-            catch (Exception exception3)
+            catch (System.Exception exception3)
             {
                 MyMessageBox.Show("刷新界面错误:" + exception3.ToString(), "错误");
             }
@@ -248,7 +248,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(exception2.Message, "提示");
             }
-            catch (Exception exception3)
+            catch (System.Exception exception3)
             {
                 MyMessageBox.Show("刷新界面错误:" + exception3.ToString(), "错误");
             }
@@ -358,7 +358,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     MyMessageBox.Show("暂无授权账号无需撤销!", "提示");
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any exception here may come after the database was changed, so the message asks
                 // the user to refresh the page or restart to see the real state.

@@ -74,15 +74,15 @@ namespace GARVENEX.GARVENEXSetting.Interface
             try
             {
                 GARVENEX.GARVENEXSetting.DB.SZM szm = new GARVENEX.GARVENEXSetting.DB.SZM();
-                // FlightArea "0" leaves out rows whose city_en is "3", and "3" leaves out "0"; any
+                // FlightArea "0" leaves out rows whose FlightArea is 3, and "3" leaves out 0; any
                 // other value applies no filter.
                 switch (GARVENEX.CommonObject.InfoCache.FlightArea)
                 {
                     case "0":
-                        szm.SearchCondition.Add("city_en", new DBManager.SearchCondition(DBManager.DbSearchTypeEnum.NotEqual, "3"));
+                        szm.SearchCondition.Add(CommonLHJG.SZM.FlightArea, new DBManager.SearchCondition(DBManager.DbSearchTypeEnum.NotEqual, "3"));
                         break;
                     case "3":
-                        szm.SearchCondition.Add("city_en", new DBManager.SearchCondition(DBManager.DbSearchTypeEnum.NotEqual, "0"));
+                        szm.SearchCondition.Add(CommonLHJG.SZM.FlightArea, new DBManager.SearchCondition(DBManager.DbSearchTypeEnum.NotEqual, "0"));
                         break;
                 }
                 return szm.GetSZM();

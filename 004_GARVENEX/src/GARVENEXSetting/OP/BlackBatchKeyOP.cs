@@ -72,9 +72,7 @@ namespace GARVENEX.GARVENEXSetting.OP
             if (!GARVENEXSetting.Controls.UC_BlackBatkey.isLoaded)
                 LoadCache();
 
-            // The cache is indexed by the raw BatchKey, but lookup uses the converted key. So a
-            // key reaches its entry only when the conversion leaves it equal to its stored form;
-            // upper-case and all-digit keys are examples of that.
+            // The cache is indexed by the converted key (see LoadCache).
             string key = convertBatchKey(batchKey);
 
             if (batchkeyCache.ContainsKey(key))
@@ -283,6 +281,7 @@ AV4/ⓜⓝⓉⅠ4ⓢⅠ2ⓢⅠ1ⓢⅠ1ⓢⅠ2ⓢⅠ1ⓢⅠ1ⓢⅠ8ⓢⅠ6ⓢⅠ4
             if (batchkeyCache.Count ==0)
             {
                 InitEtermBatchKeys();
+                batchkeyCache = batchkeyCache.Values.ToDictionary(b => convertBatchKey(b.BatchKey));
             }
 
             // Stored records whose key has no built-in entry are ignored, so the database can
@@ -290,7 +289,7 @@ AV4/ⓜⓝⓉⅠ4ⓢⅠ2ⓢⅠ1ⓢⅠ1ⓢⅠ2ⓢⅠ1ⓢⅠ1ⓢⅠ8ⓢⅠ6ⓢⅠ4
             BlackBatchKey[] bbkA = new BlackBatchKey().Select<BlackBatchKey>();
             foreach (var item in bbkA)
             {
-                if(batchkeyCache.ContainsKey(item.BatchKey))
+                if(batchkeyCache.ContainsKey(convertBatchKey(item.BatchKey)))
                     updateBatchCache(item);
             }
 
@@ -301,15 +300,17 @@ AV4/ⓜⓝⓉⅠ4ⓢⅠ2ⓢⅠ1ⓢⅠ1ⓢⅠ2ⓢⅠ1ⓢⅠ1ⓢⅠ8ⓢⅠ6ⓢⅠ4
         }
 
         /// <summary>
-        /// Throws KeyNotFoundException when bk.BatchKey has no cache entry. It changes the cached
-        /// object in place, so BatchKey and Tid keep their built-in values.
+        /// Throws KeyNotFoundException when bk.BatchKey has no cache entry (looked up under its
+        /// converted form). It changes the cached object in place, so BatchKey and Tid keep their
+        /// built-in values.
         /// </summary>
         public static void updateBatchCache(BlackBatchKey bk)
         {
-            batchkeyCache[bk.BatchKey].BatchContent = bk.BatchContent;
-            batchkeyCache[bk.BatchKey].BatchName = bk.BatchName;
-            batchkeyCache[bk.BatchKey].ValidDate = bk.ValidDate;
-            batchkeyCache[bk.BatchKey].ExecuteTime = bk.ExecuteTime;
+            string key = convertBatchKey(bk.BatchKey);
+            batchkeyCache[key].BatchContent = bk.BatchContent;
+            batchkeyCache[key].BatchName = bk.BatchName;
+            batchkeyCache[key].ValidDate = bk.ValidDate;
+            batchkeyCache[key].ExecuteTime = bk.ExecuteTime;
         }
     }
 }

@@ -22,9 +22,9 @@ namespace GARVENEX.GARVENEXSetting.OP
                 // exception.
                 LoadCarrierUserCache();
             }
-            catch (Exception)
+            catch (System.Exception)
             {
-                throw new Exception("carrieruser添加失败");
+                throw new System.Exception("carrieruser添加失败");
             }
         }
 
@@ -35,9 +35,9 @@ namespace GARVENEX.GARVENEXSetting.OP
                 ezm.Delete();
                 LoadCarrierUserCache();
             }
-            catch (Exception)
+            catch (System.Exception)
             {
-                throw new Exception("carrieruser删除失败");
+                throw new System.Exception("carrieruser删除失败");
             }
         }
 
@@ -47,10 +47,10 @@ namespace GARVENEX.GARVENEXSetting.OP
             {
                return CarrierUsers.GetUsersByCondition(new CarrierUsers()); 
             }
-            catch (Exception)
+            catch (System.Exception)
             {
 
-                throw new Exception("查询carrieruser失败");
+                throw new System.Exception("查询carrieruser失败");
             }
         }
 
@@ -71,9 +71,9 @@ namespace GARVENEX.GARVENEXSetting.OP
                 }
                 CommonObject.InfoCache.CarrierUserDic = carrierusers;
             }
-            catch (Exception)
+            catch (System.Exception)
             {
-                throw new Exception("carrieruser缓存加载失败');");
+                throw new System.Exception("carrieruser缓存加载失败');");
             }
         }
 
@@ -84,9 +84,9 @@ namespace GARVENEX.GARVENEXSetting.OP
                 ezm.Update();
                 LoadCarrierUserCache();
             }
-            catch (Exception)
+            catch (System.Exception)
             {
-                throw new Exception("carrieruser修改失败");
+                throw new System.Exception("carrieruser修改失败");
             }
         }
 

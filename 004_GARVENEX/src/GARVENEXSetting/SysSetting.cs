@@ -259,18 +259,6 @@ namespace GARVENEX.GARVENEXSetting
                         this.InputForm = UC_BlackBatkey.Instance;
                         this.Size = new Size(597, 402);
                         break;
-                    case "Setting_EZM":
-                        this.InputForm = UC_EZMContorl.Instance;
-                        this.Size = new Size(549, 402);
-                        break;
-                    case "Setting_SZM":
-                        this.InputForm = UC_SZMControl.Instance;
-                        this.Size = new Size(693, 498);
-                        break;
-                    case "Setting_OSI":
-                        this.InputForm = UC_OSISetting.Instance;
-                        this.Size = new Size(600, 402);
-                        break;
                     case "Setting_UserAccount":
                         this.InputForm = UC_UserAccount.Instance;
                         this.Size = new Size(600, 402);

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Interface;
-using GARVENEX.GARVENEXSetting.Code;
 using GARVENEX.CommonObject.Control;
 using DalbeRix.Exception;
 using GARVENEX.CommonObject;
@@ -286,7 +285,7 @@ btrfs filesystem df /userdata | awk 'NR == 1{print \$6}' | cut -d ':' -f 2 | tr 
             try
             {
             }
-            catch (GARVENEX.CommonObject.SettingException ex)
+            catch (SettingException ex)
             {
                 MyMessageBox.Show(ex.Message, "警告");
             }
@@ -305,7 +304,7 @@ btrfs filesystem df /userdata | awk 'NR == 1{print \$6}' | cut -d ':' -f 2 | tr 
             try
             {
             }
-            catch (GARVENEX.CommonObject.SettingException ex)
+            catch (SettingException ex)
             {
                 MyMessageBox.Show(ex.Message, "警告");
             }

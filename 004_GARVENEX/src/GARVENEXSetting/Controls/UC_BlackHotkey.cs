@@ -1,6 +1,6 @@
 using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;
-using GARVENEX.CommonObject.Enum;
+using GARVENEX.CommonObject.Enums;
 using GARVENEX.DBObject.Black;
 using GARVENEX.GARVENEXSetting.OP;
 using System;

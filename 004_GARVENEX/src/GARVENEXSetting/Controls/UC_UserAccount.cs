@@ -20,7 +20,6 @@ using GARVENEX.GARVENEXSetting.DB;
 using GARVENEX.CommonObject.Interface;
 using GARVENEX.GARVENEXSetting.Exception;
 using GARVENEX.CommonFunction;
-using GARVENEX.CommonFunction.settingSub;
 using GARVENEX.CarrierClass;
 using GARVENEX.CommonObject.Control;
 using GARVENEX.CommonObject.BaseObj;
@@ -80,7 +79,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                 if (appconfigDoc == null)
                 {
                     appconfigDoc = new XmlDocument();
-                    appconfigDoc.Load(Application.ExecutablePath + @"\AppConfig\AppConfig.config");
+                    appconfigDoc.Load(System.IO.Path.Combine(Application.StartupPath, "AppConfig", "AppConfig.config"));
                 }
                 return appconfigDoc;
             }
@@ -1140,7 +1139,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             ((XmlElement)GetAppConfigaddNode("appSettings")).SetAttribute("OURMACHINEIP", ipvalue);
             // Changes the attribute on the cached document, then writes the whole document back to
             // the same path it was loaded from.
-            AppConfigDoc.Save(Application.ExecutablePath + @"\AppConfig\AppConfig.config");
+            AppConfigDoc.Save(System.IO.Path.Combine(Application.StartupPath, "AppConfig", "AppConfig.config"));
         }
         /// <summary>
         /// 获取AppConfig.config中的某一个节点

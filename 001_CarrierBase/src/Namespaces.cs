@@ -1,0 +1,4 @@
+namespace Carrier.Common { }
+namespace Carrier.Base.Object { }
+namespace Carrier.CarrierEntity.Helper { }
+namespace GARVENEX.CarrierClass.PNR { }

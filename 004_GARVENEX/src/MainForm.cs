@@ -376,10 +376,10 @@ namespace GARVENEX
                 frm.available_balance = strAvailable_balance;
                 frm.credit_available_amount = strCredit_available_amount;
                 frm.contract_credit_available_amount = strContract_credit_available_amount;
-                List<GARVENEX.CarrierClass.CommTktInfo> tkts = new List<GARVENEX.CarrierClass.CommTktInfo>();
+                List<Carrier.Base.CommTktInfo> tkts = new List<Carrier.Base.CommTktInfo>();
                 foreach (Carrier.Base.CommTktInfo info in lTktInfos)
                 {
-                    GARVENEX.CarrierClass.CommTktInfo tkt = new GARVENEX.CarrierClass.CommTktInfo();
+                    Carrier.Base.CommTktInfo tkt = new Carrier.Base.CommTktInfo();
                     tkt.id = info.id;
                     tkt.name = info.name;
                     tkt.seq = info.seq;

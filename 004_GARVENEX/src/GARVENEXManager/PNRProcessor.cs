@@ -1,6 +1,7 @@
 using GARVENEX.AirLineB2B.Controls;
 using GARVENEX.AirLineB2B.OP;
 using GARVENEX.CarrierClass;
+using Carrier.Base;
 using GARVENEX.CarrierClass.Platform;
 using GARVENEX.CommonFunction;
 using GARVENEX.CommonObject.Control;

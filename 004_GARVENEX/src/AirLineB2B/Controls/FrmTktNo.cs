@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARVENEX;
 using GARVENEX.CarrierClass;
+using Carrier.Base;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.Control;
 

@@ -6,6 +6,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARVENEX.AirLineB2B.OP;
 using GARVENEX.CarrierClass;
+using Carrier.Base;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;

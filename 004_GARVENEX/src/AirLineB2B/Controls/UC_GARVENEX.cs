@@ -1,5 +1,6 @@
 using GARVENEX.AirLineB2B.OP;
 using GARVENEX.CarrierClass;
+using Carrier.Base;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;

@@ -90,7 +90,7 @@ namespace GARVENEX.MISATOR
 
         /// <summary>
         /// Requests the supplier's orders waiting for tickets. The signature type follows the xt
-        /// setting: "LH" signs as type 1, "FX" as type 3, and any other value leaves sign empty.
+        /// setting: "L" signs as type 1, "P" as type 3, and any other value leaves sign empty.
         /// With no supplier key configured, it returns the literal "0000" without contacting the
         /// service, so callers must tell that value apart from an XML response.
         /// </summary>
@@ -99,11 +99,11 @@ namespace GARVENEX.MISATOR
             lh800SettingItem commonItem = BaseSetting.load();
 
             string sign = string.Empty;
-            if (commonItem.xt == "LH")
+            if (commonItem.xt == "L")
             {
                 sign = getSign("1");
             }
-            else if (commonItem.xt == "FX")
+            else if (commonItem.xt == "P")
             {
                 sign = getSign("3");
             }

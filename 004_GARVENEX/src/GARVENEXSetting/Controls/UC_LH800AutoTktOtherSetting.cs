@@ -185,6 +185,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     item.LowerLimit = lowValue;
                     item.UpperLimit = highValue;
                     item.UseMonitor = useMonitor;
+                    item.EqualTicket = equalticket;
                     item.vipcode = vipcode;
                     list.Add(item);
                 }

@@ -61,11 +61,11 @@ namespace GARVENEX.GARVENEXSetting.Controls
             else
             {
 
-                // A null item leaves the labels unchanged. A mode other than BUYER or BOTH_FX also
+                // A null item leaves the labels unchanged. A mode other than L or P also
                 // leaves them untouched.
                 if (commonItem != null)
                 {
-                    if (commonItem.xt == "BUYER")
+                    if (commonItem.xt == "L")
                     {
                         if (!string.IsNullOrEmpty(commonItem.BuyerKey))
                         {
@@ -88,12 +88,12 @@ namespace GARVENEX.GARVENEXSetting.Controls
                         {
                             lbSupplierAuth.Text = "未授权";
                         }
-                        // Only one mode is active at a time. Showing the BUYER mode resets both
+                        // Only one mode is active at a time. Showing the L mode resets both
                         // sorting labels to unauthorized.
                         lbBuyerAuth_fx.Text = "未授权";
                         lbSupplierAuth_fx.Text = "未授权";
                     }
-                    else if (commonItem.xt == "BOTH_FX")
+                    else if (commonItem.xt == "P")
                     {
                         if (!string.IsNullOrEmpty(commonItem.BuyerKey))
                         {
@@ -107,7 +107,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                         if (!string.IsNullOrEmpty(commonItem.SupplierKey))
                         {
                             lbSupplierAuth_fx.Text = "已授权/" + commonItem.SupplierName;
-                            // This mirrors the BUYER branch: a sorting supplier key forces the
+                            // This mirrors the L branch: a sorting supplier key forces the
                             // sorting buyer label to unauthorized, whatever the buyer key holds.
                             lbBuyerAuth_fx.Text = "未授权";
                         }
@@ -135,7 +135,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             // buttons keep their designer state.
             if (InfoCache.Cache.lh800BaseSetting != null)
             {
-                if (InfoCache.Cache.lh800BaseSetting.xt == "BUYER")
+                if (InfoCache.Cache.lh800BaseSetting.xt == "L")
                 {
                     lbBuyerAuth_fx.Text = "未授权";
                     lbSupplierAuth_fx.Text = "未授权";
@@ -188,7 +188,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     }
                     #endregion
                 }
-                else if (InfoCache.Cache.lh800BaseSetting.xt == "BOTH_FX")
+                else if (InfoCache.Cache.lh800BaseSetting.xt == "P")
                 {
                     lbBuyerAuth.Text = "未授权";
                     lbSupplierAuth.Text = "未授权";
@@ -258,21 +258,21 @@ namespace GARVENEX.GARVENEXSetting.Controls
             string AuthType = string.Empty;
             if (rbtnAuthBuyer.Checked)
             {
-                AuthType = "BUYER";
+                AuthType = "Buyer";
             }
             else if (rbtnAuthSupplier.Checked)
             {
-                AuthType = "SUPPLIER";
+                AuthType = "Supplier";
             }
             else if (rbtnAuthBuyer_fx.Checked)
             {
-                AuthType = "BOTH_FX";
+                AuthType = "Both";
             }
             else if (rbtnAuthSupplier_fx.Checked)
             {
-                // BOTH_FX_SP is passed to the login form as it stands. This panel only displays
-                // the xt values BUYER and BOTH_FX.
-                AuthType = "BOTH_FX_SP";
+                // The four role names are the ones FrmLogin matches: Buyer and Supplier give
+                // xt L, Both and UnionBuyer give xt P.
+                AuthType = "UnionBuyer";
             }
             // The type is handed over through a static field on the login form, so it must be set
             // before the dialog is shown.
@@ -298,7 +298,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 // Cancel works only in the mode matching this button's group. In any other mode,
                 // or with no setting, the click does nothing and shows no message.
-                if (_base.xt == "BUYER")
+                if (_base.xt == "L")
                 {
                     if (!string.IsNullOrEmpty(_base.SupplierKey))
                     {
@@ -344,7 +344,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             lh800SettingItem _base = InfoCache.Cache.lh800BaseSetting;
             if (_base != null)
             {
-                if (_base.xt == "BUYER")
+                if (_base.xt == "L")
                 {
                     if (!string.IsNullOrEmpty(_base.BuyerKey))
                     {
@@ -436,7 +436,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             lh800SettingItem _base = InfoCache.Cache.lh800BaseSetting;
             if (_base != null)
             {
-                if (_base.xt == "BOTH_FX")
+                if (_base.xt == "P")
                 {
                     if (!string.IsNullOrEmpty(_base.SupplierKey))
                     {
@@ -480,7 +480,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 // In sorting mode, the purchasing cancel clears only the buyer fields, matching
                 // the distribution case.
-                if (_base.xt == "BOTH_FX")
+                if (_base.xt == "P")
                 {
                     if (!string.IsNullOrEmpty(_base.BuyerKey))
                     {

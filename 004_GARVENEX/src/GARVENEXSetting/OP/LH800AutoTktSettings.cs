@@ -19,13 +19,13 @@ namespace GARVENEX.GARVENEXSetting.OP
         }
 
         /// <summary>
-        /// The stored settings are strings; only the exact value "是" turns a flag on, and any other
+        /// The stored settings are strings; only the exact value "1" turns a flag on, and any other
         /// value, null included, turns it off.
         /// </summary>
         internal static void loadBaseSetting()
         {
             CommonObject.InfoCache.Cache.lh800BaseSetting = GARVENEX.MISATOR.BaseSetting.load();
-            if (CommonObject.InfoCache.Cache.lh800BaseSetting.IsUseSupplier == "是")
+            if (CommonObject.InfoCache.Cache.lh800BaseSetting.IsUseSupplier == "1")
             {
 
                 GARVENEX.CommonObject.InfoCache.Cache.IsUseSupplier.isSuccess = true;
@@ -35,7 +35,7 @@ namespace GARVENEX.GARVENEXSetting.OP
 
                 GARVENEX.CommonObject.InfoCache.Cache.IsUseSupplier.isSuccess = false;
             }
-            if (CommonObject.InfoCache.Cache.lh800BaseSetting.IsUseBuyer == "是")
+            if (CommonObject.InfoCache.Cache.lh800BaseSetting.IsUseBuyer == "1")
             {
 
                 GARVENEX.CommonObject.InfoCache.Cache.IsUseBuyer.isSuccess = true;

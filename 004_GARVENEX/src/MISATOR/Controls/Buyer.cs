@@ -179,12 +179,12 @@ namespace GARVENEX.MISATOR.Controls
 
                 string typename = string.Empty;
 
-                // An xt of "LH" selects type name "hclh"; every other value, "JXFX" included,
-                // selects "jxtc".
-                if (Cache.lh800BaseSetting.xt == "LH")
-                    typename = "hclh";
+                // An xt of "L" selects buyer type "2"; every other value, "P" included,
+                // selects "4".
+                if (Cache.lh800BaseSetting.xt == "L")
+                    typename = "2";
                 else
-                    typename = "jxtc";
+                    typename = "4";
 
 
                 DataTable dtResult = SupplierTicket.GetOrdersTable(typename, iOrderNum, orderState);
@@ -274,11 +274,11 @@ namespace GARVENEX.MISATOR.Controls
             cbxOrderNum.SelectedIndex = 0;
             try
             {
-                // Only xt "JXFX" shows the distribution buttons. Without a SupplierKey only the
+                // Only xt "P" shows the distribution buttons. Without a SupplierKey only the
                 // order-list button appears; with one, the three payment buttons appear instead.
                 // Any other xt hides all four. Exceptions are swallowed, which leaves whatever
                 // visibility was already set.
-                if (Cache.lh800BaseSetting.xt == "JXFX")
+                if (Cache.lh800BaseSetting.xt == "P")
                 {
                     if (String.IsNullOrEmpty(Cache.lh800BaseSetting.SupplierKey))
                     {
@@ -443,18 +443,18 @@ namespace GARVENEX.MISATOR.Controls
                             return;
                         }
 
-                        // The payment page address uses "hclh" when xt is "LH" and "jxtc"
+                        // The payment page address uses type "2" when xt is "L" and "4"
                         // otherwise, together with the stored order number.
                         FrmWebOrder webform = new FrmWebOrder();
-                        if (Cache.lh800BaseSetting.xt == "LH")
+                        if (Cache.lh800BaseSetting.xt == "L")
                         {
                             webform.strTitle = Resource.cbCustomerWantPay;
-                            webform.strurl = SupplierTicket.GetOrderPayUrl("hclh", torderid4pay);
+                            webform.strurl = SupplierTicket.GetOrderPayUrl("2", torderid4pay);
                         }
                         else
                         {
                             webform.strTitle = Resource.cbJxFxWantPay;
-                            webform.strurl = SupplierTicket.GetOrderPayUrl("jxtc", torderid4pay);
+                            webform.strurl = SupplierTicket.GetOrderPayUrl("4", torderid4pay);
                         }
                         webform.Show();
                     }
@@ -625,7 +625,7 @@ namespace GARVENEX.MISATOR.Controls
 
         private void btnBuyerShowOrder_Click(object sender, EventArgs e)
         {
-            // xt "LH" and xt "JXFX" each have their own buyer URL builder. For any other xt the
+            // xt "L" and xt "P" each have their own buyer URL builder. For any other xt the
             // form opens with neither title nor address set.
             if (string.IsNullOrEmpty(Cache.lh800BaseSetting.BuyerKey))
             {
@@ -634,12 +634,12 @@ namespace GARVENEX.MISATOR.Controls
             else
             {
                 FrmWebOrder webform = new FrmWebOrder();
-                if (Cache.lh800BaseSetting.xt == "LH")
+                if (Cache.lh800BaseSetting.xt == "L")
                 {
                     webform.strTitle = Resource.cbCustomerWantPay;
                     webform.strurl = SupplierTicket.GetBuyerUrl("getBuyingOrder");
                 }
-                else if (Cache.lh800BaseSetting.xt == "JXFX")
+                else if (Cache.lh800BaseSetting.xt == "P")
                 {
                     webform.strTitle = Resource.cbJxFxWantPay;
                     webform.strurl = SupplierTicket.GetBuyerUrl_jxfx("getBuyingOrder");
@@ -650,7 +650,7 @@ namespace GARVENEX.MISATOR.Controls
 
         private void btnBuyerShowReturn_Click(object sender, EventArgs e)
         {
-            // Refund list page: "LH" uses GetBuyerUrl and every other xt uses GetBuyerUrl_jxfx.
+            // Refund list page: "L" uses GetBuyerUrl and every other xt uses GetBuyerUrl_jxfx.
             // The date-change button below follows the same split.
             if (string.IsNullOrEmpty(Cache.lh800BaseSetting.BuyerKey))
             {
@@ -659,7 +659,7 @@ namespace GARVENEX.MISATOR.Controls
             else
             {
                 FrmWebOrder webform = new FrmWebOrder();
-                if (Cache.lh800BaseSetting.xt == "LH")
+                if (Cache.lh800BaseSetting.xt == "L")
                 {
                     webform.strTitle = Resource.cbCustomerWantPay;
                     webform.strurl = SupplierTicket.GetBuyerUrl("getBuyingRefundTicketOrder");
@@ -682,7 +682,7 @@ namespace GARVENEX.MISATOR.Controls
             else
             {
                 FrmWebOrder webform = new FrmWebOrder();
-                if (Cache.lh800BaseSetting.xt == "LH")
+                if (Cache.lh800BaseSetting.xt == "L")
                 {
                     webform.strTitle = Resource.cbCustomerWantPay;
                     webform.strurl = SupplierTicket.GetBuyerUrl("getBuyingChangeFlight");
@@ -782,7 +782,7 @@ namespace GARVENEX.MISATOR.Controls
         }
 
         /// <summary>
-        /// The detail page address uses "hclh" when xt is "LH" and "jxtc" otherwise.
+        /// The detail page address uses type "2" when xt is "L" and "4" otherwise.
         /// </summary>
         private void tsmiOrderDetail_Click(object sender, EventArgs e)
         {
@@ -792,15 +792,15 @@ namespace GARVENEX.MISATOR.Controls
                 {
                     String torderid = dgvOrderList.SelectedRows[0].Cells["col_orderNo"].Value.ToString();
                     FrmWebOrder webform = new FrmWebOrder();
-                    if (Cache.lh800BaseSetting.xt == "LH")
+                    if (Cache.lh800BaseSetting.xt == "L")
                     {
                         webform.strTitle = Resource.cbCustomerWantPay;
-                        webform.strurl = SupplierTicket.GetOrderDetailUrl("hclh", torderid);
+                        webform.strurl = SupplierTicket.GetOrderDetailUrl("2", torderid);
                     }
                     else
                     {
                         webform.strTitle = Resource.cbJxFxWantPay;
-                        webform.strurl = SupplierTicket.GetOrderDetailUrl("jxtc", torderid);
+                        webform.strurl = SupplierTicket.GetOrderDetailUrl("4", torderid);
                     }
                     webform.Show();
                 }
@@ -873,8 +873,8 @@ namespace GARVENEX.MISATOR.Controls
                         MyMessageBox.Show("订单编号为空，无法查看留言信息", Resource.refbUnknow);
                         return;
                     }
-                    // Always queries with "hclh", whatever value xt holds.
-                    string msgInfo = SupplierTicket.GetOrderMsg("hclh", orderNo);
+                    // Always queries as buyer type "2", whatever value xt holds.
+                    string msgInfo = SupplierTicket.GetOrderMsg("2", orderNo);
                     // The reply must be XML whose root has Result and ResultMsg children. Text
                     // that fails to parse, an empty reply included, shows the empty-result
                     // message.
@@ -927,12 +927,12 @@ namespace GARVENEX.MISATOR.Controls
                         }
                     }
 
-                    // Opens FrmMsg with the built text, the order number and "buyer" as its user
+                    // Opens FrmMsg with the built text, the order number and "U" (buyer) as its user
                     // type.
                     FrmMsg fm = new FrmMsg();
                     fm.msg = msgSb.ToString();
                     fm.orderNo = orderNo;
-                    fm.userType = "buyer";
+                    fm.userType = "U";
 
                     fm.Show();
                 }
@@ -950,8 +950,8 @@ namespace GARVENEX.MISATOR.Controls
 
         private void btnFxShowOrder_Click(object sender, EventArgs e)
         {
-            // Checks BuyerKey. With xt "LH" it only shows a permission message, and the form
-            // created below is never shown. "JXFX" opens the distribution order list. Any other xt
+            // Checks BuyerKey. With xt "L" it only shows a permission message, and the form
+            // created below is never shown. "P" opens the distribution order list. Any other xt
             // shows the form without an address.
             if (string.IsNullOrEmpty(Cache.lh800BaseSetting.BuyerKey))
             {
@@ -960,13 +960,13 @@ namespace GARVENEX.MISATOR.Controls
             else
             {
                 FrmWebOrder webform = new FrmWebOrder();
-                if (Cache.lh800BaseSetting.xt == "LH")
+                if (Cache.lh800BaseSetting.xt == "L")
                 {
                     MyMessageBox.Show("当前用户：" + Cache.lh800BaseSetting.BuyerName + "无分销订单查询权限");
                 }
                 else
                 {
-                    if (Cache.lh800BaseSetting.xt == "JXFX")
+                    if (Cache.lh800BaseSetting.xt == "P")
                     {
                         webform.strTitle = Resource.cbJxFxWantPay;
                         webform.strurl = SupplierTicket.GetBuyerUrl_fx("getFxBuyingOrder");
@@ -979,7 +979,7 @@ namespace GARVENEX.MISATOR.Controls
         private void btnfxPayOrder_Click(object sender, EventArgs e)
         {
             // These three payment buttons check SupplierKey rather than BuyerKey. They differ only
-            // in the action name passed to GetSupplierUrl_fx, and the "LH" branch shows a message
+            // in the action name passed to GetSupplierUrl_fx, and the "L" branch shows a message
             // instead of a page.
             if (string.IsNullOrEmpty(Cache.lh800BaseSetting.SupplierKey))
             {
@@ -988,7 +988,7 @@ namespace GARVENEX.MISATOR.Controls
             else
             {
                 FrmWebOrder webform = new FrmWebOrder();
-                if (Cache.lh800BaseSetting.xt == "LH")
+                if (Cache.lh800BaseSetting.xt == "L")
                 {
                     MyMessageBox.Show("当前用户：" + Cache.lh800BaseSetting.SupplierName + "无分销订单支付权限");
                 }
@@ -1013,7 +1013,7 @@ namespace GARVENEX.MISATOR.Controls
             else
             {
                 FrmWebOrder webform = new FrmWebOrder();
-                if (Cache.lh800BaseSetting.xt == "LH")
+                if (Cache.lh800BaseSetting.xt == "L")
                 {
                     MyMessageBox.Show("当前用户：" + Cache.lh800BaseSetting.SupplierName + "无分销订单支付权限");
                 }
@@ -1038,7 +1038,7 @@ namespace GARVENEX.MISATOR.Controls
             else
             {
                 FrmWebOrder webform = new FrmWebOrder();
-                if (Cache.lh800BaseSetting.xt == "LH")
+                if (Cache.lh800BaseSetting.xt == "L")
                 {
                     MyMessageBox.Show("当前用户：" + Cache.lh800BaseSetting.SupplierName + "无分销订单支付权限");
                 }

@@ -64,7 +64,7 @@ namespace GARVENEX.MISATOR.Controls
         private void FrmLogin_Load(object sender, EventArgs e)
         {
             string url = SupplierTicket.GetLoginUrl();
-            url += "?tn=uptSupplierOrders&an=getSupplierOrders&supplierInfo="+AuthType;
+            url += "&tn=uptSupplierOrders&an=getSupplierOrders&supplierInfo="+AuthType;
             this.web.Url = new Uri(url);
         }
 

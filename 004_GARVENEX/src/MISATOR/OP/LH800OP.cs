@@ -66,10 +66,10 @@ namespace GARVENEX.MISATOR.OP
 
             FrmWebOrder frm = new FrmWebOrder();
             //Logo
-            if (InfoCache.Cache.lh800BaseSetting.xt == "Logo")
+            if (InfoCache.Cache.lh800BaseSetting.xt == "L")
             {
                 frm.strTitle = "LOGO";
-                frm.strurl = Common.SupplierTicket.GetBuyerUrl("Home/GetPoliciesNew");
+                frm.strurl = SupplierTicket.GetBuyerUrl("Home/GetPoliciesNew");
             }
             else
             {
@@ -77,12 +77,12 @@ namespace GARVENEX.MISATOR.OP
                 if (String.IsNullOrEmpty(InfoCache.Cache.lh800BaseSetting.SupplierKey))
                 {
                     frm.strTitle = "LOGO";
-                    frm.strurl = Common.SupplierTicket.GetBuyerUrl_fx("Home/GetPoliciesNew");
+                    frm.strurl = SupplierTicket.GetBuyerUrl_fx("Home/GetPoliciesNew");
                 }
                 else//供应扩展
                 {
                     frm.strTitle = "LOGO";
-                    frm.strurl = Common.SupplierTicket.GetBuyerUrl_fx("Home/GetPoliciesNew");
+                    frm.strurl = SupplierTicket.GetBuyerUrl_fx("Home/GetPoliciesNew");
                 }
             }
             // NUL and 0x02 characters are stripped before encoding because UrlEncode would
@@ -133,7 +133,7 @@ namespace GARVENEX.MISATOR.OP
 
             FrmWebOrder frm = new FrmWebOrder();
             frm.strTitle = "LOGO";
-            frm.strurl = Common.SupplierTicket.GetBuyerUrl("Home/GetPoliciesNew");
+            frm.strurl = SupplierTicket.GetBuyerUrl("Home/GetPoliciesNew");
 
             string result = "pnrtxt=" + pnrtxt + "&pattxt=" + pattxt;
             byte[] postdata = Encoding.Default.GetBytes(result);

@@ -161,7 +161,7 @@ namespace GARVENEX.BaseEtermConnector.TravelSky2
             }
             string whole = Encoding.Default.GetString(cmdAll);
             // If nothing matches, the Match value is empty, so the method returns an empty array.
-            Regex rex = new Regex(@"49 0.....*", RegexOptions.IgnoreCase);
+            Regex rex = new Regex(@"(?<=\x49\x00)....*", RegexOptions.IgnoreCase);
             //针对特殊符号Y4F进行匹配
             string output = rex.Match(whole).Value.Replace("\0", " ").Replace("^", "^\r\n").TrimEnd();
             if (output.EndsWith("^"))

@@ -38,7 +38,7 @@ namespace GARVENEX.CommonFunction
         /// <summary>
         ///  手动数据编码格式
         /// </summary>
-        public static Encoding telsanoEncoding = Encoding.GetEncoding("UTF-8");
+        public static Encoding telsanoEncoding = Encoding.GetEncoding("GB2312");
         /// <summary>
         /// eterm返回信息，繁忙
         /// </summary>

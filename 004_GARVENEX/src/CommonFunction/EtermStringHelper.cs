@@ -10,7 +10,7 @@ namespace GARVENEX.CommonFunction
     /// <summary>
     /// eterm字符串帮助类
     /// </summary>
-    public sealed class EtermStringHelper
+    public static class EtermStringHelper
     {
         /// <summary>
         /// These are the same two-byte markers that ConvertCnStringToEtermBytes writes after and
@@ -148,7 +148,7 @@ namespace GARVENEX.CommonFunction
         /// <param name="chrstr">要转换的字符串</param>
         /// <returns>转换后的字符串</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string EtermString2String(string chrstr)
+        public static string EtermString2String(this string chrstr)
         {
             int startIndex;
 
@@ -244,7 +244,7 @@ namespace GARVENEX.CommonFunction
 
                 byte[] tmp = new byte[b.Length - sId];
                 Array.Copy(b, sId - 2, tmp, 0, tmp.Length);
-                return EtermString2String(Encoding.GetEncoding("Chinese (GB18030)").GetString(tmp));
+                return EtermString2String(Encoding.GetEncoding("GB18030").GetString(tmp));
             }
         }
 
@@ -269,7 +269,7 @@ namespace GARVENEX.CommonFunction
         /// 检查输入的中文是否能输入到eterm中
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static bool IsNM2EtermGB2312(string word)
+        public static bool IsNM2EtermGB2312(this string word)
         {
             char[] chars = word.ToCharArray();
             try
@@ -319,24 +319,24 @@ namespace GARVENEX.CommonFunction
         private static string GBKSubstring(string s, int len)
         {
             string result = "";
-            Byte[] bytes = Encoding.GetEncoding("Chinese (GB18030)").GetBytes(s.ToCharArray());
+            Byte[] bytes = Encoding.GetEncoding("GB18030").GetBytes(s.ToCharArray());
             // Text under 80 GB18030 bytes is returned unsplit and without a trailing carriage
             // return. Otherwise every line, including the last, ends with a carriage return.
             int j = bytes.Length / len;
             if (j == 0)
             {
-                return Encoding.Default.GetString(bytes, 0, bytes.Length);
+                return Encoding.GetEncoding("GB18030").GetString(bytes, 0, bytes.Length);
             }
             else
             {
                 string[] aaa = s.Split('\r');
                 for (int i = 0; i < aaa.Length; i++)
                 {
-                    bytes = Encoding.GetEncoding("Chinese (GB18030)").GetBytes(aaa[i].ToCharArray());
+                    bytes = Encoding.GetEncoding("GB18030").GetBytes(aaa[i].ToCharArray());
                     int n = bytes.Length / len;
                     if (n == 0)
                     {
-                        result = result + Encoding.Default.GetString(bytes, 0, bytes.Length) + "\r";
+                        result = result + Encoding.GetEncoding("GB18030").GetString(bytes, 0, bytes.Length) + "\r";
                     }
                     else
                     {
@@ -346,7 +346,7 @@ namespace GARVENEX.CommonFunction
                         for (int p = 0; p <= n; p++)
                         {
                             int nn = (bytes.Length - p * len) > len ? len : (bytes.Length - p * len);
-                            result = result + Encoding.Default.GetString(bytes, p * len, nn) + "\r";
+                            result = result + Encoding.GetEncoding("GB18030").GetString(bytes, p * len, nn) + "\r";
                         }
                     }
                 }
@@ -427,7 +427,7 @@ namespace GARVENEX.CommonFunction
         /// <param name="append">是否续行</param>
         /// <returns>需要的数据</returns>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string LineAdjust2(string str, bool append)
+        public static string LineAdjust2(string str, bool append = true)
         {
             List<string> tmp = new List<string>();
             string[] lines = str.Split(new char[] { '\r' }, StringSplitOptions.RemoveEmptyEntries);
@@ -543,7 +543,7 @@ namespace GARVENEX.CommonFunction
         /// </summary>
         /// <param name="shouldCovertToPinyin">转换为拼音的名字</param>
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string String2EtermNameStrings(string chrstr, bool shouldCovertToPinyin)
+        public static string String2EtermNameStrings(this string chrstr, bool shouldCovertToPinyin)
         {
             char[] chars = chrstr.ToCharArray();
             StringBuilder sb = new StringBuilder();
@@ -615,7 +615,7 @@ namespace GARVENEX.CommonFunction
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        public static string TrimPnrFirstLine(string firstLine, out string headPNRStr, bool shouldKeepFirstBlank)
+        public static string TrimPnrFirstLine(string firstLine, out string headPNRStr, bool shouldKeepFirstBlank = false)
         {
             headPNRStr = "";
             // Matches five digits followed by letters, digits or '/' ending in '-'. The split

@@ -13,14 +13,41 @@ namespace GARVENEX.GARVENEXEtermControls
         /// Keyed by the shortcut's display name. The key string, not the KeyEventArgs, is what
         /// identifies an entry.
         /// </summary>
-        public static Dictionary<string, keyConfigEntity> keys;
+        public static KeyDictionary keys;
+
+        /// <summary>
+        /// 黑屏按键位置对应的按键名称，空串为未使用的位置
+        /// </summary>
+        private static readonly string[] slots =
+        {
+            "提示符", "清除当前行", "", "", "", "", "", "", "", "", "",
+            "F12", "向上历史记录", "向下历史记录", "行首", "行尾键", "Enter", "向上翻页", "向下翻页",
+            "选择到行尾", "选择到行首", "右选一个字符", "左选一个字符", "向上选择一行", "向下选择一行",
+            "Delete", "插入一行", "清空当前行", "清除光标行", "Backspace", "", "Insert"
+        };
+
+        /// <summary>
+        /// 按名称取按键，也可按黑屏的按键位置取按键
+        /// </summary>
+        public class KeyDictionary : Dictionary<string, keyConfigEntity>
+        {
+            public keyConfigEntity this[int slot]
+            {
+                get
+                {
+                    if (slots[slot] == "")
+                        return new keyConfigEntity("", new KeyEventArgs(System.Windows.Forms.Keys.None));
+                    return this[slots[slot]];
+                }
+            }
+        }
 
         static KeyConfig()
         {
             // Dictionary.Add throws on a duplicate key. A repeated name here would fail the static
             // constructor, and every later use of KeyConfig would then throw
             // TypeInitializationException.
-            keys = new Dictionary<string, keyConfigEntity>();
+            keys = new KeyDictionary();
 
             // Trailing spaces in some remarks pad the text so the descriptions line up when
             // listed.
@@ -51,6 +78,28 @@ namespace GARVENEX.GARVENEXEtermControls
             keys.Add("Backspace", new keyConfigEntity("Backspace 删除前导字符.", new KeyEventArgs(Keys.Back)));
             keys.Add("Insert", new keyConfigEntity("Insert 启动关闭插入.", new KeyEventArgs(Keys.Insert)));
             keys.Add("Enter", new keyConfigEntity("Enter 发送回车.", new KeyEventArgs(Keys.Enter)));
+
+            //黑屏编辑按键
+            keys.Add("提示符", new keyConfigEntity("Esc 输入提示符.", new KeyEventArgs(Keys.Escape)));
+            keys.Add("清除当前行", new keyConfigEntity("F4 清除当前行.", new KeyEventArgs(Keys.F4)));
+            keys.Add("向上历史记录", new keyConfigEntity("Up 向上最近历史纪录.", new KeyEventArgs(Keys.Up)));
+            keys.Add("向下历史记录", new keyConfigEntity("Down 向下最近历史纪录.", new KeyEventArgs(Keys.Down)));
+            keys.Add("行首", new keyConfigEntity("Home 返回行首.", new KeyEventArgs(Keys.Home)));
+            keys.Add("行尾键", new keyConfigEntity("End 返回行尾.", new KeyEventArgs(Keys.End)));
+            keys.Add("向上翻页", new keyConfigEntity("PageUp 向上翻页.", new KeyEventArgs(Keys.PageUp)));
+            keys.Add("向下翻页", new keyConfigEntity("PageDown 向下翻页.", new KeyEventArgs(Keys.PageDown)));
+            keys.Add("选择到行尾", new keyConfigEntity("Shift+End 选择到行尾.", new KeyEventArgs(Keys.Shift | Keys.End)));
+            keys.Add("选择到行首", new keyConfigEntity("Shift+Home 选择到行首.", new KeyEventArgs(Keys.Shift | Keys.Home)));
+            keys.Add("右选一个字符", new keyConfigEntity("Shift+Right 右选一个字符.", new KeyEventArgs(Keys.Shift | Keys.Right)));
+            keys.Add("左选一个字符", new keyConfigEntity("Shift+Left 左选一个字符.", new KeyEventArgs(Keys.Shift | Keys.Left)));
+            keys.Add("向上选择一行", new keyConfigEntity("Shift+Up 向上选择一行.", new KeyEventArgs(Keys.Shift | Keys.Up)));
+            keys.Add("向下选择一行", new keyConfigEntity("Shift+Down 向下选择一行.", new KeyEventArgs(Keys.Shift | Keys.Down)));
+            keys.Add("插入一行", new keyConfigEntity("插入一行.", new KeyEventArgs(Keys.None)));
+            keys.Add("清空当前行", new keyConfigEntity("清空当前行.", new KeyEventArgs(Keys.None)));
+            keys.Add("清除光标行", new keyConfigEntity("清除光标所在行.", new KeyEventArgs(Keys.None)));
+            keys.Add("遥控器DEL", new keyConfigEntity("遥控器DEL 删除前导字符.", new KeyEventArgs(Keys.Back)));
+            keys.Add("行尾", new keyConfigEntity("删除到行尾.", new KeyEventArgs(Keys.None)));
+            keys.Add("屏尾", new keyConfigEntity("删除到屏尾.", new KeyEventArgs(Keys.None)));
         }
 
         /// <summary>

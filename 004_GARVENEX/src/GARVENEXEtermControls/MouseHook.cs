@@ -1,0 +1,59 @@
+using System.Windows.Forms;
+
+namespace GARVENEX.GARVENEXEtermControls
+{
+    /// <summary>
+    /// 程序内的键盘、鼠标钩子：在消息循环中先于控件取得按键和鼠标按下消息，不拦截消息
+    /// </summary>
+    public class MouseHook : IMessageFilter
+    {
+        private const int WM_KEYDOWN = 0x100;
+        private const int WM_SYSKEYDOWN = 0x104;
+        private const int WM_LBUTTONDOWN = 0x201;
+        private const int WM_RBUTTONDOWN = 0x204;
+        private const int WM_MBUTTONDOWN = 0x207;
+
+        public event MouseEventHandler OnMouseActivity;
+        public event KeyEventHandler OnKeyActivity;
+
+        /// <summary>
+        /// 是否处理按键
+        /// </summary>
+        public bool isEnable;
+        /// <summary>
+        /// 是否处理鼠标
+        /// </summary>
+        public bool isMouseEnable;
+        /// <summary>
+        /// 遥控器DEL键按退格键处理
+        /// </summary>
+        public bool isBackSpace;
+
+        public void InstallHook()
+        {
+            Application.AddMessageFilter(this);
+        }
+
+        public void UnInstallHook()
+        {
+            Application.RemoveMessageFilter(this);
+        }
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            if ((m.Msg == WM_KEYDOWN || m.Msg == WM_SYSKEYDOWN) && isEnable && OnKeyActivity != null)
+            {
+                Keys key = (Keys)((int)(long)m.WParam & 0xFFFF) | Control.ModifierKeys;
+                if (isBackSpace && key == KeyConfig.keys["遥控器DEL"].Key.KeyData)
+                    key = Keys.Back;
+                OnKeyActivity(this, new KeyEventArgs(key));
+            }
+            else if ((m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN || m.Msg == WM_MBUTTONDOWN) && isMouseEnable && OnMouseActivity != null)
+            {
+                MouseButtons button = m.Msg == WM_LBUTTONDOWN ? MouseButtons.Left : m.Msg == WM_RBUTTONDOWN ? MouseButtons.Right : MouseButtons.Middle;
+                OnMouseActivity(this, new MouseEventArgs(button, 1, Control.MousePosition.X, Control.MousePosition.Y, 0));
+            }
+            return false;
+        }
+    }
+}

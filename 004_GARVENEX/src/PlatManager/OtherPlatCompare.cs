@@ -6,6 +6,8 @@ using GARVENEX.PlatObject.Exceptions;
 using GARVENEX.PlatObject.Function;
 using GARVENEX.PlatObject.Object;
 using GARVENEX.Shop2.Properties;
+using PlatEnums = GARVENEX.PlatObject.PlatEnums;
+using Config = GARVENEX.PlatObject.Config;
 using GARVENEX.CommonFunction;
 using System.Drawing;
 

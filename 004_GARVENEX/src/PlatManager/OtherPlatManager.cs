@@ -6,6 +6,7 @@ using GARVENEX.PlatObject;
 using GARVENEX.PlatObject.Exceptions;
 using GARVENEX.PlatObject.Object;
 using GARVENEX.Shop2.Properties;
+using PlatEnums = GARVENEX.PlatObject.PlatEnums;
 using GARVENEX.CommonFunction;
 
 namespace GARVENEX.PlatManager

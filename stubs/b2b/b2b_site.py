@@ -1,0 +1,337 @@
+#!/usr/bin/env python3
+"""Stand-in for the airline B2B ordering site and the small->big record-locator converter.
+
+Used by the B2B carrier classes (DefaultCarrier, CarrierMUG) through the app.config key
+B2BSiteUrl, and by GarvenexOP.ConvertSmallToBigPNR through the key PnrConvertUrl.
+Everything is computed from the requests; the orders it creates are kept (in memory, and in the
+JSON file given with --store) so that later list/status/pay calls see them.
+
+  python3 stubs/b2b/b2b_site.py [--port 18080] [--store orders.json] [--carrier CZ]
+
+Site (per carrier code, under /b2b/<code>/; replies are JSON in UTF-8, forms are UTF-8):
+  POST login       user, pwd, linkphone      -> sets cookie SID; first login fixes the password
+  GET  session                               -> {"flag": logged in, "user", "linkphone"}
+  POST policy      pnr, vipcode, ticketprice, totaltax -> policies (2, rate +1% with a VIP code)
+  POST order       pnr, smallpnr, policyid, passengers "name,id;name,id", linkman, linktel
+  POST pay         orderno, payprice, accountno -> pays and issues the tickets
+  POST ticket      orderno                   -> issues an unpaid or paid order
+  POST cancel      orderno                   -> only while 等待支付
+  GET  orders      state, pnr, from, end, orderno, bankno, page -> 10 rows a page
+  GET  orderstatus orderno, pnr              -> status, payprice, tickets
+  GET|POST web/<page> orderno                -> HTML; POST applies refund/suspend/resume/upgrade/errorrefund
+Converter:
+  GET /BWS.asmx/rPAFromDB?params=<params><code>XXXXXX</code></params>&signature=md5(gb2312(params+key))
+"""
+import argparse
+import hashlib
+import json
+import os
+import random
+import threading
+import time
+from datetime import datetime
+from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
+from urllib.parse import urlparse, parse_qs
+import xml.etree.ElementTree as ET
+
+SIGN_KEY = "YOUR_SIGN_KEY"
+PAGE_SIZE = 10
+lock = threading.Lock()
+state = {"accounts": {}, "orders": [], "seq": 0, "balance": {}}
+sessions = {}
+args = None
+
+WAIT_PAY, WAIT_TKT, TKT_OK, CANCELLED = "等待支付", "等待出票", "出票完成", "已取消"
+ACTIONS = {"refund": "已退票", "suspend": "已挂起", "resume": TKT_OK, "upgrade": "已升舱", "errorrefund": "差错退款"}
+
+
+def save():
+    if args.store:
+        with open(args.store, "w", encoding="utf-8") as f:
+            json.dump(state, f, ensure_ascii=False)
+
+
+def fare_of(pnr):
+    # A fare that follows from the record locator, so the same PNR always prices the same.
+    return 300 + (sum(ord(c) * 7 for c in pnr) % 90) * 10
+
+
+def big_of(small):
+    # The converter's big code: each letter/digit moved on by 3 within its own range.
+    out = []
+    for c in small.upper():
+        if c.isdigit():
+            out.append(str((int(c) + 3) % 10))
+        elif "A" <= c <= "Z":
+            out.append(chr((ord(c) - 65 + 3) % 26 + 65))
+        else:
+            out.append(c)
+    return "".join(out)
+
+
+class Handler(BaseHTTPRequestHandler):
+    protocol_version = "HTTP/1.0"
+
+    def log_message(self, fmt, *a):
+        if not args.quiet:
+            super().log_message(fmt, *a)
+
+    def reply(self, code, body, ctype="application/json; charset=utf-8", cookies=None, enc="utf-8"):
+        if not isinstance(body, (bytes, str)):
+            body = json.dumps(body, ensure_ascii=False)
+        data = body.encode(enc) if isinstance(body, str) else body
+        self.send_response(code)
+        self.send_header("Content-Type", ctype)
+        self.send_header("Content-Length", str(len(data)))
+        for c in cookies or []:
+            self.send_header("Set-Cookie", c)
+        self.end_headers()
+        self.wfile.write(data)
+
+    def form(self):
+        n = int(self.headers.get("Content-Length") or 0)
+        raw = self.rfile.read(n).decode("utf-8", "replace") if n else ""
+        q = {k: v[0] for k, v in parse_qs(urlparse(self.path).query, keep_blank_values=True).items()}
+        q.update({k: v[0] for k, v in parse_qs(raw, keep_blank_values=True).items()})
+        return q
+
+    def session(self, code):
+        for part in (self.headers.get("Cookie") or "").split(";"):
+            k, _, v = part.strip().partition("=")
+            if k == "SID" and v in sessions and sessions[v]["code"] == code:
+                return sessions[v]
+        return None
+
+    def do_GET(self):
+        self.route("GET")
+
+    def do_POST(self):
+        self.route("POST")
+
+    def route(self, method):
+        url = urlparse(self.path)
+        parts = [p for p in url.path.split("/") if p]
+        f = self.form()
+        if len(parts) >= 2 and parts[0] == "BWS.asmx" and parts[1] == "rPAFromDB":
+            return self.convert(f)
+        if len(parts) < 3 or parts[0] != "b2b":
+            return self.reply(404, {"flag": False, "message": "not found"})
+        code, action = parts[1].upper(), "/".join(parts[2:])
+        with lock:
+            if action == "login":
+                return self.login(code, f)
+            s = self.session(code)
+            if action == "session":
+                return self.reply(200, {"flag": s is not None, "user": s and s["user"], "linkphone": s and s["linkphone"]})
+            if s is None:
+                if action.startswith("web/"):
+                    return self.reply(200, "<html><body>请先登录</body></html>", "text/html; charset=utf-8")
+                return self.reply(200, {"flag": False, "message": "未登录"})
+            handler = getattr(self, "a_" + action.replace("/", "_"), None)
+            if action.startswith("web/"):
+                return self.web(code, s, action[4:], f, method)
+            if handler is None:
+                return self.reply(404, {"flag": False, "message": "unknown " + action})
+            return self.reply(200, handler(code, s, f))
+
+    def convert(self, f):
+        params = f.get("params", "")
+        sig = hashlib.md5((params + SIGN_KEY).encode("gb2312")).hexdigest()
+        if sig != f.get("signature", "").lower():
+            return self.reply(200, '<?xml version="1.0" encoding="gb2312"?><r error="签名错误"/>', "text/xml; charset=gb2312", enc="gb2312")
+        try:
+            small = ET.fromstring(params).findtext("code").strip().upper()
+        except Exception:
+            return self.reply(200, '<?xml version="1.0" encoding="gb2312"?><r error="参数错误"/>', "text/xml; charset=gb2312", enc="gb2312")
+        body = '<?xml version="1.0" encoding="gb2312"?><r nPnrCode="%s" sCarrierName="%s航空"/>' % (big_of(small), args.carrier)
+        return self.reply(200, body, "text/xml; charset=gb2312", enc="gb2312")
+
+    def login(self, code, f):
+        user, pwd = f.get("user", ""), f.get("pwd", "")
+        key = code + ":" + user
+        if not user or not pwd:
+            return self.reply(200, {"flag": False, "message": "用户名或密码为空"})
+        known = state["accounts"].get(key)
+        if known is not None and known["pwd"] != pwd:
+            return self.reply(200, {"flag": False, "message": "密码错误"})
+        if known is None:
+            known = state["accounts"][key] = {"pwd": pwd, "linkphone": f.get("linkphone", "")}
+            save()
+        sid = hashlib.md5(("%s%s%f" % (key, pwd, time.time())).encode()).hexdigest()
+        sessions[sid] = {"code": code, "user": user, "linkphone": known["linkphone"]}
+        return self.reply(200, {"flag": True, "message": "", "linkphone": known["linkphone"]}, cookies=["SID=%s; Path=/" % sid])
+
+    def find(self, code, s, orderno):
+        for o in state["orders"]:
+            if o["code"] == code and o["user"] == s["user"] and o["orderID"] == orderno:
+                return o
+        return None
+
+    def a_policy(self, code, s, f):
+        pnr = f.get("pnr", "").strip().upper()
+        if len(pnr) < 5:
+            return {"flag": False, "message": "PNR格式错误"}
+        fare = int(float(f.get("ticketprice") or 0)) or fare_of(pnr)
+        tax = int(float(f.get("totaltax") or 0)) or 50
+        bonus = 1.0 if f.get("vipcode") else 0.0
+        policies = []
+        for i, rate in enumerate((3.0 + bonus, 5.5 + bonus)):
+            fee = round(fare * rate / 100)
+            policies.append({"policyid": "%s%s%d" % (code, pnr, i + 1), "agentrate": "%.1f" % rate,
+                             "ticketprice": str(fare), "allticket": str(fare), "alltax": str(tax),
+                             "agentfee": str(fee), "payprice": str(fare - fee + tax),
+                             "note": "%s政策%d 返点%.1f%%" % (code, i + 1, rate)})
+        return {"flag": True, "message": "", "isInternet": False, "PolicyDataList": policies}
+
+    def a_order(self, code, s, f):
+        pnr = f.get("pnr", "").strip().upper()
+        pol = self.a_policy(code, s, {"pnr": pnr, "vipcode": f.get("vipcode", ""),
+                                      "ticketprice": f.get("ticketprice", ""), "totaltax": f.get("totaltax", "")})
+        chosen = [p for p in pol.get("PolicyDataList", []) if p["policyid"] == f.get("policyid")]
+        if not chosen:
+            return {"flag": False, "message": "政策不存在"}
+        p = chosen[0]
+        pax = [x.split(",") for x in f.get("passengers", "").split(";") if x.strip()]
+        if not pax:
+            return {"flag": False, "message": "没有乘机人"}
+        n = len(pax)
+        state["seq"] += 1
+        orderno = "%s%s%04d" % (code, datetime.now().strftime("%Y%m%d"), state["seq"])
+        o = {"code": code, "user": s["user"], "orderID": orderno, "ordersPNR": pnr, "smallPNR": f.get("smallpnr", ""),
+             "orderTime": datetime.now().strftime("%Y-%m-%d %H:%M:%S"), "status": WAIT_PAY,
+             "OPay": str(int(p["payprice"]) * n), "payPeople": "", "bankOrderNum": "", "agentID": s["user"],
+             "humanCount": str(n), "agentFee": str(int(p["agentfee"]) * n), "allPay": str(int(p["allticket"]) * n),
+             "tax": str(int(p["alltax"]) * n), "fltNum": f.get("flightno", ""), "from": f.get("from", ""),
+             "dest": f.get("to", ""), "startTime": f.get("flightdate", ""), "refundstatus": "", "refundMoney": "0",
+             "agentrate": p["agentrate"], "passengers": [{"name": x[0], "id": x[1] if len(x) > 1 else ""} for x in pax],
+             "tickets": []}
+        state["orders"].append(o)
+        save()
+        return {"flag": True, "message": "", "b2borderno": orderno, "payprice": o["OPay"], "allticket": o["allPay"],
+                "totaltax": o["tax"], "agentrate": p["agentrate"]}
+
+    def issue(self, o):
+        base = int(hashlib.md5(o["orderID"].encode()).hexdigest()[:8], 16) % 10 ** 9
+        o["tickets"] = [{"seq": str(i + 1), "name": p["name"], "id": p["id"], "tktno": "784-%010d" % (base * 10 + i)}
+                        for i, p in enumerate(o["passengers"])]
+        o["status"] = TKT_OK
+
+    def charge(self, s, o, account):
+        if not account:
+            return "没有支付账号"
+        bal = state["balance"].get(account, 100000.0)
+        pay = float(o["OPay"])
+        if bal < pay:
+            return "余额不足"
+        state["balance"][account] = bal - pay
+        o["bankOrderNum"] = "P" + o["orderID"]
+        o["payPeople"] = account
+        return None
+
+    def paid_reply(self, o, account):
+        return {"flag": True, "message": "", "lcti": o["tickets"], "accountno": account, "PayType": "信用支付",
+                "available_balance": "%.2f" % state["balance"].get(account, 0), "payprice": o["OPay"]}
+
+    def a_pay(self, code, s, f):
+        o = self.find(code, s, f.get("orderno", ""))
+        if o is None:
+            return {"flag": False, "message": "订单不存在"}
+        if o["status"] != WAIT_PAY:
+            return {"flag": False, "message": "订单状态为" + o["status"] + "，不能支付"}
+        if f.get("payprice") and float(f["payprice"]) != float(o["OPay"]):
+            return {"flag": False, "message": "支付金额不符，应付" + o["OPay"]}
+        err = self.charge(s, o, f.get("accountno", ""))
+        if err:
+            return {"flag": False, "message": err}
+        self.issue(o)
+        save()
+        return self.paid_reply(o, f.get("accountno", ""))
+
+    def a_ticket(self, code, s, f):
+        o = self.find(code, s, f.get("orderno", ""))
+        if o is None or o["status"] not in (WAIT_PAY, WAIT_TKT):
+            return {"flag": False, "message": "锁定失败"}
+        if o["status"] == WAIT_PAY:
+            err = self.charge(s, o, f.get("accountno", ""))
+            if err:
+                return {"flag": False, "message": err}
+        self.issue(o)
+        save()
+        return self.paid_reply(o, f.get("accountno", ""))
+
+    def a_cancel(self, code, s, f):
+        o = self.find(code, s, f.get("orderno", ""))
+        if o is None:
+            return {"flag": False, "message": "订单不存在"}
+        if o["status"] != WAIT_PAY:
+            return {"flag": False, "message": "订单状态为" + o["status"] + "，不能取消"}
+        o["status"] = CANCELLED
+        save()
+        return {"flag": True, "message": "取消订单成功"}
+
+    def a_orders(self, code, s, f):
+        rows = [o for o in state["orders"] if o["code"] == code and o["user"] == s["user"]]
+        if f.get("state"):
+            rows = [o for o in rows if o["status"] == f["state"]]
+        for key, col in (("pnr", "ordersPNR"), ("orderno", "orderID"), ("bankno", "bankOrderNum")):
+            if f.get(key):
+                rows = [o for o in rows if o[col] == f[key].strip().upper() or o[col] == f[key].strip()]
+        if f.get("from"):
+            rows = [o for o in rows if o["orderTime"][:10] >= f["from"][:10]]
+        if f.get("end"):
+            rows = [o for o in rows if o["orderTime"][:10] <= f["end"][:10]]
+        count = len(rows)
+        pages = (count + PAGE_SIZE - 1) // PAGE_SIZE
+        page = max(1, int(f.get("page") or 1))
+        cols = ["orderID", "ordersPNR", "orderTime", "status", "OPay", "payPeople", "bankOrderNum", "agentID",
+                "humanCount", "agentFee", "allPay", "tax", "fltNum", "from", "dest", "startTime", "refundstatus",
+                "refundMoney"]
+        out = [{c: o[c] for c in cols} for o in rows[(page - 1) * PAGE_SIZE: page * PAGE_SIZE]]
+        return {"flag": True, "count": count, "pages": pages, "rows": out}
+
+    def a_orderstatus(self, code, s, f):
+        o = self.find(code, s, f.get("orderno", ""))
+        if o is None:
+            return {"flag": False, "message": "订单不存在"}
+        return {"flag": True, "status": o["status"], "payprice": o["OPay"], "pnr": o["ordersPNR"], "lcs": o["tickets"]}
+
+    def web(self, code, s, page, f, method):
+        o = self.find(code, s, f.get("orderno", ""))
+        msg = ""
+        if page in ACTIONS and method == "POST":
+            if o is None:
+                msg = "订单不存在"
+            else:
+                o["status"] = ACTIONS[page]
+                if page in ("refund", "errorrefund"):
+                    o["refundstatus"] = ACTIONS[page]
+                    o["refundMoney"] = str(int(float(o["allPay"]) * 0.9))
+                save()
+                msg = "操作成功：" + ACTIONS[page]
+        if page == "refunddetail" and o is not None:
+            msg = "退票费用：%d 元" % int(float(o["allPay"]) * 0.1)
+        rows = "" if o is None else "".join("<tr><td>%s</td><td>%s</td></tr>" % (k, o[k]) for k in
+                                            ("orderID", "ordersPNR", "status", "OPay", "refundMoney"))
+        html = "<html><head><title>%s B2B %s</title></head><body><p>%s</p><p>%s</p><table>%s</table></body></html>" % (
+            code, page, s["user"], msg, rows)
+        return self.reply(200, html, "text/html; charset=utf-8")
+
+
+def main():
+    global args, state
+    p = argparse.ArgumentParser()
+    p.add_argument("--port", type=int, default=18080)
+    p.add_argument("--store", default="")
+    p.add_argument("--carrier", default="CZ", help="airline the converter names for every code")
+    p.add_argument("--quiet", action="store_true")
+    args = p.parse_args()
+    if args.store and os.path.exists(args.store):
+        with open(args.store, encoding="utf-8") as fh:
+            state = json.load(fh)
+    srv = ThreadingHTTPServer(("127.0.0.1", args.port), Handler)
+    print("b2b stand-in on 127.0.0.1:%d" % args.port, flush=True)
+    srv.serve_forever()
+
+
+if __name__ == "__main__":
+    main()

@@ -4,7 +4,6 @@ using System.Reflection;
 using System.Data;
 using GARVENEX.CarrierClass;
 using GARVENEX.CarrierClass.Carrier;
-using GARVENEX.Common.Caching;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.Attribute;
 using DalbeRix;

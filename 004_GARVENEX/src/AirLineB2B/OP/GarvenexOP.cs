@@ -53,10 +53,8 @@ namespace GARVENEX.AirLineB2B.OP
         /// <returns></returns>
         internal static bool isRight(string inputStr)
         {
-            // Matches "RLR" followed by angle brackets around any six characters, with optional
-            // whitespace around them. The match is case-insensitive and may occur anywhere in the
-            // input.
-            Regex regex = new Regex(@"RLR([\s]*?)<([\s]*?)(.{6})([\s]*?)>", RegexOptions.IgnoreCase);
+            // One six-character record locator, or several separated by commas.
+            Regex regex = new Regex(@"^\s*[A-Z0-9]{6}\s*(,\s*[A-Z0-9]{6}\s*)*$", RegexOptions.IgnoreCase);
             return regex.IsMatch(inputStr);
         }
 
@@ -68,19 +66,16 @@ namespace GARVENEX.AirLineB2B.OP
                 string[] p = pnr.Split(',');
                 foreach (string str in p)
                 {
-                    // Splitting on commas and joining them back gives the same string, apart from
-                    // empty pieces that stay as they were. The Substring(1) that follows drops
-                    // only the leading comma.
-                    pnrs += "," + str;
+                    // Each record locator becomes its own RT command; the Substring(1) that
+                    // follows drops only the leading comma.
+                    pnrs += ",RT" + str.Trim();
                 }
                 pnrs = pnrs.Substring(1);
-                // An input that is only "," becomes "," again here, which then issues two empty
-                // commands.
                 RunRtPnr(pnrs);
             }
             else
             {
-                RunRtPnr("" + pnr);
+                RunRtPnr("RT" + pnr.Trim());
             }
         }
 
@@ -121,14 +116,14 @@ namespace GARVENEX.AirLineB2B.OP
                 string[] p = pnr.Split(',');
                 foreach (string str in p)
                 {
-                    pnrs += "," + str;
+                    pnrs += ",RT" + str.Trim();
                 }
                 pnrs = pnrs.Substring(1);
                 RunRtPnr4Platform(pnrs);
             }
             else
             {
-                RunRtPnr4Platform("" + pnr);
+                RunRtPnr4Platform("RT" + pnr.Trim());
             }
         }
         #endregion
@@ -136,7 +131,7 @@ namespace GARVENEX.AirLineB2B.OP
         #region 获取PNR4PlatformPay
         internal static void GetPNRInfo4PlatformPay(string pnr)
         {
-                RunRtPnr4PlatformPay("" + pnr);
+                RunRtPnr4PlatformPay("RT" + pnr.Trim());
         }
         #endregion
 
@@ -429,66 +424,65 @@ namespace GARVENEX.AirLineB2B.OP
                 // Checked before every carrier-code branch, so a code listed in
                 // yeePaySupportCarrier gets CarrierYeePay even if it also has its own branch
                 // below, such as CA or HU.
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierYeePay", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierYeePay", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (Carrier.Base.SystemSettings.easyPaySupportCarrier.Contains(carrierInfo.carrierCode.ToUpper()))
             {
                 // Reached only when the code is not in yeePaySupportCarrier. The set tests use the
                 // upper-cased code, while the equality tests below compare the code exactly as
                 // given, so "ca" never matches the CA branch.
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierYeePay2", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierYeePay2", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (carrierInfo.carrierCode == "CA")
             {
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierCACrs", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierCACrs", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (carrierInfo.carrierCode == "ZH" || carrierInfo.carrierCode == "WHP")
             {
                 // WHP, listed as a separate entry for selection, shares the ZH handler.
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierZHCrs", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierZHCrs", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (carrierInfo.carrierCode == "CZ")
             {
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierCZCrs", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierCZCrs", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (carrierInfo.carrierCode == "ZP")
             {
                 // ZP shares the CZ handler. The CarrierInfo passed in still carries "ZP".
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierCZCrs", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierCZCrs", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (carrierInfo.carrierCode == "MU")
             {
-                // The only handler built directly rather than loaded by name from the GARVENEX.Carrier
-                // assembly.
+                // The only handler built directly rather than loaded by name from this program.
                 i = new CarrierMUG(carrierInfo);
             }
             else if (carrierInfo.carrierCode == "HU")
             {
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierHU", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierHU", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
 
             }
             else if (carrierInfo.carrierCode == "ZU")
             {
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierZU", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierZU", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (Carrier.Base.SystemSettings.chinaPNRSupportCarrier.Contains(carrierInfo.carrierCode.ToUpper()))
             {
                 // This set test sits after the ZU branch and before the 3U, RN and HO branches. A
                 // code in chinaPNRSupportCarrier that is also 3U, RN or HO gets DefaultCarrier, so
                 // moving this branch changes which handler those codes receive.
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.DefaultCarrier", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.DefaultCarrier", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (carrierInfo.carrierCode == "3U")
             {
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierSichuan", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierSichuan", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (carrierInfo.carrierCode == "RN")
             {
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierRN", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierRN", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else if (carrierInfo.carrierCode == "HO")
             {
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierHO", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.CarrierHO", true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             else
             {
@@ -496,7 +490,7 @@ namespace GARVENEX.AirLineB2B.OP
                 // CarrierKY. The ignoreCase flag is true, so case in the code does not matter
                 // here. If no such type exists, CreateInstance returns null and the caller
                 // receives null.
-                i = (ICarrier)Assembly.Load("GARVENEX.Carrier").CreateInstance("GARVENEX.CarrierClass.Carrier.Carrier" + carrierInfo.carrierCode, true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
+                i = (ICarrier)typeof(GarvenexOP).Assembly.CreateInstance("GARVENEX.CarrierClass.Carrier.Carrier" + carrierInfo.carrierCode, true, BindingFlags.Default | BindingFlags.CreateInstance, null, new object[] { carrierInfo }, null, null);
             }
             return i;
 
@@ -556,7 +550,13 @@ namespace GARVENEX.AirLineB2B.OP
             aircode = "";
             try
             {
-                string rst = "http://203.0.113.10/BWS.asmx/rPAFromDB";
+                // The converter's address comes from the setting PnrConvertUrl; without it there
+                // is no conversion.
+                string rst = System.Configuration.ConfigurationManager.AppSettings["PnrConvertUrl"];
+                if (string.IsNullOrEmpty(rst))
+                {
+                    return pnr;
+                }
                 // The short code is trimmed and upper-cased before it is signed, so "ab12cd " and
                 // "AB12CD" produce the same request.
                 string params1 = "<params>" + "<code>" + smallpnr.Trim().ToUpper() + "</code>" + "</params>";
@@ -565,7 +565,7 @@ namespace GARVENEX.AirLineB2B.OP
                 // query string must carry params1 byte for byte as it was signed.
                 string sig = GetMD5bygb2312(params1 + key, 32);
                 rst = rst + "?params=" + params1 + "&signature=" + sig;
-                string PNRHTML = HttpUtils.PostAndGetHTML(rst, "", new CookieContainer(), "", "", System.Text.Encoding.GetEncoding("GB2312"), 25);
+                string PNRHTML = HttpUtils.PostAndGetHTML(rst, "", new CookieContainer(), "", "GET", System.Text.Encoding.GetEncoding("GB2312"), 25);
                 if (PNRHTML == null || PNRHTML == "")
                 {
                     return pnr;
@@ -601,7 +601,7 @@ namespace GARVENEX.AirLineB2B.OP
             params1 = params1 + "&sign=" + sig;
             try
             {
-                string PNRHTML = HttpUtils.PostAndGetHTML(rst, "", new CookieContainer(), params1, "", System.Text.Encoding.GetEncoding("GB2312"), 25);
+                string PNRHTML = HttpUtils.PostAndGetHTML(rst, "", new CookieContainer(), params1, "POST", System.Text.Encoding.GetEncoding("GB2312"), 25);
                 if (PNRHTML == null || PNRHTML == "")
                 {
                     return pnr;

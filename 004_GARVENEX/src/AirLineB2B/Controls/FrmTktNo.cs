@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using GARVENEX;
 using GARVENEX.CarrierClass;
+using Carrier.Base;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.Control;
 
@@ -54,11 +55,11 @@ namespace GARVENEX.AirLineB2B.Controls
         {
             try
             {
-                if ((e.ColumnIndex == 0) && (e.RowIndex >= 0))
+                if ((e.ColumnIndex == copyColumn.Index) && (e.RowIndex >= 0))
                 {
                     if ((gridTkt.RowCount > 0) && (e.RowIndex < gridTkt.RowCount))
                     {
-                        string sboTktNo = gridTkt.Rows[e.RowIndex].Cells["copyColumn"].Value.ToString().Trim();
+                        string sboTktNo = gridTkt.Rows[e.RowIndex].Cells["tktno"].Value.ToString().Trim();
                         // Any other setting copies the trimmed value whole.
                         if (InfoCache.Cache.b2bBaseSetting.TKTLENTH == "0")
                         {
@@ -159,7 +160,7 @@ namespace GARVENEX.AirLineB2B.Controls
 
         private void gridTkt_CellMouseMove(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (e.ColumnIndex == 0)
+            if (e.ColumnIndex == copyColumn.Index)
             {
                 if (InfoCache.Cache.b2bBaseSetting.TKTLENTH == "0")
                 {

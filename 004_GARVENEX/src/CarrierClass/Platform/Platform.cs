@@ -1,16 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
 using System.Text;
+using System.Web;
 using System.Xml.Serialization;
 using Carrier.Base;
-using Newtonsoft.Json.Linq;
 
 namespace GARVENEX.CarrierClass.Platform
 {
-    /// <summary>
-    /// 其它平台代码
-    /// </summary>
     public enum ENUM_PlatformCode
     {
         Y8,
@@ -19,36 +17,31 @@ namespace GARVENEX.CarrierClass.Platform
     }
 
     /// <summary>
-    /// 其它平台账号设置（程序目录下 Platform_代码.xml）
+    /// 外部平台接口设置（程序目录下 Platform_代码.xml）
     /// </summary>
     public class PlatformInfo
     {
-        public ENUM_PlatformCode code { get; set; }
-        /// <summary>
-        /// 平台接口地址
-        /// </summary>
-        public string url { get; set; }
-        public string user { get; set; }
-        public string pwd { get; set; }
+        public ENUM_PlatformCode Code { get; set; }
+        public string Url { get; set; }
+        public string UserName { get; set; }
+        public string Key { get; set; }
 
-        public PlatformInfo Load(ENUM_PlatformCode platformCode)
+        public PlatformInfo Load(ENUM_PlatformCode code)
         {
-            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Platform_" + platformCode + ".xml");
-            PlatformInfo info = this;
-            if (File.Exists(file))
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Platform_" + code + ".xml");
+            if (!File.Exists(file))
             {
-                using (FileStream fs = File.OpenRead(file))
-                {
-                    info = (PlatformInfo)new XmlSerializer(typeof(PlatformInfo)).Deserialize(fs);
-                }
+                return new PlatformInfo { Code = code };
             }
-            info.code = platformCode;
-            return info;
+            using (FileStream fs = File.OpenRead(file))
+            {
+                return (PlatformInfo)new XmlSerializer(typeof(PlatformInfo)).Deserialize(fs);
+            }
         }
     }
 
     /// <summary>
-    /// 回传票号
+    /// 回传平台的出票信息
     /// </summary>
     public class PlatformReturnTkt
     {
@@ -57,16 +50,13 @@ namespace GARVENEX.CarrierClass.Platform
         public List<CommTktInfo> commInfo { get; set; }
     }
 
-    /// <summary>
-    /// 其它平台接口
-    /// </summary>
     public interface IPlatform
     {
         bool ReturnTicket(PlatformReturnTkt rt, out string msg);
     }
 
     /// <summary>
-    /// 平台接口的公共部分：表单提交，JSON 应答 {flag, message}
+    /// 向平台接口地址POST：method、user、orderid 及参数，sign 为 MD5(参数串+Key)；平台返回 OK 为成功，否则为错误信息
     /// </summary>
     public abstract class PlatformBase : IPlatform
     {
@@ -77,39 +67,38 @@ namespace GARVENEX.CarrierClass.Platform
             this.info = info;
         }
 
-        protected bool Post(string action, string param, out string msg)
+        protected bool Post(string method, string orderid, string param, out string msg)
         {
-            msg = "";
-            if (info == null || string.IsNullOrEmpty(info.url))
+            if (info == null || string.IsNullOrEmpty(info.Url))
             {
                 msg = "没有设置平台接口地址";
                 return false;
             }
-            string body = "user=" + Uri.EscapeDataString(info.user ?? "") + "&pwd=" + Uri.EscapeDataString(info.pwd ?? "") + "&" + param;
-            string html = HttpUtils.PostAndGetHTML(info.url.TrimEnd('/') + "/" + action, "", new System.Net.CookieContainer(), body, "POST", Encoding.UTF8, 25);
-            if (string.IsNullOrEmpty(html))
+            string data = "method=" + method + "&user=" + HttpUtility.UrlEncode(info.UserName) + "&orderid=" + HttpUtility.UrlEncode(orderid) + param;
+            data += "&sign=" + Helper.GetMD5bygb2312(data + info.Key, 32);
+            string result = HttpUtils.PostAndGetHTML(info.Url, "", new CookieContainer(), data, "POST", Encoding.UTF8, 60);
+            if (result == null)
             {
-                msg = "平台无应答";
+                msg = "无法连接平台";
                 return false;
             }
-            JObject jo = JObject.Parse(html);
-            msg = (string)jo["message"] ?? "";
-            return (bool?)jo["flag"] ?? false;
+            msg = result.Trim();
+            return msg == "OK";
         }
 
         public bool ReturnTicket(PlatformReturnTkt rt, out string msg)
         {
-            StringBuilder tkts = new StringBuilder();
-            foreach (CommTktInfo c in rt.commInfo)
+            StringBuilder tickets = new StringBuilder();
+            foreach (CommTktInfo cti in rt.commInfo)
             {
-                tkts.Append(c.name).Append(',').Append(c.id).Append(',').Append(c.tktno).Append(';');
+                tickets.Append(cti.name + ":" + cti.tktno + "|");
             }
-            return Post("returnticket", "orderid=" + Uri.EscapeDataString(rt.OrderID ?? "") + "&newpnr=" + Uri.EscapeDataString(rt.NewPnr ?? "") + "&tickets=" + Uri.EscapeDataString(tkts.ToString()), out msg);
+            return Post("ReturnTicket", rt.OrderID, "&newpnr=" + HttpUtility.UrlEncode(rt.NewPnr) + "&tickets=" + HttpUtility.UrlEncode(tickets.ToString().TrimEnd('|')), out msg);
         }
 
-        public void UnlockOrder(string orderId, out string msg)
+        public void UnlockOrder(string orderid, out string msg)
         {
-            Post("unlock", "orderid=" + Uri.EscapeDataString(orderId ?? ""), out msg);
+            Post("UnlockOrder", orderid, "", out msg);
         }
     }
 

@@ -225,12 +225,14 @@ class Handler(BaseHTTPRequestHandler):
             return "余额不足"
         state["balance"][account] = bal - pay
         o["bankOrderNum"] = "P" + o["orderID"]
+        o["payTime"] = datetime.now().strftime("%Y-%m-%d %H:%M:%S")
         o["payPeople"] = account
         return None
 
     def paid_reply(self, o, account):
         return {"flag": True, "message": "", "lcti": o["tickets"], "accountno": account, "PayType": "信用支付",
-                "available_balance": "%.2f" % state["balance"].get(account, 0), "payprice": o["OPay"]}
+                "available_balance": "%.2f" % state["balance"].get(account, 0), "payprice": o["OPay"],
+                "PayOrderNO": o["bankOrderNum"], "PayTime": o.get("payTime", "")}
 
     def a_pay(self, code, s, f):
         o = self.find(code, s, f.get("orderno", ""))

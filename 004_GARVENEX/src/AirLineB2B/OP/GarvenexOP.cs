@@ -258,21 +258,22 @@ namespace GARVENEX.AirLineB2B.OP
         /// <returns></returns>
         internal static string GetOrderStateName(string state)
         {
-            if (state == "A")
+            // The local order store keeps the state names the 新订单 buttons switch on.
+            if (state == "OutTicketSucceed")
             {
                 return "成功出票";
             }
-            else if (state == "S")
+            else if (state == "Cancelled")
             {
-                return "已经出票";
+                return "已取消";
             }
-            else if (state == "I")
+            else if (state == "OutTicketNow")
             {
                 return "出票中";
             }
-            else if (state == "O")
+            else if (state == "PendingPayment")
             {
-                return "待处理";
+                return "待支付";
             }
             else
             {

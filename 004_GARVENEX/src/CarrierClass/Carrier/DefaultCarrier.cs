@@ -5,6 +5,7 @@ using System.Data;
 using System.Net;
 using System.Text;
 using Carrier.Base;
+using Carrier.DB;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 
@@ -133,6 +134,25 @@ namespace GARVENEX.CarrierClass.Carrier
             or.allticket = (string)jo["allticket"];
             or.totaltax = (string)jo["totaltax"];
             or.agentrate = (string)jo["agentrate"];
+            if (or.flag)
+            {
+                List<string> names = new List<string>();
+                if (oin.lpi != null)
+                {
+                    foreach (PassengersInfo p in oin.lpi)
+                    {
+                        names.Add(p.PassengerName);
+                    }
+                }
+                decimal total = 0;
+                decimal ticket, tax;
+                if (decimal.TryParse(or.allticket, out ticket) && decimal.TryParse(or.totaltax, out tax))
+                {
+                    total = ticket + tax;
+                }
+                LocalOrder.SaveOrder(or.b2borderno, string.IsNullOrEmpty(oin.smallPNR) ? oin.pnr : oin.smallPNR, oin.pnr, carrierInfo.carrierCode, carrierInfo.b2bUserName,
+                    or.allticket, or.totaltax, or.payprice, total.ToString(), string.Join(",", names.ToArray()), names.Count, "", "", "", "", "", "B2B");
+            }
         }
 
         private PaymentReply ToPaymentReply(JObject jo, PaymentIn pi)
@@ -148,7 +168,13 @@ namespace GARVENEX.CarrierClass.Carrier
             pr.accountno = (string)jo["accountno"];
             pr.PayType = (string)jo["PayType"];
             pr.available_balance = (string)jo["available_balance"];
+            pr.PayOrderNO = (string)jo["PayOrderNO"];
+            pr.PayTime = (string)jo["PayTime"];
             pr.lcti = jo["lcti"] == null ? new List<CommTktInfo>() : jo["lcti"].ToObject<List<CommTktInfo>>();
+            if (pr.flag)
+            {
+                LocalOrder.SavePayInfo(pi.b2borderno, pr);
+            }
             return pr;
         }
 
@@ -171,6 +197,7 @@ namespace GARVENEX.CarrierClass.Carrier
             {
                 throw new Exception((string)jo["message"]);
             }
+            LocalOrder.SetState(orderno, "Cancelled");
         }
 
         public DataTable AirQueryOrders(string state, string pnr, string from, string end, string orderno, string bankno, int page, out int recount, out int repages)

@@ -139,6 +139,22 @@ namespace GARVENEX.CommonObject
             set { _nationality = value; }
         }
         #endregion
+
+        #region B2C乘机人
+        public Carrier.Base.PaxType PaxType { get; set; }
+        public Carrier.Base.Model.CertificateType CertificateType { get; set; }
+        public string FamilyName { get; set; }
+        public string GivenName { get; set; }
+        public string CertificateNo { get; set; }
+        public string Mobile { get; set; }
+        public string Email { get; set; }
+        public string Country { get; set; }
+        public string CertIssuePlace { get; set; }
+        public string MembershipNO { get; set; }
+        public DateTime Born { get; set; }
+        public DateTime CertExpiryDate { get; set; }
+        public string PaxGender { get; set; }
+        #endregion
     }
     public class PassengerItem : CommonItem
     {

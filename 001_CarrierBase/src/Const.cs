@@ -1,0 +1,8 @@
+namespace Carrier
+{
+    public static class Const
+    {
+        public const string CARRIER_CA = "CA";
+        public const string CARRIER_CZ = "CZ";
+    }
+}

@@ -1,6 +1,7 @@
 using System.Collections.Specialized;
 using System.Text;
 using Common.Helpers;
+using Carrier.Base;
 using GARVENEX.Entity.Coupon;
 using Newtonsoft.Json;
 

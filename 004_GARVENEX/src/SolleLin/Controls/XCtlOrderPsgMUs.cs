@@ -264,7 +264,7 @@ namespace GARVENEX.SolleLin.Controls
         private void btnOK_Click(object sender, EventArgs e)
         {
             StringBuilder jsonAirPsg = new StringBuilder();
-            jsonAirPsg.Append("[");
+            jsonAirPsg.Append("{\"psgs\":[");
             StringBuilder jsonAshx = new StringBuilder();
             List<Passenger> psglist = new List<Passenger>();
 
@@ -323,13 +323,12 @@ namespace GARVENEX.SolleLin.Controls
 
                         // Each row becomes one object ending in a comma; the trailing comma is
                         // trimmed when the array is closed.
-                        // The airline's allPaxInfo format, as CarrierMU posts it (see getpsginfo).
-                        jsonAshx.Append("{\"id\":\"\",\"paxType\":\"" + pt + "\",");
-                        jsonAshx.Append("\"paxName\":\"" + psg.txtName.Text.Trim() + "\",");
-                        jsonAshx.Append("\"idNo\":\"" + psg.txtIDNo.Text.Trim() + "\",");
+                        jsonAshx.Append("{\"qj\":\"" + pt + "\",");
+                        jsonAshx.Append("\"name\":\"" + psg.txtName.Text.Trim() + "\",");
+                        jsonAshx.Append("\"cardnum\":\"" + psg.txtIDNo.Text.Trim() + "\",");
                         jsonAshx.Append("\"mobile\":\"" + psg.txtMobile.Text.Trim() + "\",");
-                        jsonAshx.Append("\"ffpAirline\":\"MU\",\"ffpNo\":\"" + psg.txtCardNo.Text.Trim() + "\",");
-                        jsonAshx.Append("\"idType\":\"" + cardtype + "\"},");
+                        jsonAshx.Append("\"cardno\":\"" + psg.txtCardNo.Text.Trim() + "\",");
+                        jsonAshx.Append("\"cardtype\":\"" + cardtype + "\"},");
 
                         #region 获取常旅客信息
                         // CertificateType is always IDCard here, whatever the combo box shows, so
@@ -389,10 +388,10 @@ namespace GARVENEX.SolleLin.Controls
                 MessageBox.Show("请添加乘机人！");
                 return;
             }
-            // With two rows the result is [{...},{...}]; without the TrimEnd the array would end
-            // in a comma.
+            // With two rows the result is {"psgs":[{...},{...}]}; without the TrimEnd the array
+            // would end in a comma.
             jsonAirPsg.Append(psgs.TrimEnd(','));
-            jsonAirPsg.Append("]");
+            jsonAirPsg.Append("]}");
 
 
             if (txtContactName.Text.Trim() == "" || txtContactMobile.Text.Trim() == "")
@@ -401,7 +400,7 @@ namespace GARVENEX.SolleLin.Controls
                 return;
             }
             // This local string shadows the oi field for the rest of the method.
-            string oi = "{\"contactName\":\"" + txtContactName.Text.Trim() + "\",\"contactMobile\":\"" + txtContactMobile.Text.Trim() + "\",\"contactEmail\":\"" + txtContactEmail.Text.Trim() + "\"}";
+            string oi = "{\"linkname\":\"" + txtContactName.Text.Trim() + "\",\"linkmobile\":\"" + txtContactMobile.Text.Trim() + "\",\"linkemail\":\"" + txtContactEmail.Text.Trim() + "\"}";
 
             ContactInfo linkman = new ContactInfo
             {

@@ -1,5 +1,5 @@
-using System;
 using System.Collections.Generic;
+using System.Data;
 using System.Data.SQLite;
 using Carrier.DB.Entity;
 
@@ -16,21 +16,11 @@ namespace Carrier.DB.DAL
         public List<AirPort> SearchAirport(string keyword)
         {
             List<AirPort> list = new List<AirPort>();
-            SQLiteConnectionStringBuilder cs = new SQLiteConnectionStringBuilder();
-            cs.DataSource = AppDomain.CurrentDomain.BaseDirectory + global::DalbeRix.Config.dbHost.TrimStart(new char[] { '.', '\\' });
-            cs.Password = "<sqlite-db-password>";
-            using (SQLiteConnection conn = new SQLiteConnection(cs.ToString()))
-            using (SQLiteCommand cmd = new SQLiteCommand("SELECT CityCode, cdtxt FROM tmucity WHERE CityCode LIKE @k OR cdtxt LIKE @k OR jp LIKE @k OR qp LIKE @k ORDER BY CityCode LIMIT 20", conn))
+            DataTable dt = DbManagerSQL.Query("SELECT CityCode, cdtxt FROM tmucity WHERE CityCode LIKE @k OR cdtxt LIKE @k OR jp LIKE @k OR qp LIKE @k ORDER BY CityCode LIMIT 20",
+                new SQLiteParameter("@k", keyword + "%")).Tables[0];
+            foreach (DataRow dr in dt.Rows)
             {
-                cmd.Parameters.AddWithValue("@k", keyword + "%");
-                conn.Open();
-                using (SQLiteDataReader dr = cmd.ExecuteReader())
-                {
-                    while (dr.Read())
-                    {
-                        list.Add(new AirPort { AirPortCode = dr.GetString(0).Trim(), CityName = dr.GetString(1), AirPortName = dr.GetString(1) });
-                    }
-                }
+                list.Add(new AirPort { AirPortCode = dr[0].ToString().Trim(), CityName = dr[1].ToString(), AirPortName = dr[1].ToString() });
             }
             return list;
         }

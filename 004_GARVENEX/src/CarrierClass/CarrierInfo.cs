@@ -79,21 +79,16 @@ namespace GARVENEX.CarrierClass
         }
 
         /// <summary>
-        /// 订单查询的状态列表，value 为 STATUS 名称
+        /// 订单查询的状态列表，value 为航司网站的订单状态（FrmCarrierOrder.GetStatus 认得的），全部为空
         /// </summary>
         public List<OrderStatusInfo> getStateList()
         {
             List<OrderStatusInfo> lc = new List<OrderStatusInfo>();
-            lc.Add(new OrderStatusInfo("全部", STATUS.ALL.ToString()));
-            lc.Add(new OrderStatusInfo("等待支付", STATUS.WAIT_PAY.ToString()));
-            lc.Add(new OrderStatusInfo("待出票", STATUS.WAIT_TKT.ToString()));
-            lc.Add(new OrderStatusInfo("已出票", STATUS.TKT_OK.ToString()));
-            lc.Add(new OrderStatusInfo("申请退款", STATUS.REFUND.ToString()));
-            lc.Add(new OrderStatusInfo("已取消", STATUS.SUBMIT_OUT.ToString()));
-            lc.Add(new OrderStatusInfo("旅途中", STATUS.WAIT_OUT.ToString()));
-            lc.Add(new OrderStatusInfo("已失效", STATUS.INVALID.ToString()));
-            lc.Add(new OrderStatusInfo("已暂停", STATUS.SUSPEND.ToString()));
-            lc.Add(new OrderStatusInfo("订单审核中", STATUS.ORDER_Approval.ToString()));
+            lc.Add(new OrderStatusInfo("全部", ""));
+            foreach (string st in new string[] { "等待支付", "待出票", "出票完成", "申请退款", "取消订单成功", "旅途中", "已失效", "已暂停", "订单审核中" })
+            {
+                lc.Add(new OrderStatusInfo(st, st));
+            }
             return lc;
         }
 

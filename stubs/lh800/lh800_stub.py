@@ -86,7 +86,13 @@ def order_xml(o):
     return "<order>" + "".join(parts) + "</order>"
 
 
+OPS = {"SelectOrderRemark", "SetOutTicket", "AddOrderRemark", "SelectAllOrders", "GetWaitOutTicketList",
+       "SelectOrderNotice", "LockOrders", "UnlockOrders", "OutTicketByOrderNo", "RefuseOutTicketByOrder"}
+
+
 def operate(op, req):
+    if op not in OPS:
+        raise KeyError(op)
     if op == "SelectOrderRemark":
         if not signed(req):
             return "<root><Result>fail</Result><ResultMsg>签名错误</ResultMsg></root>"
@@ -145,11 +151,9 @@ def operate(op, req):
         if not o["locked"] or not tickets or any(not tno for _, tno in tickets):
             return ok_flag(False, "订单未锁定或票号为空")
         o["tickets"], o["status"] = tickets, "3"
-    elif op == "RefuseOutTicketByOrder":
+    else:  # RefuseOutTicketByOrder
         o["status"] = "50"
         o["remarks"].append((now(), field(req, "userName"), field(req, "userName"), field(req, "remark")))
-    else:
-        raise KeyError(op)
     return ok_flag(True, "")
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GARVENEX.DBObject;
-using DalbeRix.Attribute;
 using DalbeRix.Exception;
 using GARVENEX.CommonFunction;
 using GARVENEX.GARVENEXSetting.Exception;
@@ -25,7 +24,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _username = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("USERNAME");
+                    ModifyProperties.Add("UserName");
                 }
             }
         }
@@ -37,8 +36,6 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _pwd = value;
                 if (this.RecordModify)
                 {
-                    // This column name is recorded in mixed case, unlike most of the upper-case
-                    // names here.
                     ModifyProperties.Add("Pwd");
                 }
             }
@@ -52,7 +49,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _ip = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("IP");
+                    ModifyProperties.Add("Ip");
                 }
             }
         }
@@ -65,7 +62,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _port = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("PORT");
+                    ModifyProperties.Add("Port");
                 }
             }
         }
@@ -96,7 +93,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _setindex = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("SETINDEX");
+                    ModifyProperties.Add("SetIndex");
                 }
             }
         }
@@ -108,7 +105,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _issavepwd = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("ISSAVEPWD");
+                    ModifyProperties.Add("IsSavePwd");
                 }
 
             }
@@ -122,7 +119,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 _isautologin = value;
                 if (this.RecordModify)
                 {
-                    ModifyProperties.Add("ISAUTOLOGIN");
+                    ModifyProperties.Add("IsAutoLogin");
                 }
 
             }

@@ -90,6 +90,16 @@ OPS = {"SelectOrderRemark", "SetOutTicket", "AddOrderRemark", "SelectAllOrders",
        "SelectOrderNotice", "LockOrders", "UnlockOrders", "OutTicketByOrderNo", "RefuseOutTicketByOrder"}
 
 
+def wait_order_xml(o):
+    # the supplier's waiting list carries the platform order fields the client's PlatformOrder has
+    vals = {"orderNo": o["orderNo"], "priceDue": o["orderPrice"], "payTime": o["payTime"], "SmallPnrNo": o["pnr"],
+            "bigPNR": o["bigPNR"], "status": o["status"], "ticketType": "B2B", "airLineCode": o["airline"],
+            "flightNo": o["flightNo"], "departureAirport": o["voyage"][:3], "arrivalAirport": o["voyage"][3:],
+            "departureTime": o["departureTime"], "arrivalTime": o["departureTime"], "cabin": o["cabin"],
+            "cabinPrice": o["orderPrice"], "passengers": o["passenger"]}
+    return "<order>" + "".join("<%s>%s</%s>" % (k, escape(v), k) for k, v in vals.items()) + "</order>"
+
+
 def operate(op, req):
     if op not in OPS:
         raise KeyError(op)
@@ -124,13 +134,13 @@ def operate(op, req):
             return result_info("00000", "ok", "<noticeCount>%s</noticeCount>" % count)
         if op == "GetWaitOutTicketList":
             found = [o for o in orders.values() if o["status"] in ("2", "52") and not o["locked"]]
-        else:
-            wanted = set()
-            for code in field(req, "status").split(","):
-                wanted |= FILTER.get(code.strip(), {code.strip()})
-            found = [o for o in orders.values() if o["status"] in wanted]
-            count = field(req, "count")
-            found = found[:int(count)] if count.isdigit() else found
+            return result_info("00000", "ok", "<orders>%s</orders>" % "".join(wait_order_xml(o) for o in found))
+        wanted = set()
+        for code in field(req, "status").split(","):
+            wanted |= FILTER.get(code.strip(), {code.strip()})
+        found = [o for o in orders.values() if o["status"] in wanted]
+        count = field(req, "count")
+        found = found[:int(count)] if count.isdigit() else found
         return result_info("00000", "ok", "<orders>%s</orders>" % "".join(order_xml(o) for o in found))
     # LockOrders, UnlockOrders, OutTicketByOrderNo, RefuseOutTicketByOrder
     if not signed(req):

@@ -1,5 +1,4 @@
 using GARVENEX.CommonObject;
-using GARVENEX.MISATOR.SSP;
 using Newtonsoft.Json;
 using System;
 using System.ComponentModel;

@@ -2,10 +2,7 @@ using System;
 using System.Windows.Forms;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.Control;
-using GARVENEX.CommonObject.Util;
-using GARVENEX.MISATOR.SSP;
 using DalbeRix;
-using GARVENEX.MISATOR.Util;
 using System.Xml;
 
 namespace GARVENEX.MISATOR.Controls

@@ -10,11 +10,7 @@ using GARVENEX.GARVENEXManager;
 using GARVENEX.MISATOR.Controls;
 using static GARVENEX.CommonObject.InfoCache;
 using GARVENEX.CommonObject;
-using GARVENEX.CommonObject.PNR;
-using GARVENEX.Common.DES;
 using Newtonsoft.Json;
-using GARVENEX.Common;
-using GARVENEX.Common.LOG;
 using GARVENEX.CommonObject.Control;
 
 namespace GARVENEX.MISATOR.OP

@@ -1,0 +1,8 @@
+using System.Windows.Forms;
+
+namespace GARVENEX.MISATOR.Controls
+{
+    public class SplitContainerEx : SplitContainer
+    {
+    }
+}

@@ -72,7 +72,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                 GARVENEX.CommonObject.InfoCache.Cache.lh800AutoTktSetting = item;
                 MyMessageBox.Show("保存成功!");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 GARVENEX.CommonFunction.Logger.Error(ex.ToString());
                 MyMessageBox.Show("保存失败!");

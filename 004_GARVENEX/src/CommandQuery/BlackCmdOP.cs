@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.Objects;
 using GARVENEX.CommonObject.Control;
-using GARVENEX.CommonObject.Business;
 
 namespace GARVENEX.CommandQuery
 {

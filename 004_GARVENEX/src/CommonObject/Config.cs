@@ -48,7 +48,69 @@ namespace GARVENEX.CommonObject
         /// RT:航班信息的正则匹配字符串
         /// 比如：*1U8887Y 14MAY 1 URC HK5 0605 1000  E0:752  3U8887Y 14MAY 1 URC HK5 0605 1000  E0:752 E
         /// </summary>
-        public static string flightInfoRegStr = "TN/";
+        public static string flightInfoRegStr = @"\s[\s\*][A-Z0-9]{2}\d{3,4}[A-Z]?\s+[A-Z]\d?\s+[A-Z]{2}\d{2}[A-Z]{3}(\d{2})?\s+[A-Z]{6}\s.*";
+
+        /// <summary>
+        /// 终端指令编码的代码页（GB2312）
+        /// </summary>
+        public const int CodePage = 936;
+
+        /// <summary>
+        /// 电子钱包指令
+        /// </summary>
+        public static string CYWalletCmd = "BSSFC";
+
+        /// <summary>
+        /// 电子钱包返回中需要去掉的FSI前缀
+        /// </summary>
+        public static string BSSFSIPrefix = "FSI:";
+
+        /// <summary>
+        /// 取当前PNR政策的指令（不发往终端）
+        /// </summary>
+        public static string PNRCat = "PAT";
+
+        /// <summary>
+        /// 封口指令中不允许的内容（@开头）
+        /// </summary>
+        public static string configPNRVal = @"^@";
+
+        /// <summary>
+        /// 执行结果分发：与免费PID指令处理相同
+        /// </summary>
+        public static string XEPnrCmdVal = "^PAT:A$";
+        public static string SealCmdVal = "^SEAT$";
+        public static string ETDZCmdVal = "^RES$";
+
+        /// <summary>
+        /// 没有PNR的返回
+        /// </summary>
+        public static string noPNRFlag = "NO PNR";
+
+        /// <summary>
+        /// PNR已被分离的标记
+        /// </summary>
+        public static string pnrSeperatedFlag = "SPLIT";
+
+        /// <summary>
+        /// 上一PNR需要IG后重新提取的标记
+        /// </summary>
+        public static string PNRInvalidationFlag = "NEED IG";
+
+        /// <summary>
+        /// 重定向返回中的服务器地址
+        /// </summary>
+        public static string RedirectServerIp = @"\d{1,3}(\.\d{1,3}){3}";
+
+        public static string asteriskStr = "*";
+        public static string spaceStr = " ";
+
+        public static string NoticeEtermOwnerWorkFirst = "正在占用PNR信箱，请先完成工作";
+        public static string SrtNoAllow = "指令中含有不能发送的中文：";
+        public static string NoCurrentPNR = "当前没有PNR，请先RT提取PNR";
+        public static string CmdRunning = "指令正在执行，请稍候";
+        public static string LackConnetInfo = "缺少连接信息，请设置服务器地址和端口";
+        public static string CmdErrorText = "连接错误";
 
         /// <summary>
         /// 汇款截单符号

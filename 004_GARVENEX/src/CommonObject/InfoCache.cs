@@ -373,6 +373,7 @@ namespace GARVENEX.CommonObject
         public static string prevCommand = string.Empty;//最近一条指令缓存
         public static string prevResult = string.Empty;//最近一条指令操作结果
         public static string prevPnrInfo = string.Empty;//最近一条指令中PNR替代后的结果
+        public static string prevPNR = string.Empty;//最近一条RT指令的PNR
         public static string prevPat = string.Empty;//最近一次pat指令。无需替换，直接保存下来显示
         public static PNRInfo4RT prevPNRInfo4RT;
         //为了解决当机器启动、重启时，cad会异常，此处改为同一时间只发起一个这种指令

@@ -31,7 +31,7 @@ namespace GARVENEX.CommonObject
         /// <summary>
         /// EPT中的parentform不能传入，程序自己写一套parent
         /// </summary>
-        public Control ParentControl;
+        public System.Windows.Forms.Control ParentControl;
 
         /// <summary>
         /// 中转站不支持传Control，但是可以传窗体类名字，标记窗体名字，用于启动等待Form

@@ -16,7 +16,7 @@ namespace GARVENEX.GARVENEXManager
         {
             // The class is resolved by name from a prefix and the Config.CommType entry. An
             // unmapped type makes Type.GetType return null, and CreateInstance then throws.
-            return (AutoCommand.AutoCommand)Activator.CreateInstance(Type.GetType(EnvironmentC.Strings.Get(146414) + Config.CommType[cmdType]));
+            return (AutoCommand.AutoCommand)Activator.CreateInstance(Type.GetType(EnvironmentC.Strings.Get(146414) + Config.CommType[cmdType], false, true));
         }
         public void AutoRunMulCmd(RunCommandItem item, AutoCmdEnum cmdType, string firstCmd)
         {

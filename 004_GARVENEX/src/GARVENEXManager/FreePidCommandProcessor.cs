@@ -1,7 +1,5 @@
 using GARVENEX.CommonFunction;
 using GARVENEX.CommonObject;
-using GARVENEX.CommonObject.Static;
-using GARVENEX.GARVENEXEntity.Entity;
 using GARVENEX.CommonObject.Control;
 using System;
 using System.Linq;

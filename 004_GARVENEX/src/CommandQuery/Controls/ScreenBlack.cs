@@ -6,13 +6,10 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 
-using GARVENEX.CommandQuery.Forms;
 using GARVENEX.CommonFunction;
 using GARVENEX.CommonObject;
-using GARVENEX.CommonObject.GenericArray;
 using GARVENEX.CommonObject.Interface;
 using GARVENEX.CommonObject.ReflectionInterface;
-using GARVENEX.CommonObject.SyncProcessor;
 using GARVENEX.GARVENEXEtermControls;
 
 using GARVENEX.GARVENEXManager;

@@ -93,4 +93,15 @@ namespace GARVENEX.CommonObject.Enums
         Deltet = 4,
     }
 
+
+    /// <summary>
+    /// 采购黑屏的使用方式
+    /// </summary>
+    public enum IsUseBuyerEnum
+    {
+        /// <summary>
+        /// RT后提示采购
+        /// </summary>
+        Virus = 1,
+    }
 }

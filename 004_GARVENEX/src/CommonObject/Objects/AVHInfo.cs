@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using GARVENEX.CommonObject.Enum;
 using static GARVENEX.CommonObject.Config;
-using GARVENEX.CommonObject.CommonObject.Flight;
 namespace GARVENEX.CommonObject.Objects
 {
     /// <summary>

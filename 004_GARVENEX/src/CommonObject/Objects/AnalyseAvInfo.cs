@@ -1,5 +1,4 @@
 using static GARVENEX.CommonObject.Config;
-using GARVENEX.CommonObject.CommonObject.Flight;
 using GARVENEX.CommonFunction;
 using System;
 using System.Collections.Generic;
@@ -59,7 +58,7 @@ namespace GARVENEX.CommonObject.Objects
             avInfo = avInfo.Replace(Config.etermRedEnd, "");
             // The first ">"-separated piece is the summary line; an empty reply makes info[0]
             // throw, which the catch below wraps.
-            string[] info = avInfo.Split(Convert.ToChar(">"), StringSplitOptions.RemoveEmptyEntries);
+            string[] info = avInfo.Split(new char[] { Convert.ToChar(">") }, StringSplitOptions.RemoveEmptyEntries);
             try
             {
                 //航班汇总信息

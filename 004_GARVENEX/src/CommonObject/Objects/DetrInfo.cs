@@ -3,11 +3,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text.RegularExpressions;
-using GARVENEX.CommonObject.Parsers;
 using System.Windows.Forms;
 using GARVENEX.CommonObject;
 using Carrier.Base;
-using Carrier.CarrierEntity.Helper;
 
 namespace GARVENEX.CommonObject.Objects
 {

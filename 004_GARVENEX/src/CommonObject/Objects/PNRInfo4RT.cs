@@ -28,6 +28,11 @@ namespace GARVENEX.CommonObject.Objects
         public CommandReturnColl agentCmdReturn;
         public CommandReturnColl tcCmdReturn;
 
+        /// <summary>
+        /// 各项修改时的指令：航段、CT、FOID、ADTK、SSR、票号、出票时限、FC、FP、FN、EI、OSI、RMK、XN
+        /// </summary>
+        protected static readonly string[] wantGetCmd = { "SS", "CT", "SSR FOID", "SSR ADTK", "SSR", "SSR TKNE", "TKTL", "FC", "FP", "FN", "EI", "OSI", "RMK", "XN" };
+
         public PNRInfo4RT () { Init(); }
 
         /// <summary>

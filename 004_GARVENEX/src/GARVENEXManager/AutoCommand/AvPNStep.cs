@@ -106,11 +106,11 @@ namespace GARVENEX.GARVENEXManager.AutoCommand
             { 
                 return true;
             }
-            Regex reg = new Regex(Config.avResultHeadRegStr, RegexOptions.IgnoreCase);
+            Regex reg = new Regex(CommonObject.Config.avResultHeadRegStr, RegexOptions.IgnoreCase);
             if (!reg.IsMatch(this.Info))
                 return true;
 
-            Regex regDay = new Regex(Config.avResultDateRegStr, RegexOptions.IgnoreCase);
+            Regex regDay = new Regex(CommonObject.Config.avResultDateRegStr, RegexOptions.IgnoreCase);
             string dateStr = regDay.Match(this.Info).Value;
             DateTime thisDate;
             TimeHelper.TryParse(dateStr, "dd MMM", out thisDate);

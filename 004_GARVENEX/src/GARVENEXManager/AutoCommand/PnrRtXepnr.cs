@@ -61,14 +61,14 @@ namespace GARVENEX.GARVENEXManager.AutoCommand
 
                 Regex reg = new Regex(strExpress, RegexOptions.IgnoreCase);
                 // A cancelled record is rejected before pattern matching.
-                if (strResult.Contains(Config.pnrCanceledFlag))
+                if (strResult.Contains(CommonObject.Config.pnrCanceledFlag))
                 {
                     return false;
                 }
-                if (strResult.Contains(Config.pnrRemitFlag))
+                if (strResult.Contains(CommonObject.Config.pnrRemitFlag))
                 {
                     //汇款未生效
-                    strResult = strResult.Replace(Config.pnrRemitFlag, "").TrimStart();
+                    strResult = strResult.Replace(CommonObject.Config.pnrRemitFlag, "").TrimStart();
                 }
                 // The pattern is tried a second time only after stray line breaks are removed. Any
                 // exception counts as not usable.

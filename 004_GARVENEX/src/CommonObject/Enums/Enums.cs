@@ -92,16 +92,4 @@ namespace GARVENEX.CommonObject.Enums
         /// <summary>删除时使用.</summary>
         Deltet = 4,
     }
-
-
-    /// <summary>
-    /// 采购黑屏的使用方式
-    /// </summary>
-    public enum IsUseBuyerEnum
-    {
-        /// <summary>
-        /// RT后提示采购
-        /// </summary>
-        Virus = 1,
-    }
 }

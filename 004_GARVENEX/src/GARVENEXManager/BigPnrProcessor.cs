@@ -5,6 +5,7 @@ using System.Threading;
 using System.Net;
 using GARVENEX.CommonObject;
 using GARVENEX.CarrierClass;
+using Carrier.Base;
 using GARVENEX.CommonFunction;
 using GARVENEX.CommonObject.Control;
 using GARVENEX.CommonObject.Objects;

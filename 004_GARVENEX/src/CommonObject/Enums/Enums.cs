@@ -92,5 +92,4 @@ namespace GARVENEX.CommonObject.Enums
         /// <summary>删除时使用.</summary>
         Deltet = 4,
     }
-
 }

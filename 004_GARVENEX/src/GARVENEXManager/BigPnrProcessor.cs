@@ -21,13 +21,13 @@ namespace GARVENEX.GARVENEXManager
     public class BigPnrProcessor
     {
         /// <summary>
-        /// Writes the reference number and the converted code to b2bPnrItem, one per line.
+        /// Writes the airline code and the converted code to b2bPnrItem as "code|PNR".
         /// </summary>
         internal static void RunRtPnr_small(string pnrCmd)
         {
             string pnr = string.Empty;
             string BigPnr = GarvenexOP.ConvertSmallToBigPNR(pnrCmd,out pnr);
-            Cache.b2bPnrItem.Info = pnr+"\n" + BigPnr;
+            Cache.b2bPnrItem.Info = pnr + "|" + BigPnr;
             Cache.b2bPnrItem.Change();
         }
         /// <summary>

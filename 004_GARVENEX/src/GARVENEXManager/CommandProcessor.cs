@@ -279,7 +279,7 @@ namespace GARVENEX.GARVENEXManager
                 if (cmdStr.ToLower().StartsWith("s-"))
                     cmdStr = cmdStr.Replace(System.Environment.NewLine, "");//使用原命令行中换行符截断的方法会导致命令无法正常执行
 
-                // PAT is never sent to the server. With a current PNR it switches to tab 0 and
+                // PAT is never sent to the server. With a current PNR it switches to the buyer tab and
                 // starts the platform policy lookup; with none, the result is the no-PNR notice.
                 if (cmdStr.ToUpper() == GARVENEX.CommonObject.Config.PNRCat)
                 {
@@ -287,7 +287,7 @@ namespace GARVENEX.GARVENEXManager
                     //添加判断紧接状态下 点击了单项  刷新政策 IBE出票成功的话 不进行政策检验的
                     if (!string.IsNullOrEmpty(InfoCache.Cache.CurrentPNR))
                     {
-                        InfoCache.Cache.CurrentTabItem.Info = ("0");
+                        InfoCache.Cache.CurrentTabItem.Info = ("LH800BuyPage");
                         InfoCache.Cache.CurrentTabItem.Change();
                         InfoCache.Cache.runGetPlatformPolicyCmd.Info = InfoCache.Cache.CurrentPNR;
                         // Cleared early so the policy lookup started by the next Change() can send
@@ -305,11 +305,11 @@ namespace GARVENEX.GARVENEXManager
                 }
                 else if (cmdStr.ToUpper().StartsWith("RTS"))
                 {
-                    // RTS is handled locally in the same way, using tab 2 and the carrier policy
+                    // RTS is handled locally in the same way, using the B2B tab and the carrier policy
                     // lookup.
                     if (!string.IsNullOrEmpty(InfoCache.Cache.CurrentPNR))
                     {
-                        InfoCache.Cache.CurrentTabItem.Info = ("2");
+                        InfoCache.Cache.CurrentTabItem.Info = ("B2BPage");
                         InfoCache.Cache.CurrentTabItem.Change();
                         InfoCache.Cache.runGetCarrierPolicyCmd.Info = InfoCache.Cache.CurrentPNR;
                         InfoCache.Cache.isRunningCmd.isRunning = false;

@@ -616,7 +616,7 @@ namespace GARVENEX.AirLineB2B.Controls
                     }
                     else if (carrierCode == "MU")
                     {
-                        if (cu.carrier == "LD" && cu.inuse == 1)
+                        if (cu.carrier == "MU" && cu.inuse == 1)
                         {
                             CarrierUsers curct = new CarrierUsers();
                             curct.b2buser = cu.b2buser;
@@ -1316,6 +1316,12 @@ namespace GARVENEX.AirLineB2B.Controls
                 string POST;
                 byte[] bt = null;
                 this.icurrentCarrier.AirOpenWeb(out URL, out bt, out Cookie, out POST);
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    // No IE browser or WinINet under Mono: the page window lists what it was given.
+                    new FrmOrders { strurl = URL, data = bt, strCookies = Cookie, strAddree = POST }.Show();
+                    return;
+                }
                 WebBrowser wb = new WebBrowser();
                 // Cookies expire 15 minutes from now, written in UTC with en-US day and month
                 // names and the pattern "ddd,dd MMM yyyy HH:mm:ss" plus " GMT".
@@ -1397,49 +1403,66 @@ namespace GARVENEX.AirLineB2B.Controls
             string saveFileName = "";
             SaveFileDialog saveDialog = new SaveFileDialog(); saveDialog.DefaultExt = "xls";
             saveDialog.Filter = "Excel文件|*.xls"; saveDialog.FileName = fileName; saveDialog.ShowDialog();
-            // A real path always has a drive colon. A cancelled dialog keeps the default file name
-            // without one, so export stops there.
-            saveFileName = saveDialog.FileName; if (saveFileName.IndexOf(":") < 0) return;
-            Microsoft.Office.Interop.Excel.Application xlWPSApp = new Microsoft.Office.Interop.Excel.ApplicationClass();
-            if (xlWPSApp == null) { MessageBox.Show("无法创建Excel对象，可能您的机子未安装Excel"); return; }
-            Microsoft.Office.Interop.Excel.Workbooks workbooks = xlWPSApp.Workbooks;
-            Microsoft.Office.Interop.Excel.Workbook workbook = workbooks.Add(Microsoft.Office.Interop.Excel.XlWBATemplate.xlWBATWorksheet);
-            Microsoft.Office.Interop.Excel.Worksheet worksheet = (Microsoft.Office.Interop.Excel.Worksheet)workbook.Worksheets[1];
-            for (int j = 0; j < myDGV.ColumnCount; j++)
+            // A chosen file has a full path. A cancelled dialog keeps the default file name, so
+            // export stops there.
+            saveFileName = saveDialog.FileName; if (!System.IO.Path.IsPathRooted(saveFileName)) return;
+            // Written as an Excel 2003 XML workbook (SpreadsheetML), which Excel opens as .xls;
+            // no Office installation is needed.
+            const string ss = "urn:schemas-microsoft-com:office:spreadsheet";
+            try
             {
-                // Excel cells start at 1, so column j goes to column j+1 and headers fill row 1.
-                worksheet.Cells[1, (j + 1)] = myDGV.Columns[j].HeaderText;
+                using (System.Xml.XmlWriter w = System.Xml.XmlWriter.Create(saveFileName, new System.Xml.XmlWriterSettings { Indent = true }))
+                {
+                    w.WriteStartDocument();
+                    w.WriteProcessingInstruction("mso-application", "progid=\"Excel.Sheet\"");
+                    w.WriteStartElement("Workbook", ss);
+                    w.WriteAttributeString("xmlns", "ss", null, ss);
+                    w.WriteStartElement("Worksheet", ss);
+                    w.WriteAttributeString("Name", ss, "Sheet1");
+                    w.WriteStartElement("Table", ss);
+                    // Headers fill the first row, then one sheet row per grid row.
+                    w.WriteStartElement("Row", ss);
+                    for (int j = 0; j < myDGV.ColumnCount; j++)
+                    {
+                        WriteExcelCell(w, ss, myDGV.Columns[j].HeaderText);
+                    }
+                    w.WriteEndElement();
+                    for (int i = 0; i < myDGV.Rows.Count; i++)
+                    {
+                        w.WriteStartElement("Row", ss);
+                        for (int j = 0; j < myDGV.ColumnCount; j++)
+                        {
+                            // Cell values are copied as they are, without formatting.
+                            object v = myDGV.Rows[i].Cells[j].Value;
+                            WriteExcelCell(w, ss, v == null ? "" : v.ToString());
+                        }
+                        w.WriteEndElement();
+                        // Lets the window handle messages after each row so a long export does not freeze
+                        // the screen.
+                        System.Windows.Forms.Application.DoEvents();
+                    }
+                    w.WriteEndElement();
+                    w.WriteEndElement();
+                    w.WriteEndElement();
+                    w.WriteEndDocument();
+                }
             }
-            for (int i = 0; i < myDGV.Rows.Count; i++)
+            catch (Exception ex)
             {
-                for (int j = 0; j < myDGV.ColumnCount; j++)
-                {
-                    // Grid row i goes to sheet row i+2, below the header row; cell values are
-                    // copied as they are, without formatting.
-                    worksheet.Cells[(i + 2), (j + 1)] = myDGV.Rows[i].Cells[j].Value;
-                }
-                // Lets the window handle messages after each row so a long export does not freeze
-                // the screen.
-                System.Windows.Forms.Application.DoEvents();
+                MessageBox.Show("导出文件时出错,文件可能正被打开！\n" + ex.Message);
+                return;
             }
-            worksheet.Columns.EntireColumn.AutoFit();
-            //列宽自适应
-            if (saveFileName != "")
-            {
-                try
-                {
-                    // Marking the workbook as saved and using SaveCopyAs leaves the workbook
-                    // itself unsaved, so Quit does not ask to save.
-                    workbook.Saved = true;
-                    workbook.SaveCopyAs(saveFileName);
-                }
-                catch (Exception ex)
-                {
-                    MessageBox.Show("导出文件时出错,文件可能正被打开！\n" + ex.Message);
-                }
-            }
-            xlWPSApp.Quit();
             MessageBox.Show(fileName + "保存成功");
+        }
+
+        private static void WriteExcelCell(System.Xml.XmlWriter w, string ss, string text)
+        {
+            w.WriteStartElement("Cell", ss);
+            w.WriteStartElement("Data", ss);
+            w.WriteAttributeString("Type", ss, "String");
+            w.WriteString(text);
+            w.WriteEndElement();
+            w.WriteEndElement();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -26,6 +26,25 @@ namespace GARVENEX.AirLineB2B.Controls
         public string strAddree { get; set; }
         public string gotourl { get; set; }
 
+        public FrmOrders()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Mono has neither the IE browser nor WinINet: the window lists the page it was given.
+        /// </summary>
+        private void ShowPageInfo()
+        {
+            TextBox info = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Font = new Font("宋体", 10F) };
+            info.Text = "地址：" + strurl + Environment.NewLine
+                + "提交：" + (data == null ? "" : System.Text.Encoding.UTF8.GetString(data)) + Environment.NewLine
+                + "Cookie：" + strCookies + Environment.NewLine
+                + "附加头：" + strAddree;
+            Controls.Remove(web);
+            Controls.Add(info);
+        }
+
         /// <summary>
         /// Cancels the new window the site asked for and loads its URL in this one, re-seeding the
         /// cookies first with a fresh 15-minute expiry.
@@ -102,6 +121,11 @@ namespace GARVENEX.AirLineB2B.Controls
 
         private void FrmOrders_Load(object sender, EventArgs e)
         {
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                ShowPageInfo();
+                return;
+            }
             // Only comparing to "" means a null strurl passes this check and then throws inside
             // the try, where the exception is swallowed.
             if (this.strurl != "" && this.data != null)
@@ -182,6 +206,7 @@ namespace GARVENEX.AirLineB2B.Controls
             this.web.Name = "web";
             this.web.Size = new System.Drawing.Size(784, 562);
             this.web.TabIndex = 1;
+            this.web.DocumentCompleted += new WebBrowserDocumentCompletedEventHandler(web_DocumentCompleted);
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(784, 562);

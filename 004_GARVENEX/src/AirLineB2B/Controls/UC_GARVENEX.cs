@@ -1,5 +1,6 @@
 using GARVENEX.AirLineB2B.OP;
 using GARVENEX.CarrierClass;
+using Carrier.Base;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;
@@ -227,8 +228,8 @@ namespace GARVENEX.AirLineB2B.Controls
             InfoCache.Cache.closeWaitFormItem.Change();
             try
             {
-                // Info is expected as "carrierName|PNR". Without a '|', Split()[1] throws and the
-                // catch below shows the message. A null Info throws at Trim.
+                // Info is "carrier|PNR" (a code or one of the names below). Without a '|',
+                // Split()[1] throws and the catch below shows the message. A null Info throws at Trim.
                 if (string.IsNullOrEmpty(commonItem.Info.Trim()))
                 {
                     return;
@@ -333,7 +334,7 @@ namespace GARVENEX.AirLineB2B.Controls
                 PNRQueueInfo queue = pNRQueueInfo;
                 PNRProcessor.RunPNR(queue);
                 // Setting Info before Change makes listeners read the new tab name.
-                InfoCache.Cache.CurrentTabItem.Info = "PNR查询与设置动作";
+                InfoCache.Cache.CurrentTabItem.Info = "B2BPage";
                 InfoCache.Cache.CurrentTabItem.Change();
             }
             catch (Exception ex)
@@ -785,8 +786,8 @@ namespace GARVENEX.AirLineB2B.Controls
         {
             // InitCarrierData must return at least one item, or setting SelectedIndex 0 throws.
             List<ComboxItem> dataSource = GarvenexOP.InitCarrierData();
-            cmbCarrier.DisplayMember = "Text";
-            cmbCarrier.ValueMember = "Value";
+            cmbCarrier.DisplayMember = "comboxText";
+            cmbCarrier.ValueMember = "comboxVlaue";
             cmbCarrier.DataSource = dataSource;
             cmbCarrier.SelectedIndex = 0;
         }
@@ -959,8 +960,6 @@ namespace GARVENEX.AirLineB2B.Controls
                                         }
                                     }
                                     PNRQueueInfo pNRQueueInfo = new PNRQueueInfo();
-                                    // Unlike the other PNR paths, ext1 is not copied into the
-                                    // queue entry here.
                                     CarrierUsersBase carrierUserBase = new CarrierUsersBase
                                     {
                                         carrier = carrierUsers2.carrier,
@@ -968,7 +967,8 @@ namespace GARVENEX.AirLineB2B.Controls
                                         b2bpwd = carrierUsers2.b2bpwd,
                                         vipcode = carrierUsers2.vipcode,
                                         linkphone = carrierUsers2.linkphone,
-                                        linkman = carrierUsers2.linkman
+                                        linkman = carrierUsers2.linkman,
+                                        ext1 = carrierUsers2.ext1
                                     };
                                     pNRQueueInfo.carrierUserBase = carrierUserBase;
                                     pNRQueueInfo.PNR = pnrInfo.LargePNR;
@@ -994,7 +994,7 @@ namespace GARVENEX.AirLineB2B.Controls
                                     pNRQueueInfo.equalTicketPrice = false;
                                     PNRQueueInfo queue = pNRQueueInfo;
                                     PNRProcessor.RunPNR(queue);
-                                    InfoCache.Cache.CurrentTabItem.Info = "PNR查询与设置动作";
+                                    InfoCache.Cache.CurrentTabItem.Info = "B2BPage";
                                     InfoCache.Cache.CurrentTabItem.Change();
                                 }
                             }
@@ -1511,6 +1511,12 @@ namespace GARVENEX.AirLineB2B.Controls
                 // locals. They keep their values after this handler returns, until the next call
                 // overwrites them.
                 carrier2.AirOpenWeb(out OrderpostURL, out PostDataBytes, out OrderpostData, out strStatic);
+                if (Type.GetType("Mono.Runtime") != null)
+                {
+                    // No IE browser or WinINet under Mono: the page window lists what it was given.
+                    new FrmOrders { strurl = OrderpostURL, data = PostDataBytes, strCookies = OrderpostData, strAddree = strStatic }.Show();
+                    return;
+                }
                 // The WebBrowser is created without a parent or a reference kept. Only the
                 // navigation side effect is used.
                 WebBrowser webBrowser = new WebBrowser();

@@ -579,6 +579,9 @@ namespace GARVENEX.AirLineB2B.Controls
             // 计算下拉框中每一项文本的最大宽度
             Graphics g = this.CreateGraphics();
             var dropdownWidth = 100;
+            // The first entry names the group and holds no account, so every account in the list,
+            // even a single one, is a change of selection that starts a run.
+            cb.Items.Add(new itemEx(null, ShowCarrierName(userList[0].carrier)));
 
             foreach (var item in userList)
             {
@@ -632,8 +635,7 @@ namespace GARVENEX.AirLineB2B.Controls
                 int width = (int)size.Width + SystemInformation.VerticalScrollBarWidth;    //加上垂直滚动条的宽度
                 dropdownWidth = Math.Max(width, dropdownWidth);
             }
-            // Set before the handler is attached, so building the list never starts a run. Picking
-            // the entry that is already selected raises no event.
+            // Set before the handler is attached, so building the list never starts a run.
             cb.SelectedIndex = 0;
             cb.SelectedIndexChanged += new EventHandler(cb_SelectedIndexChanged);
             // Owner drawing with cb_DrawItem paints each entry's own text.

@@ -1,0 +1,245 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Threading;
+using Carrier.Base;
+using Carrier.DB;
+using GARVENEX.AirLineB2B.Controls;
+using GARVENEX.CarrierClass;
+using GARVENEX.CarrierClass.Carrier;
+using Xunit;
+
+namespace GARVENEX.Tests
+{
+    /// <summary>
+    /// Starts stubs/b2b/b2b_site.py on the port the test App.config names (B2BSiteUrl).
+    /// </summary>
+    public class B2bSiteFixture : IDisposable
+    {
+        public const int Port = 18181;
+        private readonly Process process;
+
+        public B2bSiteFixture()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (dir != null && !File.Exists(Path.Combine(dir, "stubs", "b2b", "b2b_site.py")))
+            {
+                dir = Path.GetDirectoryName(dir);
+            }
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "b2b", "b2b_site.py") + "\" --port " + Port + " --quiet")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+            });
+            for (int i = 0; i < 100; i++)
+            {
+                try
+                {
+                    using (new TcpClient("127.0.0.1", Port))
+                    {
+                        return;
+                    }
+                }
+                catch (SocketException)
+                {
+                    Thread.Sleep(100);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited)
+            {
+                process.Kill();
+            }
+        }
+    }
+
+    public class B2bTests : IClassFixture<B2bSiteFixture>
+    {
+        private static int users;
+
+        /// <summary>
+        /// A logged-in session on the stand-in site, under an account of its own.
+        /// </summary>
+        private static DefaultCarrier Login(string code)
+        {
+            CarrierInfo ci = new CarrierInfo { carrierCode = code, b2bUserName = "user" + Interlocked.Increment(ref users) + "_" + Guid.NewGuid().ToString("N").Substring(0, 6), b2bUserPass = "pw" };
+            DefaultCarrier b2b = code == "MU" ? new CarrierMUG(ci) : new DefaultCarrier(ci);
+            Assert.True(b2b.GetLoginStatus());
+            return b2b;
+        }
+
+        private static OrderReply Book(ICarrier b2b, string pnr, out PolicyData chosen)
+        {
+            PolicyReply pr;
+            b2b.AirGetPolicy(new PolicyIn { pnr = pnr, vipcode = "", ticketprice = "", totaltax = "" }, out pr);
+            Assert.True(pr.flag);
+            chosen = pr.PolicyDataList[1];
+            OrderReply or;
+            b2b.AirCommit(new OrderIn
+            {
+                pnr = pnr,
+                smallPNR = "S" + pnr.Substring(1),
+                policyid = chosen.policyid,
+                allticket = chosen.allticket,
+                totaltax = chosen.alltax,
+                payprice = Convert.ToDecimal(chosen.payprice),
+                lpi = new List<PassengersInfo> { new PassengersInfo { PassengerName = "ZHANG/SAN", IdNo = "110101199001011234" }, new PassengersInfo { PassengerName = "LI/SI", IdNo = "110101199202021234" } }
+            }, out or);
+            return or;
+        }
+
+        // B2: policy -> order -> pay on the airline site; the order and its tickets land in the 新订单 store
+        [Fact]
+        public void BookPayAndTicketARecordLocator()
+        {
+            DefaultCarrier b2b = Login("EU");
+            PolicyData chosen;
+            OrderReply or = Book(b2b, "NXYZ12", out chosen);
+            Assert.True(or.flag, or.message);
+            Assert.Equal((Convert.ToInt32(chosen.payprice) * 2).ToString(), or.payprice);
+            DataRow row = LocalOrder.getNewOrder().Select("订单号='" + or.b2borderno + "'")[0];
+            Assert.Equal("PendingPayment", row["订单状态"]);
+            Assert.Equal("NXYZ12", row["大编码"]);
+
+            PaymentReply pay;
+            b2b.AirPaymentTicketSync(new PaymentIn { b2borderno = or.b2borderno, payprice = or.payprice, payaccount = "pay@test", pnr = "SXYZ12" }, out pay);
+            Assert.True(pay.flag, pay.message);
+            Assert.Equal(2, pay.lcti.Count);
+            Assert.StartsWith("784-", pay.lcti[0].tktno);
+            Assert.Equal("OutTicketSucceed", LocalOrder.getNewOrder().Select("订单号='" + or.b2borderno + "'")[0]["订单状态"]);
+            Assert.Equal(pay.lcti[1].tktno, LocalOrder.getPayInfo(or.b2borderno, "SXYZ12").lcti[1].tktno);
+        }
+
+        // B4: cancel from the 新订单 grid; a cancelled order can no longer be paid
+        [Fact]
+        public void CancelledOrderCannotBePaid()
+        {
+            DefaultCarrier b2b = Login("OQ");
+            PolicyData chosen;
+            OrderReply or = Book(b2b, "PQR789", out chosen);
+            b2b.AirCancelOrder("SQR789", or.b2borderno);
+            Assert.Equal("Cancelled", LocalOrder.getNewOrder().Select("订单号='" + or.b2borderno + "'")[0]["订单状态"]);
+            Assert.Throws<Exception>(() => b2b.AirCancelOrder("SQR789", or.b2borderno));
+
+            PaymentReply pay;
+            b2b.AirPaymentTicketSync(new PaymentIn { b2borderno = or.b2borderno, payprice = or.payprice, payaccount = "pay@test" }, out pay);
+            Assert.False(pay.flag);
+            Assert.Equal("Cancelled", LocalOrder.getNewOrder().Select("订单号='" + or.b2borderno + "'")[0]["订单状态"]);
+        }
+
+        // B5: the airline's order list, paged, and the actions its states allow
+        [Fact]
+        public void QueryOrdersOnTheAirlineSiteByPage()
+        {
+            DefaultCarrier b2b = Login("GY");
+            PolicyData chosen;
+            List<string> orders = new List<string>();
+            for (int i = 0; i < 12; i++)
+            {
+                orders.Add(Book(b2b, "GY" + (1000 + i), out chosen).b2borderno);
+            }
+            int count, pages;
+            DataTable page2 = b2b.AirQueryOrders("", "", "", "", "", "", 2, out count, out pages);
+            Assert.Equal(12, count);
+            Assert.Equal(2, pages);
+            Assert.Equal(2, page2.Rows.Count);
+            Assert.Equal("等待支付", page2.Rows[0]["status"]);
+
+            DataTable one = b2b.AirQueryOrders("", "GY1003", "", "", "", "", 1, out count, out pages);
+            Assert.Equal(1, count);
+            Assert.Equal(orders[3], one.Rows[0]["orderID"]);
+
+            CarrierInfo ci = new CarrierInfo { carrierCode = "GY" };
+            Assert.True(ci.IsSupport(STATUS.WAIT_PAY, ORDER_ACTION.ORDER_PAY));
+            Assert.False(ci.IsSupport(STATUS.WAIT_PAY, ORDER_ACTION.TKT_REFUNF));
+        }
+
+        // B7: ticket numbers of an order, read back from the site
+        [Fact]
+        public void TicketNumbersOfAnOrder()
+        {
+            DefaultCarrier b2b = Login("JD");
+            PolicyData chosen;
+            OrderReply or = Book(b2b, "JDT001", out chosen);
+            RorderStatusEx st;
+            b2b.AirOrderStatusEx("JDT001", or.b2borderno, out st);
+            Assert.Empty(st.lcs);
+            PaymentReply pay;
+            b2b.AirTicket(new PaymentIn { b2borderno = or.b2borderno, payaccount = "pay@test" }, out pay);
+            b2b.AirOrderStatusEx("JDT001", or.b2borderno, out st);
+            Assert.Equal(new[] { "ZHANG/SAN", "LI/SI" }, st.lcs.Select(t => t.name).ToArray());
+            Assert.Equal(pay.lcti[0].tktno, st.lcs[0].tktno);
+        }
+
+        // B8 and the after-sale pages: the site page with the session cookie and the order as the body
+        [Fact]
+        public void WebPagesCarryTheSession()
+        {
+            DefaultCarrier b2b = Login("EU");
+            string url, cookies, headers;
+            byte[] data;
+            b2b.AirOpenWeb(out url, out data, out cookies, out headers);
+            Assert.Equal("http://127.0.0.1:18181/b2b/EU/web/home", url);
+            Assert.StartsWith("SID=", cookies);
+            b2b.AirRefundTicket("EU1", "ABC123", out url, out data, out cookies, out headers);
+            Assert.EndsWith("/web/refund", url);
+            Assert.Equal("orderno=EU1", System.Text.Encoding.UTF8.GetString(data));
+        }
+
+        // B2 for MU: CarrierMUG gives the amount as "amount|PNR" (read by 订单管理's 支付)
+        [Fact]
+        public void MuOrderAmountComesWithItsPnr()
+        {
+            DefaultCarrier b2b = Login("MU");
+            PolicyData chosen;
+            OrderReply or = Book(b2b, "MUA123", out chosen);
+            Assert.Equal(or.payprice + "|MUA123", b2b.AirOrderHtml(or.b2borderno, "MUA123", ""));
+        }
+
+        // a wrong password is refused, so the login dialog is shown
+        [Fact]
+        public void WrongPasswordIsNotLoggedIn()
+        {
+            CarrierInfo ci = new CarrierInfo { carrierCode = "EU", b2bUserName = "userX" + Guid.NewGuid().ToString("N"), b2bUserPass = "right" };
+            Assert.True(new DefaultCarrier(ci).GetLoginStatus());
+            ci.b2bUserPass = "wrong";
+            Assert.False(new DefaultCarrier(ci).GetLoginStatus());
+        }
+
+        // B6: local order history by page
+        [Fact]
+        public void LocalOrdersByPage()
+        {
+            DbManagerSQL.ExecuteSql("CREATE TABLE IF NOT EXISTS exp_newAirOrder (tmcOrderNO TEXT, pnr TEXT, orderstate INTEGER, carrier TEXT, channelno TEXT, bit_deleted INTEGER, order_date TEXT)");
+            DbManagerSQL.ExecuteSql("DELETE FROM exp_newAirOrder");
+            for (int i = 0; i < 25; i++)
+            {
+                DbManagerSQL.ExecuteSql("INSERT INTO exp_newAirOrder VALUES ('T" + i + "', 'P" + i + "', 0, 'CZ', '淘宝1', " + (i == 24 ? 1 : 0) + ", '2026-12-" + (10 + i % 9) + " 10:" + (10 + i) + "')");
+            }
+            PageData pd = new PageData { TableName = "exp_newAirOrder", PrimaryKey = "tmcOrderNO", OrderStr = "order_date", PageIndex = 2, PageSize = 20, QueryCondition = " bit_deleted = 0  and ( channelno like '%淘宝%' ) ", QueryFieldName = " * " };
+            DataTable dt = pd.QueryDataTable().Tables[0];
+            Assert.Equal(24, pd.TotalCount);
+            Assert.Equal(4, dt.Rows.Count);
+        }
+
+        // paging rule: the pager asks for its page, takes the total and clamps to the last page
+        [Fact]
+        public void PagerClampsToTheLastPage()
+        {
+            List<int> asked = new List<int>();
+            Pager pager = new Pager { PageSize = 20, PageCurrent = 5 };
+            pager.EventPaging += e => { asked.Add(e.PageIndex); return 45; };
+            pager.Bind();
+            Assert.Equal(3, pager.PageCount);
+            Assert.Equal(3, pager.PageCurrent);
+            Assert.Equal(new[] { 5 }, asked.ToArray());
+        }
+    }
+}

@@ -126,7 +126,7 @@ namespace GARVENEX.GARVENEXManager
                             }
                         }
                     }
-                    catch (Exception ee)
+                    catch (System.Exception ee)
                     {
                         MyMessageBox.Show("B2B登录发生错误！原因：" + ee.Message);
                         return;
@@ -176,7 +176,7 @@ namespace GARVENEX.GARVENEXManager
                                 // in auto mode.
                                 b2b.AirGetPolicy(pin, out pr);
                             }
-                            catch (Exception exp)
+                            catch (System.Exception exp)
                             {
                                 MyMessageBox.Show(exp.Message, "错误");
                                 return;
@@ -411,7 +411,7 @@ namespace GARVENEX.GARVENEXManager
                                         {
                                             frmSelPolicy.pf = pr.fl;
                                         }
-                                        catch (Exception ex)
+                                        catch (System.Exception ex)
                                         {
                                             Logger.Error("王明302302=" + ex.ToString());
                                         }
@@ -479,7 +479,7 @@ namespace GARVENEX.GARVENEXManager
                                         {
                                             frmSelPolicy.pf = pr.fl;
                                         }
-                                        catch (Exception ex)
+                                        catch (System.Exception ex)
                                         {
                                             Logger.Error("王明302302=" + ex.ToString());
                                         }
@@ -591,7 +591,7 @@ namespace GARVENEX.GARVENEXManager
                                     // or.message.
                                     b2b.AirCommit(oin, out or);
                                 }
-                                catch (Exception ee)
+                                catch (System.Exception ee)
                                 {
                                     Logger.Error("b2b错误" + ee.ToString());
                                 }
@@ -866,7 +866,7 @@ namespace GARVENEX.GARVENEXManager
                                             }
                                         }
                                     }
-                                    catch (Exception ee)
+                                    catch (System.Exception ee)
                                     {
                                         GARVENEX.CommonFunction.Logger.Info("自动出票失败：" + ee.Message);
                                     }
@@ -979,7 +979,7 @@ namespace GARVENEX.GARVENEXManager
                             InfoCache.Cache.b2bNewOrderItem.Change();
                             MyMessageBox.Show("取消订单成功");
                         }
-                        catch (Exception e)
+                        catch (System.Exception e)
                         {
                             MyMessageBox.Show("取消订单时出错：" + e.Message);
                         }
@@ -1090,7 +1090,7 @@ namespace GARVENEX.GARVENEXManager
                                 fo.strAddree = strAddree;
                                 fo.ShowDialog();
                             }
-                            catch (Exception ee)
+                            catch (System.Exception ee)
                             {
                                 MyMessageBox.Show("操作出错！" + ee.Message);
                             }
@@ -1111,7 +1111,7 @@ namespace GARVENEX.GARVENEXManager
                                 fo.strAddree = strAddree;
                                 fo.ShowDialog();
                             }
-                            catch (Exception ee)
+                            catch (System.Exception ee)
                             {
                                 MyMessageBox.Show("操作出错！" + ee.Message);
                             }
@@ -1155,7 +1155,7 @@ namespace GARVENEX.GARVENEXManager
                             }
                             #endregion
                         }
-                        catch (Exception ee)
+                        catch (System.Exception ee)
                         {
                             // Errors are logged in full, and the user is only pointed to the log.
                             Logger.Error("航信出票异常" + ee.ToString());
@@ -1183,7 +1183,7 @@ namespace GARVENEX.GARVENEXManager
                     #endregion
                 }
             }
-            catch (Exception ee)
+            catch (System.Exception ee)
             {
                 MyMessageBox.Show(ee.Message);
                 GARVENEX.CommonFunction.Logger.Info(ee.ToString());
@@ -1196,7 +1196,7 @@ namespace GARVENEX.GARVENEXManager
                     // can throw. The exception is swallowed so the unlock steps below still run.
                     b2b.FreeCookiePnr();
                 }
-                catch (Exception ee)
+                catch (System.Exception ee)
                 {
                 }
                 #region 解定订单
@@ -1251,7 +1251,7 @@ namespace GARVENEX.GARVENEXManager
                     {
                         SupplierTicket.BoolUnlockOrders(pqi.PlatformOrderNo);
                     }
-                    catch(Exception ee)
+                    catch (System.Exception ee)
                     {
 
                     }
@@ -1331,7 +1331,7 @@ namespace GARVENEX.GARVENEXManager
                     }
                 }
             }
-            catch (Exception eee)
+            catch (System.Exception eee)
             {
             }
             return cti;

@@ -19,6 +19,8 @@ Site (per carrier code, under /b2b/<code>/; replies are JSON in UTF-8, forms are
   GET  orders      state, pnr, from, end, orderno, bankno, page -> 10 rows a page
   GET  orderstatus orderno, pnr              -> status, payprice, tickets
   GET|POST web/<page> orderno                -> HTML; POST applies refund/suspend/resume/upgrade/errorrefund
+Other platforms (PlatformInfo.Url = http://127.0.0.1:<port>/platform):
+  POST method=ReturnTicket|UnlockOrder, user, orderid, newpnr, tickets, sign=md5(gb2312(body+key)) -> "OK"
 Converter:
   GET /BWS.asmx/rPAFromDB?params=<params><code>XXXXXX</code></params>&signature=md5(gb2312(params+key))
 """
@@ -91,6 +93,7 @@ class Handler(BaseHTTPRequestHandler):
     def form(self):
         n = int(self.headers.get("Content-Length") or 0)
         raw = self.rfile.read(n).decode("utf-8", "replace") if n else ""
+        self.raw = raw
         q = {k: v[0] for k, v in parse_qs(urlparse(self.path).query, keep_blank_values=True).items()}
         q.update({k: v[0] for k, v in parse_qs(raw, keep_blank_values=True).items()})
         return q
@@ -114,6 +117,8 @@ class Handler(BaseHTTPRequestHandler):
         f = self.form()
         if len(parts) >= 2 and parts[0] == "BWS.asmx" and parts[1] == "rPAFromDB":
             return self.convert(f)
+        if parts and parts[0] == "platform":
+            return self.platform(method, f)
         if len(parts) < 3 or parts[0] != "b2b":
             return self.reply(404, {"flag": False, "message": "not found"})
         code, action = parts[1].upper(), "/".join(parts[2:])
@@ -145,6 +150,31 @@ class Handler(BaseHTTPRequestHandler):
             return self.reply(200, '<?xml version="1.0" encoding="gb2312"?><r error="参数错误"/>', "text/xml; charset=gb2312", enc="gb2312")
         body = '<?xml version="1.0" encoding="gb2312"?><r nPnrCode="%s" sCarrierName="%s航空"/>' % (big_of(small), args.carrier)
         return self.reply(200, body, "text/xml; charset=gb2312", enc="gb2312")
+
+    def platform(self, method, f):
+        # Other platforms (Y8/B5/JR): ReturnTicket records the tickets of a platform order,
+        # UnlockOrder releases it. GET ?orderid= shows what was returned.
+        if method == "GET":
+            return self.reply(200, state.setdefault("platform", {}).get(f.get("orderid", ""), {}))
+        data, _, sign = self.raw.rpartition("&sign=")
+        if hashlib.md5((data + args.platform_key).encode("gb2312")).hexdigest() != sign:
+            return self.reply(200, "签名错误", "text/plain; charset=utf-8")
+        orderid = f.get("orderid", "")
+        if not orderid:
+            return self.reply(200, "订单号为空", "text/plain; charset=utf-8")
+        with lock:
+            rec = state.setdefault("platform", {}).setdefault(orderid, {"tickets": "", "locked": True})
+            if f.get("method") == "ReturnTicket":
+                if not f.get("tickets"):
+                    return self.reply(200, "没有票号", "text/plain; charset=utf-8")
+                rec["tickets"] = f["tickets"]
+                rec["newpnr"] = f.get("newpnr", "")
+            elif f.get("method") == "UnlockOrder":
+                rec["locked"] = False
+            else:
+                return self.reply(200, "未知操作", "text/plain; charset=utf-8")
+            save()
+        return self.reply(200, "OK", "text/plain; charset=utf-8")
 
     def login(self, code, f):
         user, pwd = f.get("user", ""), f.get("pwd", "")
@@ -326,6 +356,7 @@ def main():
     p.add_argument("--store", default="")
     p.add_argument("--carrier", default="CZ", help="airline the converter names for every code")
     p.add_argument("--quiet", action="store_true")
+    p.add_argument("--platform-key", default="PLATKEY", help="sign key of the other-platform interface")
     args = p.parse_args()
     if args.store and os.path.exists(args.store):
         with open(args.store, encoding="utf-8") as fh:

@@ -199,6 +199,8 @@ def route(hd, host, path, method, body):
         return (200, "application/json", json.dumps({"log": LOG, "callbacks": CALLBACKS, "orders": ORDERS}, ensure_ascii=False, default=str))
     if host.endswith("ceair.com"):
         return ceair(hd, host, path, method)
+    if host in B2C_HOSTS:
+        return b2c(hd, B2C_HOSTS[host], path)
     if host == "biz.travelsky.com":
         return travelsky(hd, path)
     if host == "chinapay.stand-in":
@@ -306,9 +308,10 @@ def ceair(hd, host, path, method):
         page = int(f.get("cond.page") or 1)
         pages = max(1, (len(rows) + size - 1) // size)
         html = "".join('<tr><td class="t" colspan="5"><em>订单：%s</em><em class="r">下单日期：%s</em></td></tr>\n'
-                       '<tr class="bg"><td>%s</td><td>%s</td><td>%s</td><td>￥%s</td><td>%s</td></tr>\n'
-                       % (o["orderNo"], o["created"], o["flightNo"] + " " + o["route"], o["date"], ",".join(p["paxName"] for p in o["pax"]),
-                          o["amount"], "等待支付" if o["status"] == "10050" else "交易完成") for o in rows[(page - 1) * size: page * size])
+                       '<tr class="bg"><td>\n航班\n%s\n%s\n航线\n%s\n</td><td>%s</td><td>￥%s</td><td><a href="#">%s</a></td><td>%s</td></tr>\n'
+                       % (o["orderNo"], o["created"], o["flightNo"], o["date"], o["route"], ",".join(p["paxName"] for p in o["pax"]),
+                          o["amount"], "等待支付" if o["status"] == "10050" else "交易完成",
+                          "/pay/x?orderNo=" + o["orderNo"] if o["status"] == "10050" else "") for o in rows[(page - 1) * size: page * size])
         cond = {"cond.totalOrderNum": len(rows), "cond.totalPageNum": pages, "cond.pageSize": size, "cond.page": page}
         return (200, "text/html", "<table>%s</table><script>var cond =%s;</script>" % (html, json.dumps(cond)))
     if "queryOrderDetails" in path or path == "/myceair/detailOrder.html":
@@ -320,7 +323,8 @@ def ceair(hd, host, path, method):
         return (200, "text/html", json.dumps({"orderInfoDto": {"orderStatus": o["status"], "operationInfoDtoList": ops}, "paxInfoDtoList": pax}, ensure_ascii=False))
     if path == "/pay/x":
         o = ORDERS[q["orderNo"]]
-        return (200, "text/html", html_form("payForm", "/unipay/preparepay/pay!payInit.shtml", {"orderNo": o["orderNo"], "payAmount": o["amount"], "bankname": ""}))
+        return (200, "text/html", html_form("payForm", "/unipay/preparepay/pay!payInit.shtml", {"orderNo": o["orderNo"], "payAmount": o["amount"], "bankname": "", "pay_password": "",
+                                                                                      "payBank.bankCode": "", "payBank.bankSubCode": "", "payBank.bankGate": ""}))
     if path == "/unipay/preparepay/pay!doPay.shtml":
         if f.get("payBank.bankCode") != "CHINAPAY":
             return (200, "text/html", "不支持的银行")
@@ -343,6 +347,83 @@ def ceair(hd, host, path, method):
         o = ORDERS[f["orderNo"]]
         return (200, "text/html", "<html>支付结果：" + ("恭喜您，支付成功" if o["status"] == "10054" else "支付未完成") + "</html>")
     return (404, "text/html", "not found")
+
+
+B2C_HOSTS = {"www.airchina.com.cn": "CA", "b2c.csair.com": "CZ", "www.sichuanair.com": "3U"}
+
+
+def b2c(hd, carrier, path):
+    """国航/南航/川航: JSON endpoints under /b2c/ (login over https)."""
+    f, q = hd.form(), hd.qs()
+    user = hd.user()
+    if path == "/b2c/captcha.jpg":
+        return (200, "image/png", png())
+    if path == "/b2c/login.do":
+        if USERS.get(f.get("user")) == f.get("password") and f.get("validcode"):
+            sid = "s%d" % (len(SESSIONS) + 1)
+            SESSIONS[sid] = {"user": f["user"]}
+            hd.set_cookies.append("sid=%s; path=/" % sid)
+            return (200, "application/json", json.dumps({"success": True, "message": ""}))
+        return (200, "application/json", json.dumps({"success": False, "message": "用户名或密码错误"}, ensure_ascii=False))
+    if path == "/b2c/userInfo.do":
+        return (200, "application/json", json.dumps({"username": user or ""}))
+    if path == "/b2c/flightSearch.do" and carrier == "CA":
+        fl = flights_for("CA", f["dep"], f["arr"], f["date"])
+        n = int(f.get("adt") or 1) + int(f.get("chd") or 0)
+        off = 50 if f.get("couponCode") else 0
+        flights = [{"Flight": x["flightNo"], "Depart": x["date"] + " " + x["deptTime"], "Arrive": x["date"] + " " + x["arrTime"],
+                    "Airports": cname(x["dep"])[1] + "-" + cname(x["arr"])[1], "AirportsTip": "", "isShare": False, "shareTip": "",
+                    "flightType": x["plane"], "PriceF": str(x["products"][0]["price"] * 3), "SeatF": "A", "indexF": "%d,F" % i,
+                    "PriceC": str(x["products"][0]["price"] * 2), "SeatC": "A", "indexC": "%d,C" % i,
+                    "PriceY1": str(x["products"][0]["price"] - off), "SeatY1": "A", "indexY1": "%d,Y" % i,
+                    "PriceY2": str(x["products"][1]["price"] - off), "SeatY2": "5", "indexY2": "%d,B" % i,
+                    "PriceY3": "", "SeatY3": "", "indexY3": "", "Cabin": "Y"} for i, x in enumerate(fl)]
+        SEARCHES["CA" + (user or "")] = {"flights": fl, "n": n, "off": off}
+        return (200, "application/json", json.dumps({"flights": flights, "resultMsg": "", "items": [], "TripName": f["dep"] + "-" + f["arr"]}, ensure_ascii=False))
+    if path == "/b2c/flightSelect.do" and carrier == "CA":
+        s = SEARCHES.get("CA" + (user or ""))
+        try:
+            i, cab = f["index"].split(",")
+            x = s["flights"][int(i)]
+        except Exception:
+            return (200, "application/json", json.dumps({"flights": [], "resultMsg": "请重新查询", "items": []}, ensure_ascii=False))
+        base = {"F": x["products"][0]["price"] * 3, "C": x["products"][0]["price"] * 2, "Y": x["products"][0]["price"], "B": x["products"][1]["price"]}[cab] - s["off"]
+        items = [{"item": "票价", "price": str(base * s["n"])}, {"item": "机场建设费", "price": str(50 * s["n"])}, {"item": "合计", "price": str((base + 50) * s["n"])}]
+        return (200, "application/json", json.dumps({"flights": [{"Flight": x["flightNo"], "Cabin": cab}], "resultMsg": "", "items": items}, ensure_ascii=False))
+    if path == "/b2c/flightSearch.do" and carrier == "CZ":
+        fl = flights_for("CZ", f["dep"], f["arr"], f["date"])
+        its = "".join("<PricedItinerary><NO>%d</NO><DepAirport>%s</DepAirport><ArriAirport>%s</ArriAirport><DepTime>%s</DepTime><ArriTime>%s</ArriTime>"
+                      "<Air>%s</Air><Flight>%s</Flight><Meal>L</Meal><Stay>0</Stay><Promotion/><Cabins>%s</Cabins></PricedItinerary>"
+                      % (i, x["dep"], x["arr"], x["deptTime"], x["arrTime"], x["plane"], x["flightNo"],
+                         "".join("<Cabin><Code>%s</Code><Agency>%s</Agency><Class>Y</Class><Costcode/><Rule/><SubClass>%s</SubClass><CloseHour>2</CloseHour>"
+                                 "<Money>%d</Money><Printout/><Refund/><GoBackMoney/><Rd/><Rebook/><Price>%d</Price><Comment>%s</Comment><CabinCode>%s</CabinCode></Cabin>"
+                                 % (p["cabin"], p["cabin"], p["cabin"], p["price"], p["price"], p["name"], p["cabin"]) for p in x["products"]))
+                      for i, x in enumerate(fl))
+        return (200, "text/xml", '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"><soap:Body>'
+                '<OTA_AirLowFareSearchRS><Airports><Airport><Code>%s</Code><Name_CN>%s</Name_CN></Airport><Airport><Code>%s</Code><Name_CN>%s</Name_CN></Airport></Airports>'
+                '<Airs><Plane><Code>320</Code><Name>空客320</Name></Plane></Airs><Taxs>50</Taxs><DataSource>B2C</DataSource><SearchXML/>'
+                '<PricedItineraries>%s</PricedItineraries></OTA_AirLowFareSearchRS></soap:Body></soap:Envelope>'
+                % (f["dep"], cname(f["dep"])[1], f["arr"], cname(f["arr"])[1], its))
+    if path == "/b2c/processOrder.do" and carrier == "CZ":
+        arg = dict(re.findall(r"CZArg\.(\w+)='([^']*)';", f.get("czArg", "")))
+        if not arg.get("flightnumber") or not arg.get("cabincode"):
+            return (200, "text/plain", "ERROR:请选择航班舱位")
+        return (200, "text/plain", "flight=%s&cabin=%s&price=%s" % (arg["flightnumber"], arg["cabincode"], arg.get("adultPrice1", "")))
+    if path == "/b2c/orderQuery.do":
+        rows = [o for o in ORDERS.values() if o.get("carrier") == carrier and o["user"] == user]
+        return (200, "application/json", json.dumps({"count": len(rows), "pages": 1, "orders": []}))
+    return (404, "text/plain", "not found")
+
+
+def travelsky_search(f):
+    fl = flights_for("3U", f["org"], f["dst"], f["date"])
+    trips = [{"FlightNo": x["flightNo"], "DepartTime": x["date"] + " " + x["deptTime"], "ArriveTime": x["date"] + " " + x["arrTime"],
+              "PlaneType": x["plane"], "DepartTerm": "T1", "ArriveTerm": "T2",
+              "MoreCabinPriceReason": {"CabinName": x["products"][0]["cabin"], "RealPrice": x["products"][0]["price"], "Quantity": 9},
+              "CabinPriceList": [{"CabinName": p["cabin"], "RealPrice": p["price"], "Quantity": 9} for p in x["products"]]} for x in fl]
+    pj = json.dumps({"Data": json.dumps({"GoTrips": trips, "Policies": {"KnowLedgePolicies": []}, "PassengerType": "ADULT"})})
+    cb = json.dumps({"Passengers": [], "CustId": "C1", "NationCd": 0, "Approved": True, "HasInsurance": False, "ProductCode": "P1"})
+    return (200, "application/json", json.dumps({"PassengerJson": pj, "CreateBilljson": cb}))
 
 
 def pay_result(v, paid):
@@ -399,6 +480,8 @@ def garvenex_api(hd):
 
 def travelsky(hd, path):
     f = hd.form()
+    if path.endswith("/v1/searchflight"):
+        return travelsky_search(f)
     if path.endswith("/v1/sendmessage"):
         ok = bool(re.fullmatch(r"1\d{10}", f.get("mobile", "")))
         return (200, "application/json", json.dumps({"OK": ok}))

@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Carrier.Base;
+using Carrier.DB;
+using Common.Helpers;
+using GARVENEX.Entity.Coupon;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace GARVENEX.Tests
+{
+    /// <summary>
+    /// Starts stubs/airweb (unless it already runs), makes Mono trust its CA and sends every
+    /// request of this process through it with http_proxy/https_proxy.
+    /// </summary>
+    public class AirWebFixture : IDisposable
+    {
+        public const int Port = 8791;
+        /// <summary>Read before any carrier runs: on Mono the app settings read empty after the MU pay flow.</summary>
+        public static string ApiQueryUrl;
+        private Process proc;
+
+        public AirWebFixture()
+        {
+            ApiQueryUrl = SystemSettings.GARVENEX_ApiQueryUrl;
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "stubs", "airweb", "airweb.py")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            }
+            string stub = Path.Combine(dir, "stubs", "airweb");
+            if (!Listening())
+            {
+                proc = Process.Start(new ProcessStartInfo("python3", "airweb.py " + Port) { WorkingDirectory = stub, UseShellExecute = false });
+                for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
+            }
+            Process.Start(new ProcessStartInfo("cert-sync", "--quiet --user " + Path.Combine(stub, "certs", "ca.crt")) { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
+            Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
+            CheckData.checkAll();
+        }
+
+        private static bool Listening()
+        {
+            try { using (new TcpClient("127.0.0.1", Port)) return true; } catch { return false; }
+        }
+
+        public void Dispose()
+        {
+            if (proc != null && !proc.HasExited) proc.Kill();
+        }
+    }
+
+    [CollectionDefinition("airweb")]
+    public class AirWebCollection : ICollectionFixture<AirWebFixture> { }
+
+    [Collection("airweb")]
+    public class SolleLinTests
+    {
+        private static CarrierMU LoggedInMU()
+        {
+            var mu = new CarrierMU();
+            Assert.NotNull(mu.getCheckImage());
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
+            return mu;
+        }
+
+        private static void SetPayAccount(string account, string payefftime, string operatorname = "", string operatorpayefftime = "")
+        {
+            DbManagerSQL.ExecuteSql("CREATE TABLE IF NOT EXISTS T_company_pay(accountno varchar(50), paycode varchar(50), payefftime varchar(20), operatorname varchar(50), operatorcode varchar(50), operatorpayefftime varchar(20))");
+            DbManagerSQL.ExecuteSql("DELETE FROM T_company_pay WHERE accountno='" + account + "'");
+            DbManagerSQL.ExecuteSql("INSERT INTO T_company_pay VALUES('" + account + "','PC','" + payefftime + "','" + operatorname + "','OP','" + operatorpayefftime + "')");
+        }
+
+        private static string Date(int days)
+        {
+            return DateTime.Now.AddDays(days).ToString("yyyy-MM-dd");
+        }
+
+        /// <summary>Books one adult on the first cheapest MU cabin; returns the order reply.</summary>
+        private static OrderReply BookMU(CarrierMU mu, string dep, string arr, string name, string idNo)
+        {
+            FlightSearchResultMU r = mu.AirSearchFlight(dep, arr, Date(7));
+            Assert.Equal("", r.resultMsg);
+            CabinItemMU cab = r.flights[0].cabins.Find(c => c.minFlag);
+            string[] idx = cab.index.Split(',');
+            OrderPreIn_Price_MU oi = mu.getSimpleTaxInfo(idx[0], idx[1], cab.sessionId);
+            Assert.Equal("", mu.ErrMsg);
+            string psgs = "{\"psgs\":[{\"qj\":\"ADT\",\"name\":\"" + name + "\",\"cardnum\":\"" + idNo + "\",\"mobile\":\"13800000000\",\"cardno\":\"\",\"cardtype\":\"NI\"}]}";
+            string contact = "{\"linkname\":\"" + name + "\",\"linkmobile\":\"13800000000\",\"linkemail\":\"\"}";
+            OrderReply or;
+            mu.commit(psgs, contact, oi.sessionId, "YSLPay", out or);
+            return or;
+        }
+
+        // W1
+        [Fact]
+        public void StartCreatesSolleLinTablesOnce()
+        {
+            CheckData.checkAll();
+            Assert.Equal("381", DbManagerSQL.GetSingle("select count(*) from tmucity").ToString());
+            Assert.Equal(1, DbManagerSQL.Query("select cd,cdtxt from tmucity where CityCode='SHA'").Tables[0].Rows.Count);
+            Assert.NotNull(DbManagerSQL.GetSingle("select count(*) from tsollelinusr"));
+        }
+
+        // W3
+        [Fact]
+        public void MULoginIsRememberedAndWrongPasswordFails()
+        {
+            LoggedInMU();
+            string usr, pwd;
+            LoadData.loadUsr("MU", out usr, out pwd);
+            Assert.Equal("u1", usr);
+            Assert.Equal("p1", pwd);
+            Assert.Equal(RET_CODE.LOGIN_FAIL, new CarrierMU().Login("u1", "bad", "1234"));
+        }
+
+        // W2
+        [Fact]
+        public void RefreshKeepsMUSessionWithLoginCookies()
+        {
+            var mu = LoggedInMU();
+            Assert.Equal(RET_CODE.OK, mu.Refresh());
+            // a new object has no cookies: the site names no user
+            var other = new CarrierMU();
+            typeof(NormalOpertion).GetField("lastVisit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(other, DateTime.MinValue);
+            Assert.NotEqual(RET_CODE.OK, other.Refresh());
+        }
+
+        // W4
+        [Fact]
+        public void MUSearchAndCommitGiveOrderAndAmount()
+        {
+            var mu = LoggedInMU();
+            OrderReply or = BookMU(mu, "SHA", "PEK", "张三", "110101199001011234");
+            Assert.True(or.flag, or.message);
+            Assert.False(string.IsNullOrEmpty(or.b2corderno));
+            FlightSearchResultMU r = mu.AirSearchFlight("SHA", "PEK", Date(7));
+            Assert.Equal(decimal.Parse(r.flights[0].cabins.Find(c => c.minFlag).price), decimal.Parse(or.payprice));
+        }
+
+        // W5
+        [Fact]
+        public void MUPaymentGivesTicketNumbersWhenAuthorisationValid()
+        {
+            var mu = LoggedInMU();
+            OrderReply or = BookMU(mu, "SHA", "CAN", "李四", "110101198001011234");
+            SetPayAccount("acct1", Date(365));
+            PaymentReply pr;
+            mu.AirPaymentTicketSync(new PaymentIn { payaccount = "acct1", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" }, out pr);
+            Assert.True(pr.flag, pr.message);
+            Assert.Single(pr.lcti);
+            Assert.Equal("李四", pr.lcti[0].name);
+            Assert.StartsWith("781-", pr.lcti[0].tktno);
+        }
+
+        // W5 rule: the withholding-authorisation expiry check refuses an expired account before paying
+        [Fact]
+        public void ExpiredPayAuthorisationRefusesPayment()
+        {
+            var mu = LoggedInMU();
+            OrderReply or = BookMU(mu, "SHA", "CTU", "王五", "110101198501011234");
+            SetPayAccount("acct2", Date(-1));
+            PaymentReply pr;
+            mu.AirPaymentTicketSync(new PaymentIn { payaccount = "acct2", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" }, out pr);
+            Assert.False(pr.flag);
+            Assert.Contains("没有做代扣身份认证", pr.message);
+            SetPayAccount("acct3", Date(365), "op1", Date(-1));
+            mu.AirPaymentTicketSync(new PaymentIn { payaccount = "acct3", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" }, out pr);
+            Assert.False(pr.flag);
+            Assert.Contains("操作员没有做代扣身份认证", pr.message);
+            mu.AirPaymentTicketSync(new PaymentIn { payaccount = "nobody", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" }, out pr);
+            Assert.False(pr.flag);
+        }
+
+        // W6
+        [Fact]
+        public void CASearchThenSelectGivesOneFlightWithPriceItems()
+        {
+            var ca = new CarrierCA();
+            Assert.Equal(RET_CODE.OK, ca.Login("u1", "p1", "1234"));
+            FlightSearchResultCA r = ca.AirSearchFlight("PEK", "SHA", Date(5), "2", "0", "");
+            Assert.Equal(2, r.flights.Count);
+            FlightSearchResultCA withCoupon = ca.AirSearchFlight("PEK", "SHA", Date(5), "2", "0", "CPEKSHA");
+            Assert.Equal(decimal.Parse(r.flights[0].PriceY1) - 50, decimal.Parse(withCoupon.flights[0].PriceY1));
+            FlightSearchResultCA sel = ca.getSimpleTaxInfo(withCoupon.flights[0].indexY1);
+            Assert.Equal("", sel.resultMsg ?? "");
+            Assert.Single(sel.flights);
+            Assert.Equal((decimal.Parse(withCoupon.flights[0].PriceY1) + 50) * 2, decimal.Parse(sel.items.Find(i => i.item == "合计").price));
+        }
+
+        // W7
+        [Fact]
+        public void CouponQueryReturnsCouponsForRoute()
+        {
+            var client = new HttpWebClient { Encoding = Encoding.UTF8 };
+            var form = new NameValueCollection { { "method", "GetCouponsByCarrier" }, { "carrierCode", "AA" }, { "origin", "PEK" }, { "destination", "SHA" }, { "flightDate", Date(3) } };
+            var res = JsonConvert.DeserializeObject<ExecuteResult<List<GARVENEX_Coupon>>>(client.PostData(AirWebFixture.ApiQueryUrl, form, client.Encoding));
+            Assert.False(res.HasError);
+            Assert.Equal("CPEKSHA", res.Result[0].CouponCode);
+            Assert.Equal("1111111", res.Result[0].UseDayOfWeek);
+        }
+
+        // W8
+        [Fact]
+        public void CZSearchReturnsItinerariesAndOrderNeedsCabin()
+        {
+            var cz = new CarrierCZ();
+            string xml = cz.AirSearchFlight("CAN", "PEK", Date(4), "A", "");
+            var doc = new System.Xml.XmlDocument();
+            doc.LoadXml(xml);
+            var ns = new System.Xml.XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("soap", "http://schemas.xmlsoap.org/soap/envelope/");
+            Assert.Equal(2, doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/PricedItineraries/PricedItinerary", ns).Count);
+            Assert.Null(doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Errors/Error", ns));
+            string flightNo = doc.SelectSingleNode("//PricedItinerary/Flight").InnerText;
+            string data = cz.ProcessOrder("CZArg.flightnumber='" + flightNo + "';CZArg.cabincode='Y';CZArg.adultPrice1='900';");
+            Assert.Equal("", cz.ErrMsg);
+            Assert.Contains(flightNo, data);
+            cz.ProcessOrder("CZArg.flightnumber='';");
+            Assert.NotEqual("", cz.ErrMsg);
+        }
+
+        // W9
+        [Fact]
+        public void InterfaceSupplierSearchGivesFlightsAndOrderData()
+        {
+            object orderData;
+            HttpWebClient wc;
+            var list = new Carrier3U().AirSearchFlightAPI("PEK", "SHA", Date(6), "1", "0", "0", out orderData, out wc);
+            Assert.Equal(2, list.Count);
+            Assert.Equal(2, list[0].CabinPriceItems.Count);
+            var od = (Dictionary<string, object>)orderData;
+            Assert.NotNull(JObject.Parse(od["CreateBilljson"].ToString())["Passengers"]);
+            Assert.NotNull(wc);
+        }
+
+        // W11
+        [Fact]
+        public void MUOrderListShowsUnpaidOrder()
+        {
+            var mu = LoggedInMU();
+            OrderReply or = BookMU(mu, "SHA", "SZX", "赵六", "110101197001011234");
+            int count, pages;
+            List<SearchItem> rows = mu.AirQueryOrders("10050", "", Date(-1), Date(1), or.b2corderno, "", 1, out count, out pages);
+            Assert.Single(rows);
+            Assert.Equal(or.b2corderno, rows[0].orderno);
+            Assert.Equal(1, count);
+            Assert.Equal(1, pages);
+        }
+
+        // rule: the MU order screen totals each passenger type's ticket price by its count
+        [Fact]
+        public void OrderFlightTotalsAdultAndChildFares()
+        {
+            var ctl = new GARVENEX.SolleLin.Controls.XCtlOrderFlightMU
+            {
+                paxPrice = new List<paxPrice_MU> { new paxPrice_MU { paxType = "ADT", tktprice = 1280 }, new paxPrice_MU { paxType = "CHD", tktprice = 640 } },
+                AdtNum = 2,
+                ChdNum = 1
+            };
+            Assert.Equal(3200m, ctl.TotalPrice());
+        }
+
+        // rule: HttpWebClient keeps the site's cookie for later requests of the same session
+        [Fact]
+        public void HttpWebClientKeepsSessionCookies()
+        {
+            var wc = new HttpWebClient();
+            wc.PostData("https://www.airchina.com.cn/b2c/login.do", new NameValueCollection { { "user", "u1" }, { "password", "p1" }, { "validcode", "1" } }, Encoding.UTF8);
+            Assert.Contains("\"u1\"", wc.PostData("http://www.airchina.com.cn/b2c/userInfo.do", new NameValueCollection(), Encoding.UTF8));
+            Assert.Contains("\"\"", new HttpWebClient().PostData("http://www.airchina.com.cn/b2c/userInfo.do", new NameValueCollection(), Encoding.UTF8));
+        }
+    }
+}

@@ -16,7 +16,7 @@ namespace GARVENEX.CommonFunction
         {
             // The request times out after 3 seconds. Network errors are not caught and reach the
             // caller.
-            WebRequest webRequest = WebRequest.Create("http://iframe.ip138.com/ic.asp");
+            WebRequest webRequest = WebRequest.Create(System.Configuration.ConfigurationManager.AppSettings["clientIpUrl"] ?? "http://iframe.ip138.com/ic.asp");
             webRequest.Timeout = 3000;
 
             // The page is decoded as gb2312.

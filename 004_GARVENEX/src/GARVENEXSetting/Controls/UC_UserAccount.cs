@@ -24,6 +24,7 @@ using GARVENEX.CarrierClass;
 using GARVENEX.CommonObject.Control;
 using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Enums;
+using Config = GARVENEX.CommonObject.Config;
 using System.Xml;
 
 namespace GARVENEX.GARVENEXSetting.Controls

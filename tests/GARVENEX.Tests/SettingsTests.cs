@@ -14,7 +14,14 @@ using GARVENEX.DBObject;
 using GARVENEX.DBObject.Black;
 using GARVENEX.GARVENEXSetting;
 using GARVENEX.GARVENEXSetting.DB;
+using GARVENEX.GARVENEXSetting.Controls;
+using GARVENEX.GARVENEXSetting.Interface;
 using GARVENEX.GARVENEXSetting.OP;
+using GARVENEX.CarrierClass.Platform;
+using GARVENEX.CommonObject;
+using GARVENEX.CommonObject.Control;
+using System.Drawing;
+using System.Windows.Forms;
 using Xunit;
 
 namespace GARVENEX.Tests
@@ -43,6 +50,207 @@ namespace GARVENEX.Tests
                 d = d.Parent;
             }
             return Path.Combine(d.FullName, relative);
+        }
+
+
+        /// <summary>
+        /// Runs a page action and answers every MyMessageBox it opens, returning their texts.
+        /// </summary>
+        static List<string> Messages(Action act)
+        {
+            List<string> seen = new List<string>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                MyMessageBox box = MyMessageBox.Instance;
+                if (box.Visible)
+                {
+                    seen.Add(Field<RichTextBox>(box, "rtbMessageContent").Text.Trim());
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
+        }
+
+        static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        static void Click(object page, string handler)
+        {
+            try
+            {
+                page.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// Shows a page in a window, as SysSetting does, so that its Load runs.
+        /// </summary>
+        static Form Host(UserControl page)
+        {
+            Form f = new Form();
+            f.Controls.Add(page);
+            page.Dock = DockStyle.Fill;
+            f.Show();
+            Application.DoEvents();
+            return f;
+        }
+
+        static string Setting(string key)
+        {
+            object v = DbManagerSQL.GetSingle("select SetValue from SystemSetting where SetKey='" + key + "'");
+            return v == null ? null : v.ToString();
+        }
+
+        // S1: start-up loads the stored settings into the caches
+        [Fact]
+        public void S1_StartLoadsSettingsIntoCaches()
+        {
+            FreshDb();
+            DbManagerSQL.ExecuteSql("insert into SystemSetting (Tid, SetKey, SetValue) values (1, 'FontColor', '#FF0000'), (2, 'BackColor', '#000000'), (3, 'FontSize', '14'), (4, 'FontFamily', 'DejaVu Sans Mono'), (5, 'FlightArea', '0')");
+            DbManagerSQL.ExecuteSql("insert into SZM (Tid, SZMName, ChCity, City, FlightArea, LocalHotCity, AbroadHotCity) values (1, 'PEK', '北京', 'BEIJING', 1, 0, 0), (2, 'HKG', '香港', 'HONGKONG', 3, 0, 0)");
+            DbManagerSQL.ExecuteSql("insert into EZM (Tid, EZMStr, ChName) values (1, 'CA', '国航')");
+            new CarrierUsers().AddCarrierUser(new CarrierUsers { b2buser = "a1", b2bpwd = "p1", carrier = "CA", inuse = 1 });
+
+            InterfaceImpl.LoadCache();
+
+            Assert.Equal(Color.FromArgb(255, 0, 0).ToArgb(), InfoCache.Cache.fontColorItem.Color.ToArgb());
+            Assert.Equal(14f, InfoCache.Cache.fontColorItem.Font.Size);
+            Assert.Equal("0", InfoCache.FlightArea);
+            // FlightArea "0" leaves out the HK/Macau/Taiwan airports
+            Assert.Equal(new[] { "PEK北京" }, InfoCache.SZMArray);
+            Assert.Equal(new[] { "CA国航" }, InfoCache.EZMArray);
+            Assert.Equal("a1", InfoCache.CarrierUserDic.Values.Single().b2buser);
+        }
+
+        // S7: the black screen's font and colours are saved from the page, one row per key
+        [Fact]
+        public void S7_FontAndColourSavedFromPage()
+        {
+            FreshDb();
+            UC_FontAndColor page = UC_FontAndColor.Instance;
+            Form f = Host(page);
+            try
+            {
+                Click(page, "btnDefault_Click");
+                Assert.Equal(new List<string> { "修改成功，重新连接系统后方可生效。" }, Messages(() => Click(page, "btnYes_Click")));
+                Messages(() => Click(page, "btnYes_Click"));
+            }
+            finally { f.Close(); }
+            Assert.Equal("LawnGreen", Setting("FontColor"));
+            Assert.Equal("Black", Setting("BackColor"));
+            Assert.Equal("12", Setting("FontSize"));
+            Assert.Equal("1", DbManagerSQL.GetSingle("select count(*) from SystemSetting where SetKey='FontFamily'").ToString());
+        }
+
+        // S8: a black-screen hotkey is rebound from the page and kept in the database
+        [Fact]
+        public void S8_HotkeyRebound()
+        {
+            FreshDb();
+            UC_BlackHotkey page = UC_BlackHotkey.Instance;
+            Field<TextBox>(page, "txtFuncKey").Text = "F12";
+            page.GetType().GetMethod("txtHotkey_KeyUp", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page, new object[] { null, new KeyEventArgs(Keys.Control | Keys.F5) });
+            Assert.Equal("Ctrl+F5", Field<TextBox>(page, "txtHotkey").Text);
+            Assert.Equal(new List<string> { "设置成功!" }, Messages(() => Click(page, "btnOk_Click")));
+            Assert.Equal("Ctrl+116", DbManagerSQL.GetSingle("select HotKey from BlackHotkey where FuncKey='F12'").ToString());
+        }
+
+        // S9: a batch key is edited from the page; any built-in key, under its typed form, is found
+        [Fact]
+        public void S9_BatchKeyEdited()
+        {
+            FreshDb();
+            UC_BlackBatkey page = UC_BlackBatkey.Instance;
+            Form f = Host(page);
+            try
+            {
+                DataGridView grid = Field<DataGridView>(page, "dgvBatchKeys");
+                // selecting each row fills the editor from the cache
+                foreach (DataGridViewRow row in grid.Rows)
+                {
+                    grid.ClearSelection();
+                    row.Selected = true;
+                }
+                DataGridViewRow pnr = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["BatchKey"].Value.ToString() == "PNR");
+                grid.ClearSelection();
+                pnr.Selected = true;
+                Click(page, "btnEdit_Click");
+                Field<TextBox>(page, "txtBatchName").Text = "调PNR2";
+                Field<CheckBox>(page, "cbMon").Checked = true;
+                Assert.Equal(new List<string> { "保存成功，请重启EPT进程使配置生效" }, Messages(() => Click(page, "btnSave_Click")));
+            }
+            finally { f.Close(); }
+            DataTable t = DbManagerSQL.Query("select BatchName, ValidDate from BlackBatchKey where BatchKey='PNR'").Tables[0];
+            Assert.Equal("调PNR2", t.Rows[0]["BatchName"]);
+            Assert.Equal("Mon", t.Rows[0]["ValidDate"]);
+            Assert.NotEqual("", BlackBatchKeyOP.GetBatchContent("Ⓘ0ⓣ"));
+            Assert.NotEqual("", BlackBatchKeyOP.GetBatchContent("clsgate"));
+        }
+
+        // S11: the CZ task source is kept across a restart
+        [Fact]
+        public void S11_CZTaskSourceKept()
+        {
+            B2bSettings.load();
+            InfoCache.Cache.b2bBaseSetting.CZURL = "http://api.etelegram.net/api/gw.aspx";
+            BaseSettings.save(InfoCache.Cache.b2bBaseSetting);
+            InfoCache.Cache.b2bBaseSetting = null;
+            B2bSettings.load();
+            Assert.Equal("http://api.etelegram.net/api/gw.aspx", InfoCache.Cache.b2bBaseSetting.CZURL);
+        }
+
+        // S13: the basic, B2B base and other-platform pages save what start-up loads
+        [Fact]
+        public void S13_BasicB2BAndOtherPlatformPagesSave()
+        {
+            FreshDb();
+            InterfaceImpl.LoadCache();
+            UC_Set set = UC_Set.Instance;
+            Form f = Host(set);
+            try
+            {
+                Field<TextBox>(set, "txtOfficeNum").Text = "PEK123";
+                Field<TextBox>(set, "txtFromSzm").Text = "pek";
+                Assert.Equal(new List<string> { "保存成功" }, Messages(() => Click(set, "btnSave_Click")));
+            }
+            finally { f.Close(); }
+            Assert.Equal("PEK123", Setting("OfficeNum"));
+            Assert.Equal("PEK", Setting("DefaultFromSzm"));
+
+            UC_B2BBaseSetting b2b = UC_B2BBaseSetting.Instance;
+            f = Host(b2b);
+            try
+            {
+                Field<CheckBox>(b2b, "cbIsUseGarvenex").Checked = true;
+                Field<CheckBox>(b2b, "cbTktLength").Checked = true;
+                Assert.Equal(new List<string> { "保存成功" }, Messages(() => Click(b2b, "btnSave_Click")));
+            }
+            finally { f.Close(); }
+            Assert.True(BaseSettings.load().IsUseGarvenex);
+            Assert.Equal("0", BaseSettings.load().TKTLENTH);
+            Assert.True(InfoCache.Cache.IsUseGARVENEX.isSuccess);
+
+            UC_OtherPlatformSetting other = UC_OtherPlatformSetting.Instance;
+            f = Host(other);
+            try
+            {
+                Field<ComboBox>(other, "cbPlatform").SelectedItem = ENUM_PlatformCode.B5;
+                Field<TextBox>(other, "txtUrl").Text = "http://127.0.0.1:1/b5";
+                Assert.Equal(new List<string> { "保存成功" }, Messages(() => Click(other, "btnSave_Click")));
+            }
+            finally { f.Close(); }
+            Assert.Equal("http://127.0.0.1:1/b5", new PlatformInfo().Load(ENUM_PlatformCode.B5).Url);
         }
 
         // S2: the first start creates every table and the rows start-up reads; Update.sql statements run

@@ -330,9 +330,9 @@ namespace GARVENEX.Tests
             cu.b2bpwd = "p1";
             cu.carrier = "CA";
             cu.inuse = 1;
-            new CarrierUsers().AddCarrierUser(cu);
+            CarrierUserOP.Add(cu);
 
-            CarrierUsers stored = CarrierUsers.GetUsersByCondition(new CarrierUsers()).Single();
+            CarrierUsers stored = InfoCache.CarrierUserDic.Values.Single();
             Assert.Equal("CA", stored.carrier);
 
             // as UC_CarrierSetting.btnOK_Click in edit mode: every field set, Tid from the selected row
@@ -348,21 +348,21 @@ namespace GARVENEX.Tests
             edit.ext1 = "";
             edit.ext2 = "PEK";
             edit.Tid = stored.Tid;
-            new CarrierUsers().UpdateUser(edit);
+            CarrierUserOP.Update(edit);
 
-            CarrierUsers after = CarrierUsers.GetUsersByCondition(new CarrierUsers()).Single();
+            CarrierUsers after = InfoCache.CarrierUserDic.Values.Single();
             Assert.Equal("p2", after.b2bpwd);
             Assert.Equal("V1", after.vipcode);
             Assert.Equal(0, after.inuse);
             Assert.Equal("PEK", after.ext2);
 
-            new CarrierUsers().DeleteUser(after);
-            Assert.Empty(CarrierUsers.GetUsersByCondition(new CarrierUsers()));
+            CarrierUserOP.Delete(after);
+            Assert.Empty(InfoCache.CarrierUserDic);
         }
 
-        // S12: an account authorisation is granted at the credit host (stand-in) and becomes the payment account
+        // S12: authorisations are granted on the credit page through the host (stand-in), shown, and revoked
         [Fact]
-        public void S12_CreditAuthorisationGrantedThroughHost()
+        public void S12_CreditAuthorisationGrantedAndRevoked()
         {
             FreshDb();
             Process stub = Process.Start(new ProcessStartInfo("python3",
@@ -375,15 +375,41 @@ namespace GARVENEX.Tests
                     try { new TcpClient("127.0.0.1", 18371).Close(); break; } catch (SocketException) { Thread.Sleep(100); }
                 }
                 Assert.Equal("登录名或密码错误", CreditContract.CreditContract_zh("", "u1", "bad", "7", "2", true));
-                Assert.Equal("", PaymentSettings.load().accountno);
+                B2bSettings.load();
+                Assert.Equal("", InfoCache.Cache.b2bPaymentItem.accountno);
 
-                Assert.Equal("授权成功，授权成功后3分钟左右生效!", CreditContract.CreditContract_zh("", "u1", "p1", "7", "2", true));
-                PaymentItem item = PaymentSettings.load();
-                Assert.Equal("u1", item.accountno);
-                Assert.Equal("", item.operatorname);
+                UC_CreditContract page = UC_CreditContract.Instance;
+                Form f = Host(page);
+                try
+                {
+                    // 账户授权
+                    Field<TextBox>(page, "txtLoginName").Text = "u1";
+                    Field<TextBox>(page, "txtLoginPWD").Text = "p1";
+                    Field<RadioButton>(page, "rad7").Checked = true;
+                    Assert.Equal(new List<string> { "授权成功，授权成功后3分钟左右生效!" }, Messages(() => Click(page, "btzh_Click")));
+                    Assert.StartsWith("支付账号: u1", Field<Label>(page, "lbCurrentPayInfo").Text);
+                    Assert.Equal(new List<string> { "用户名账号[u1]授权的账号撤销成功!" }, Messages(() => Click(page, "btRemoveSign_Click")));
+                    Assert.Equal("0", DbManagerSQL.GetSingle("select count(*) from credit_payment").ToString());
 
-                Assert.Equal("企业授权支付密码授权成功，授权成功后3分钟左右生效!", CreditContract.CreditContract_czy("", "u2", "op", "pw", "30", "2", true));
-                Assert.Equal("测试企业", DbManagerSQL.GetSingle("select operatorname from credit_payment where accountno='u2'").ToString());
+                    // 企业授权
+                    Field<TextBox>(page, "txtLoginName").Text = "u2";
+                    Field<TextBox>(page, "txtUserName").Text = "op";
+                    Field<TextBox>(page, "txtUserPwd").Text = "pw";
+                    Field<RadioButton>(page, "rad30").Checked = true;
+                    Assert.Equal(new List<string> { "企业授权支付密码授权成功，授权成功后3分钟左右生效!" }, Messages(() => Click(page, "btczy_Click")));
+                    Assert.StartsWith("企业名称: 测试企业", Field<Label>(page, "lbCurrentPayInfo").Text);
+                    Assert.Equal(new List<string> { "企业[测试企业]授权的账号撤销成功!" }, Messages(() => Click(page, "btRemoveSign_Click")));
+                    Assert.Equal("N", DbManagerSQL.GetSingle("select Active from credit_payment where accountno='u2'").ToString());
+                }
+                finally { f.Close(); }
+
+                // the page shows the current authorisation when it opens
+                Assert.Equal("授权成功，授权成功后3分钟左右生效!", CreditContract.CreditContract_zh("", "u1", "p1", "1", "2", true));
+                B2bSettings.load();
+                page = UC_CreditContract.Instance;
+                f = Host(page);
+                Assert.StartsWith("支付账号: u1", Field<Label>(page, "lbCurrentPayInfo").Text);
+                f.Close();
             }
             finally
             {

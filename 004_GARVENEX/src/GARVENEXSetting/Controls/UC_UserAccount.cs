@@ -80,7 +80,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                 if (appconfigDoc == null)
                 {
                     appconfigDoc = new XmlDocument();
-                    appconfigDoc.Load(System.IO.Path.Combine(Application.StartupPath, "AppConfig", "AppConfig.config"));
+                    appconfigDoc.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppConfig", "AppConfig.config"));
                 }
                 return appconfigDoc;
             }
@@ -1140,7 +1140,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             ((XmlElement)GetAppConfigaddNode("appSettings")).SetAttribute("OURMACHINEIP", ipvalue);
             // Changes the attribute on the cached document, then writes the whole document back to
             // the same path it was loaded from.
-            AppConfigDoc.Save(System.IO.Path.Combine(Application.StartupPath, "AppConfig", "AppConfig.config"));
+            AppConfigDoc.Save(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppConfig", "AppConfig.config"));
         }
         /// <summary>
         /// 获取AppConfig.config中的某一个节点

@@ -87,6 +87,16 @@ namespace GARVENEX.MISATOR.Controls
                 name = sname.GetAttribute("value");
                 xtkey = xt.GetAttribute("value");
                 authType = ele.GetAttribute("value");
+                Authorize(key, name, authType);
+            }
+        }
+
+        /// <summary>
+        /// Stores the ticket page's key and name for the requested role.
+        /// </summary>
+        public void Authorize(string key, string name, string authType)
+        {
+            {
                 // OK is the default result; the role branches below may change it.
                 this.DialogResult = DialogResult.OK;
                 var setting = InfoCache.Cache.lh800BaseSetting;

@@ -129,7 +129,7 @@ namespace GARVENEX.MISATOR.Controls
         /// <summary>
         /// 待出票订单列表：//orders/order，子节点名即PlatformOrder的属性名
         /// </summary>
-        internal static List<PlatformOrder> ParseOrders(string xml)
+        public static List<PlatformOrder> ParseOrders(string xml)
         {
             List<PlatformOrder> list = new List<PlatformOrder>();
             XmlDocument doc = new XmlDocument();
@@ -157,7 +157,7 @@ namespace GARVENEX.MISATOR.Controls
         /// <summary>
         /// 按监控航空公司设置(B2B账号、价格上下限、客票一律)组成出票任务
         /// </summary>
-        internal static PNRQueueInfo GetQueueInfo(PlatformOrder order, string autohand)
+        public static PNRQueueInfo GetQueueInfo(PlatformOrder order, string autohand)
         {
             MonitorAirline ma = Cache.MonitorAirlines == null ? null : Cache.MonitorAirlines.Find(a => a.AirCode == order.airLineCode);
             if (ma == null || string.IsNullOrEmpty(ma.b2buser))

@@ -9,7 +9,8 @@
 # Replies are computed from the requests and a small in-memory order store. Every request's sign
 # is recomputed from machinecode/keyCode/userName and the client's own key constant; a wrong sign
 # is refused. Each request is logged as one line on stdout ("OP <name> <request>").
-# Usage: python3 lh800_stub.py PORT   (127.0.0.1:PORT; lh800Url = http://127.0.0.1:PORT/)
+# Usage: python3 lh800_stub.py PORT   (127.0.0.1:PORT; lh800Url = http://127.0.0.1:PORT/; PORT 0 takes a free
+# port, named in the first line printed)
 import hashlib
 import html
 import sys
@@ -255,5 +256,5 @@ class Handler(BaseHTTPRequestHandler):
 if __name__ == "__main__":
     port = int(sys.argv[1]) if len(sys.argv) > 1 else 8800
     server = ThreadingHTTPServer(("127.0.0.1", port), Handler)
-    print("lh800 stand-in on http://127.0.0.1:%d/" % port, flush=True)
+    print("lh800 stand-in on http://127.0.0.1:%d/" % server.server_address[1], flush=True)
     server.serve_forever()

@@ -1,3 +1,13 @@
+#if LH800_UI
+using System.Reflection;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using GARVENEX.CommonObject;
+using GARVENEX.CommonObject.Control;
+using GARVENEX.GARVENEXSetting.Controls;
+using GARVENEX.MISATOR.Controls;
+using GARVENEX.MISATOR.OP;
+#endif
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -14,10 +24,13 @@ using Xunit;
 
 namespace GARVENEX.Tests
 {
-    /// <summary>Runs stubs/lh800/lh800_stub.py on the port of the test App.config's lh800Url.</summary>
+    /// <summary>
+    /// Runs stubs/lh800/lh800_stub.py on a free port and points the lh800Url setting at it (runs of
+    /// other worktrees may hold any fixed port).
+    /// </summary>
     public class Lh800Stub : IDisposable
     {
-        public readonly string Url = System.Configuration.ConfigurationManager.AppSettings["lh800Url"];
+        public readonly string Url;
         public readonly List<string> Log = new List<string>();
         private readonly Process process;
 
@@ -26,12 +39,18 @@ namespace GARVENEX.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs/lh800/lh800_stub.py"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             var started = new ManualResetEvent(false);
-            process = new Process { StartInfo = new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/lh800/lh800_stub.py") + "\" " + new Uri(Url).Port) { UseShellExecute = false, RedirectStandardOutput = true } };
-            process.OutputDataReceived += (s, e) => { if (e.Data == null) return; lock (Log) Log.Add(e.Data); started.Set(); };
+            process = new Process { StartInfo = new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs/lh800/lh800_stub.py") + "\" 0") { UseShellExecute = false, RedirectStandardOutput = true } };
+            process.OutputDataReceived += (s, e) => { if (e.Data != null) lock (Log) Log.Add(e.Data); started.Set(); };
             process.Start();
             process.BeginOutputReadLine();
-            Assert.True(started.WaitOne(10000), "stand-in did not start");
+            Assert.True(started.WaitOne(10000) && !process.HasExited, "stand-in did not start");
+            lock (Log) Url = Log[0].Substring(Log[0].IndexOf("http://"));
 
+            var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove("lh800Url");
+            config.AppSettings.Settings.Add("lh800Url", Url);
+            config.Save();
+            System.Configuration.ConfigurationManager.RefreshSection("appSettings");
             TELSANODbTableObject.CommitSql("CREATE TABLE IF NOT EXISTS SystemSetting (Tid INTEGER PRIMARY KEY, SetKey TEXT, SetValue TEXT)", 0, "garvenex");
         }
 
@@ -48,7 +67,13 @@ namespace GARVENEX.Tests
         }
     }
 
-    public class Lh800Tests : IClassFixture<Lh800Stub>
+    [CollectionDefinition("lh800")]
+    public class Lh800Collection : ICollectionFixture<Lh800Stub>
+    {
+    }
+
+    [Collection("lh800")]
+    public class Lh800Tests
     {
         private readonly Lh800Stub stub;
 
@@ -224,4 +249,224 @@ namespace GARVENEX.Tests
             Assert.Contains("NoSuchOp", ex.Message);
         }
     }
+
+#if LH800_UI
+    // The jobs through the panels and forms: compiled once InfoCache (and so Buyer, FrmLogin, FrmMsg,
+    // Supplier, UC_LH800Setting, UC_LH800AutoTktSetting) are in the build; then drop this #if.
+    [Collection("lh800")]
+    public class Lh800UiTests
+    {
+        private readonly Lh800Stub stub;
+
+        public Lh800UiTests(Lh800Stub stub)
+        {
+            this.stub = stub;
+        }
+
+        /// <summary>Runs action on this thread, closing each message box it shows; returns their texts.</summary>
+        private static List<string> Messages(Action action)
+        {
+            var texts = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var box in Application.OpenForms.OfType<MyMessageBox>().Where(f => f.Visible).ToList())
+                {
+                    texts.Add(((RichTextBox)box.Controls.Find("rtbMessageContent", true)[0]).Text.Trim());
+                    box.Close();
+                }
+            };
+            timer.Start();
+            try { action(); } finally { timer.Stop(); }
+            return texts;
+        }
+
+        private static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
+        }
+
+        private static T Field<T>(object target, string name)
+        {
+            return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
+        }
+
+        private static void Account(string xt, string supplierKey, string buyerKey, string isUseBuyer = "1")
+        {
+            var item = new lh800SettingItem { xt = xt, SupplierKey = supplierKey, SupplierName = supplierKey == "" ? "" : "s1", BuyerKey = buyerKey, BuyerName = buyerKey == "" ? "" : "b1", IsUseSupplier = "1", IsUseBuyer = isUseBuyer };
+            BaseSetting.save(item);
+            InfoCache.Cache.lh800BaseSetting = BaseSetting.load();
+        }
+
+        private static FrmWebOrder LastWebOrder()
+        {
+            var f = Application.OpenForms.OfType<FrmWebOrder>().Last();
+            f.Close();
+            return f;
+        }
+
+        // L1: the login page of the stand-in ends on showTicket.jsp; its hidden inputs are stored for the role asked
+        [Fact]
+        public void L1_AuthoriseBuyerStoresKeyOnlyForMatchingRole()
+        {
+            Account("", "", "");
+            FrmLogin.AuthType = "Buyer";
+            string url = SupplierTicket.GetLoginUrl() + "&tn=uptSupplierOrders&an=getSupplierOrders&supplierInfo=" + FrmLogin.AuthType;
+            Assert.Single(url.Split('?').Skip(1));
+            string page;
+            using (var wc = new WebClient { Encoding = System.Text.Encoding.UTF8 })
+            {
+                wc.Headers[HttpRequestHeader.ContentType] = "application/x-www-form-urlencoded";
+                page = wc.UploadString(url, "user=buyer1&pwd=x");
+            }
+            Func<string, string> hidden = id => Regex.Match(page, "id=" + id + " value=\"([^\"]*)\"").Groups[1].Value;
+            Assert.Equal("Buyer", hidden("fAuthType"));
+
+            var frm = FrmLogin.Instance;
+            frm.Authorize(hidden("loginMark"), hidden("userName"), "Supplier");
+            Assert.Equal(DialogResult.No, frm.DialogResult);
+            Assert.Equal("", BaseSetting.load().BuyerKey);
+
+            frm.Authorize(hidden("loginMark"), hidden("userName"), hidden("fAuthType"));
+            Assert.Equal(DialogResult.OK, frm.DialogResult);
+            var stored = BaseSetting.load();
+            Assert.Equal(new[] { "L", hidden("loginMark"), "buyer1", "" }, new[] { stored.xt, stored.BuyerKey, stored.BuyerName, stored.SupplierKey });
+        }
+
+        // L2: revoking the buyer clears and stores the key, relabels the panel and turns the buyer tab off
+        [Fact]
+        public void L2_RevokeBuyer()
+        {
+            Account("L", "", "BK1");
+            var uc = new UC_LH800Setting();
+            var texts = Messages(() => Call(uc, "btnCancelBuyer_Click", null, EventArgs.Empty));
+            Assert.Contains("已取消采购授权", texts);
+            Assert.Equal("", BaseSetting.load().BuyerKey);
+            Assert.Equal("未授权", Field<Label>(uc, "lbBuyerAuth").Text);
+            Assert.False(InfoCache.Cache.IsUseBuyer.isSuccess);
+        }
+
+        // L3: turning the buyer service on is stored as "1" and restored at start-up
+        [Fact]
+        public void L3_UseBuyerSavedAndRestoredAtStart()
+        {
+            Account("L", "", "BK1", "0");
+            var uc = new UC_LH800Setting();
+            Field<RadioButton>(uc, "rbtnUseBuyer").Checked = true;
+            Field<RadioButton>(uc, "rbtnNoUseSupplier").Checked = true;
+            Assert.Contains("保存成功", Messages(() => Call(uc, "btnSave_Click", null, EventArgs.Empty)));
+            InfoCache.Cache.IsUseBuyer.isSuccess = false;
+            typeof(GARVENEX.GARVENEXSetting.OP.LH800AutoTktSettings).GetMethod("loadBaseSetting", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Assert.True(InfoCache.Cache.IsUseBuyer.isSuccess);
+
+            Account("L", "", "", "0");
+            uc = new UC_LH800Setting();
+            Field<RadioButton>(uc, "rbtnUseBuyer").Checked = true;
+            Assert.Contains("请先授权采购", Messages(() => Call(uc, "btnSave_Click", null, EventArgs.Empty)));
+        }
+
+        // L5: the buyer's order list fills the grid
+        [Fact]
+        public void L5_BuyerListsOrders()
+        {
+            Account("L", "", "BK1");
+            var buyer = new Buyer();
+            Call(buyer, "Buyer_Load", null, EventArgs.Empty);
+            Call(buyer, "gettable");
+            var grid = Field<DataGridView>(buyer, "dgvOrderList");
+            Assert.True(grid.Rows.Count >= 2);
+            Assert.Contains("<keyCode>BK1</keyCode>", stub.LastOp("SelectAllOrders"));
+        }
+
+        // L6: the typed PNR and fare are posted to the policy page
+        [Fact]
+        public void L6_PolicyPagePostsPnrAndFare()
+        {
+            Account("L", "", "BK1");
+            LH800OP.GetPlatformPolicy("RT HX3K9P 1.张三 CA1501 Y 20DEC PEKSHA HK1", "PAT:A 01 Y FARE:CNY800.00");
+            var f = LastWebOrder();
+            Assert.Contains("KeyCode=BK1&UserName=b1", f.strurl);
+            Assert.Contains("&CompanyType=2&TitleType=Home/GetPoliciesNew", f.strurl);
+            Assert.StartsWith("pnrtxt=+1.", System.Text.Encoding.Default.GetString(f.data));
+            Assert.Contains("&pattxt=PAT%3aA+01", System.Text.Encoding.Default.GetString(f.data));
+        }
+
+        // L7: the pay page opens only when the fare holds the order's price
+        [Fact]
+        public void L7_PayPageNeedsMatchingFare()
+        {
+            Account("L", "", "BK1");
+            var buyer = new Buyer();
+            typeof(Buyer).GetField("torderid4pay", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(buyer, "T1");
+            typeof(Buyer).GetField("ticketPrice4pay", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(buyer, "500|300");
+            var texts = Messages(() => Call(buyer, "PatPNR4PlatformPay_OnChange", new CommonItem { Info = "FARE:CNY700.00" }));
+            Assert.Contains("PAT返回结果中并未找到实际的支付价格", texts.Single());
+            int open = Application.OpenForms.OfType<FrmWebOrder>().Count();
+            Call(buyer, "PatPNR4PlatformPay_OnChange", new CommonItem { Info = "FARE:CNY800.00 TAX:CNY50.00" });
+            Assert.Contains("&CompanyType=2&TitleType=ShowPay&TOrderId=T1", LastWebOrder().strurl);
+        }
+
+        // L8: the buyer's web order list opens with the buyer account; an empty key refuses
+        [Fact]
+        public void L8_BuyerWebOrders()
+        {
+            Account("L", "", "BK1");
+            var buyer = new Buyer();
+            Call(buyer, "btnBuyerShowOrder_Click", null, EventArgs.Empty);
+            var f = LastWebOrder();
+            Assert.Equal(Resource.cbCustomerWantPay, f.strTitle);
+            Assert.Contains("KeyCode=BK1&UserName=b1&sign=", f.strurl);
+            Assert.Contains("TitleType=getBuyingOrder", f.strurl);
+
+            Account("L", "", "");
+            Assert.Contains(Resource.cbNoBindingPlatform, Messages(() => Call(buyer, "btnBuyerShowOrder_Click", null, EventArgs.Empty)));
+        }
+
+        // L9: the buyer agrees to a message and the platform records it
+        [Fact]
+        public void L9_BuyerAnswersMessage()
+        {
+            Account("L", "", "BK1");
+            var fm = new FrmMsg { orderNo = "T2", msg = "m", userType = "U" };
+            Field<TextBox>(fm, "txtSendMsg").Text = "可以出票";
+            Assert.Contains("回复成功", Messages(() => Call(fm, "btnAgree_Click", null, EventArgs.Empty)));
+            Assert.Contains("<setOrderStatus>Y</setOrderStatus><userType>Buyer</userType>", stub.LastOp("SetOutTicket"));
+        }
+
+        // L11: the supplier tab lists waiting orders and turns one into a MISATOR queue item with the monitored airline's account
+        [Fact]
+        public void L11_SupplierQueuesWaitingOrder()
+        {
+            Account("L", "SK1", "SK1");
+            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "CA", b2buser = "cau", vipcode = "V9", DataType = DataType.Value, LowerLimit = 10, UpperLimit = 20, EqualTicket = true } };
+            InfoCache.CarrierUserDic[1] = new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "CA", b2buser = "cau", b2bpwd = "p" };
+            var orders = Supplier.ParseOrders(SupplierTicket.GetWaitOutTicketList());
+            var t2 = orders.Single(o => o.orderNo == "T2");
+            var pqi = Supplier.GetQueueInfo(t2, "begin");
+            Assert.Equal("MISATOR", pqi.PlatformCode);
+            Assert.Equal("T2", pqi.PlatformOrderNo);
+            Assert.Equal("JQ7M2N", pqi.PNR);
+            Assert.Equal(new[] { "cau", "p", "V9" }, new[] { pqi.carrierUserBase.b2buser, pqi.carrierUserBase.b2bpwd, pqi.carrierUserBase.vipcode });
+            Assert.Equal(1120m, pqi.MinPayPrice);
+            Assert.Equal(1150m, pqi.MaxPayPrice);
+            Assert.True(pqi.equalTicketPrice);
+
+            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline>();
+            Assert.Null(Supplier.GetQueueInfo(t2, "begin"));
+        }
+
+        // L13: the auto-ticket panel saves the chosen mode
+        [Fact]
+        public void L13_AutoTicketPanelSaves()
+        {
+            var uc = new UC_LH800AutoTktSetting();
+            Field<RadioButton>(uc, "rbtnAutoB2B").Checked = true;
+            Field<CheckBox>(uc, "chkB2B").Checked = true;
+            Field<CheckBox>(uc, "chkBSP").Checked = false;
+            Assert.Contains("保存成功!", Messages(() => Call(uc, "btnSave_Click", null, EventArgs.Empty)));
+            Assert.Equal(ENUMAutoTktType.AUTOB2B, AutoTktSetting.load().AutoTktType);
+            Assert.Equal(PlatformOrderType.B2B, InfoCache.Cache.lh800AutoTktSetting.OrderType);
+        }
+    }
+#endif
 }

@@ -455,6 +455,30 @@ namespace GARVENEX.Tests
             Assert.Null(Supplier.GetQueueInfo(t2, "begin"));
         }
 
+        // L12: the monitored-airline grid saves every column, 客票一律 included
+        [Fact]
+        public void L12_MonitorAirlinePanelSaves()
+        {
+            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "MU", DataType = DataType.No, b2buser = "", vipcode = "" } };
+            var uc = new UC_LH800AutoTktOtherSetting();
+            var host = new Form();
+            host.Controls.Add(uc);
+            host.Show();
+            var grid = Field<DataGridView>(uc, "dataGridViewMonitorAirline");
+            grid.Rows[0].Cells[1].Value = true;
+            grid.Rows[0].Cells[2].Value = true;
+            grid.Rows[0].Cells[3].Value = DataType.Percentage;
+            grid.Rows[0].Cells[4].Value = 2f;
+            grid.Rows[0].Cells[5].Value = 5f;
+            grid.Rows[0].Cells[6].Value = "mu1|V2";
+            Assert.Contains("保存成功!", Messages(() => Call(uc, "btnSave_Click", null, EventArgs.Empty)));
+            host.Close();
+            var back = MonitorAirlines.load().Single();
+            Assert.True(back.UseMonitor && back.EqualTicket);
+            Assert.Equal(DataType.Percentage, back.DataType);
+            Assert.Equal(new[] { "mu1", "V2" }, new[] { back.b2buser, back.vipcode });
+        }
+
         // L13: the auto-ticket panel saves the chosen mode
         [Fact]
         public void L13_AutoTicketPanelSaves()

@@ -1,4 +1,3 @@
-#if LH800_UI
 using System.Reflection;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
@@ -7,7 +6,6 @@ using GARVENEX.CommonObject.Control;
 using GARVENEX.GARVENEXSetting.Controls;
 using GARVENEX.MISATOR.Controls;
 using GARVENEX.MISATOR.OP;
-#endif
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -25,8 +23,8 @@ using Xunit;
 namespace GARVENEX.Tests
 {
     /// <summary>
-    /// Runs stubs/lh800/lh800_stub.py on a free port and points the lh800Url setting at it (runs of
-    /// other worktrees may hold any fixed port).
+    /// Runs stubs/lh800/lh800_stub.py on a free port (runs in other worktrees may hold any fixed
+    /// port) and points SupplierTicket at it.
     /// </summary>
     public class Lh800Stub : IDisposable
     {
@@ -46,11 +44,9 @@ namespace GARVENEX.Tests
             Assert.True(started.WaitOne(10000) && !process.HasExited, "stand-in did not start");
             lock (Log) Url = Log[0].Substring(Log[0].IndexOf("http://"));
 
-            var config = System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None);
-            config.AppSettings.Settings.Remove("lh800Url");
-            config.AppSettings.Settings.Add("lh800Url", Url);
-            config.Save();
-            System.Configuration.ConfigurationManager.RefreshSection("appSettings");
+            // SupplierTicket reads lh800Url once, whenever a test first touches it: point it here
+            typeof(SupplierTicket).GetField("URL_HOST", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Url);
+            typeof(SupplierTicket).GetField("URL_WEBSERVICE", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, Url + "Service/SupplierTicketService.asmx");
             TELSANODbTableObject.CommitSql("CREATE TABLE IF NOT EXISTS SystemSetting (Tid INTEGER PRIMARY KEY, SetKey TEXT, SetValue TEXT)", 0, "garvenex");
         }
 
@@ -92,9 +88,9 @@ namespace GARVENEX.Tests
             using (var wc = new WebClient { Encoding = System.Text.Encoding.UTF8 }) return wc.DownloadString(url);
         }
 
-        // L2/L3: the seven strings survive a save and a fresh load, and revoking (empty keys, "0") is stored too
+        // rule: the seven strings survive a save and a fresh load, emptied values too, one row per key
         [Fact]
-        public void L3_SettingsSavedAndLoadedFromLocalDatabase()
+        public void SettingsRoundTripOneRowPerKey()
         {
             SaveAccount("L", "", "BK1");
             var loaded = BaseSetting.load();
@@ -142,9 +138,9 @@ namespace GARVENEX.Tests
             Assert.Contains("&CompanyType=1&", SupplierTicket.GetBuyerUrl("getBuyingOrder"));
         }
 
-        // L9: read an order's messages, answer as buyer (SetOutTicket) and as supplier (AddOrderRemark)
+        // L9 (supplier side): a supplier remark and a buyer answer are both read back with the order's messages
         [Fact]
-        public void L9_OrderMessagesReadAndAnswered()
+        public void L9_SupplierRemarkAndBuyerAnswerReadBack()
         {
             SaveAccount("L", "SK9", "BK9");
             Assert.Contains("<loginFlag>Y</loginFlag><cause></cause></globalInfo><error>N</error>", SupplierTicket.SupplierSendOrderMsg("T2", "请确认价格"));
@@ -185,30 +181,12 @@ namespace GARVENEX.Tests
             Assert.False(SupplierTicket.BoolUnlockOrders("T3"));
         }
 
-        // L12: monitored airlines keep every column, EqualTicket included; unsaved gives one row per airline
+        // rule: before the first save every supported airline has a row, so the grid (no adding rows) is not empty
         [Fact]
-        public void L12_MonitorAirlinesSavedAndLoaded()
+        public void MonitorAirlinesStartWithOneRowPerAirline()
         {
-            var list = MonitorAirlines.load();
-            Assert.Contains(list, a => a.AirCode == "CA");
-            list[0].UseMonitor = true; list[0].EqualTicket = true; list[0].DataType = DataType.Percentage;
-            list[0].LowerLimit = 2; list[0].UpperLimit = 5; list[0].b2buser = "u1"; list[0].vipcode = "V1";
-            MonitorAirlines.Save(list);
-            var back = MonitorAirlines.load()[0];
-            Assert.True(back.UseMonitor && back.EqualTicket);
-            Assert.Equal(DataType.Percentage, back.DataType);
-            Assert.Equal(5f, back.UpperLimit);
-            Assert.Equal("u1|V1", back.b2buser + "|" + back.vipcode);
-        }
-
-        // L13: the auto-ticket mode and order types are stored
-        [Fact]
-        public void L13_AutoTicketSettingSavedAndLoaded()
-        {
-            AutoTktSetting.save(new AutoTktSettingItem { AutoTktType = ENUMAutoTktType.AUTOB2B, OrderType = PlatformOrderType.B2B | PlatformOrderType.BSP });
-            var item = AutoTktSetting.load();
-            Assert.Equal(ENUMAutoTktType.AUTOB2B, item.AutoTktType);
-            Assert.Equal(PlatformOrderType.B2B | PlatformOrderType.BSP, item.OrderType);
+            TELSANODbTableObject.CommitSql("DELETE FROM SystemSetting WHERE SetKey='lh800MonitorAirlines'", 0, "garvenex");
+            Assert.Equal(new[] { "CA", "MU", "CZ", "3U" }, MonitorAirlines.load().Select(a => a.AirCode));
         }
 
         // rule: the sign is MD5 over machine code, key and name plus the client's key constant, upper-case hex
@@ -250,9 +228,9 @@ namespace GARVENEX.Tests
         }
     }
 
-#if LH800_UI
-    // The jobs through the panels and forms: compiled once InfoCache (and so Buyer, FrmLogin, FrmMsg,
-    // Supplier, UC_LH800Setting, UC_LH800AutoTktSetting) are in the build; then drop this #if.
+    // The jobs through the panels and forms. Buyer.cs waits for GarvenexOP and Supplier.cs for
+    // PNRProcessor: their tests are compiled with LH800_BUYER / LH800_SUPPLIER; drop each #if once
+    // the file is in the build.
     [Collection("lh800")]
     public class Lh800UiTests
     {
@@ -365,6 +343,7 @@ namespace GARVENEX.Tests
             Assert.Contains("请先授权采购", Messages(() => Call(uc, "btnSave_Click", null, EventArgs.Empty)));
         }
 
+#if LH800_BUYER
         // L5: the buyer's order list fills the grid
         [Fact]
         public void L5_BuyerListsOrders()
@@ -378,6 +357,7 @@ namespace GARVENEX.Tests
             Assert.Contains("<keyCode>BK1</keyCode>", stub.LastOp("SelectAllOrders"));
         }
 
+#endif
         // L6: the typed PNR and fare are posted to the policy page
         [Fact]
         public void L6_PolicyPagePostsPnrAndFare()
@@ -391,6 +371,7 @@ namespace GARVENEX.Tests
             Assert.Contains("&pattxt=PAT%3aA+01", System.Text.Encoding.Default.GetString(f.data));
         }
 
+#if LH800_BUYER
         // L7: the pay page opens only when the fare holds the order's price
         [Fact]
         public void L7_PayPageNeedsMatchingFare()
@@ -422,6 +403,7 @@ namespace GARVENEX.Tests
             Assert.Contains(Resource.cbNoBindingPlatform, Messages(() => Call(buyer, "btnBuyerShowOrder_Click", null, EventArgs.Empty)));
         }
 
+#endif
         // L9: the buyer agrees to a message and the platform records it
         [Fact]
         public void L9_BuyerAnswersMessage()
@@ -433,6 +415,7 @@ namespace GARVENEX.Tests
             Assert.Contains("<setOrderStatus>Y</setOrderStatus><userType>Buyer</userType>", stub.LastOp("SetOutTicket"));
         }
 
+#if LH800_SUPPLIER
         // L11: the supplier tab lists waiting orders and turns one into a MISATOR queue item with the monitored airline's account
         [Fact]
         public void L11_SupplierQueuesWaitingOrder()
@@ -455,6 +438,7 @@ namespace GARVENEX.Tests
             Assert.Null(Supplier.GetQueueInfo(t2, "begin"));
         }
 
+#endif
         // L12: the monitored-airline grid saves every column, 客票一律 included
         [Fact]
         public void L12_MonitorAirlinePanelSaves()
@@ -492,5 +476,4 @@ namespace GARVENEX.Tests
             Assert.Equal(PlatformOrderType.B2B, InfoCache.Cache.lh800AutoTktSetting.OrderType);
         }
     }
-#endif
 }

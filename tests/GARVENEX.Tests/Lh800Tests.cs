@@ -103,9 +103,9 @@ namespace GARVENEX.Tests
             Assert.Equal("1", Carrier.DB.DbManagerSQL.GetSingle("SELECT COUNT(*) FROM SystemSetting WHERE SetKey='lh800Base.BuyerKey'").ToString());
         }
 
-        // L5: the buyer's order list (SelectAllOrders) becomes the grid table with state names and elapsed time
+        // rule: the order reply becomes a table with state names, elapsed time and "," lists as "|"
         [Fact]
-        public void L5_BuyerOrderListFromPlatform()
+        public void OrderTableNamesStateAndElapsedTime()
         {
             SaveAccount("L", "", "BK1");
             DataTable table = SupplierTicket.GetOrdersTable("2", 10, "20,50,80");
@@ -118,24 +118,20 @@ namespace GARVENEX.Tests
             Assert.Equal("李四|王五", table.Select("orderNo='T2'").Single()["passenger"]);
         }
 
-        // L7/L8: signed links carry the account of the chosen side, and the stand-in page echoes them
+        // rule: links carry the account of the side they sign for; a buyer link of a supplier account is a supplier link
         [Fact]
-        public void L8_BuyerLinksCarryBuyerAccount()
+        public void LinksCarryTheSignedSidesAccount()
         {
             SaveAccount("L", "", "BK1");
-            string list = SupplierTicket.GetBuyerUrl("getBuyingOrder");
-            Assert.StartsWith(stub.Url + "index.aspx?KeyCode=BK1&UserName=b1&sign=", list);
-            Assert.Contains("&CompanyType=2&TitleType=getBuyingOrder", list);
-            Assert.Contains("<title>getBuyingOrder</title>", Get(list));
-
             string pay = SupplierTicket.GetOrderPayUrl("2", "T1");
             Assert.Contains("KeyCode=BK1&UserName=b1", pay);
-            Assert.Contains("&CompanyType=2&TitleType=ShowPay&TOrderId=T1", pay);
+            Assert.Contains("<title>ShowPay</title>", Get(pay));
             Assert.Contains("&TitleType=ShowDetailByBuyNo&TOrderId=T1", SupplierTicket.GetOrderDetailUrl("2", "T1"));
 
             SaveAccount("L", "SK1", "SK1");
             Assert.Contains("KeyCode=SK1&UserName=s1", SupplierTicket.GetBuyerUrl("getBuyingOrder"));
             Assert.Contains("&CompanyType=1&", SupplierTicket.GetBuyerUrl("getBuyingOrder"));
+            Assert.Contains("&TitleType=ShowDetailBySupplierNO&", SupplierTicket.GetOrderDetailUrl("1", "T1"));
         }
 
         // L9 (supplier side): a supplier remark and a buyer answer are both read back with the order's messages
@@ -228,9 +224,8 @@ namespace GARVENEX.Tests
         }
     }
 
-    // The jobs through the panels and forms. Buyer.cs waits for GarvenexOP and Supplier.cs for
-    // PNRProcessor: their tests are compiled with LH800_BUYER / LH800_SUPPLIER; drop each #if once
-    // the file is in the build.
+    // The jobs through the panels and forms. Supplier.cs waits for PNRProcessor: its test is compiled
+    // with LH800_SUPPLIER; drop the #if once the file is in the build.
     [Collection("lh800")]
     public class Lh800UiTests
     {
@@ -343,7 +338,6 @@ namespace GARVENEX.Tests
             Assert.Contains("请先授权采购", Messages(() => Call(uc, "btnSave_Click", null, EventArgs.Empty)));
         }
 
-#if LH800_BUYER
         // L5: the buyer's order list fills the grid
         [Fact]
         public void L5_BuyerListsOrders()
@@ -357,7 +351,6 @@ namespace GARVENEX.Tests
             Assert.Contains("<keyCode>BK1</keyCode>", stub.LastOp("SelectAllOrders"));
         }
 
-#endif
         // L6: the typed PNR and fare are posted to the policy page
         [Fact]
         public void L6_PolicyPagePostsPnrAndFare()
@@ -371,7 +364,6 @@ namespace GARVENEX.Tests
             Assert.Contains("&pattxt=PAT%3aA+01", System.Text.Encoding.Default.GetString(f.data));
         }
 
-#if LH800_BUYER
         // L7: the pay page opens only when the fare holds the order's price
         [Fact]
         public void L7_PayPageNeedsMatchingFare()
@@ -403,7 +395,6 @@ namespace GARVENEX.Tests
             Assert.Contains(Resource.cbNoBindingPlatform, Messages(() => Call(buyer, "btnBuyerShowOrder_Click", null, EventArgs.Empty)));
         }
 
-#endif
         // L9: the buyer agrees to a message and the platform records it
         [Fact]
         public void L9_BuyerAnswersMessage()

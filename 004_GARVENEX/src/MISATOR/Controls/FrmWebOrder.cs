@@ -33,7 +33,7 @@ namespace GARVENEX.MISATOR.Controls
             }
             else
             {
-                this.web.Navigate(strurl, "", data, "Content-Type: application/x-www-form-urlencoded\r\n");
+                this.web.Navigate(strurl, null, data, "Content-Type: application/x-www-form-urlencoded\r\n");
             }
         }
 

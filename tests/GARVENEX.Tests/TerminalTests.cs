@@ -7,6 +7,8 @@ using System.Text;
 using System.Threading;
 using GARVENEX.BaseEtermConnector;
 using GARVENEX.BaseEtermConnector.Exception;
+using GARVENEX.CommonObject;
+using GARVENEX.GARVENEXManager;
 using Xunit;
 
 namespace GARVENEX.Tests
@@ -226,6 +228,132 @@ namespace GARVENEX.Tests
                 }
                 BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
             }
+        }
+
+        /// <summary>
+        /// Fills the first login slot as the account page does, connects through CommandProcessor and
+        /// marks the session logged in as the main window does when the slot reports success.
+        /// </summary>
+        private static CadAccountItem Connect(EtermStandIn s, string pwd = "pw")
+        {
+            var slot = InfoCache.Cache.PidTryloginItem[0];
+            slot.ServerIp = "127.0.0.1";
+            slot.Port = s.Port;
+            slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password;
+            slot.PidAccount = "TEST01";
+            slot.Pwd = pwd;
+            slot.OutMachineIp = "127.0.0.1";
+            slot.IsLogin = false;
+            slot.Info = null;
+            var done = new ManualResetEvent(false);
+            InfoChangeHandler h = i => done.Set();
+            slot.OnChange += h;
+            CommandProcessor.Connect();
+            Assert.True(done.WaitOne(10000));
+            slot.OnChange -= h;
+            if (slot.IsLogin)
+            {
+                var login = InfoCache.Cache.PidLoginItem;
+                login.PidAccount = slot.PidAccount;
+                login.Pwd = slot.Pwd;
+                login.AccountType = slot.AccountType;
+                login.ServerIp = slot.ServerIp;
+                login.Port = slot.Port;
+                login.OutMachineIp = slot.OutMachineIp;
+                login.isSuccess = true;
+                login.IsLogin = true;
+            }
+            return slot;
+        }
+
+        private static string BlackScreen(string cmd)
+        {
+            var item = new RunCommandItem { Cmd = new System.Collections.Generic.List<string> { cmd } };
+            var done = new ManualResetEvent(false);
+            item.OnChange += i => done.Set();
+            CommandProcessor.RunCommand(item);
+            Assert.True(done.WaitOne(10000));
+            return item.Info;
+        }
+
+        [Fact]
+        public void BlackScreenLoginCommandPagingAndLogout()
+        {
+            using (var s = new EtermStandIn())
+            {
+                Assert.True(Connect(s).IsLogin);
+                string av = BlackScreen("av pekSHA/15may");
+                Assert.Contains("PEKSHA", av);
+                Assert.Contains("\r+", av);
+                Assert.StartsWith("8  ", BlackScreen("PN"));
+
+                BlackScreen("SD1Y1");
+                BlackScreen("NM1LI/SI");
+                string locator = BlackScreen("@").Split('\r')[1].Trim();
+                string rt = BlackScreen("RT " + locator);
+                Assert.Contains("1.LI/SI " + locator, rt);
+                Assert.Equal(locator, InfoCache.Cache.CurrentPNR);
+                Assert.Contains("TOTAL:", BlackScreen("PAT:A"));
+                Assert.Equal("", InfoCache.Cache.CurrentPNR);
+
+                CommandProcessor.DisConnect();
+                Assert.False(InfoCache.Cache.PidLoginItem.IsLogin);
+                Assert.True(s.WaitLogged("closed"));
+            }
+        }
+
+        [Fact]
+        public void BlackScreenRefusedLoginReportsTheServersReason()
+        {
+            using (var s = new EtermStandIn())
+            {
+                var slot = Connect(s, "bad");
+                Assert.False(slot.IsLogin);
+                Assert.Equal("账号或密码错误", slot.Info);
+            }
+        }
+
+        /// <summary>
+        /// Closes the message box the command thread shows (it waits for the user) and gives its
+        /// caption.
+        /// </summary>
+        private static string CloseMessageBox()
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                    if (f is GARVENEX.CommonObject.Control.MyMessageBox && f.Visible)
+                    {
+                        string caption = (string)f.Invoke(new Func<string>(() => f.Text));
+                        f.Invoke(new Action(f.Close));
+                        return caption;
+                    }
+                Thread.Sleep(50);
+            }
+            return null;
+        }
+
+        [Fact]
+        public void DroppedConnectionReachesTheMainWindowItem()
+        {
+            var s = new EtermStandIn();
+            Assert.True(Connect(s).IsLogin);
+            var dropped = new ManualResetEvent(false);
+            string info = null;
+            InfoChangeHandler h = i => { info = i.Info; dropped.Set(); };
+            InfoCache.Cache.connDropedItem.OnChange += h;
+            s.Dispose();
+            var item = new RunCommandItem { Cmd = new System.Collections.Generic.List<string> { "AV PEKSHA" } };
+            var done = new ManualResetEvent(false);
+            item.OnChange += i => done.Set();
+            CommandProcessor.RunCommand(item);
+            Assert.True(dropped.WaitOne(5000));
+            Assert.StartsWith("与终端服务器的连接已断开", info);
+            Assert.Equal("MessageBox", CloseMessageBox());
+            Assert.True(done.WaitOne(5000));
+            Assert.False(InfoCache.Cache.isRunningCmd.isRunning);
+            InfoCache.Cache.connDropedItem.OnChange -= h;
+            CommandProcessor.DisConnect();
         }
     }
 }

@@ -130,21 +130,51 @@ namespace GARVENEX.GARVENEXEtermControls
         /// A caret made with CreateCaret starts hidden, so each CreateCaret call here is followed
         /// by ShowCaret, either directly or at the end of the key-up handler.
         /// </summary>
-        [DllImport("User32.dll")]
-        private static extern bool CreateCaret(System.IntPtr hWnd, System.IntPtr hBitmap, int nWidth, int nHeight);
+        [DllImport("User32.dll", EntryPoint = "CreateCaret")]
+        private static extern bool NativeCreateCaret(System.IntPtr hWnd, System.IntPtr hBitmap, int nWidth, int nHeight);
         /// <summary>
         /// 获取光标位置
         /// </summary>
         /// <param name="ppt"></param>
         /// <returns></returns>
-        [DllImport("User32.dll")]
-        private static extern bool GetCaretPos(out System.Drawing.Point ppt);
+        [DllImport("User32.dll", EntryPoint = "GetCaretPos")]
+        private static extern bool NativeGetCaretPos(out System.Drawing.Point ppt);
         [DllImport("imm32.dll")]
         public static extern IntPtr ImmGetContext(IntPtr hwnd);
         [DllImport("imm32.dll")]
         public static extern bool ImmGetOpenStatus(IntPtr himc);
-        [DllImport("User32.dll")]
-        private static extern bool ShowCaret(System.IntPtr hWnd);
+        [DllImport("User32.dll", EntryPoint = "ShowCaret")]
+        private static extern bool NativeShowCaret(System.IntPtr hWnd);
+
+        /// <summary>
+        /// 没有User32（Mono）时不改变光标形状
+        /// </summary>
+        private static bool CreateCaret(System.IntPtr hWnd, System.IntPtr hBitmap, int nWidth, int nHeight)
+        {
+            try { return NativeCreateCaret(hWnd, hBitmap, nWidth, nHeight); }
+            catch (DllNotFoundException) { return false; }
+            catch (EntryPointNotFoundException) { return false; }
+        }
+
+        private static bool ShowCaret(System.IntPtr hWnd)
+        {
+            try { return NativeShowCaret(hWnd); }
+            catch (DllNotFoundException) { return false; }
+            catch (EntryPointNotFoundException) { return false; }
+        }
+
+        /// <summary>
+        /// 没有User32（Mono）时取有焦点的文本框插入点的位置
+        /// </summary>
+        private bool GetCaretPos(out System.Drawing.Point ppt)
+        {
+            try { return NativeGetCaretPos(out ppt); }
+            catch (DllNotFoundException) { }
+            catch (EntryPointNotFoundException) { }
+            TextBoxBase tb = tbCurrent.Focused ? (TextBoxBase)tbCurrent : tbHistroy;
+            ppt = tb.GetPositionFromCharIndex(tb.SelectionStart);
+            return true;
+        }
 
         /// <summary>
         /// 初始化函数

@@ -23,8 +23,20 @@ namespace GARVENEX.GARVENEXEtermControls
         private MouseHook mHook;
         public List<string> RedString;
 
-        [DllImport("User32.dll")]
-        static extern bool GetCaretPos(out Point ppt); 
+        [DllImport("User32.dll", EntryPoint = "GetCaretPos")]
+        static extern bool NativeGetCaretPos(out Point ppt);
+
+        /// <summary>
+        /// 没有User32（Mono）时取插入点的位置
+        /// </summary>
+        private bool GetCaretPos(out Point ppt)
+        {
+            try { return NativeGetCaretPos(out ppt); }
+            catch (DllNotFoundException) { }
+            catch (EntryPointNotFoundException) { }
+            ppt = GetPositionFromCharIndex(SelectionStart);
+            return true;
+        }
 
         public ExTextBox():base()
         {

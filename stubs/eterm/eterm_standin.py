@@ -86,8 +86,8 @@ def fare_for(pair, cabin):
 
 def segment_line(idx, seg):
     d = seg["date"]
-    return "%2d.  %-6s %s   %s%s  %s %s%d   %s %s          E" % (
-        idx, seg["no"], seg["cabin"], DAYS[d.weekday()], ddmmm(d), seg["pair"],
+    return "%2d.  %-6s %s   %-7s  %s %s%d   %s %s          E" % (
+        idx, seg["no"], seg["cabin"], ddmmm(d), seg["pair"],
         seg["status"], seg["count"], seg["dep"], seg["arr"])
 
 
@@ -324,8 +324,9 @@ class Session(socketserver.BaseRequestHandler):
         if p is None or not p["names"] or not p["segs"]:
             return "CHECK NAME/SEGMENT"
         with LOCK:
-            locator = "".join("ABCDEFGHJKLMNPQRSTUVWXYZ23456789"[(num(repr(p) + str(len(RECORDS))) >> (5 * k)) % 32]
-                              for k in range(6))
+            code = num(repr(p) + str(len(RECORDS)))
+            locator = "ABCDEFGHJKLMNPQRSTUVWXYZ"[code % 24] + "".join(
+                "ABCDEFGHJKLMNPQRSTUVWXYZ23456789"[(code >> (5 * k)) % 32] for k in range(1, 6))
             RECORDS[locator] = p
         self.pnr = None
         self.current = locator

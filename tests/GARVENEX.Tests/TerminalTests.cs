@@ -355,5 +355,42 @@ namespace GARVENEX.Tests
             InfoCache.Cache.connDropedItem.OnChange -= h;
             CommandProcessor.DisConnect();
         }
+
+        /// <summary>
+        /// A booking made on the stand-in: its RT, PAT and DETR screens as the black screen gets them.
+        /// </summary>
+        private static string[] BookedScreens()
+        {
+            using (var s = new EtermStandIn())
+            {
+                var cad = Account(s, CadAccountTypeEnum.Password);
+                BECInterface.BecInstance.AddConfigPid(cad);
+                Run(cad, "AV PEKSHA/15JUL");
+                Run(cad, "SD2Y1");
+                Run(cad, "NM1WANG/WU");
+                string locator = Run(cad, "@").Split('\r')[1].Trim();
+                string rt = Run(cad, "RT" + locator);
+                string pat = Run(cad, "PAT:A");
+                string tkt = Run(cad, "ETDZ 1").Split('\r')[1].Substring(0, 14);
+                string detr = Run(cad, "DETR:TN/" + tkt);
+                BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
+                return new[] { locator, GARVENEX.CommonFunction.EtermStringHelper.LineAdjust(rt, true), pat, detr, tkt };
+            }
+        }
+
+        [Fact]
+        public void PnrInfoReadsTheRtScreen()
+        {
+            var screens = BookedScreens();
+            var pnr = new GARVENEX.CommonObject.Objects.PnrInfo(screens[1]);
+            Assert.Equal(screens[0], pnr.PNR);
+            Assert.EndsWith("WANG/WU", pnr.Traveler[pnr.Traveler.Length - 1].Name);
+            Assert.Single(pnr.FlightInfo);
+            Assert.Equal("PEKSHA", pnr.FlightInfo[0].FromTo);
+            Assert.Equal("Y", pnr.FlightInfo[0].CabinInfo[0].cabinName);
+            Assert.Equal("HK", pnr.FlightInfo[0].status);
+            Assert.Equal(7, pnr.FlightInfo[0].LeaveTime.Month);
+            Assert.Equal(15, pnr.FlightInfo[0].LeaveTime.Day);
+        }
     }
 }

@@ -272,7 +272,7 @@ namespace GARVENEX.CommonFunction
             // year.
             if (!reg3.IsMatch(date))
                 throw new Exception("输入错误：日期格式错误");
-            if (reg3.Match(date).Value == "")
+            if (reg3.Match(date).Groups[1].Value == "")
                 date += DateTime.Now.Year.ToString().Substring(2, 2);
 
             time = time.Insert(time.Length - 2, ":");

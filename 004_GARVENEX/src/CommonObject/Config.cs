@@ -48,7 +48,7 @@ namespace GARVENEX.CommonObject
         /// RT:航班信息的正则匹配字符串
         /// 比如：*1U8887Y 14MAY 1 URC HK5 0605 1000  E0:752  3U8887Y 14MAY 1 URC HK5 0605 1000  E0:752 E
         /// </summary>
-        public static string flightInfoRegStr = @"\s[\s\*][A-Z0-9]{2}\d{3,4}[A-Z]?\s+[A-Z]\d?\s+[A-Z]{2}\d{2}[A-Z]{3}(\d{2})?\s+[A-Z]{6}\s.*";
+        public static string flightInfoRegStr = @"\s[\s\*][A-Z0-9]{2}\d{3,4}[A-Z]?\s+[A-Z]\d?\s+([A-Z]{2})?\d{2}[A-Z]{3}(\d{2})?\s+[A-Z]{6}\s.*";
 
         /// <summary>
         /// 终端指令编码的代码页（GB2312）

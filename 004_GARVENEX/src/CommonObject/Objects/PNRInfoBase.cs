@@ -382,7 +382,8 @@ namespace GARVENEX.CommonObject.Objects
             // text. Those whitespace runs become the split separators in the next step.
             Regex lineEndReg = new Regex(@"(?<=\S)\s*(?=((ZJ-\w{6})|(-BJS\d{3})|(\d+-ctu\d{3})|(\d+-(HUA|WUH|UAB|XMN)\d{3}))\s*$)");
             MatchCollection mc = lineEndReg.Matches(pnrString);
-            string[] tmpStrArray = new string[mc.Count];
+            //没有行尾标记时按行分割，否则空的分隔符会按空白把记录拆成单词
+            string[] tmpStrArray = mc.Count == 0 ? new string[] { "\r" } : new string[mc.Count];
             for (int i = 0; i < mc.Count; i++)
             {
                 tmpStrArray[i] = mc[i].Value;

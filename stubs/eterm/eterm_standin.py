@@ -10,7 +10,8 @@ A small TCP server on 127.0.0.1 that speaks the wire format of the program's con
           01 FF <reason GB2312> 1E 03 = refused (then closed).
           Account logins are checked against --account/--password, address logins against
           the peer address (--allow-ip). A second login of the same account kicks the first
-          (pushed 01 FB <text> 1E 03, then closed).
+          (pushed 01 FB <text> 1E 03, then closed). With --redirect-once ADDR the first login
+          is answered 01 FD ADDR 1E 03 (go to that server address).
   command 01 00 LLLL + header to byte 19 (byte 19 = 1E) + GB2312 text + 1E 03, replied with a
           screen packet of the same layout; B2B2 frames (byte 4 = 4D) get 49 00 <text> 10.
   keep    01 FA 00 04 -> 01 FA 1E 03.
@@ -37,6 +38,7 @@ LOCK = threading.Lock()
 RECORDS = {}      # locator -> booking record
 TICKETS = {}      # ticket number -> (locator, passenger index)
 SESSIONS = {}     # account -> handler of the logged-in connection
+REDIRECT = None   # --redirect-once address
 
 
 def md5hex(s):
@@ -137,6 +139,13 @@ class Session(socketserver.BaseRequestHandler):
         print("login refused:", reason, flush=True)
 
     def check_login(self, credit):
+        global REDIRECT
+        if REDIRECT:
+            # the first login is sent on to another server address (same port)
+            self.push(0xFD, REDIRECT)
+            print("login redirected to", REDIRECT, flush=True)
+            REDIRECT = None
+            return False
         flag = credit[0]
         if flag == 0xFF:
             if self.peer_allowed():
@@ -432,7 +441,10 @@ def main():
     ap.add_argument("--account", default="TEST01")
     ap.add_argument("--password", default="pw")
     ap.add_argument("--allow-ip", default="127.0.0.1", help="comma list of peers allowed by address logins")
+    ap.add_argument("--redirect-once", default=None, help="send the first login on to this server address")
     ARGS = ap.parse_args()
+    global REDIRECT
+    REDIRECT = ARGS.redirect_once
     with Server(("127.0.0.1", ARGS.port), Session) as srv:
         print("eterm stand-in on 127.0.0.1:%d" % srv.server_address[1], flush=True)
         srv.serve_forever()

@@ -22,7 +22,7 @@ namespace GARVENEX.Tests
         private readonly Process process;
         public readonly StringBuilder Log = new StringBuilder();
 
-        public EtermStandIn(string account = "TEST01", string password = "pw", string allowIp = "127.0.0.1")
+        public EtermStandIn(string account = "TEST01", string password = "pw", string allowIp = "127.0.0.1", string redirect = null)
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -32,7 +32,7 @@ namespace GARVENEX.Tests
             while (!File.Exists(Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")))
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             var psi = new ProcessStartInfo("python3",
-                $"-u \"{Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")}\" --port {Port} --account {account} --password {password} --allow-ip {allowIp}")
+                $"-u \"{Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")}\" --port {Port} --account {account} --password {password} --allow-ip {allowIp}" + (redirect == null ? "" : " --redirect-once " + redirect))
             { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
             process = Process.Start(psi);
             process.OutputDataReceived += (s, e) => { lock (Log) Log.AppendLine(e.Data); };
@@ -174,16 +174,55 @@ namespace GARVENEX.Tests
         }
 
         [Fact]
-        public void KeepAlivePacketIsAnswered()
+        public void KeepAliveOfTheIdleConnectionAndItsRemovalWhenTheServerIsGone()
         {
-            using (var s = new EtermStandIn())
+            const System.Reflection.BindingFlags any = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            var pool = typeof(BECInterface).Assembly.GetType("GARVENEX.BaseEtermConnector.ConnectorPool");
+            var keep = pool.GetMethod("KeepConnectThread", any);
+            var connPool = (System.Collections.IDictionary)pool.GetField("connPool", any).GetValue(null);
+            var s = new EtermStandIn();
+            var cad = Account(s, CadAccountTypeEnum.Password);
+            BECInterface.BecInstance.AddConfigPid(cad);
+            object conn = connPool[cad.Tid];
+            var idle = conn.GetType().GetField("lastCmdTime", any);
+            // the pool's 30 s pass finds the connection idle past its minute
+            idle.SetValue(conn, DateTime.Now.AddMinutes(-2));
+            keep.Invoke(null, new[] { conn });
+            Assert.True(s.WaitLogged("keep-alive"));
+            Assert.True((DateTime)idle.GetValue(conn) > DateTime.Now.AddSeconds(-10));
+
+            s.Dispose();
+            for (int i = 0; i < 3; i++)
             {
-                var cad = Account(s, CadAccountTypeEnum.Password);
-                BECInterface.BecInstance.AddConfigPid(cad);
-                byte[] reply = BECInterface.BecInstance.RunWholeCommand(new byte[] { 0x01, 0xFA, 0x00, 0x04 }, true, cad);
-                Assert.Equal(new byte[] { 0x01, 0xFA, 0x1E, 0x03 }, reply);
-                Assert.True(s.WaitLogged("keep-alive"));
-                BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
+                idle.SetValue(conn, DateTime.Now.AddMinutes(-2));
+                keep.Invoke(null, new[] { conn });
+            }
+            Assert.False(connPool.Contains(cad.Tid));
+        }
+
+        [Fact]
+        public void RedirectedLoginIsRetriedAtTheNewAddress()
+        {
+            using (var s = new EtermStandIn(redirect: "127.0.0.1"))
+            {
+                var slot = InfoCache.Cache.PidTryloginItem[0];
+                slot.ServerIp = "localhost";
+                slot.Port = s.Port;
+                slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password;
+                slot.PidAccount = "TEST01";
+                slot.Pwd = "pw";
+                slot.OutMachineIp = "";
+                slot.IsLogin = false;
+                var done = new ManualResetEvent(false);
+                InfoChangeHandler h = i => done.Set();
+                slot.OnChange += h;
+                CommandProcessor.Connect();
+                Assert.True(done.WaitOne(10000));
+                slot.OnChange -= h;
+                Assert.True(slot.IsLogin);
+                Assert.Equal("127.0.0.1", slot.ServerIp);
+                Assert.True(s.Logged("login redirected to 127.0.0.1"));
+                BECInterface.BecInstance.DeleteConfigPid("TEST01");
             }
         }
 

@@ -21,6 +21,7 @@ STANDINS=(
   "8372 python3 stubs/update/update_stub.py --port 8372"
   "8371 python3 stubs/credit/credit_stub.py --port 8371"
   "8373 python3 stubs/lh800/lh800_stub.py 8373"
+  "8350 python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw"
 )
 pids=()
 for s in "${STANDINS[@]}"; do

@@ -140,11 +140,12 @@ class Session(socketserver.BaseRequestHandler):
 
     def check_login(self, credit):
         global REDIRECT
-        if REDIRECT:
+        with LOCK:
+            target, REDIRECT = REDIRECT, None
+        if target:
             # the first login is sent on to another server address (same port)
-            self.push(0xFD, REDIRECT)
-            print("login redirected to", REDIRECT, flush=True)
-            REDIRECT = None
+            self.push(0xFD, target)
+            print("login redirected to", target, flush=True)
             return False
         flag = credit[0]
         if flag == 0xFF:

@@ -7,6 +7,7 @@ using System.Text;
 using System.Threading;
 using GARVENEX.BaseEtermConnector;
 using GARVENEX.BaseEtermConnector.Exception;
+using GARVENEX.CommonFunction;
 using GARVENEX.CommonObject;
 using GARVENEX.GARVENEXManager;
 using Xunit;
@@ -121,17 +122,19 @@ namespace GARVENEX.Tests
                 string flight = av.Split('\r')[1].Substring(3, 7).Trim();
                 Assert.Contains(flight, Run(cad, "SD1Y1"));
                 Run(cad, "NM1ZHANG/SAN");
+                // a Chinese name goes in the terminal's shifted form (1B 0E ... 1B 0F) and comes back as Chinese
+                Run(cad, "NM1" + GARVENEX.CommonFunction.EtermStringHelper.String2EtermString("张三"));
                 string end = Run(cad, "@");
                 string locator = end.Split('\r')[1].Trim();
                 Assert.Equal(6, locator.Length);
 
                 string rt = Run(cad, "RT" + locator);
-                Assert.Contains("1.ZHANG/SAN " + locator, rt);
+                Assert.Contains("1.ZHANG/SAN 2.张三 " + locator, rt.EtermString2String());
                 Assert.Contains(flight, rt);
                 Assert.Contains("PEKCAN HK1", rt);
                 Assert.Contains("TOTAL:", Run(cad, "PAT:A"));
 
-                string tkt = Run(cad, "ETDZ 1").Split('\r')[1].Substring(0, 14);
+                string tkt = System.Linq.Enumerable.First(Run(cad, "ETDZ 1").Split('\r'), l => l.EndsWith("ZHANG/SAN")).Substring(0, 14);
                 string detr = Run(cad, "DETR:TN/" + tkt);
                 Assert.Contains("PASSENGER: ZHANG/SAN", detr);
                 Assert.Contains("OPEN FOR USE", detr);
@@ -219,7 +222,7 @@ namespace GARVENEX.Tests
                 CommandProcessor.Connect();
                 Assert.True(done.WaitOne(10000));
                 slot.OnChange -= h;
-                Assert.True(slot.IsLogin);
+                Assert.True(slot.IsLogin, slot.Info);
                 Assert.Equal("127.0.0.1", slot.ServerIp);
                 Assert.True(s.Logged("login redirected to 127.0.0.1"));
                 BECInterface.BecInstance.DeleteConfigPid("TEST01");

@@ -335,7 +335,21 @@ namespace GARVENEX.Tests
                 string rt = BlackScreen("RT " + locator);
                 Assert.Contains("1.LI/SI " + locator, rt);
                 Assert.Equal(locator, InfoCache.Cache.CurrentPNR);
+                // PAT with a current record goes to the platform policy lookup, not to the terminal
+                var policy = new ManualResetEvent(false);
+                InfoChangeHandler p = i => policy.Set();
+                InfoCache.Cache.runGetPlatformPolicyCmd.OnChange += p;
+                Assert.Equal("", BlackScreen("PAT"));
+                Assert.True(policy.WaitOne(5000));
+                InfoCache.Cache.runGetPlatformPolicyCmd.OnChange -= p;
+                Assert.Equal(locator, InfoCache.Cache.runGetPlatformPolicyCmd.Info);
+                Assert.Equal("LH800BuyPage", InfoCache.Cache.CurrentTabItem.Info);
+                Assert.False(s.Logged("command: PAT" + Environment.NewLine));
+
                 Assert.Contains("TOTAL:", BlackScreen("PAT:A"));
+                Assert.Equal("", InfoCache.Cache.CurrentPNR);
+                // with no current record RTS says so and leaves none
+                Assert.Equal(GARVENEX.CommonObject.Config.NoCurrentPNR, BlackScreen("RTS"));
                 Assert.Equal("", InfoCache.Cache.CurrentPNR);
 
                 CommandProcessor.DisConnect();

@@ -17,9 +17,6 @@ namespace GARVENEX.BaseEtermConnector
         public int Port { get; set; }
         public string AuthenticateServer { get; set; }
         public CadAccountTypeEnum AccountType { get; set; }
-        /// <summary>
-        /// 等待终端返回的秒数，0为默认
-        /// </summary>
         public int SecondLimit { get; set; }
         public bool ShouldTransfer { get; set; }
         public string OutIp { get; set; }

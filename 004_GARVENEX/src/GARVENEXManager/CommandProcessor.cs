@@ -332,8 +332,8 @@ namespace GARVENEX.GARVENEXManager
                 }
                 cmdList.Info = EtermStringHelper.LineAdjust(cmdList.Info, true);
                 cmdList.Info = AdjustBSSFCFSI(cmdList.Info);
-                // RTS also starts with RT, so after falling through it ends up here.
-                if (cmdStr.ToUpper().StartsWith("RT")) //判断是否包含RT命令
+                // RTS with no current PNR falls through to here; it is not an RT of a record.
+                if (cmdStr.ToUpper().StartsWith("RT") && !cmdStr.ToUpper().StartsWith("RTS")) //判断是否包含RT命令
                 {
                     #region RT命令
                     // The booking is kept as current only when the reply shows no cancelled,

@@ -18,7 +18,8 @@ A small TCP server on 127.0.0.1 that speaks the wire format of the program's con
 
 Screens are built from the command, 80 columns, lines separated by CR: AV (flights for the
 asked city pair and date), SS/SD sell, NM/CT/TKTL, @ (stores the booking record, gives its
-locator), RT <locator>, PAT:A (fare), ETDZ (issues tickets), DETR:TN/<ticket>, XEPNR, IG,
+locator), RT <locator>, PAT:A (fare), ETDZ (issues tickets), DETR:TN/<ticket>, XEPNR (other
+terminals showing that record get a pushed message 01 FC <text> 1E 03), IG,
 PN/PB paging of long screens (a page ending in '+' has a next page).
 
 Run: python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw
@@ -164,8 +165,8 @@ class Session(socketserver.BaseRequestHandler):
             user, _, pwd = credit[1:].partition(b"\x00")
             user, pwd = user.decode("gbk"), pwd.decode("gbk")
             want = {0xF1: ARGS.password, 0xF2: md5hex(ARGS.password).upper(),
-                    0xF8: md5hex(ARGS.account + ARGS.password).upper()}[flag]
-            if user == ARGS.account and pwd == want:
+                    0xF8: md5hex(user + ARGS.password).upper()}[flag]
+            if user in ARGS.account.split(",") and pwd == want:
                 self.account = user
                 self.b2b2 = flag == 0xF8
                 return True
@@ -423,11 +424,19 @@ class Session(socketserver.BaseRequestHandler):
         return "\r".join(lines)
 
     def cmd_xe(self, _):
+        locator = self.current
         with LOCK:
-            if self.current in RECORDS:
-                del RECORDS[self.current]
-                return "PNR CANCELLED %s" % self.current
-        return "NO PNR"
+            if locator not in RECORDS:
+                return "NO PNR"
+            del RECORDS[locator]
+            others = [h for h in SESSIONS.values() if h is not self and h.current == locator]
+        # the other terminals that show this record are told
+        for h in others:
+            try:
+                h.push(0xFC, "订座记录%s已被%s取消" % (locator, self.account))
+            except OSError:
+                pass
+        return "PNR CANCELLED %s" % locator
 
 
 class Server(socketserver.ThreadingTCPServer):
@@ -439,7 +448,7 @@ def main():
     global ARGS
     ap = argparse.ArgumentParser(description=__doc__.splitlines()[0])
     ap.add_argument("--port", type=int, default=8350)
-    ap.add_argument("--account", default="TEST01")
+    ap.add_argument("--account", default="TEST01", help="comma list of accounts")
     ap.add_argument("--password", default="pw")
     ap.add_argument("--allow-ip", default="127.0.0.1", help="comma list of peers allowed by address logins")
     ap.add_argument("--redirect-once", default=None, help="send the first login on to this server address")

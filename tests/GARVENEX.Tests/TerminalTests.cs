@@ -448,5 +448,34 @@ namespace GARVENEX.Tests
             Assert.Equal(7, pnr.FlightInfo[0].LeaveTime.Month);
             Assert.Equal(15, pnr.FlightInfo[0].LeaveTime.Day);
         }
+
+        [Fact]
+        public void MessageFromTheServerReachesTheMainWindowItem()
+        {
+            using (var s = new EtermStandIn(account: "TEST01,TEST02"))
+            {
+                // another agent books and later cancels a record this terminal has on screen
+                var other = Account(s, CadAccountTypeEnum.Password, "TEST02");
+                BECInterface.BecInstance.AddConfigPid(other);
+                Run(other, "AV PEKSHA/15JUL");
+                Run(other, "SD1Y1");
+                Run(other, "NM1WANG/WU");
+                string locator = Run(other, "@").Split('\r')[1].Trim();
+
+                Assert.True(Connect(s).IsLogin);
+                BlackScreen("RT" + locator);
+                var got = new ManualResetEvent(false);
+                InfoChangeHandler h = i => got.Set();
+                InfoCache.Cache.EtermMsgItem.OnChange += h;
+                Run(other, "RT" + locator);
+                Run(other, "XEPNR");
+                Assert.Contains("NO PNR", BlackScreen("RT" + locator));
+                Assert.True(got.WaitOne(5000));
+                InfoCache.Cache.EtermMsgItem.OnChange -= h;
+                Assert.Equal("订座记录" + locator + "已被TEST02取消", InfoCache.Cache.EtermMsgItem.Info);
+                CommandProcessor.DisConnect();
+                BECInterface.BecInstance.DeleteConfigPid(other.Tid);
+            }
+        }
     }
 }

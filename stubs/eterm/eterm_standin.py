@@ -10,14 +10,16 @@ A small TCP server on 127.0.0.1 that speaks the wire format of the program's con
           01 FF <reason GB2312> 1E 03 = refused (then closed).
           Account logins are checked against --account/--password, address logins against
           the peer address (--allow-ip). A second login of the same account kicks the first
-          (pushed 01 FB <text> 1E 03, then closed).
+          (pushed 01 FB <text> 1E 03, then closed). With --redirect-once ADDR the first login
+          is answered 01 FD ADDR 1E 03 (go to that server address).
   command 01 00 LLLL + header to byte 19 (byte 19 = 1E) + GB2312 text + 1E 03, replied with a
           screen packet of the same layout; B2B2 frames (byte 4 = 4D) get 49 00 <text> 10.
   keep    01 FA 00 04 -> 01 FA 1E 03.
 
 Screens are built from the command, 80 columns, lines separated by CR: AV (flights for the
 asked city pair and date), SS/SD sell, NM/CT/TKTL, @ (stores the booking record, gives its
-locator), RT <locator>, PAT:A (fare), ETDZ (issues tickets), DETR:TN/<ticket>, XEPNR, IG,
+locator), RT <locator>, PAT:A (fare), ETDZ (issues tickets), DETR:TN/<ticket>, XEPNR (other
+terminals showing that record get a pushed message 01 FC <text> 1E 03), IG,
 PN/PB paging of long screens (a page ending in '+' has a next page).
 
 Run: python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw
@@ -37,6 +39,7 @@ LOCK = threading.Lock()
 RECORDS = {}      # locator -> booking record
 TICKETS = {}      # ticket number -> (locator, passenger index)
 SESSIONS = {}     # account -> handler of the logged-in connection
+REDIRECT = None   # --redirect-once address
 
 
 def md5hex(s):
@@ -86,8 +89,8 @@ def fare_for(pair, cabin):
 
 def segment_line(idx, seg):
     d = seg["date"]
-    return "%2d.  %-6s %s   %s%s  %s %s%d   %s %s          E" % (
-        idx, seg["no"], seg["cabin"], DAYS[d.weekday()], ddmmm(d), seg["pair"],
+    return "%2d.  %-6s %s   %-7s  %s %s%d   %s %s          E" % (
+        idx, seg["no"], seg["cabin"], ddmmm(d), seg["pair"],
         seg["status"], seg["count"], seg["dep"], seg["arr"])
 
 
@@ -137,6 +140,14 @@ class Session(socketserver.BaseRequestHandler):
         print("login refused:", reason, flush=True)
 
     def check_login(self, credit):
+        global REDIRECT
+        with LOCK:
+            target, REDIRECT = REDIRECT, None
+        if target:
+            # the first login is sent on to another server address (same port)
+            self.push(0xFD, target)
+            print("login redirected to", target, flush=True)
+            return False
         flag = credit[0]
         if flag == 0xFF:
             if self.peer_allowed():
@@ -154,8 +165,8 @@ class Session(socketserver.BaseRequestHandler):
             user, _, pwd = credit[1:].partition(b"\x00")
             user, pwd = user.decode("gbk"), pwd.decode("gbk")
             want = {0xF1: ARGS.password, 0xF2: md5hex(ARGS.password).upper(),
-                    0xF8: md5hex(ARGS.account + ARGS.password).upper()}[flag]
-            if user == ARGS.account and pwd == want:
+                    0xF8: md5hex(user + ARGS.password).upper()}[flag]
+            if user in ARGS.account.split(",") and pwd == want:
                 self.account = user
                 self.b2b2 = flag == 0xF8
                 return True
@@ -324,8 +335,9 @@ class Session(socketserver.BaseRequestHandler):
         if p is None or not p["names"] or not p["segs"]:
             return "CHECK NAME/SEGMENT"
         with LOCK:
-            locator = "".join("ABCDEFGHJKLMNPQRSTUVWXYZ23456789"[(num(repr(p) + str(len(RECORDS))) >> (5 * k)) % 32]
-                              for k in range(6))
+            code = num(repr(p) + str(len(RECORDS)))
+            locator = "ABCDEFGHJKLMNPQRSTUVWXYZ"[code % 24] + "".join(
+                "ABCDEFGHJKLMNPQRSTUVWXYZ23456789"[(code >> (5 * k)) % 32] for k in range(1, 6))
             RECORDS[locator] = p
         self.pnr = None
         self.current = locator
@@ -412,11 +424,19 @@ class Session(socketserver.BaseRequestHandler):
         return "\r".join(lines)
 
     def cmd_xe(self, _):
+        locator = self.current
         with LOCK:
-            if self.current in RECORDS:
-                del RECORDS[self.current]
-                return "PNR CANCELLED %s" % self.current
-        return "NO PNR"
+            if locator not in RECORDS:
+                return "NO PNR"
+            del RECORDS[locator]
+            others = [h for h in SESSIONS.values() if h is not self and h.current == locator]
+        # the other terminals that show this record are told
+        for h in others:
+            try:
+                h.push(0xFC, "订座记录%s已被%s取消" % (locator, self.account))
+            except OSError:
+                pass
+        return "PNR CANCELLED %s" % locator
 
 
 class Server(socketserver.ThreadingTCPServer):
@@ -428,10 +448,13 @@ def main():
     global ARGS
     ap = argparse.ArgumentParser(description=__doc__.splitlines()[0])
     ap.add_argument("--port", type=int, default=8350)
-    ap.add_argument("--account", default="TEST01")
+    ap.add_argument("--account", default="TEST01", help="comma list of accounts")
     ap.add_argument("--password", default="pw")
     ap.add_argument("--allow-ip", default="127.0.0.1", help="comma list of peers allowed by address logins")
+    ap.add_argument("--redirect-once", default=None, help="send the first login on to this server address")
     ARGS = ap.parse_args()
+    global REDIRECT
+    REDIRECT = ARGS.redirect_once
     with Server(("127.0.0.1", ARGS.port), Session) as srv:
         print("eterm stand-in on 127.0.0.1:%d" % srv.server_address[1], flush=True)
         srv.serve_forever()

@@ -12,7 +12,7 @@ Site (per carrier code, under /b2b/<code>/; replies are JSON in UTF-8, forms are
   POST login       user, pwd, linkphone      -> sets cookie SID; first login fixes the password
   GET  session                               -> {"flag": logged in, "user", "linkphone"}
   POST policy      pnr, vipcode, ticketprice, totaltax -> policies (2, rate +1% with a VIP code)
-  POST order       pnr, smallpnr, policyid, passengers "name,id;name,id", linkman, linktel
+  POST order       pnr, smallpnr, policyid (quoted in this session), passengers "name,id;name,id", linkman, linktel
   POST pay         orderno, payprice, accountno -> pays and issues the tickets
   POST ticket      orderno                   -> issues an unpaid or paid order
   POST cancel      orderno                   -> only while 等待支付
@@ -211,16 +211,15 @@ class Handler(BaseHTTPRequestHandler):
                              "ticketprice": str(fare), "allticket": str(fare), "alltax": str(tax),
                              "agentfee": str(fee), "payprice": str(fare - fee + tax),
                              "note": "%s政策%d 返点%.1f%%" % (code, i + 1, rate)})
+        # The quote is kept in the session, so the order is made at the price quoted.
+        s.setdefault("quotes", {}).update({p["policyid"]: p for p in policies})
         return {"flag": True, "message": "", "isInternet": False, "PolicyDataList": policies}
 
     def a_order(self, code, s, f):
         pnr = f.get("pnr", "").strip().upper()
-        pol = self.a_policy(code, s, {"pnr": pnr, "vipcode": f.get("vipcode", ""),
-                                      "ticketprice": f.get("ticketprice", ""), "totaltax": f.get("totaltax", "")})
-        chosen = [p for p in pol.get("PolicyDataList", []) if p["policyid"] == f.get("policyid")]
-        if not chosen:
+        p = s.get("quotes", {}).get(f.get("policyid", ""))
+        if p is None or not p["policyid"].startswith(code + pnr):
             return {"flag": False, "message": "政策不存在"}
-        p = chosen[0]
         pax = [x.split(",") for x in f.get("passengers", "").split(";") if x.strip()]
         if not pax:
             return {"flag": False, "message": "没有乘机人"}

@@ -2,7 +2,6 @@ using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;
 using GARVENEX.CommonObject.Enum;
 using GARVENEX.DBObject.Black;
-using GARVENEX.DBObject.System;
 using GARVENEX.GARVENEXSetting.OP;
 using System;
 using System.Collections.Generic;
@@ -434,7 +433,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(qe.Message, "提示信息");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("初始化报错：" + ex.ToString(), "系统故障");
             }
@@ -460,7 +459,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(qe.Message, "提示信息");
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 MyMessageBox.Show("初始化报错：" + ex.ToString(), "系统故障");
             }

@@ -227,7 +227,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(exception2.Message, "提示");
             }
-            catch (Exception exception3)
+            catch (System.Exception exception3)
             {
                 MyMessageBox.Show("刷新界面错误:" + exception3.ToString(), "错误");
             }
@@ -248,7 +248,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             {
                 MyMessageBox.Show(exception2.Message, "提示");
             }
-            catch (Exception exception3)
+            catch (System.Exception exception3)
             {
                 MyMessageBox.Show("刷新界面错误:" + exception3.ToString(), "错误");
             }
@@ -296,7 +296,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     if (Cache.b2bPaymentItem.operatorname != "")//企业直连授权
                     {
                         // Enterprise grants are deactivated by setting Active to 'N', not deleted.
-                        string strActive = string.Format(@"UPDATE credit_payment SET Active = 'N' WHERE operatorname = '{0}' AND loginname = '{1}'", EscapeSqlValue(loginname), EscapeSqlValue(type));
+                        string strActive = string.Format(@"UPDATE credit_payment SET Active = 'N' WHERE operatorname = '{0}' AND loginname = '{1}'", EscapeSqlValue(type), EscapeSqlValue(loginname));
                         int iNum = DbManagerSQL.ExecuteSql(strActive);
                         // If no rows are affected, the method returns before reloading, so the
                         // cache and label keep the old grant.
@@ -358,7 +358,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     MyMessageBox.Show("暂无授权账号无需撤销!", "提示");
                 }
             }
-            catch (Exception ex)
+            catch (System.Exception ex)
             {
                 // Any exception here may come after the database was changed, so the message asks
                 // the user to refresh the page or restart to see the real state.

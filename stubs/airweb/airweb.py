@@ -3,7 +3,8 @@
 # the pay service (GARVENEXService.asmx), the platform service (PlatFormService.asmx) and the
 # GARVENEX query API. One HTTP server on 127.0.0.1 that is also used as http_proxy/https_proxy:
 # absolute-URI requests and CONNECT tunnels are answered here (https tunnels with a certificate
-# signed by a local CA made in ./certs; `cert-sync --user certs/ca.crt` makes Mono trust it).
+# signed by a local CA made in ./certs, which it adds at start to Mono's user trust store
+# ~/.config/.mono/new-certs/Trust as <subject hash>.0, next to what is there already).
 # Every reply is computed from the request: flights for the asked route and date, orders kept in
 # memory, ticket numbers issued for the passengers of an order once the pay service is called.
 # Usage: python3 airweb.py [port]   (default 8791)
@@ -38,6 +39,20 @@ def ensure_certs():
     run("openssl", "req", "-newkey", "rsa:2048", "-nodes", "-keyout", "leaf.key", "-out", "leaf.csr", "-subj", "/CN=" + HTTPS_HOSTS[0])
     run("openssl", "x509", "-req", "-in", "leaf.csr", "-CA", "ca.crt", "-CAkey", "ca.key", "-CAcreateserial",
         "-out", "leaf.crt", "-days", "3650", "-extfile", "san.cnf")
+
+
+def trust_ca():
+    """Adds the CA to Mono's btls trust directory (cert-sync --user would replace the whole store)."""
+    d = os.path.expanduser("~/.config/.mono/new-certs/Trust")
+    os.makedirs(d, exist_ok=True)
+    pem = open(os.path.join(CERTS, "ca.crt")).read()
+    for opt in ("-subject_hash", "-subject_hash_old"):
+        hsh = subprocess.run(["openssl", "x509", "-noout", opt, "-in", os.path.join(CERTS, "ca.crt")], capture_output=True, text=True).stdout.strip()
+        i = 0
+        while os.path.exists(os.path.join(d, "%s.%d" % (hsh, i))) and open(os.path.join(d, "%s.%d" % (hsh, i))).read() != pem:
+            i += 1
+        with open(os.path.join(d, "%s.%d" % (hsh, i)), "w") as f:
+            f.write(pem)
 
 
 def png(w=60, h=20):
@@ -125,6 +140,8 @@ class Handler(BaseHTTPRequestHandler):
         with LOCK:
             LOG.append("%s %s://%s%s" % (method, self.scheme, host, u.path))
         self.set_cookies = []
+        if host in ("127.0.0.1", "localhost") and u.port and u.port != self.server.server_address[1]:
+            return self.forward(method, u, body)
         try:
             r = route(self, host, u.path, method, body)
         except Exception as e:
@@ -139,6 +156,22 @@ class Handler(BaseHTTPRequestHandler):
             self.send_header("Set-Cookie", c)
         for k, v in extra.items():
             self.send_header(k, v)
+        self.end_headers()
+        self.wfile.write(data)
+
+    def forward(self, method, u, body):
+        """Other local stand-ins reached through this proxy get the request passed on unchanged."""
+        import http.client
+        c = http.client.HTTPConnection(u.hostname, u.port, timeout=120)
+        hdrs = {k: v for k, v in self.headers.items() if k.lower() not in ("proxy-connection", "connection")}
+        c.request(method, u.path + ("?" + u.query if u.query else ""), body=body or None, headers=hdrs)
+        r = c.getresponse()
+        data = r.read()
+        self.send_response(r.status)
+        for k, v in r.getheaders():
+            if k.lower() not in ("transfer-encoding", "connection", "content-length"):
+                self.send_header(k, v)
+        self.send_header("Content-Length", str(len(data)))
         self.end_headers()
         self.wfile.write(data)
 
@@ -501,6 +534,7 @@ def travelsky(hd, path):
 
 if __name__ == "__main__":
     ensure_certs()
+    trust_ca()
     port = int(sys.argv[1]) if len(sys.argv) > 1 else 8791
     srv = ThreadingHTTPServer(("127.0.0.1", port), Handler)
     print("airweb listening on 127.0.0.1:%d" % port, flush=True)

@@ -18,7 +18,7 @@ using Xunit;
 namespace GARVENEX.Tests
 {
     /// <summary>
-    /// Starts stubs/airweb (unless it already runs), makes Mono trust its CA and sends every
+    /// Starts stubs/airweb (unless it already runs; it makes Mono trust its CA) and sends every
     /// request of this process through it with http_proxy/https_proxy.
     /// </summary>
     public class AirWebFixture : IDisposable
@@ -42,7 +42,6 @@ namespace GARVENEX.Tests
                 proc = Process.Start(new ProcessStartInfo("python3", "airweb.py " + Port) { WorkingDirectory = stub, UseShellExecute = false });
                 for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
             }
-            Process.Start(new ProcessStartInfo("cert-sync", "--quiet --user " + Path.Combine(stub, "certs", "ca.crt")) { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
             CheckData.checkAll();

@@ -38,6 +38,7 @@ namespace Common.Helpers
             req.Method = "POST";
             req.ContentType = "application/x-www-form-urlencoded";
             req.CookieContainer = Cookies;
+            req.Proxy = WebRequest.GetSystemWebProxy();
             req.ContentLength = body.Length;
             using (Stream s = req.GetRequestStream())
             {

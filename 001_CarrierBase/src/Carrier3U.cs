@@ -22,16 +22,6 @@ namespace Carrier.Base
             get { return "www.sichuanair.com"; }
         }
 
-        public List<SearchItem> AirQueryOrders(string state, string pnr, string from, string end, string orderno, string tktno, int page, out int recount, out int repages)
-        {
-            return QueryOrders("state=" + Enc(state) + "&pnr=" + Enc(pnr) + "&from=" + Enc(from) + "&end=" + Enc(end) + "&orderNo=" + Enc(orderno) + "&tktNo=" + Enc(tktno), page, out recount, out repages);
-        }
-
-        public RET_CODE WebOrderInfo(string orderno, string orderDate, out string strurl, out byte[] data, out string strCookies, out string additionHearders)
-        {
-            return OrderInfo(orderno, out strurl, out data, out strCookies, out additionHearders);
-        }
-
         /// <summary>
         /// 查询接口供应商航班。orderData 为建单所需的 PassengerJson 与 CreateBilljson，
         /// WebClient 为本次查询的会话，下单沿用

@@ -53,7 +53,7 @@ namespace Carrier.Base
             return QueryOrders("state=" + Enc(state) + "&pnr=" + Enc(pnr) + "&from=" + Enc(from) + "&end=" + Enc(end) + "&orderNo=" + Enc(orderno) + "&tktNo=" + Enc(tktno) + "&tel=" + Enc(telphone), page, out recount, out repages);
         }
 
-        public RET_CODE WebOrderInfo(string orderno, out string strurl, out byte[] data, out string strCookies, out string additionHearders)
+        public RET_CODE WebOrderInfo(string orderno, string orderDate, out string strurl, out byte[] data, out string strCookies, out string additionHearders)
         {
             return OrderInfo(orderno, out strurl, out data, out strCookies, out additionHearders);
         }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace Carrier.Base
 {
     /// <summary>
@@ -13,6 +15,16 @@ namespace Carrier.Base
         protected override string Host
         {
             get { return "b2c.csair.com"; }
+        }
+
+        public List<SearchItem> AirQueryOrders(string state, string pnr, string from, string end, string orderno, string tktno, int page, out int recount, out int repages)
+        {
+            return QueryOrders("state=" + Enc(state) + "&pnr=" + Enc(pnr) + "&from=" + Enc(from) + "&end=" + Enc(end) + "&orderNo=" + Enc(orderno) + "&tktNo=" + Enc(tktno), page, out recount, out repages);
+        }
+
+        public RET_CODE WebOrderInfo(string orderno, out string strurl, out byte[] data, out string strCookies, out string additionHearders)
+        {
+            return OrderInfo(orderno, out strurl, out data, out strCookies, out additionHearders);
         }
 
         /// <summary>

@@ -84,9 +84,9 @@ namespace GARVENEX.SolleLin.Controls
                 if (carrier == global::Carrier.Const.CARRIER_CZ)
                 {
                     this.txtPhone.Enabled = true;
-                    list = InfoCache.Cache.ca.InitSt();
-                    this.StateComboBox1One.DisplayMember = "Text";
-                    this.StateComboBox1One.ValueMember = "Value";
+                    list = InfoCache.Cache.cz.InitSt();
+                    this.StateComboBox1One.DisplayMember = "comboxText";
+                    this.StateComboBox1One.ValueMember = "comboxVlaue";
                     this.StateComboBox1One.DataSource = list;
                     // Index 0 assumes the cached list is not empty. If it is empty, the catch
                     // below swallows the failure and the combo box stays unbound.
@@ -95,9 +95,9 @@ namespace GARVENEX.SolleLin.Controls
                 else if (carrier == global::Carrier.Const.CARRIER_CA)
                 {
                     this.txtPhone.Enabled = false;
-                    list = InfoCache.Cache.scal.InitSt();
-                    this.StateComboBox1One.DisplayMember = "Text";
-                    this.StateComboBox1One.ValueMember = "Value";
+                    list = InfoCache.Cache.ca.InitSt();
+                    this.StateComboBox1One.DisplayMember = "comboxText";
+                    this.StateComboBox1One.ValueMember = "comboxVlaue";
                     this.StateComboBox1One.DataSource = list;
                     this.StateComboBox1One.SelectedIndex = 0;
                 }
@@ -134,9 +134,9 @@ namespace GARVENEX.SolleLin.Controls
             {
                 try
                 {
-                    // Both branches here compare case-insensitively against Consts. Elsewhere in
+                    // Both branches here compare case-insensitively. Elsewhere in
                     // the form the comparison is an exact == against global::Carrier.Const.
-                    if (FrmOrder.Carrier.Equals(Consts.CARRIER_CA, StringComparison.OrdinalIgnoreCase))
+                    if (FrmOrder.Carrier.Equals(global::Carrier.Const.CARRIER_CA, StringComparison.OrdinalIgnoreCase))
                     {
                         // For this carrier, a phone number without an order number is rejected
                         // before any query. Only the message label is cleared and the grid keeps
@@ -151,9 +151,9 @@ namespace GARVENEX.SolleLin.Controls
                         // before those delegates are queued.
                         dt = InfoCache.Cache.ca.AirQueryOrders(orderSearch.state, string.Empty, orderSearch.from, orderSearch.end, orderSearch.orderno, orderSearch.tktno, orderSearch.telphone, page, out count, out pages);
                     }
-                    else if (FrmOrder.Carrier.Equals(Consts.CARRIER_CZ, StringComparison.OrdinalIgnoreCase))
+                    else if (FrmOrder.Carrier.Equals(global::Carrier.Const.CARRIER_CZ, StringComparison.OrdinalIgnoreCase))
                     {
-                        dt = InfoCache.Cache.scal.AirQueryOrders(orderSearch.state, string.Empty, orderSearch.from, orderSearch.end, orderSearch.orderno, orderSearch.tktno, page, out count, out pages);
+                        dt = InfoCache.Cache.cz.AirQueryOrders(orderSearch.state, string.Empty, orderSearch.from, orderSearch.end, orderSearch.orderno, orderSearch.tktno, page, out count, out pages);
                     }
                     UIHelper.RenderOnUIThread<List<Carrier.Base.SearchItem>>(this, delegate(List<Carrier.Base.SearchItem> i) { dataGridView2.DataSource = i; }, dt);
                     // When pages is 0 the label shows current page 0 instead of page, so an empty
@@ -256,7 +256,7 @@ namespace GARVENEX.SolleLin.Controls
             {
                 if (Carrier == global::Carrier.Const.CARRIER_CZ)
                 {
-                    RET_CODE retcode = InfoCache.Cache.ca.WebOrderInfo(book_no, out urlAirOrderPrint, out datagram, out strCookies, out strAddree);
+                    RET_CODE retcode = InfoCache.Cache.cz.WebOrderInfo(book_no, out urlAirOrderPrint, out datagram, out strCookies, out strAddree);
                     FrmOrders fo = new FrmOrders();
                     fo.data = datagram;
                     fo.strurl = urlAirOrderPrint;
@@ -268,7 +268,7 @@ namespace GARVENEX.SolleLin.Controls
                 {
                     // This carrier also needs the order's creation time, taken from the row picked
                     // in the grid.
-                    RET_CODE retcode = InfoCache.Cache.scal.WebOrderInfo(book_no, orderDate, out urlAirOrderPrint, out datagram, out strCookies, out strAddree);
+                    RET_CODE retcode = InfoCache.Cache.ca.WebOrderInfo(book_no, orderDate, out urlAirOrderPrint, out datagram, out strCookies, out strAddree);
                     FrmOrders fo = new FrmOrders();
                     fo.data = datagram;
                     fo.strurl = urlAirOrderPrint;
@@ -290,11 +290,11 @@ namespace GARVENEX.SolleLin.Controls
             byte[] data = null;
             if (Carrier == global::Carrier.Const.CARRIER_CZ)
             {
-                InfoCache.Cache.ca.AirOpenWeb(out Url, out data, out cookies, out airaccount);
+                InfoCache.Cache.cz.AirOpenWeb(out Url, out data, out cookies, out airaccount);
             }
             else if (Carrier == global::Carrier.Const.CARRIER_CA)
             {
-                InfoCache.Cache.scal.AirOpenWeb(out Url, out data, out cookies, out airaccount);
+                InfoCache.Cache.ca.AirOpenWeb(out Url, out data, out cookies, out airaccount);
             }
             WebBrowser webBrowser1 = new WebBrowser();
             // Cookies are set to expire 15 minutes from now. The time is formatted as RFC1123 in
@@ -336,7 +336,7 @@ namespace GARVENEX.SolleLin.Controls
             GARVENEX.CommonObject.Control.ProgressForm.OpenWaitFormOperate("FrmOrder", "正在支付，请稍等。。。");
             // Payment runs on its own STA thread, as COM-based UI such as a browser control needs.
             // The wait form opened above is keyed by "FrmOrder".
-            Thread threadPayin = new Thread(new ParameterizedThreadStart(GARVENEX.SolleLin.Controls.ticketProcess.payinthread));
+            Thread threadPayin = new Thread(new ParameterizedThreadStart(GARVENEX.SolleLin.ticketProcess.payinthread));
             threadPayin.SetApartmentState(ApartmentState.STA);
             threadPayin.Start(payin);
         }

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Carrier.Base;
 using Common.Helpers;
 using static GARVENEX.CommonObject.InfoCache;
+using GARVENEX.CommonObject;
 using GARVENEX.Entity.Model;
 using GARVENEX.Properties;
 using PopupControl;

@@ -1,0 +1,3 @@
+namespace GARVENEX.Entity.Enum
+{
+}

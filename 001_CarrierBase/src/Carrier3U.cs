@@ -52,14 +52,15 @@ namespace Carrier.Base
                 fi.SortNo = sortNo++;
                 fi.AirCode = f["FlightNo"].ToString().Substring(0, 2);
                 fi.FlightNo = f["FlightNo"].ToString();
-                fi.DepartTime = DateTime.Parse(f["DepartTime"].ToString());
-                fi.ArriveTime = DateTime.Parse(f["ArriveTime"].ToString());
+                fi.DepartTime = DateTime.Parse(f["DepartingTime"].ToString());
+                fi.ArriveTime = DateTime.Parse(f["ArrivingTime"].ToString());
                 fi.PlaneType = f["PlaneType"].ToString();
                 fi.DepartAirport = dep;
                 fi.ArriveAirport = arr;
                 fi.DepartTerm = f["DepartTerm"].ToString();
                 fi.ArriveTerm = f["ArriveTerm"].ToString();
                 fi.SegAirport = "";
+                fi.CabinPriceItems.Add(new CabinPriceItem { Cabin = f["MoreCabinPriceReason"]["CabinName"].ToString(), Price = (decimal)f["MoreCabinPriceReason"]["RealPrice"], Seat = (int)f["MoreCabinPriceReason"]["Quantity"], PriceType = "B2B" });
                 foreach (JToken c in f["CabinPriceList"])
                 {
                     fi.CabinPriceItems.Add(new CabinPriceItem { Cabin = c["CabinName"].ToString(), Price = (decimal)c["RealPrice"], Seat = (int)c["Quantity"], PriceType = "B2B" });

@@ -450,13 +450,22 @@ def b2c(hd, carrier, path):
 
 def travelsky_search(f):
     fl = flights_for("3U", f["org"], f["dst"], f["date"])
-    trips = [{"FlightNo": x["flightNo"], "DepartTime": x["date"] + " " + x["deptTime"], "ArriveTime": x["date"] + " " + x["arrTime"],
-              "PlaneType": x["plane"], "DepartTerm": "T1", "ArriveTerm": "T2",
-              "MoreCabinPriceReason": {"CabinName": x["products"][0]["cabin"], "RealPrice": x["products"][0]["price"], "Quantity": 9},
-              "CabinPriceList": [{"CabinName": p["cabin"], "RealPrice": p["price"], "Quantity": 9} for p in x["products"]]} for x in fl]
-    pj = json.dumps({"Data": json.dumps({"GoTrips": trips, "Policies": {"KnowLedgePolicies": []}, "PassengerType": "ADULT"})})
-    cb = json.dumps({"Passengers": [], "CustId": "C1", "NationCd": 0, "Approved": True, "HasInsurance": False, "ProductCode": "P1"})
-    return (200, "application/json", json.dumps({"PassengerJson": pj, "CreateBilljson": cb}))
+    cab = lambda p, i: {"Name": p["name"], "ProductCode": "P1", "CanBook": "1", "CabinName": p["cabin"], "SeatRate": 100, "Season": "",
+                        "RealPrice": p["price"], "FareBasis": p["cabin"], "CpaVendorCode": "", "DotType": "", "NeedCertOnBook": "0",
+                        "ReasonableChinese": "", "IsCombieChange": False, "IsCombieRefund": False, "HasReimbValue": False, "ReimbValue": 0,
+                        "IsCheapest": i == 0, "Quantity": 9 - i}
+    trips = [{"FlightNo": x["flightNo"], "PairId": str(n), "PairType": "1", "Sequence": 1, "Ditype": "D",
+              "DepartingTime": x["date"] + " " + x["deptTime"], "ArrivingTime": x["date"] + " " + x["arrTime"],
+              "OilTax": 0, "AirportTax": 50, "Distance": 1000, "StopCount": 0, "PlaneType": x["plane"], "DepartTerm": "T1", "ArriveTerm": "T2",
+              "MinPrice": x["products"][0]["price"], "MaxPrice": x["products"][-1]["price"],
+              "MoreCabinPriceReason": cab(x["products"][0], 0), "CabinPriceList": [cab(p, i) for i, p in enumerate(x["products"][1:], 1)]}
+             for n, x in enumerate(fl)]
+    data = {"GoTrips": trips, "Policies": {"KnowLedgePolicies": []}, "RechangePolicy": "", "FlightDate": f["date"], "Birthday": None,
+            "PassengerType": "ADULT", "Mobile": "", "CertType": "1", "CertNo": "", "InsureType": 0, "BackId": ""}
+    pj = json.dumps({"IsRt": False, "Data": json.dumps(data, ensure_ascii=False)}, ensure_ascii=False)
+    cb = json.dumps({"Passengers": [{"Id": 1, "Name": "", "PassengerType": "ADULT", "Mobile": "", "CertType": "1", "CertNo": "", "Birthday": ""}],
+                     "CustId": "C1", "NationCd": 0, "Approved": True, "HasInsurance": False, "ProductCode": "P1"})
+    return (200, "application/json", json.dumps({"PassengerJson": pj, "CreateBilljson": cb}, ensure_ascii=False))
 
 
 def pay_result(v, paid):
@@ -520,15 +529,22 @@ def travelsky(hd, path):
         return (200, "application/json", json.dumps({"OK": ok}))
     if path.endswith("/v1.1/createprebill"):
         bill = json.loads(f["CreateBilljson"])
-        n = len(bill.get("Passengers") or [1])
-        price = sum(float(t.get("RealPrice", 0)) for t in bill.get("GoTrips") or []) or 0
+        trips = bill.get("GoTrips") or []
+        if not trips:
+            return (200, "application/json", json.dumps({"Success": "2", "DataCode": "没有可预订的舱位"}, ensure_ascii=False))
+        amount = sum(t["RealPrice"] + t.get("AirportTax", 0) for t in trips)
         oid = "B%d" % (len(PREBILLS) + 1)
-        PREBILLS[oid] = {"amount": price * n}
-        return (200, "application/json", '{"Success":"1","PaymentAmount":{"OrderNum":"%s"},"Orderid":{"Id":"%s"},"Result":{}}' % (oid, oid))
+        PREBILLS[oid] = {"amount": amount, "pax": trips[0].get("PassengerName", "")}
+        pa = {"OrderNum": oid, "PaymentAmout": "%d" % amount, "TotalPayAmount": "%d" % amount, "PayKey": "K" + oid, "IsNeedAppPayAuthCode": "0",
+              "OnLineBookingTips": "", "Nation": "0", "BillPayType": "1", "PayWay": "1", "PayAppType": "0", "ZoneType": "0",
+              "OrderCorporation": "", "CutPrice": "0", "PomiseDepartPay": "0", "ProductCode": bill.get("ProductCode", "")}
+        return (200, "application/json", json.dumps({"Success": "1", "PaymentAmount": pa, "Orderid": {"Id": oid}, "Result": {}}, ensure_ascii=False))
     if path.endswith("/v1.1/createbill"):
-        oid = list(PREBILLS)[-1] if PREBILLS else ""
-        amt = PREBILLS.get(oid, {}).get("amount", 0)
-        return (200, "application/json", json.dumps({"Success": "1" if oid else "2", "DataCode": "0", "Result": {"OrderNum": oid, "PaymentAmout": "%g" % amt}}))
+        pay = json.loads(f.get("PaymentJson") or "{}")
+        oid = pay.get("Id") or json.loads(f.get("PaymentJsonAndLanguage") or "{}").get("PaymentNo", "")
+        if oid not in PREBILLS:
+            return (200, "application/json", json.dumps({"Success": "2", "DataCode": "预订单不存在", "Result": None}, ensure_ascii=False))
+        return (200, "application/json", json.dumps({"Success": "1", "DataCode": "0", "Result": {"OrderNum": oid, "PaymentAmout": "%d" % PREBILLS[oid]["amount"]}}))
     return (404, "text/plain", "not found")
 
 

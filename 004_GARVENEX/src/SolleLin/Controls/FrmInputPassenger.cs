@@ -410,9 +410,9 @@ namespace GARVENEX.SolleLin.Controls
                         }
                     };
                 result = WebClient.PostData(url, data, WebClient.Encoding);
-                // The captured value is later parsed as a JSON object, so it must be a complete
-                // object that ends before the first comma the pattern meets.
-                Match match = new Regex($"\"PaymentAmount\":(.*?),", RegexOptions.IgnoreCase | RegexOptions.Singleline).Match(result);
+                // The captured value is later parsed as a JSON object: the object up to its first
+                // closing brace (PaymentAmount and Orderid hold no nested objects).
+                Match match = new Regex($"\"PaymentAmount\":(\\{{.*?\\}})", RegexOptions.IgnoreCase | RegexOptions.Singleline).Match(result);
                 string paymentAmount = string.Empty;
                 string orderid = string.Empty;
                 if (match != null && match.Success)
@@ -421,7 +421,7 @@ namespace GARVENEX.SolleLin.Controls
                 }
                 // The captured Orderid text goes through the same JSON parsing and becomes the
                 // PaymentJson form field as it stands.
-                match = new Regex($"\"Orderid\":(.*?),", RegexOptions.IgnoreCase | RegexOptions.Singleline).Match(result);
+                match = new Regex($"\"Orderid\":(\\{{.*?\\}})", RegexOptions.IgnoreCase | RegexOptions.Singleline).Match(result);
                 if (match != null && match.Success)
                 {
                     orderid = match.Groups[1].Value;
@@ -609,7 +609,7 @@ namespace GARVENEX.SolleLin.Controls
 
                     // Payment starts only when the user presses OK. Cancel leaves the order
                     // created but unpaid.
-                    if (DialogResult.OK == MessageBox.Show("B2B支付金额为:" + OrderNo + "元,实际支付金额为:" + PaymentAmout  + "元", "订单确认", MessageBoxButtons.OKCancel))
+                    if (DialogResult.OK == MessageBox.Show("B2B订单号为:" + OrderNo + ",实际支付金额为:" + PaymentAmout  + "元", "订单确认", MessageBoxButtons.OKCancel))
                     {
                         PaymentIn paymentinfo = new PaymentIn();
 
@@ -619,7 +619,7 @@ namespace GARVENEX.SolleLin.Controls
                         paymentinfo.payprice = PaymentAmout;           //金额
                         paymentinfo.platformorderno = "";           //平台单号
                         paymentinfo.pnr = "";                    //分销系统订单号, 无此字段写""
-                        paymentinfo.carrier = "CarrierB2B";                   //航司
+                        paymentinfo.carrier = "9C";                   //航司（查询与下单经 Cache.scal）
                 
 
                         // The wait form opens before the payment thread starts.

@@ -364,12 +364,7 @@ def ceair(hd, host, path, method):
         return (200, "text/html", html_form("theForm", "http://easternmiles.ceair.com/pay/gateway", {"orderNo": f["orderNo"], "payAmount": f["payAmount"]}))
     if path == "/pay/gateway":
         o = ORDERS[f["orderNo"]]
-        fields = {"Version": "20070129", "MerId": "808080290000001", "OrdId": "%016d" % int(o["orderNo"]), "GateId": "8607",
-                  "Priv1": o["orderNo"], "TransAmt": "%012d" % int(round(float(o["amount"]) * 100)), "CuryId": "156",
-                  "TransDate": datetime.now().strftime("%Y%m%d"), "TransType": "0001",
-                  "BgRetUrl": "http://easternmiles.ceair.com/pay/bgret", "PageRetUrl": "http://easternmiles.ceair.com/pay/pageret",
-                  "ChkValue": hashlib.md5(o["orderNo"].encode()).hexdigest().upper()}
-        return (200, "text/html", html_form("chinapay", "http://chinapay.stand-in/pay/TransGet", fields))
+        return (200, "text/html", html_form("chinapay", "http://chinapay.stand-in/pay/TransGet", gateway_fields(o)))
     if path == "/pay/notify":
         o = ORDERS[q["orderNo"]]
         return (200, "text/html", html_form("form1", "http://easternmiles.ceair.com/pay/pageret", {"orderNo": o["orderNo"]}))
@@ -443,8 +438,26 @@ def b2c(hd, carrier, path):
             return (200, "text/plain", "ERROR:请选择航班舱位")
         return (200, "text/plain", "flight=%s&cabin=%s&price=%s" % (arg["flightnumber"], arg["cabincode"], arg.get("adultPrice1", "")))
     if path == "/b2c/orderQuery.do":
-        rows = [o for o in ORDERS.values() if o.get("carrier") == carrier and o["user"] == user]
-        return (200, "application/json", json.dumps({"count": len(rows), "pages": 1, "orders": []}))
+        st = {"W": "10050", "T": "10054"}.get(f.get("state", ""), f.get("state", ""))
+        rows = [o for o in ORDERS.values() if o.get("carrier") == carrier and (not st or o["status"] == st)
+                and (not f.get("orderNo") or o["orderNo"] == f["orderNo"])]
+        size, page = 10, int(f.get("page") or 1)
+        items = [{"orderno": o["orderNo"], "createtime": o["created"], "flightno": o["flightNo"], "flightdate": o["date"], "airline": o["route"],
+                  "psgname": ",".join(p["paxName"] for p in o["pax"]), "priceall": o["amount"],
+                  "state": "等待支付" if o["status"] == "10050" else "已出票", "payurl": ""} for o in rows[(page - 1) * size: page * size]]
+        return (200, "application/json", json.dumps({"count": len(rows), "pages": max(1, (len(rows) + size - 1) // size), "orders": items}, ensure_ascii=False))
+    if path == "/b2c/orderPay.do":
+        o = ORDERS.get(f.get("orderNo"))
+        if not o or o.get("carrier") != carrier or o["status"] != "10050":
+            return (200, "text/html", "<html>订单不能支付</html>")
+        return (200, "text/html", html_form("chinapay", "http://chinapay.stand-in/pay/TransGet", gateway_fields(o)))
+    if path == "/b2c/payNotify.do":
+        return (200, "text/html", "<html>支付成功</html>")
+    if path == "/b2c/orderDetail.do":
+        o = ORDERS.get(q.get("orderNo"))
+        if not o:
+            return (200, "application/json", json.dumps({"passengers": []}))
+        return (200, "application/json", json.dumps({"status": o["status"], "passengers": [{"name": p["paxName"], "idNo": p["idNo"], "tktNo": p.get("tktNo", "")} for p in o["pax"]]}, ensure_ascii=False))
     return (404, "text/plain", "not found")
 
 
@@ -468,12 +481,20 @@ def travelsky_search(f):
     return (200, "application/json", json.dumps({"PassengerJson": pj, "CreateBilljson": cb}, ensure_ascii=False))
 
 
+def gateway_fields(o):
+    """The bank gateway request an airline pay page hands over (ChinaPay fields)."""
+    return {"Version": "20070129", "MerId": "808080290000001", "OrdId": o["orderNo"].rjust(16, "0"), "GateId": "8607",
+            "Priv1": o["orderNo"], "TransAmt": "%012d" % int(round(float(o["amount"]) * 100)), "CuryId": "156",
+            "TransDate": datetime.now().strftime("%Y%m%d"), "TransType": "0001",
+            "BgRetUrl": "http://easternmiles.ceair.com/pay/bgret", "PageRetUrl": "http://easternmiles.ceair.com/pay/pageret",
+            "ChkValue": hashlib.md5(o["orderNo"].encode()).hexdigest().upper()}
+
 def pay_result(v, paid):
-    o = next((o for o in ORDERS.values() if "%016d" % int(o["orderNo"]) == v.get("OrdId") or o["orderNo"] == v.get("Priv1")), None)
+    o = next((o for o in ORDERS.values() if o["orderNo"].rjust(16, "0") == v.get("OrdId") or o["orderNo"] == v.get("Priv1")), None)
     if o is None:
         return "<Result><ResultCode>F</ResultCode><Description>订单不存在</Description></Result>", None
     issue_tickets(o)
-    url = "http://easternmiles.ceair.com/pay/notify?orderNo=" + o["orderNo"]
+    url = ("http://%s/b2c/payNotify.do?orderNo=%s" % (o["host"], o["orderNo"])) if o.get("host") else "http://easternmiles.ceair.com/pay/notify?orderNo=" + o["orderNo"]
     notify = base64.b64encode(url.encode("gb18030")).decode()
     return ("<Result><ResultCode>T</ResultCode><AccountNo>%s</AccountNo><PayType>B</PayType><Balance>%.2f</Balance>"
             "<BalanceAccountCredit>0.00</BalanceAccountCredit><webnotifyurl>%s</webnotifyurl><PayTime>%s</PayTime>"
@@ -544,6 +565,9 @@ def travelsky(hd, path):
         oid = pay.get("Id") or json.loads(f.get("PaymentJsonAndLanguage") or "{}").get("PaymentNo", "")
         if oid not in PREBILLS:
             return (200, "application/json", json.dumps({"Success": "2", "DataCode": "预订单不存在", "Result": None}, ensure_ascii=False))
+        pax = [{"paxName": t.get("Name", ""), "idNo": t.get("CertNo", "")} for t in json.loads(f.get("TravellerPassenger") or "[]")]
+        ORDERS[oid] = {"orderNo": oid, "user": None, "status": "10050", "amount": "%d" % PREBILLS[oid]["amount"], "flightNo": "", "date": "",
+                       "created": datetime.now().strftime("%Y-%m-%d"), "route": "", "pax": pax, "carrier": "3U", "host": "www.sichuanair.com"}
         return (200, "application/json", json.dumps({"Success": "1", "DataCode": "0", "Result": {"OrderNum": oid, "PaymentAmout": "%d" % PREBILLS[oid]["amount"]}}))
     return (404, "text/plain", "not found")
 

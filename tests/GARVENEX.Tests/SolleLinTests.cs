@@ -100,6 +100,29 @@ namespace GARVENEX.Tests
             return or;
         }
 
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        // W3 through the tray item's window: FrmSolleLin logs in to the MU site and remembers the account
+        [Fact]
+        public void SolleLinWindowLogsInAndPrefillsRememberedAccount()
+        {
+            var frm = new GARVENEX.SolleLin.Common.FrmSolleLin();
+            Field<System.Windows.Forms.ComboBox>(frm, "cbCarrier").SelectedItem = "MU";
+            Field<System.Windows.Forms.TextBox>(frm, "txtUser").Text = "u1";
+            Field<System.Windows.Forms.TextBox>(frm, "txtPwd").Text = "p1";
+            Field<System.Windows.Forms.TextBox>(frm, "txtCode").Text = "1234";
+            frm.GetType().GetMethod("btnLogin_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+            Assert.Equal("已登录", Field<System.Windows.Forms.Label>(frm, "lblState").Text);
+            Assert.True(GARVENEX.CommonObject.InfoCache.Cache.mu.Islogin);
+            var again = new GARVENEX.SolleLin.Common.FrmSolleLin();
+            Field<System.Windows.Forms.ComboBox>(again, "cbCarrier").SelectedItem = "CA";
+            Field<System.Windows.Forms.ComboBox>(again, "cbCarrier").SelectedItem = "MU";
+            Assert.Equal("u1", Field<System.Windows.Forms.TextBox>(again, "txtUser").Text);
+        }
+
         // W1
         [Fact]
         public void StartCreatesSolleLinTablesOnce()
@@ -146,19 +169,29 @@ namespace GARVENEX.Tests
             Assert.Equal(decimal.Parse(r.flights[0].cabins.Find(c => c.minFlag).price), decimal.Parse(or.payprice));
         }
 
-        // W5
+        // W5: the pay thread the order forms start pays through Cache.mu and hands the tickets to b2cshowTktInfo
         [Fact]
-        public void MUPaymentGivesTicketNumbersWhenAuthorisationValid()
+        public void PayThreadPaysMUOrderAndPublishesTicketNumbers()
         {
-            var mu = LoggedInMU();
+            var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
             OrderReply or = BookMU(mu, "SHA", "CAN", "李四", "110101198001011234");
             SetPayAccount("acct1", Date(365));
-            PaymentReply pr;
-            mu.AirPaymentTicketSync(new PaymentIn { payaccount = "acct1", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" }, out pr);
-            Assert.True(pr.flag, pr.message);
-            Assert.Single(pr.lcti);
-            Assert.Equal("李四", pr.lcti[0].name);
-            Assert.StartsWith("781-", pr.lcti[0].tktno);
+            PaymentReply shown = null;
+            GARVENEX.CommonObject.InfoChangeHandler h = item => shown = ((GARVENEX.CommonObject.b2cFinishTktItem)item).par;
+            GARVENEX.CommonObject.InfoCache.Cache.b2cshowTktInfo.OnChange += h;
+            try
+            {
+                GARVENEX.SolleLin.ticketProcess.payinthread(new PaymentIn { carrier = "MU", payaccount = "acct1", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" });
+            }
+            finally
+            {
+                GARVENEX.CommonObject.InfoCache.Cache.b2cshowTktInfo.OnChange -= h;
+            }
+            Assert.NotNull(shown);
+            Assert.True(shown.flag, shown.message);
+            Assert.Equal("李四", shown.lcti[0].name);
+            Assert.StartsWith("781-", shown.lcti[0].tktno);
         }
 
         // W5 rule: the withholding-authorisation expiry check refuses an expired account before paying

@@ -8,6 +8,7 @@ using GARVENEX.CommonObject.Interface;
 using GARVENEX.GARVENEXManager;
 using GARVENEX.GARVENEXSetting.DB;
 using GARVENEX.GARVENEXSetting.OP;
+using Config = GARVENEX.CommonObject.Config;
 
 namespace GARVENEX
 {

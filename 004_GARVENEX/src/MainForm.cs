@@ -2007,8 +2007,13 @@ end";
             runTimerRefresh = new System.Threading.Timer(RefreshB2B, null, 0, 600000);
 
             #region 加载公共黑屏指令dll库
-            int libFIleType = LoadLibFromFile(@"GARVENEX.GARVENEXEtermControls.dll", "<lib-secret>");
-            int libFIleType2 = LoadLibFromFile(@"GARVENEX.ReservationInterface.dll", "<lib-secret>");
+            try
+            {
+                int libFIleType = LoadLibFromFile(@"GARVENEX.GARVENEXEtermControls.dll", "<lib-secret>");
+                int libFIleType2 = LoadLibFromFile(@"GARVENEX.ReservationInterface.dll", "<lib-secret>");
+            }
+            catch (DllNotFoundException)
+            { }
             #endregion
         }
         #endregion
@@ -2131,8 +2136,13 @@ end";
         /// </summary>
         private void FreeMem()
         {
-            IntPtr pHandle = GetCurrentProcess();
-            SetProcessWorkingSetSize(pHandle, -1, -1);
+            try
+            {
+                IntPtr pHandle = GetCurrentProcess();
+                SetProcessWorkingSetSize(pHandle, -1, -1);
+            }
+            catch (DllNotFoundException)
+            { }
         }
 
 

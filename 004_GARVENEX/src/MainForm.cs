@@ -2143,6 +2143,8 @@ end";
             }
             catch (DllNotFoundException)
             { }
+            catch (EntryPointNotFoundException)
+            { }
         }
 
 

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Linq;
 using System.Threading;
 using Xunit;
 
@@ -38,8 +39,70 @@ namespace GARVENEX.Tests
         }
     }
 
-    public class StartTests
+    /// <summary>
+    /// Starts the real program (bin/Debug/GARVENEX.exe, copied to a fresh folder with an Update.sql beside
+    /// it) under Mono on the test's display, and waits for its main window.
+    /// </summary>
+    public sealed class RunningProgram : IDisposable
     {
+        public readonly string Dir;
+        public readonly bool WindowOpened;
+        private readonly Process process;
+
+        public RunningProgram()
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "garvenex-run-" + Guid.NewGuid().ToString("N"));
+            string bin = Path.Combine(StartTests.RepoDir, "bin", "Debug");
+            foreach (string f in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
+            {
+                string dest = Path.Combine(Dir, f.Substring(bin.Length + 1));
+                if (f.EndsWith(".db") || dest.Contains("/Log/") || dest.Contains("UpdateArchive")) continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(dest));
+                File.Copy(f, dest);
+            }
+            File.WriteAllText(Path.Combine(Dir, "Update.sql"),
+                "-- upgrade\r\ncreate table if not exists tstarttest (a int)\r\nGO\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Dir, "GARVENEX.exe") + "\"")
+            { UseShellExecute = false, WorkingDirectory = Dir };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            process = Process.Start(psi);
+            for (int i = 0; i < 120 && !WindowOpened && !process.HasExited; i++)
+            {
+                Thread.Sleep(500);
+                WindowOpened = WindowNames().Contains("\"B2B出票\"");
+            }
+        }
+
+        public static string WindowNames()
+        {
+            var p = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        public string Log()
+        {
+            string dir = Path.Combine(Dir, "Log");
+            return Directory.Exists(dir) ? string.Join("\n", Directory.GetFiles(dir).Select(File.ReadAllText)) : "";
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited) process.Kill();
+            process.Dispose();
+        }
+    }
+
+    public class StartTests : IClassFixture<RunningProgram>
+    {
+        private readonly RunningProgram program;
+
+        public StartTests(RunningProgram program)
+        {
+            this.program = program;
+        }
+
         public static string RepoDir
         {
             get
@@ -55,6 +118,29 @@ namespace GARVENEX.Tests
             string dir = Path.Combine(Path.GetTempPath(), "garvenex-start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>M1: the program starts under Mono, opens its main window and logs no error.</summary>
+        [Fact]
+        public void M1_ProgramStartsWithItsMainWindowAndNoErrorInItsLog()
+        {
+            Assert.True(program.WindowOpened, "main window B2B出票 not seen");
+            Assert.DoesNotContain(" ERROR ", program.Log());
+        }
+
+        /// <summary>M2: the Update.sql beside the exe is run against the local database and deleted.</summary>
+        [Fact]
+        public void M2_UpdateSqlIsRunAndDeleted()
+        {
+            Assert.True(program.WindowOpened);
+            Assert.False(File.Exists(Path.Combine(program.Dir, "Update.sql")));
+            var cs = new System.Data.SQLite.SQLiteConnectionStringBuilder { DataSource = Path.Combine(program.Dir, "garvenex.db"), Password = "<sqlite-db-password>" };
+            using (var conn = new System.Data.SQLite.SQLiteConnection(cs.ToString()))
+            {
+                conn.Open();
+                var cmd = new System.Data.SQLite.SQLiteCommand("select count(*) from sqlite_master where type='table' and name='tstarttest'", conn);
+                Assert.Equal(1L, (long)cmd.ExecuteScalar());
+            }
         }
 
         /// <summary>M3: the update host's description is read, and its package lands in the program folder.</summary>

@@ -7,6 +7,8 @@ using System.Text;
 using System.Threading;
 using GARVENEX.BaseEtermConnector;
 using GARVENEX.BaseEtermConnector.Exception;
+using GARVENEX.CommonObject;
+using GARVENEX.GARVENEXManager;
 using Xunit;
 
 namespace GARVENEX.Tests
@@ -20,7 +22,7 @@ namespace GARVENEX.Tests
         private readonly Process process;
         public readonly StringBuilder Log = new StringBuilder();
 
-        public EtermStandIn(string account = "TEST01", string password = "pw", string allowIp = "127.0.0.1")
+        public EtermStandIn(string account = "TEST01", string password = "pw", string allowIp = "127.0.0.1", string redirect = null)
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -30,7 +32,7 @@ namespace GARVENEX.Tests
             while (!File.Exists(Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")))
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             var psi = new ProcessStartInfo("python3",
-                $"-u \"{Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")}\" --port {Port} --account {account} --password {password} --allow-ip {allowIp}")
+                $"-u \"{Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")}\" --port {Port} --account {account} --password {password} --allow-ip {allowIp}" + (redirect == null ? "" : " --redirect-once " + redirect))
             { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
             process = Process.Start(psi);
             process.OutputDataReceived += (s, e) => { lock (Log) Log.AppendLine(e.Data); };
@@ -172,16 +174,55 @@ namespace GARVENEX.Tests
         }
 
         [Fact]
-        public void KeepAlivePacketIsAnswered()
+        public void KeepAliveOfTheIdleConnectionAndItsRemovalWhenTheServerIsGone()
         {
-            using (var s = new EtermStandIn())
+            const System.Reflection.BindingFlags any = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.Instance;
+            var pool = typeof(BECInterface).Assembly.GetType("GARVENEX.BaseEtermConnector.ConnectorPool");
+            var keep = pool.GetMethod("KeepConnectThread", any);
+            var connPool = (System.Collections.IDictionary)pool.GetField("connPool", any).GetValue(null);
+            var s = new EtermStandIn();
+            var cad = Account(s, CadAccountTypeEnum.Password);
+            BECInterface.BecInstance.AddConfigPid(cad);
+            object conn = connPool[cad.Tid];
+            var idle = conn.GetType().GetField("lastCmdTime", any);
+            // the pool's 30 s pass finds the connection idle past its minute
+            idle.SetValue(conn, DateTime.Now.AddMinutes(-2));
+            keep.Invoke(null, new[] { conn });
+            Assert.True(s.WaitLogged("keep-alive"));
+            Assert.True((DateTime)idle.GetValue(conn) > DateTime.Now.AddSeconds(-10));
+
+            s.Dispose();
+            for (int i = 0; i < 3; i++)
             {
-                var cad = Account(s, CadAccountTypeEnum.Password);
-                BECInterface.BecInstance.AddConfigPid(cad);
-                byte[] reply = BECInterface.BecInstance.RunWholeCommand(new byte[] { 0x01, 0xFA, 0x00, 0x04 }, true, cad);
-                Assert.Equal(new byte[] { 0x01, 0xFA, 0x1E, 0x03 }, reply);
-                Assert.True(s.WaitLogged("keep-alive"));
-                BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
+                idle.SetValue(conn, DateTime.Now.AddMinutes(-2));
+                keep.Invoke(null, new[] { conn });
+            }
+            Assert.False(connPool.Contains(cad.Tid));
+        }
+
+        [Fact]
+        public void RedirectedLoginIsRetriedAtTheNewAddress()
+        {
+            using (var s = new EtermStandIn(redirect: "127.0.0.1"))
+            {
+                var slot = InfoCache.Cache.PidTryloginItem[0];
+                slot.ServerIp = "localhost";
+                slot.Port = s.Port;
+                slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password;
+                slot.PidAccount = "TEST01";
+                slot.Pwd = "pw";
+                slot.OutMachineIp = "";
+                slot.IsLogin = false;
+                var done = new ManualResetEvent(false);
+                InfoChangeHandler h = i => done.Set();
+                slot.OnChange += h;
+                CommandProcessor.Connect();
+                Assert.True(done.WaitOne(10000));
+                slot.OnChange -= h;
+                Assert.True(slot.IsLogin);
+                Assert.Equal("127.0.0.1", slot.ServerIp);
+                Assert.True(s.Logged("login redirected to 127.0.0.1"));
+                BECInterface.BecInstance.DeleteConfigPid("TEST01");
             }
         }
 
@@ -226,6 +267,169 @@ namespace GARVENEX.Tests
                 }
                 BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
             }
+        }
+
+        /// <summary>
+        /// Fills the first login slot as the account page does, connects through CommandProcessor and
+        /// marks the session logged in as the main window does when the slot reports success.
+        /// </summary>
+        private static CadAccountItem Connect(EtermStandIn s, string pwd = "pw")
+        {
+            var slot = InfoCache.Cache.PidTryloginItem[0];
+            slot.ServerIp = "127.0.0.1";
+            slot.Port = s.Port;
+            slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password;
+            slot.PidAccount = "TEST01";
+            slot.Pwd = pwd;
+            slot.OutMachineIp = "127.0.0.1";
+            slot.IsLogin = false;
+            slot.Info = null;
+            var done = new ManualResetEvent(false);
+            InfoChangeHandler h = i => done.Set();
+            slot.OnChange += h;
+            CommandProcessor.Connect();
+            Assert.True(done.WaitOne(10000));
+            slot.OnChange -= h;
+            if (slot.IsLogin)
+            {
+                var login = InfoCache.Cache.PidLoginItem;
+                login.PidAccount = slot.PidAccount;
+                login.Pwd = slot.Pwd;
+                login.AccountType = slot.AccountType;
+                login.ServerIp = slot.ServerIp;
+                login.Port = slot.Port;
+                login.OutMachineIp = slot.OutMachineIp;
+                login.isSuccess = true;
+                login.IsLogin = true;
+            }
+            return slot;
+        }
+
+        private static string BlackScreen(string cmd)
+        {
+            var item = new RunCommandItem { Cmd = new System.Collections.Generic.List<string> { cmd } };
+            var done = new ManualResetEvent(false);
+            item.OnChange += i => done.Set();
+            CommandProcessor.RunCommand(item);
+            Assert.True(done.WaitOne(10000));
+            return item.Info;
+        }
+
+        [Fact]
+        public void BlackScreenLoginCommandPagingAndLogout()
+        {
+            using (var s = new EtermStandIn())
+            {
+                Assert.True(Connect(s).IsLogin);
+                string av = BlackScreen("av pekSHA/15may");
+                Assert.Contains("PEKSHA", av);
+                Assert.Contains("\r+", av);
+                Assert.StartsWith("8  ", BlackScreen("PN"));
+
+                BlackScreen("SD1Y1");
+                BlackScreen("NM1LI/SI");
+                string locator = BlackScreen("@").Split('\r')[1].Trim();
+                string rt = BlackScreen("RT " + locator);
+                Assert.Contains("1.LI/SI " + locator, rt);
+                Assert.Equal(locator, InfoCache.Cache.CurrentPNR);
+                Assert.Contains("TOTAL:", BlackScreen("PAT:A"));
+                Assert.Equal("", InfoCache.Cache.CurrentPNR);
+
+                CommandProcessor.DisConnect();
+                Assert.False(InfoCache.Cache.PidLoginItem.IsLogin);
+                Assert.True(s.WaitLogged("closed"));
+            }
+        }
+
+        [Fact]
+        public void BlackScreenRefusedLoginReportsTheServersReason()
+        {
+            using (var s = new EtermStandIn())
+            {
+                var slot = Connect(s, "bad");
+                Assert.False(slot.IsLogin);
+                Assert.Equal("账号或密码错误", slot.Info);
+            }
+        }
+
+        /// <summary>
+        /// Closes the message box the command thread shows (it waits for the user) and gives its
+        /// caption.
+        /// </summary>
+        private static string CloseMessageBox()
+        {
+            for (int i = 0; i < 100; i++)
+            {
+                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
+                    if (f is GARVENEX.CommonObject.Control.MyMessageBox && f.Visible)
+                    {
+                        string caption = (string)f.Invoke(new Func<string>(() => f.Text));
+                        f.Invoke(new Action(f.Close));
+                        return caption;
+                    }
+                Thread.Sleep(50);
+            }
+            return null;
+        }
+
+        [Fact]
+        public void DroppedConnectionReachesTheMainWindowItem()
+        {
+            var s = new EtermStandIn();
+            Assert.True(Connect(s).IsLogin);
+            var dropped = new ManualResetEvent(false);
+            string info = null;
+            InfoChangeHandler h = i => { info = i.Info; dropped.Set(); };
+            InfoCache.Cache.connDropedItem.OnChange += h;
+            s.Dispose();
+            var item = new RunCommandItem { Cmd = new System.Collections.Generic.List<string> { "AV PEKSHA" } };
+            var done = new ManualResetEvent(false);
+            item.OnChange += i => done.Set();
+            CommandProcessor.RunCommand(item);
+            Assert.True(dropped.WaitOne(5000));
+            Assert.StartsWith("与终端服务器的连接已断开", info);
+            Assert.Equal("MessageBox", CloseMessageBox());
+            Assert.True(done.WaitOne(5000));
+            Assert.False(InfoCache.Cache.isRunningCmd.isRunning);
+            InfoCache.Cache.connDropedItem.OnChange -= h;
+            CommandProcessor.DisConnect();
+        }
+
+        /// <summary>
+        /// A booking made on the stand-in: its RT, PAT and DETR screens as the black screen gets them.
+        /// </summary>
+        private static string[] BookedScreens()
+        {
+            using (var s = new EtermStandIn())
+            {
+                var cad = Account(s, CadAccountTypeEnum.Password);
+                BECInterface.BecInstance.AddConfigPid(cad);
+                Run(cad, "AV PEKSHA/15JUL");
+                Run(cad, "SD2Y1");
+                Run(cad, "NM1WANG/WU");
+                string locator = Run(cad, "@").Split('\r')[1].Trim();
+                string rt = Run(cad, "RT" + locator);
+                string pat = Run(cad, "PAT:A");
+                string tkt = Run(cad, "ETDZ 1").Split('\r')[1].Substring(0, 14);
+                string detr = Run(cad, "DETR:TN/" + tkt);
+                BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
+                return new[] { locator, GARVENEX.CommonFunction.EtermStringHelper.LineAdjust(rt, true), pat, detr, tkt };
+            }
+        }
+
+        [Fact]
+        public void PnrInfoReadsTheRtScreen()
+        {
+            var screens = BookedScreens();
+            var pnr = new GARVENEX.CommonObject.Objects.PnrInfo(screens[1]);
+            Assert.Equal(screens[0], pnr.PNR);
+            Assert.EndsWith("WANG/WU", pnr.Traveler[pnr.Traveler.Length - 1].Name);
+            Assert.Single(pnr.FlightInfo);
+            Assert.Equal("PEKSHA", pnr.FlightInfo[0].FromTo);
+            Assert.Equal("Y", pnr.FlightInfo[0].CabinInfo[0].cabinName);
+            Assert.Equal("HK", pnr.FlightInfo[0].status);
+            Assert.Equal(7, pnr.FlightInfo[0].LeaveTime.Month);
+            Assert.Equal(15, pnr.FlightInfo[0].LeaveTime.Day);
         }
     }
 }

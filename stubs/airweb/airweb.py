@@ -364,12 +364,7 @@ def ceair(hd, host, path, method):
         return (200, "text/html", html_form("theForm", "http://easternmiles.ceair.com/pay/gateway", {"orderNo": f["orderNo"], "payAmount": f["payAmount"]}))
     if path == "/pay/gateway":
         o = ORDERS[f["orderNo"]]
-        fields = {"Version": "20070129", "MerId": "808080290000001", "OrdId": "%016d" % int(o["orderNo"]), "GateId": "8607",
-                  "Priv1": o["orderNo"], "TransAmt": "%012d" % int(round(float(o["amount"]) * 100)), "CuryId": "156",
-                  "TransDate": datetime.now().strftime("%Y%m%d"), "TransType": "0001",
-                  "BgRetUrl": "http://easternmiles.ceair.com/pay/bgret", "PageRetUrl": "http://easternmiles.ceair.com/pay/pageret",
-                  "ChkValue": hashlib.md5(o["orderNo"].encode()).hexdigest().upper()}
-        return (200, "text/html", html_form("chinapay", "http://chinapay.stand-in/pay/TransGet", fields))
+        return (200, "text/html", html_form("chinapay", "http://chinapay.stand-in/pay/TransGet", gateway_fields(o)))
     if path == "/pay/notify":
         o = ORDERS[q["orderNo"]]
         return (200, "text/html", html_form("form1", "http://easternmiles.ceair.com/pay/pageret", {"orderNo": o["orderNo"]}))
@@ -443,28 +438,63 @@ def b2c(hd, carrier, path):
             return (200, "text/plain", "ERROR:请选择航班舱位")
         return (200, "text/plain", "flight=%s&cabin=%s&price=%s" % (arg["flightnumber"], arg["cabincode"], arg.get("adultPrice1", "")))
     if path == "/b2c/orderQuery.do":
-        rows = [o for o in ORDERS.values() if o.get("carrier") == carrier and o["user"] == user]
-        return (200, "application/json", json.dumps({"count": len(rows), "pages": 1, "orders": []}))
+        st = {"W": "10050", "T": "10054"}.get(f.get("state", ""), f.get("state", ""))
+        rows = [o for o in ORDERS.values() if o.get("carrier") == carrier and (not st or o["status"] == st)
+                and (not f.get("orderNo") or o["orderNo"] == f["orderNo"])]
+        size, page = 10, int(f.get("page") or 1)
+        items = [{"orderno": o["orderNo"], "createtime": o["created"], "flightno": o["flightNo"], "flightdate": o["date"], "airline": o["route"],
+                  "psgname": ",".join(p["paxName"] for p in o["pax"]), "priceall": o["amount"],
+                  "state": "等待支付" if o["status"] == "10050" else "已出票", "payurl": ""} for o in rows[(page - 1) * size: page * size]]
+        return (200, "application/json", json.dumps({"count": len(rows), "pages": max(1, (len(rows) + size - 1) // size), "orders": items}, ensure_ascii=False))
+    if path == "/b2c/orderPay.do":
+        o = ORDERS.get(f.get("orderNo"))
+        if not o or o.get("carrier") != carrier or o["status"] != "10050":
+            return (200, "text/html", "<html>订单不能支付</html>")
+        return (200, "text/html", html_form("chinapay", "http://chinapay.stand-in/pay/TransGet", gateway_fields(o)))
+    if path == "/b2c/payNotify.do":
+        return (200, "text/html", "<html>支付成功</html>")
+    if path == "/b2c/orderDetail.do":
+        o = ORDERS.get(q.get("orderNo"))
+        if not o:
+            return (200, "application/json", json.dumps({"passengers": []}))
+        return (200, "application/json", json.dumps({"status": o["status"], "passengers": [{"name": p["paxName"], "idNo": p["idNo"], "tktNo": p.get("tktNo", "")} for p in o["pax"]]}, ensure_ascii=False))
     return (404, "text/plain", "not found")
 
 
 def travelsky_search(f):
     fl = flights_for("3U", f["org"], f["dst"], f["date"])
-    trips = [{"FlightNo": x["flightNo"], "DepartTime": x["date"] + " " + x["deptTime"], "ArriveTime": x["date"] + " " + x["arrTime"],
-              "PlaneType": x["plane"], "DepartTerm": "T1", "ArriveTerm": "T2",
-              "MoreCabinPriceReason": {"CabinName": x["products"][0]["cabin"], "RealPrice": x["products"][0]["price"], "Quantity": 9},
-              "CabinPriceList": [{"CabinName": p["cabin"], "RealPrice": p["price"], "Quantity": 9} for p in x["products"]]} for x in fl]
-    pj = json.dumps({"Data": json.dumps({"GoTrips": trips, "Policies": {"KnowLedgePolicies": []}, "PassengerType": "ADULT"})})
-    cb = json.dumps({"Passengers": [], "CustId": "C1", "NationCd": 0, "Approved": True, "HasInsurance": False, "ProductCode": "P1"})
-    return (200, "application/json", json.dumps({"PassengerJson": pj, "CreateBilljson": cb}))
+    cab = lambda p, i: {"Name": p["name"], "ProductCode": "P1", "CanBook": "1", "CabinName": p["cabin"], "SeatRate": 100, "Season": "",
+                        "RealPrice": p["price"], "FareBasis": p["cabin"], "CpaVendorCode": "", "DotType": "", "NeedCertOnBook": "0",
+                        "ReasonableChinese": "", "IsCombieChange": False, "IsCombieRefund": False, "HasReimbValue": False, "ReimbValue": 0,
+                        "IsCheapest": i == 0, "Quantity": 9 - i}
+    trips = [{"FlightNo": x["flightNo"], "PairId": str(n), "PairType": "1", "Sequence": 1, "Ditype": "D",
+              "DepartingTime": x["date"] + " " + x["deptTime"], "ArrivingTime": x["date"] + " " + x["arrTime"],
+              "OilTax": 0, "AirportTax": 50, "Distance": 1000, "StopCount": 0, "PlaneType": x["plane"], "DepartTerm": "T1", "ArriveTerm": "T2",
+              "MinPrice": x["products"][0]["price"], "MaxPrice": x["products"][-1]["price"],
+              "MoreCabinPriceReason": cab(x["products"][0], 0), "CabinPriceList": [cab(p, i) for i, p in enumerate(x["products"][1:], 1)]}
+             for n, x in enumerate(fl)]
+    data = {"GoTrips": trips, "Policies": {"KnowLedgePolicies": []}, "RechangePolicy": "", "FlightDate": f["date"], "Birthday": None,
+            "PassengerType": "ADULT", "Mobile": "", "CertType": "1", "CertNo": "", "InsureType": 0, "BackId": ""}
+    pj = json.dumps({"IsRt": False, "Data": json.dumps(data, ensure_ascii=False)}, ensure_ascii=False)
+    cb = json.dumps({"Passengers": [{"Id": 1, "Name": "", "PassengerType": "ADULT", "Mobile": "", "CertType": "1", "CertNo": "", "Birthday": ""}],
+                     "CustId": "C1", "NationCd": 0, "Approved": True, "HasInsurance": False, "ProductCode": "P1"})
+    return (200, "application/json", json.dumps({"PassengerJson": pj, "CreateBilljson": cb}, ensure_ascii=False))
 
+
+def gateway_fields(o):
+    """The bank gateway request an airline pay page hands over (ChinaPay fields)."""
+    return {"Version": "20070129", "MerId": "808080290000001", "OrdId": o["orderNo"].rjust(16, "0"), "GateId": "8607",
+            "Priv1": o["orderNo"], "TransAmt": "%012d" % int(round(float(o["amount"]) * 100)), "CuryId": "156",
+            "TransDate": datetime.now().strftime("%Y%m%d"), "TransType": "0001",
+            "BgRetUrl": "http://easternmiles.ceair.com/pay/bgret", "PageRetUrl": "http://easternmiles.ceair.com/pay/pageret",
+            "ChkValue": hashlib.md5(o["orderNo"].encode()).hexdigest().upper()}
 
 def pay_result(v, paid):
-    o = next((o for o in ORDERS.values() if "%016d" % int(o["orderNo"]) == v.get("OrdId") or o["orderNo"] == v.get("Priv1")), None)
+    o = next((o for o in ORDERS.values() if o["orderNo"].rjust(16, "0") == v.get("OrdId") or o["orderNo"] == v.get("Priv1")), None)
     if o is None:
         return "<Result><ResultCode>F</ResultCode><Description>订单不存在</Description></Result>", None
     issue_tickets(o)
-    url = "http://easternmiles.ceair.com/pay/notify?orderNo=" + o["orderNo"]
+    url = ("http://%s/b2c/payNotify.do?orderNo=%s" % (o["host"], o["orderNo"])) if o.get("host") else "http://easternmiles.ceair.com/pay/notify?orderNo=" + o["orderNo"]
     notify = base64.b64encode(url.encode("gb18030")).decode()
     return ("<Result><ResultCode>T</ResultCode><AccountNo>%s</AccountNo><PayType>B</PayType><Balance>%.2f</Balance>"
             "<BalanceAccountCredit>0.00</BalanceAccountCredit><webnotifyurl>%s</webnotifyurl><PayTime>%s</PayTime>"
@@ -520,15 +550,25 @@ def travelsky(hd, path):
         return (200, "application/json", json.dumps({"OK": ok}))
     if path.endswith("/v1.1/createprebill"):
         bill = json.loads(f["CreateBilljson"])
-        n = len(bill.get("Passengers") or [1])
-        price = sum(float(t.get("RealPrice", 0)) for t in bill.get("GoTrips") or []) or 0
+        trips = bill.get("GoTrips") or []
+        if not trips:
+            return (200, "application/json", json.dumps({"Success": "2", "DataCode": "没有可预订的舱位"}, ensure_ascii=False))
+        amount = sum(t["RealPrice"] + t.get("AirportTax", 0) for t in trips)
         oid = "B%d" % (len(PREBILLS) + 1)
-        PREBILLS[oid] = {"amount": price * n}
-        return (200, "application/json", '{"Success":"1","PaymentAmount":{"OrderNum":"%s"},"Orderid":{"Id":"%s"},"Result":{}}' % (oid, oid))
+        PREBILLS[oid] = {"amount": amount, "pax": trips[0].get("PassengerName", "")}
+        pa = {"OrderNum": oid, "PaymentAmout": "%d" % amount, "TotalPayAmount": "%d" % amount, "PayKey": "K" + oid, "IsNeedAppPayAuthCode": "0",
+              "OnLineBookingTips": "", "Nation": "0", "BillPayType": "1", "PayWay": "1", "PayAppType": "0", "ZoneType": "0",
+              "OrderCorporation": "", "CutPrice": "0", "PomiseDepartPay": "0", "ProductCode": bill.get("ProductCode", "")}
+        return (200, "application/json", json.dumps({"Success": "1", "PaymentAmount": pa, "Orderid": {"Id": oid}, "Result": {}}, ensure_ascii=False))
     if path.endswith("/v1.1/createbill"):
-        oid = list(PREBILLS)[-1] if PREBILLS else ""
-        amt = PREBILLS.get(oid, {}).get("amount", 0)
-        return (200, "application/json", json.dumps({"Success": "1" if oid else "2", "DataCode": "0", "Result": {"OrderNum": oid, "PaymentAmout": "%g" % amt}}))
+        pay = json.loads(f.get("PaymentJson") or "{}")
+        oid = pay.get("Id") or json.loads(f.get("PaymentJsonAndLanguage") or "{}").get("PaymentNo", "")
+        if oid not in PREBILLS:
+            return (200, "application/json", json.dumps({"Success": "2", "DataCode": "预订单不存在", "Result": None}, ensure_ascii=False))
+        pax = [{"paxName": t.get("Name", ""), "idNo": t.get("CertNo", "")} for t in json.loads(f.get("TravellerPassenger") or "[]")]
+        ORDERS[oid] = {"orderNo": oid, "user": None, "status": "10050", "amount": "%d" % PREBILLS[oid]["amount"], "flightNo": "", "date": "",
+                       "created": datetime.now().strftime("%Y-%m-%d"), "route": "", "pax": pax, "carrier": "3U", "host": "www.sichuanair.com"}
+        return (200, "application/json", json.dumps({"Success": "1", "DataCode": "0", "Result": {"OrderNum": oid, "PaymentAmout": "%d" % PREBILLS[oid]["amount"]}}))
     return (404, "text/plain", "not found")
 
 

@@ -224,8 +224,7 @@ namespace GARVENEX.Tests
         }
     }
 
-    // The jobs through the panels and forms. Supplier.cs waits for PNRProcessor: its test is compiled
-    // with LH800_SUPPLIER; drop the #if once the file is in the build.
+    // The jobs through the panels and forms.
     [Collection("lh800")]
     public class Lh800UiTests
     {
@@ -406,14 +405,13 @@ namespace GARVENEX.Tests
             Assert.Contains("<setOrderStatus>Y</setOrderStatus><userType>Buyer</userType>", stub.LastOp("SetOutTicket"));
         }
 
-#if LH800_SUPPLIER
         // L11: the supplier tab lists waiting orders and turns one into a MISATOR queue item with the monitored airline's account
         [Fact]
         public void L11_SupplierQueuesWaitingOrder()
         {
             Account("L", "SK1", "SK1");
             InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "CA", b2buser = "cau", vipcode = "V9", DataType = DataType.Value, LowerLimit = 10, UpperLimit = 20, EqualTicket = true } };
-            InfoCache.CarrierUserDic[1] = new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "CA", b2buser = "cau", b2bpwd = "p" };
+            InfoCache.CarrierUserDic[-11] = new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "CA", b2buser = "cau", b2bpwd = "p" };
             var orders = Supplier.ParseOrders(SupplierTicket.GetWaitOutTicketList());
             var t2 = orders.Single(o => o.orderNo == "T2");
             var pqi = Supplier.GetQueueInfo(t2, "begin");
@@ -427,9 +425,9 @@ namespace GARVENEX.Tests
 
             InfoCache.Cache.MonitorAirlines = new List<MonitorAirline>();
             Assert.Null(Supplier.GetQueueInfo(t2, "begin"));
+            InfoCache.CarrierUserDic.Remove(-11);
         }
 
-#endif
         // L12: the monitored-airline grid saves every column, 客票一律 included
         [Fact]
         public void L12_MonitorAirlinePanelSaves()

@@ -144,9 +144,9 @@ namespace GARVENEX.GARVENEXSetting.Controls
             txtHotkey.Clear();
 
             //关闭弹出窗口
-            if (System.Windows.Forms.Application.OpenForms["GARVENEX.CommonObject.Control.Frm_BlackHotkey"] != null)
+            if (System.Windows.Forms.Application.OpenForms["SysSetting"] != null)
             {
-                System.Windows.Forms.Application.OpenForms["GARVENEX.CommonObject.Control.Frm_BlackHotkey"].Close();
+                System.Windows.Forms.Application.OpenForms["SysSetting"].Close();
             }
         }
 

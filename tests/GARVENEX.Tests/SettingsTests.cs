@@ -26,7 +26,7 @@ using Xunit;
 
 namespace GARVENEX.Tests
 {
-    public class SettingsTests
+    public partial class SettingsTests
     {
         static readonly string[] Tables = { "SystemSetting", "Users", "ServerList", "CarrierUsers", "EZM", "SZM", "BlackHotkey", "BlackBatchKey", "credit_payment", "T_company_pay", "ods_other_m" };
 

@@ -16,7 +16,7 @@ using Xunit;
 namespace GARVENEX.Tests
 {
     /// <summary>
-    /// Starts stubs/b2b/b2b_site.py on the port the test App.config names (B2BSiteUrl).
+    /// Starts stubs/b2b/b2b_site.py on the port the test App.config names (B2BSiteUrl, PnrConvertUrl).
     /// </summary>
     public class B2bSiteFixture : IDisposable
     {
@@ -25,6 +25,9 @@ namespace GARVENEX.Tests
 
         public B2bSiteFixture()
         {
+            // Other fixtures send this process's requests through their proxy (http_proxy);
+            // the B2B site is reached directly.
+            Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (dir != null && !File.Exists(Path.Combine(dir, "stubs", "b2b", "b2b_site.py")))
             {
@@ -60,7 +63,11 @@ namespace GARVENEX.Tests
         }
     }
 
-    public class B2bTests : IClassFixture<B2bSiteFixture>
+    [CollectionDefinition("b2bsite")]
+    public class B2bSiteCollection : ICollectionFixture<B2bSiteFixture> { }
+
+    [Collection("b2bsite")]
+    public class B2bTests
     {
         private static int users;
 
@@ -186,7 +193,7 @@ namespace GARVENEX.Tests
             string url, cookies, headers;
             byte[] data;
             b2b.AirOpenWeb(out url, out data, out cookies, out headers);
-            Assert.Equal("http://127.0.0.1:18181/b2b/EU/web/home", url);
+            Assert.Equal("http://127.0.0.1:" + B2bSiteFixture.Port + "/b2b/EU/web/home", url);
             Assert.StartsWith("SID=", cookies);
             b2b.AirRefundTicket("EU1", "ABC123", out url, out data, out cookies, out headers);
             Assert.EndsWith("/web/refund", url);

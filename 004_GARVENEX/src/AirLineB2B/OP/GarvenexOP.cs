@@ -553,7 +553,7 @@ namespace GARVENEX.AirLineB2B.OP
             {
                 // The converter's address comes from the setting PnrConvertUrl; without it there
                 // is no conversion.
-                string rst = System.Configuration.ConfigurationManager.AppSettings["PnrConvertUrl"];
+                string rst = AppSetting.Get("PnrConvertUrl");
                 if (string.IsNullOrEmpty(rst))
                 {
                     return pnr;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.Net;
 using System.Text;
@@ -32,7 +31,7 @@ namespace GARVENEX.CarrierClass.Carrier
         /// </summary>
         protected virtual string SiteUrl
         {
-            get { return (ConfigurationManager.AppSettings["B2BSiteUrl"] ?? "").TrimEnd('/') + "/" + carrierInfo.carrierCode.ToUpper() + "/"; }
+            get { return (AppSetting.Get("B2BSiteUrl") ?? "").TrimEnd('/') + "/" + carrierInfo.carrierCode.ToUpper() + "/"; }
         }
 
         protected static string E(string s)

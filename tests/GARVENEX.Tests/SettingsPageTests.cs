@@ -1,8 +1,3 @@
-#if SYSSETTING_IN_BUILD
-// Tests through the settings window and the pages it needs (SysSetting, UC_UserAccount,
-// UC_CarrierSetting), which wait for XFrmPNR to compile. When they are in the build: drop this
-// #if, and drop S4_LoginRemembersAccountAndServer, S5_DeleteAccountAndServerHistory and
-// S11_CZTaskSourceKept from SettingsTests.cs, which these replace.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -60,7 +55,7 @@ namespace GARVENEX.Tests
             Assert.Equal("UC_OtherPlatformSetting", Shown(SysSettingEnum.otherPlatformSetting));
         }
 
-        // S10 page: add, edit and delete an account on the airline accounts page
+        // S10: add, edit and delete an airline ticketing account on its page
         [Fact]
         public void S10_CarrierPage()
         {
@@ -87,6 +82,11 @@ namespace GARVENEX.Tests
                 Field<TextBox>(page, "txtb2bpwd").Text = "p2";
                 Assert.Equal(new List<string> { "更新运营商设置信息成功" }, Messages(() => Click(page, "btnOK_Click")));
                 Assert.Equal("p2", DbManagerSQL.GetSingle("select b2bpwd from CarrierUsers").ToString());
+                Assert.Equal("a1", InfoCache.CarrierUserDic.Values.Single().b2buser);
+
+                Messages(() => Click(page, "btnDelete_Click"));
+                Assert.Equal("0", DbManagerSQL.GetSingle("select count(*) from CarrierUsers").ToString());
+                Assert.Empty(InfoCache.CarrierUserDic);
             }
             finally { f.Close(); }
         }
@@ -168,4 +168,3 @@ namespace GARVENEX.Tests
         }
     }
 }
-#endif

@@ -68,6 +68,12 @@ namespace GARVENEX.Tests
                     seen.Add(Field<RichTextBox>(box, "rtbMessageContent").Text.Trim());
                     box.Close();
                 }
+                // a confirmation (MessageBox with OK/Cancel) is answered OK
+                foreach (Form other in Application.OpenForms.Cast<Form>().Where(o => o.Modal && o.GetType().FullName.Contains("MessageBox") && !(o is MyMessageBox)).ToList())
+                {
+                    seen.Add(other.Text);
+                    other.DialogResult = DialogResult.OK;
+                }
             };
             timer.Start();
             try { act(); }
@@ -198,18 +204,6 @@ namespace GARVENEX.Tests
             Assert.NotEqual("", BlackBatchKeyOP.GetBatchContent("clsgate"));
         }
 
-        // S11: the CZ task source is kept across a restart
-        [Fact]
-        public void S11_CZTaskSourceKept()
-        {
-            B2bSettings.load();
-            InfoCache.Cache.b2bBaseSetting.CZURL = "http://api.etelegram.net/api/gw.aspx";
-            BaseSettings.save(InfoCache.Cache.b2bBaseSetting);
-            InfoCache.Cache.b2bBaseSetting = null;
-            B2bSettings.load();
-            Assert.Equal("http://api.etelegram.net/api/gw.aspx", InfoCache.Cache.b2bBaseSetting.CZURL);
-        }
-
         // S13: the basic, B2B base and other-platform pages save what start-up loads
         [Fact]
         public void S13_BasicB2BAndOtherPlatformPagesSave()
@@ -269,95 +263,6 @@ namespace GARVENEX.Tests
             DbManagerSQL.ExecuteSql("DROP TABLE IF EXISTS x_update");
             LocalSystem.UpdateFromSql(new List<string> { "create table x_update(a int)\r\n", "insert into x_update values (7)\r\n" });
             Assert.Equal("7", DbManagerSQL.GetSingle("select a from x_update").ToString());
-        }
-
-        // S4: a PID account and its server are remembered; a second login of the same account updates it
-        [Fact]
-        public void S4_LoginRemembersAccountAndServer()
-        {
-            FreshDb();
-            PidAccountOp.AddUser(new Users { UserName = "demo", Pwd = "pw", Ip = "127.0.0.1", Port = 8350, LoginType = 1, IsSavePwd = true });
-            ServerListOP.AddServer("127.0.0.1");
-            ServerListOP.AddServer("127.0.0.1");
-
-            Users saved = PidAccountOp.GetUsersByCondition(new Users()).Single();
-            Assert.Equal(8350, saved.Port);
-            Assert.True(saved.IsSavePwd);
-            Assert.Equal(new List<string> { "127.0.0.1" }, ServerListOP.LoadServerList());
-
-            // as UC_UserAccount.SaveCadAccountAfterLogin does for a known account
-            Users again = new Users();
-            again.RecordModify = true;
-            again.UserName = "demo";
-            again.Ip = "10.0.0.2";
-            again.Port = 443;
-            again.Pwd = string.Empty;
-            again.LoginType = 2;
-            again.IsSavePwd = false;
-            again.Tid = saved.Tid;
-            PidAccountOp.UpdateUser(again);
-
-            Users updated = PidAccountOp.GetUsersByCondition(new Users()).Single();
-            Assert.Equal("10.0.0.2", updated.Ip);
-            Assert.Equal(443, updated.Port);
-            Assert.Equal(2, updated.LoginType);
-            Assert.False(updated.IsSavePwd);
-        }
-
-        // S5: a saved account and a server history entry are deleted
-        [Fact]
-        public void S5_DeleteAccountAndServerHistory()
-        {
-            FreshDb();
-            PidAccountOp.AddUser(new Users { UserName = "demo", Pwd = "pw", Ip = "127.0.0.1", Port = 8350, LoginType = 1 });
-            ServerListOP.AddServer("127.0.0.1");
-
-            PidAccountOp.DeleteUser(PidAccountOp.GetUsersByCondition(new Users()).Single());
-            ServerListOP.DeleteServer("127.0.0.1");
-
-            Assert.Empty(PidAccountOp.GetUsersByCondition(new Users()));
-            Assert.Empty(ServerListOP.LoadServerList());
-        }
-
-        // S10: an airline ticketing account is added, edited and deleted
-        [Fact]
-        public void S10_CarrierAccountAddUpdateDelete()
-        {
-            FreshDb();
-            CarrierUsers cu = new CarrierUsers();
-            cu.RecordModify = true;
-            cu.b2buser = "a1";
-            cu.b2bpwd = "p1";
-            cu.carrier = "CA";
-            cu.inuse = 1;
-            CarrierUserOP.Add(cu);
-
-            CarrierUsers stored = InfoCache.CarrierUserDic.Values.Single();
-            Assert.Equal("CA", stored.carrier);
-
-            // as UC_CarrierSetting.btnOK_Click in edit mode: every field set, Tid from the selected row
-            CarrierUsers edit = new CarrierUsers();
-            edit.RecordModify = true;
-            edit.b2buser = "a1";
-            edit.b2bpwd = "p2";
-            edit.carrier = "CA";
-            edit.vipcode = "V1";
-            edit.linkphone = "123";
-            edit.inuse = 0;
-            edit.linkman = "L";
-            edit.ext1 = "";
-            edit.ext2 = "PEK";
-            edit.Tid = stored.Tid;
-            CarrierUserOP.Update(edit);
-
-            CarrierUsers after = InfoCache.CarrierUserDic.Values.Single();
-            Assert.Equal("p2", after.b2bpwd);
-            Assert.Equal("V1", after.vipcode);
-            Assert.Equal(0, after.inuse);
-            Assert.Equal("PEK", after.ext2);
-
-            CarrierUserOP.Delete(after);
-            Assert.Empty(InfoCache.CarrierUserDic);
         }
 
         // S12: authorisations are granted on the credit page through the host (stand-in), shown, and revoked

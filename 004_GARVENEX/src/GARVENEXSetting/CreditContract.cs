@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using System.Configuration;
 using System.Data.SQLite;
 using System.Net;
 using System.Text;
@@ -54,7 +53,7 @@ namespace GARVENEX.GARVENEXSetting
                 using (WebClient wc = new WebClient())
                 {
                     wc.Encoding = Encoding.UTF8;
-                    byte[] data = wc.UploadValues(ConfigurationManager.AppSettings["creditContractUrl"], "POST", form);
+                    byte[] data = wc.UploadValues(GARVENEX.CarrierClass.Carrier.AppSetting.Get("creditContractUrl"), "POST", form);
                     reply = JObject.Parse(Encoding.UTF8.GetString(data));
                 }
                 if (!(bool)reply["success"])

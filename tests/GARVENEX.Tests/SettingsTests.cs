@@ -345,7 +345,7 @@ namespace GARVENEX.Tests
         [Fact]
         public void Rule_SettersRecordTheirPropertyNames()
         {
-            foreach (Type t in new[] { typeof(Users), typeof(CarrierUsers), typeof(ServerList), typeof(BlackHotkey), typeof(BlackBatchKey),
+            foreach (Type t in new[] { typeof(Users), typeof(CarrierUsers), typeof(ServerList), typeof(BlackHotkey), typeof(BlackBatchKey), typeof(GARVENEX.DBObject.PNR.OrderList), typeof(PlatSetting),
                 typeof(Users).Assembly.GetType("GARVENEX.GARVENEXSetting.DB.EZM") })
             {
                 foreach (PropertyInfo p in t.GetProperties().Where(p => p.Name != "Tid" && p.CanWrite))

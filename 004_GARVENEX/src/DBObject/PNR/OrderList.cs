@@ -463,7 +463,7 @@ namespace GARVENEX.DBObject.PNR
                 // property's case (for example "username").
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("bookDate");
+                    base.ModifyProperties.Add("BookDate");
                 }
             }
         }
@@ -482,7 +482,7 @@ namespace GARVENEX.DBObject.PNR
                 this._cabin = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("cabin");
+                    base.ModifyProperties.Add("Cabin");
                 }
             }
         }
@@ -501,7 +501,7 @@ namespace GARVENEX.DBObject.PNR
                 this._flightdate = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("flightDate");
+                    base.ModifyProperties.Add("FlightDate");
                 }
             }
         }
@@ -520,7 +520,7 @@ namespace GARVENEX.DBObject.PNR
                 this._flightnum = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("flightNum");
+                    base.ModifyProperties.Add("FlightNum");
                 }
             }
         }
@@ -539,7 +539,7 @@ namespace GARVENEX.DBObject.PNR
                 this._flightstatus = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("flightStatus");
+                    base.ModifyProperties.Add("FlightStatus");
                 }
             }
         }
@@ -558,7 +558,7 @@ namespace GARVENEX.DBObject.PNR
                 this._foidtype = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("foidType");
+                    base.ModifyProperties.Add("FoidType");
                 }
             }
         }
@@ -577,7 +577,7 @@ namespace GARVENEX.DBObject.PNR
                 this._fromcity = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("fromCity");
+                    base.ModifyProperties.Add("FromCity");
                 }
             }
         }
@@ -635,7 +635,7 @@ namespace GARVENEX.DBObject.PNR
                 this._linkmanname = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("linkManName");
+                    base.ModifyProperties.Add("LinkManName");
                 }
             }
         }
@@ -654,7 +654,7 @@ namespace GARVENEX.DBObject.PNR
                 this._linkmanphone = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("linkManPhone");
+                    base.ModifyProperties.Add("LinkManPhone");
                 }
             }
         }        
@@ -673,7 +673,7 @@ namespace GARVENEX.DBObject.PNR
                 this._ordertype = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("orderType");
+                    base.ModifyProperties.Add("OrderType");
                 }
             }
         }
@@ -692,7 +692,7 @@ namespace GARVENEX.DBObject.PNR
                 this._passenger = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("passenger");
+                    base.ModifyProperties.Add("Passenger");
                 }
             }
         }
@@ -711,7 +711,7 @@ namespace GARVENEX.DBObject.PNR
                 this._pidaccount = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("pidAccount");
+                    base.ModifyProperties.Add("PidAccount");
                 }
             }
         }
@@ -729,7 +729,7 @@ namespace GARVENEX.DBObject.PNR
                 this._pidcard = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("pidCard");
+                    base.ModifyProperties.Add("PIDCard");
                 }
             }
         }
@@ -767,7 +767,7 @@ namespace GARVENEX.DBObject.PNR
                 this._tocity = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("toCity");
+                    base.ModifyProperties.Add("ToCity");
                 }
             }
         }
@@ -786,7 +786,7 @@ namespace GARVENEX.DBObject.PNR
                 this._username = value;
                 if (base.RecordModify)
                 {
-                    base.ModifyProperties.Add("username");
+                    base.ModifyProperties.Add("UserName");
                 }
             }
         }

@@ -11,6 +11,7 @@ using Carrier.DB;
 using GARVENEX.AirLineB2B.Controls;
 using GARVENEX.CarrierClass;
 using GARVENEX.CarrierClass.Carrier;
+using GARVENEX.CommonObject;
 using Xunit;
 
 namespace GARVENEX.Tests
@@ -220,20 +221,86 @@ namespace GARVENEX.Tests
             Assert.False(new DefaultCarrier(ci).GetLoginStatus());
         }
 
-        // B6: local order history by page
-        [Fact]
-        public void LocalOrdersByPage()
+        private static T Field<T>(object o, string name)
         {
-            DbManagerSQL.ExecuteSql("CREATE TABLE IF NOT EXISTS exp_newAirOrder (tmcOrderNO TEXT, pnr TEXT, orderstate INTEGER, carrier TEXT, channelno TEXT, bit_deleted INTEGER, order_date TEXT)");
-            DbManagerSQL.ExecuteSql("DELETE FROM exp_newAirOrder");
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void OnSta(Action a)
+        {
+            Exception error = null;
+            Thread t = new Thread(() => { try { a(); } catch (Exception e) { error = e; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        // B6: 全部订单 shows the local orders, 20 a page, and a new order can be paid or cancelled
+        [Fact]
+        public void LocalOrderHistoryWindow()
+        {
+            DbManagerSQL.ExecuteSql("DROP TABLE IF EXISTS exp_newAirOrder");
+            GARVENEX.CarrierClass.LocalSystem.checkTableAll();
             for (int i = 0; i < 25; i++)
             {
-                DbManagerSQL.ExecuteSql("INSERT INTO exp_newAirOrder VALUES ('T" + i + "', 'P" + i + "', 0, 'CZ', '淘宝1', " + (i == 24 ? 1 : 0) + ", '2026-12-" + (10 + i % 9) + " 10:" + (10 + i) + "')");
+                DbManagerSQL.ExecuteSql("INSERT INTO exp_newAirOrder (tmcOrderNO, pnr, orderstate, carrier, channelno, bit_deleted, orderstarttime, order_date) VALUES ('T" + i + "', 'P" + i + "', 0, 'CZ', '淘宝1', " + (i == 24 ? 1 : 0) + ", '" + DateTime.Now.ToString("yyyy-MM-dd") + "', '2026-12-" + (10 + i % 9) + " 10:" + (10 + i) + "')");
             }
-            PageData pd = new PageData { TableName = "exp_newAirOrder", PrimaryKey = "tmcOrderNO", OrderStr = "order_date", PageIndex = 2, PageSize = 20, QueryCondition = " bit_deleted = 0  and ( channelno like '%淘宝%' ) ", QueryFieldName = " * " };
-            DataTable dt = pd.QueryDataTable().Tables[0];
-            Assert.Equal(24, pd.TotalCount);
-            Assert.Equal(4, dt.Rows.Count);
+            // the city list the program loads at start
+            InfoCache.SZMArray = new[] { "CAN广州", "PEK北京" };
+            OnSta(() =>
+            {
+                FrmlocalOrder frm = FrmlocalOrder.Instance;
+                frm.Show();
+                Pager pager = Field<Pager>(frm, "pager1");
+                Assert.Equal(24, pager.NMax);
+                Assert.Equal(2, pager.PageCount);
+                Assert.Equal(20, ((DataTable)pager.bindingSource.DataSource).Rows.Count);
+                Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderPay").Enabled);
+                Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderCancel").Enabled);
+                frm.Close();
+            });
+        }
+
+        // B9: with several accounts the chosen one is used
+        [Fact]
+        public void ChooseOneOfSeveralAccounts()
+        {
+            OnSta(() =>
+            {
+                var users = new List<GARVENEX.GARVENEXSetting.DB.CarrierUsers>
+                {
+                    new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "CZ", b2buser = "a1", vipcode = "V1" },
+                    new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "CZ", b2buser = "a2", ext2 = "广州" },
+                };
+                FrmSelectCarrierUser frm = new FrmSelectCarrierUser { lcu = users, pnr = "NXYZ12" };
+                frm.Show();
+                ImageButton[] buttons = frm.Controls.OfType<ImageButton>().ToArray();
+                Assert.Equal(new[] { " CZ:a1 V1 ", " CZ:a2(广州)" }, buttons.Select(b => b.Text).ToArray());
+                buttons[1].PerformClick();
+                Assert.Same(users[1], frm.SelectedCarrierUser);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, frm.DialogResult);
+                frm.Close();
+            });
+        }
+
+        // B7: clicking the copy column copies that passenger's ticket number
+        [Fact]
+        public void CopyTicketNumber()
+        {
+            InfoCache.Cache.b2bBaseSetting = new SettingItem { TKTLENTH = "0" };
+            OnSta(() =>
+            {
+                FrmTktNo frm = new FrmTktNo { orderNo = "EU1", PNR = "ABC123", tkts = new List<CommTktInfo> { new CommTktInfo { seq = "1", name = "ZHANG/SAN", id = "1101", tktno = "784-1234567890" } } };
+                frm.Show();
+                System.Windows.Forms.DataGridView grid = Field<System.Windows.Forms.DataGridView>(frm, "gridTkt");
+                int copy = grid.Columns["copyColumn"].Index;
+                frm.GetType().GetMethod("gridTkt_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(frm, new object[] { grid, new System.Windows.Forms.DataGridViewCellEventArgs(copy, 0) });
+                Assert.Equal("已复制票号：1234567890", Field<System.Windows.Forms.Label>(frm, "lblTips").Text);
+                frm.Close();
+            });
         }
 
         // paging rule: the pager asks for its page, takes the total and clamps to the last page

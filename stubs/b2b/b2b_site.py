@@ -11,8 +11,10 @@ JSON file given with --store) so that later list/status/pay calls see them.
 Site (per carrier code, under /b2b/<code>/; replies are JSON in UTF-8, forms are UTF-8):
   POST login       user, pwd, linkphone      -> sets cookie SID; first login fixes the password
   GET  session                               -> {"flag": logged in, "user", "linkphone"}
-  POST policy      pnr, vipcode, ticketprice, totaltax -> policies (2, rate +1% with a VIP code)
-  POST order       pnr, smallpnr, policyid (quoted in this session), passengers "name,id;name,id", linkman, linktel
+  POST policy      pnr, vipcode, ticketprice, totaltax -> policies (2, rate +1% with a VIP code) and the
+                   booking's PNR text (rt); the booking (passengers) follows from the record locator
+  POST order       pnr, smallpnr, policyid (quoted in this session), passengers "name,id;name,id"
+                   (empty: the booking's), linkman, linktel
   POST pay         orderno, payprice, accountno -> pays and issues the tickets
   POST ticket      orderno                   -> issues an unpaid or paid order
   POST cancel      orderno                   -> only while 等待支付
@@ -56,6 +58,21 @@ def save():
 def fare_of(pnr):
     # A fare that follows from the record locator, so the same PNR always prices the same.
     return 300 + (sum(ord(c) * 7 for c in pnr) % 90) * 10
+
+
+NAMES = ["ZHANG/SAN", "LI/SI", "WANG/WU", "ZHAO/LIU", "CHEN/QI", "LIU/BA"]
+
+
+def booking(code, pnr):
+    # What the airline's reservation system holds for a record locator: one or two passengers,
+    # named and numbered from the code, and the PNR text lines the site shows with its policies.
+    h = sum(ord(c) for c in pnr)
+    pax = [{"name": NAMES[(h + i) % len(NAMES)], "id": "1101011990%02d%02d%04d" % (1 + h % 12, 1 + i, h % 10000)}
+           for i in range(1 + h % 2)]
+    lines = [" ".join("%d.%s" % (i + 1, p["name"]) for i, p in enumerate(pax)) + " " + pnr,
+             "%d.  %s%d Y   20DEC  CTUPEK HK%d   0800 1010" % (len(pax) + 1, code, 1000 + h % 9000, len(pax))]
+    lines += ["%d.SSR FOID %s HK1 NI%s/P%d" % (len(pax) + 2 + i, code, p["id"], i + 1) for i, p in enumerate(pax)]
+    return pax, lines
 
 
 def big_of(small):
@@ -213,7 +230,7 @@ class Handler(BaseHTTPRequestHandler):
                              "note": "%s政策%d 返点%.1f%%" % (code, i + 1, rate)})
         # The quote is kept in the session, so the order is made at the price quoted.
         s.setdefault("quotes", {}).update({p["policyid"]: p for p in policies})
-        return {"flag": True, "message": "", "isInternet": False, "PolicyDataList": policies}
+        return {"flag": True, "message": "", "isInternet": False, "PolicyDataList": policies, "rt": booking(code, pnr)[1]}
 
     def a_order(self, code, s, f):
         pnr = f.get("pnr", "").strip().upper()
@@ -222,7 +239,8 @@ class Handler(BaseHTTPRequestHandler):
             return {"flag": False, "message": "政策不存在"}
         pax = [x.split(",") for x in f.get("passengers", "").split(";") if x.strip()]
         if not pax:
-            return {"flag": False, "message": "没有乘机人"}
+            # Without a passenger list the site takes the passengers of the booking.
+            pax = [[p["name"], p["id"]] for p in booking(code, pnr)[0]]
         n = len(pax)
         state["seq"] += 1
         orderno = "%s%s%04d" % (code, datetime.now().strftime("%Y%m%d"), state["seq"])

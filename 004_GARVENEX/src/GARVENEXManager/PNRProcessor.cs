@@ -1316,7 +1316,7 @@ namespace GARVENEX.GARVENEXManager
 
                         // The passenger's ID is read from the FOID line that ends in "/P" plus the
                         // sequence number. No match gives an empty string.
-                        Regex rg1 = new Regex(@"SSR FOID " + @"\w{2}" + "\\s[HK]" + @"/NI(?<1>[^\/]+)/P" + seq);
+                        Regex rg1 = new Regex(@"SSR FOID " + @"\w{2}" + "\\s[HK]{2}\\d*\\s*/?" + @"NI(?<1>[^\/]+)/P" + seq);
                         string id = rg1.Match(pnrtext).Groups[1].ToString();
 
                         // The digits after "RMK /" and any three-letter groups, up to the sequence
@@ -1326,7 +1326,7 @@ namespace GARVENEX.GARVENEXManager
 
                         CommTktInfo c = new CommTktInfo();
                         c.seq = seq;
-                        c.id = phone;
+                        c.id = id;
                         c.name = name;
                         cti.Add(c);
                     }

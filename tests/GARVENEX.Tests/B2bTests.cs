@@ -21,7 +21,7 @@ namespace GARVENEX.Tests
     /// </summary>
     public class B2bSiteFixture : IDisposable
     {
-        public const int Port = 18181;
+        public const int Port = 18183;
         private readonly Process process;
 
         public B2bSiteFixture()

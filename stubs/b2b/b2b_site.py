@@ -45,8 +45,9 @@ state = {"accounts": {}, "orders": [], "seq": 0, "balance": {}}
 sessions = {}
 args = None
 
-WAIT_PAY, WAIT_TKT, TKT_OK, CANCELLED = "等待支付", "等待出票", "出票完成", "已取消"
-ACTIONS = {"refund": "已退票", "suspend": "已挂起", "resume": TKT_OK, "upgrade": "已升舱", "errorrefund": "差错退款"}
+# The status texts are the ones the program's order list (FrmCarrierOrder.GetStatus) knows.
+WAIT_PAY, WAIT_TKT, TKT_OK, CANCELLED = "等待支付", "待出票", "出票完成", "取消订单成功"
+ACTIONS = {"refund": "申请退款", "suspend": "已暂停", "resume": TKT_OK, "upgrade": "shengcang", "errorrefund": "申请退款"}
 
 
 def save():

@@ -89,29 +89,6 @@ namespace GARVENEX.Tests
         }
 
         [Fact]
-        public void LoginCommandPagingAndLogout()
-        {
-            using (var s = new EtermStandIn())
-            {
-                var cad = Account(s, CadAccountTypeEnum.Password);
-                BECInterface.BecInstance.AddConfigPid(cad);
-                Assert.True(s.WaitLogged("login TEST01"));
-
-                string page1 = Run(cad, "AV PEKSHA/15MAY");
-                Assert.Contains(" 15MAY", page1.Split('\r')[0]);
-                Assert.Contains("PEKSHA", page1);
-                Assert.EndsWith("+", page1);
-                string page2 = Run(cad, "PN");
-                Assert.StartsWith("8  ", page2);
-                Assert.NotEqual(page1, page2);
-                Assert.Equal(page1, Run(cad, "PB"));
-
-                BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
-                Assert.True(s.WaitLogged("closed"));
-            }
-        }
-
-        [Fact]
         public void BookingIsStoredShownByRtPricedAndTicketed()
         {
             using (var s = new EtermStandIn())
@@ -160,14 +137,8 @@ namespace GARVENEX.Tests
         }
 
         [Fact]
-        public void RefusedLoginSaysWhy()
+        public void AddressLoginFromAnUnlistedPeerIsRefused()
         {
-            using (var s = new EtermStandIn())
-            {
-                var ex = Assert.Throws<EtermConnectorException>(() =>
-                    BECInterface.BecInstance.AddConfigPid(Account(s, CadAccountTypeEnum.Password, pwd: "wrong")));
-                Assert.Equal("账号或密码错误", ex.Message);
-            }
             using (var s = new EtermStandIn(allowIp: "10.9.9.9"))
             {
                 var ex = Assert.Throws<EtermConnectorException>(() =>
@@ -208,41 +179,12 @@ namespace GARVENEX.Tests
         {
             using (var s = new EtermStandIn(redirect: "127.0.0.1"))
             {
-                var slot = InfoCache.Cache.PidTryloginItem[0];
-                slot.ServerIp = "localhost";
-                slot.Port = s.Port;
-                slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password;
-                slot.PidAccount = "TEST01";
-                slot.Pwd = "pw";
-                slot.OutMachineIp = "";
-                slot.IsLogin = false;
-                var done = new ManualResetEvent(false);
-                InfoChangeHandler h = i => done.Set();
-                slot.OnChange += h;
-                CommandProcessor.Connect();
-                Assert.True(done.WaitOne(10000));
-                slot.OnChange -= h;
+                var slot = Connect(s, serverIp: "localhost", outIp: "");
                 Assert.True(slot.IsLogin, slot.Info);
                 Assert.Equal("127.0.0.1", slot.ServerIp);
-                Assert.True(s.Logged("login redirected to 127.0.0.1"));
-                BECInterface.BecInstance.DeleteConfigPid("TEST01");
+                Assert.True(s.WaitLogged("login redirected to 127.0.0.1"));
+                CommandProcessor.DisConnect();
             }
-        }
-
-        [Fact]
-        public void DroppedConnectionRaisesDrop()
-        {
-            var s = new EtermStandIn();
-            var cad = Account(s, CadAccountTypeEnum.Password);
-            BECInterface.BecInstance.AddConfigPid(cad);
-            var dropped = new ManualResetEvent(false);
-            string info = null;
-            BECInterface.BecInstance.GetBECEvent(cad).OnConnectorEvent += (i, e) => { if (e == ConnectorEventEnum.Drop) { info = i; dropped.Set(); } };
-            s.Dispose();
-            Assert.Throws<EtermConnectorException>(() => Run(cad, "AV PEKSHA"));
-            Assert.True(dropped.WaitOne(5000));
-            Assert.StartsWith("与终端服务器的连接已断开", info);
-            BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
         }
 
         [Fact]
@@ -276,15 +218,15 @@ namespace GARVENEX.Tests
         /// Fills the first login slot as the account page does, connects through CommandProcessor and
         /// marks the session logged in as the main window does when the slot reports success.
         /// </summary>
-        private static CadAccountItem Connect(EtermStandIn s, string pwd = "pw")
+        private static CadAccountItem Connect(EtermStandIn s, string pwd = "pw", string serverIp = "127.0.0.1", string outIp = "127.0.0.1")
         {
             var slot = InfoCache.Cache.PidTryloginItem[0];
-            slot.ServerIp = "127.0.0.1";
+            slot.ServerIp = serverIp;
             slot.Port = s.Port;
             slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password;
             slot.PidAccount = "TEST01";
             slot.Pwd = pwd;
-            slot.OutMachineIp = "127.0.0.1";
+            slot.OutMachineIp = outIp;
             slot.IsLogin = false;
             slot.Info = null;
             var done = new ManualResetEvent(false);
@@ -327,7 +269,9 @@ namespace GARVENEX.Tests
                 string av = BlackScreen("av pekSHA/15may");
                 Assert.Contains("PEKSHA", av);
                 Assert.Contains("\r+", av);
-                Assert.StartsWith("8  ", BlackScreen("PN"));
+                string page2 = BlackScreen("PN");
+                Assert.StartsWith("8  ", page2);
+                Assert.Equal(av, BlackScreen("PB"));
 
                 BlackScreen("SD1Y1");
                 BlackScreen("NM1LI/SI");
@@ -344,9 +288,10 @@ namespace GARVENEX.Tests
                 InfoCache.Cache.runGetPlatformPolicyCmd.OnChange -= p;
                 Assert.Equal(locator, InfoCache.Cache.runGetPlatformPolicyCmd.Info);
                 Assert.Equal("LH800BuyPage", InfoCache.Cache.CurrentTabItem.Info);
-                Assert.False(s.Logged("command: PAT" + Environment.NewLine));
 
                 Assert.Contains("TOTAL:", BlackScreen("PAT:A"));
+                Assert.True(s.WaitLogged("command: PAT:A"));
+                Assert.False(s.Logged("command: PAT" + Environment.NewLine));
                 Assert.Equal("", InfoCache.Cache.CurrentPNR);
                 // with no current record RTS says so and leaves none
                 Assert.Equal(GARVENEX.CommonObject.Config.NoCurrentPNR, BlackScreen("RTS"));

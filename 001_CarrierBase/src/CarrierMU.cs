@@ -785,7 +785,7 @@ namespace Carrier.Base
                 // In platform mode SelectBank passes the pay account itself as paycode, and it is
                 // used here as the certificate id.
                 certid = paycode;
-                status = getChinaPayPlatform(fel, pnrno,platformInfo, GetActionString(result), certid, out _notifyURL);
+                status = getChinaPayPlatform(fel, orderno,platformInfo, GetActionString(result), certid, out _notifyURL);
             }
             if (status == RET_CODE.OK)
             {

@@ -224,6 +224,10 @@ def route(hd, host, path, method, body):
         return platform_service(hd, body)
     if path.endswith("/api/query"):
         return garvenex_api(hd)
+    if path.endswith("/LanZhouAirServ.asmx/GetPriceRule"):
+        pol = hd.form().get("wspol", "")
+        rules = [{"psgType": t, "rule": "运价%s：退票收取%d%%手续费" % (pol, 5 if t == "ADT" else 0)} for t in ("ADT", "CHD")]
+        return (200, "application/json", json.dumps([{"RULEINFO": rules}], ensure_ascii=False))
     if path.startswith("/callback"):
         with LOCK:
             CALLBACKS.append(hd.form("gb18030").get("ticketinfo", ""))

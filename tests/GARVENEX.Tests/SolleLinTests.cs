@@ -23,27 +23,30 @@ namespace GARVENEX.Tests
     /// </summary>
     public class AirWebFixture : IDisposable
     {
-        public const int Port = 8791;
-        /// <summary>Read before any carrier runs: on Mono the app settings read empty after the MU pay flow.</summary>
+        /// <summary>A free port of its own, so test runs of other worktrees do not share the stand-in.</summary>
+        public static int Port;
         public static string ApiQueryUrl;
         private Process proc;
 
         public AirWebFixture()
         {
-            ApiQueryUrl = SystemSettings.GARVENEX_ApiQueryUrl;
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "airweb", "airweb.py")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             }
-            string stub = Path.Combine(dir, "stubs", "airweb");
-            if (!Listening())
-            {
-                proc = Process.Start(new ProcessStartInfo("python3", "airweb.py " + Port) { WorkingDirectory = stub, UseShellExecute = false });
-                for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
-            }
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            Port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            ApiQueryUrl = "http://127.0.0.1:" + Port + "/api/query";
+            proc = Process.Start(new ProcessStartInfo("python3", "airweb.py " + Port) { WorkingDirectory = Path.Combine(dir, "stubs", "airweb"), UseShellExecute = false });
+            for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
+            // On Mono the first HttpUtility call otherwise installs System.Web's configuration
+            // and the app settings read empty afterwards; program start has to do the same.
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
             CheckData.checkAll();
         }
 
@@ -182,7 +185,10 @@ namespace GARVENEX.Tests
             GARVENEX.CommonObject.InfoCache.Cache.b2cshowTktInfo.OnChange += h;
             try
             {
-                GARVENEX.SolleLin.ticketProcess.payinthread(new PaymentIn { carrier = "MU", payaccount = "acct1", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" });
+                // on failure payinthread shows a message box, so it runs on its own thread
+                var t = new Thread(GARVENEX.SolleLin.ticketProcess.payinthread) { IsBackground = true };
+                t.Start(new PaymentIn { carrier = "MU", payaccount = "acct1", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" });
+                Assert.True(t.Join(60000), "支付失败（消息框）");
             }
             finally
             {
@@ -287,6 +293,34 @@ namespace GARVENEX.Tests
             Assert.Equal(or.b2corderno, rows[0].orderno);
             Assert.Equal(1, count);
             Assert.Equal(1, pages);
+        }
+
+        // W12
+        [Fact]
+        public void OneStepBookAndPayForPlatformCaller()
+        {
+            var mu = new CarrierMU();
+            var probe = mu.AirSearchFlight("SHA", "KMG", Date(8));
+            var payin = new payInInfo
+            {
+                username = "u1",
+                password = "p1",
+                ri = new routingInfo { depCity = "SHA", arrCity = "KMG", flightDate = Date(8), flightno = probe.flights[0].flightNo, price = probe.flights[0].cabins[0].price },
+                ci = new contactInfo { lastName = "钱", firstName = "七", contactMobile = "13800000000", contactEmail = "" },
+                tis = new List<travellersInfo> { new travellersInfo { psgType = "ADT", psgNameLast = "钱", psgNameFirst = "七", idno = "110101196001011234", mobile = "13800000000", ffpNo = "" } },
+                pi = new PaymentIn { payaccount = "plat1", callbackurl = "http://127.0.0.1:" + AirWebFixture.Port + "/callback", platformorderno = "PF1", pnr = "" }
+            };
+            PaymentReply pr;
+            mu.onestepPay(payin, out pr);
+            Assert.True(pr.flag, pr.message);
+            string log = "";
+            for (int i = 0; i < 100 && !log.Contains("TNO"); i++)
+            {
+                Thread.Sleep(200);
+                log = new WebClient { Encoding = Encoding.UTF8 }.DownloadString("http://127.0.0.1:" + AirWebFixture.Port + "/__log");
+            }
+            var cb = (JArray)JObject.Parse(log)["callbacks"];
+            Assert.Contains(cb, c => c.ToString().Contains("<code>1</code>") && c.ToString().Contains("781-"));
         }
 
         // rule: the MU order screen totals each passenger type's ticket price by its count

@@ -182,11 +182,11 @@ namespace GARVENEX.SolleLin.Controls
                 return;
             }
 
-            // The listing goes on only when the response has an Error node and at least one
-            // PricedItinerary. If either is missing, the user sees the "no flights" message and
-            // panel1 stays empty.
-            if (doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Errors/Error") == null
-                || doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/PricedItineraries/PricedItinerary").Count == 0)
+            // The listing goes on only when the response has no Error node and at least one
+            // PricedItinerary. Otherwise the user sees the "no flights" message and panel1 stays
+            // empty.
+            if (doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Errors/Error", SoapNs(doc)) != null
+                || doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/PricedItineraries/PricedItinerary", SoapNs(doc)).Count == 0)
             {
                 MessageBox.Show("没有航班信息返回");
                 return;
@@ -195,12 +195,12 @@ namespace GARVENEX.SolleLin.Controls
             int x = 0;
             int y = 0;
             int index = 0;
-            string airports=doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Airports").OuterXml;
-            string planes = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Airs").OuterXml;
-            string taxs = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Taxs").InnerText;
+            string airports=doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Airports", SoapNs(doc)).OuterXml;
+            string planes = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Airs", SoapNs(doc)).OuterXml;
+            string taxs = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Taxs", SoapNs(doc)).InnerText;
             // The index is the row's position in the response order. The flight-selection handler
             // matches on it, so it must stay in step with the rows added to panel1.
-            foreach (XmlNode node in doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/PricedItineraries/PricedItinerary"))
+            foreach (XmlNode node in doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/PricedItineraries/PricedItinerary", SoapNs(doc)))
             {
                 XCtlFlightCZ tPriceItem = new XCtlFlightCZ();
                 tPriceItem.flightstr = node.OuterXml;
@@ -257,6 +257,13 @@ namespace GARVENEX.SolleLin.Controls
         /// </summary>
         /// <param name="code">三字码</param>
         /// <returns></returns>
+        private static XmlNamespaceManager SoapNs(XmlDocument d)
+        {
+            XmlNamespaceManager ns = new XmlNamespaceManager(d.NameTable);
+            ns.AddNamespace("soap", "http://schemas.xmlsoap.org/soap/envelope/");
+            return ns;
+        }
+
         private string getCityName(string code)
         {
             // This searches under "Root/Airports" in the loaded response and returns "" when no
@@ -340,7 +347,7 @@ namespace GARVENEX.SolleLin.Controls
                 #region 验证舱位、票号是否能查询到
                 // Both the flight (by NO) and the cabin (by Code) must still exist in the last
                 // response. Otherwise the order is not sent.
-                foreach (XmlNode node3 in doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/PricedItineraries/PricedItinerary"))
+                foreach (XmlNode node3 in doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/PricedItineraries/PricedItinerary", SoapNs(doc)))
                 {
                     if (node3.SelectSingleNode("NO").InnerText == number)
                     {
@@ -414,11 +421,11 @@ namespace GARVENEX.SolleLin.Controls
                 string STR_planeName = getPlaneName(STR_planeCode);//机型名称
                 string STR_planeTax = getAirTax(STR_planeCode);
 
-                string STR_takeOffAirPortTax = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Taxs").InnerText;
+                string STR_takeOffAirPortTax = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Taxs", SoapNs(doc)).InnerText;
                 string STR_fuelTax
-                    = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Taxs").InnerText;
+                    = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Taxs", SoapNs(doc)).InnerText;
                 string STR_source
-                    = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/DataSource").InnerText;
+                    = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/DataSource", SoapNs(doc)).InnerText;
 
                 string STR_money = node4.SelectSingleNode("Money").InnerText;
                 string STR_isyoupiao
@@ -449,7 +456,7 @@ namespace GARVENEX.SolleLin.Controls
                 // exception.
                 string STR_cabinCodeNo = node4.SelectSingleNode("CabinCode") == null ? "" : node4.SelectSingleNode("CabinCode").InnerText;
 
-                string STR_searchXML = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/SearchXML").InnerText;
+                string STR_searchXML = doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/SearchXML", SoapNs(doc)).InnerText;
                 string STR_orderflightNo = node.SelectSingleNode("Flight").InnerText; //航班号
                 string STR_meal = node.SelectSingleNode("Meal").InnerText;
                 string STR_stay = node.SelectSingleNode("Stay").InnerText;

@@ -285,7 +285,7 @@ namespace GARVENEX.SolleLin.Controls
                 try
                 {
                     var stream = new HttpWebClient { Encoding = Encoding.UTF8 };
-                    var url = @"http://{0}/ctrip_service/lanZhouAir/LanZhouAirServ.asmx/GetPriceRule";
+                    var url = string.Format(@"http://{0}/ctrip_service/lanZhouAir/LanZhouAirServ.asmx/GetPriceRule", new Uri(SystemSettings.GARVENEX_ApiQueryUrl).Authority);
                     var postData = new NameValueCollection(){
                         {"wspol",e.EventData.Ext1}
                     };

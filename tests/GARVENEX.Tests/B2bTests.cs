@@ -11,20 +11,24 @@ using Carrier.DB;
 using GARVENEX.AirLineB2B.Controls;
 using GARVENEX.CarrierClass;
 using GARVENEX.CarrierClass.Carrier;
+using GARVENEX.CommonObject;
 using Xunit;
 
 namespace GARVENEX.Tests
 {
     /// <summary>
-    /// Starts stubs/b2b/b2b_site.py on the port the test App.config names (B2BSiteUrl).
+    /// Starts stubs/b2b/b2b_site.py on the port the test App.config names (B2BSiteUrl, PnrConvertUrl).
     /// </summary>
     public class B2bSiteFixture : IDisposable
     {
-        public const int Port = 18181;
+        public const int Port = 18183;
         private readonly Process process;
 
         public B2bSiteFixture()
         {
+            // Other fixtures send this process's requests through their proxy (http_proxy);
+            // the B2B site is reached directly.
+            Environment.SetEnvironmentVariable("no_proxy", "127.0.0.1,localhost");
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (dir != null && !File.Exists(Path.Combine(dir, "stubs", "b2b", "b2b_site.py")))
             {
@@ -60,7 +64,11 @@ namespace GARVENEX.Tests
         }
     }
 
-    public class B2bTests : IClassFixture<B2bSiteFixture>
+    [CollectionDefinition("b2bsite")]
+    public class B2bSiteCollection : ICollectionFixture<B2bSiteFixture> { }
+
+    [Collection("b2bsite")]
+    public class B2bTests
     {
         private static int users;
 
@@ -161,6 +169,56 @@ namespace GARVENEX.Tests
             Assert.False(ci.IsSupport(STATUS.WAIT_PAY, ORDER_ACTION.TKT_REFUNF));
         }
 
+        // B5: 订单管理 queries the airline's orders for the chosen airline's account and enables the actions of a row
+        [Fact]
+        public void AirlineOrderWindowListsTheOrders()
+        {
+            string user = "ow" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            DefaultCarrier b2b = new DefaultCarrier(new CarrierInfo { carrierCode = "OQ", b2bUserName = user, b2bUserPass = "pw" });
+            Assert.True(b2b.GetLoginStatus());
+            string pnr = "OW" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
+            PolicyData chosen;
+            Book(b2b, pnr, out chosen);
+            Book(b2b, pnr, out chosen);
+            foreach (long k in InfoCache.CarrierUserDic.Keys.Where(k => InfoCache.CarrierUserDic[k].carrier == "OQ").ToArray())
+                InfoCache.CarrierUserDic.Remove(k);
+            InfoCache.CarrierUserDic[9101] = new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "OQ", b2buser = user, b2bpwd = "pw", inuse = 1 };
+
+            FrmCarrierOrder frm = null;
+            ManualResetEvent shown = new ManualResetEvent(false);
+            Thread ui = new Thread(() =>
+            {
+                frm = FrmCarrierOrder.Instance;
+                frm.Shown += delegate { shown.Set(); };
+                System.Windows.Forms.Application.Run(frm);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Assert.True(shown.WaitOne(20000));
+            frm.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+            {
+                Field<System.Windows.Forms.ComboBox>(frm, "AirComboBox1One").SelectedValue = "OQ";
+                Field<TextBoxExpan>(frm, "tbPNR").Text = pnr;
+                Field<System.Windows.Forms.Button>(frm, "btnSearch").PerformClick();
+            }));
+            string total = "";
+            for (int i = 0; i < 100 && !total.Contains("条数据"); i++)
+            {
+                Thread.Sleep(200);
+                frm.Invoke(new System.Windows.Forms.MethodInvoker(() => { total = Field<System.Windows.Forms.Label>(frm, "labTotal").Text; }));
+            }
+            frm.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+            {
+                Assert.Equal("共计 2 条数据 ", total);
+                Assert.Equal("共计 1 页/第 1  页  ", Field<System.Windows.Forms.Label>(frm, "labelPage").Text);
+                Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderPay").Enabled);
+                Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderCancel").Enabled);
+                Assert.False(Field<System.Windows.Forms.Button>(frm, "btnQueryTicketNo").Enabled);
+                frm.Close();
+            }));
+        }
+
         // B7: ticket numbers of an order, read back from the site
         [Fact]
         public void TicketNumbersOfAnOrder()
@@ -186,7 +244,7 @@ namespace GARVENEX.Tests
             string url, cookies, headers;
             byte[] data;
             b2b.AirOpenWeb(out url, out data, out cookies, out headers);
-            Assert.Equal("http://127.0.0.1:18181/b2b/EU/web/home", url);
+            Assert.Equal("http://127.0.0.1:" + B2bSiteFixture.Port + "/b2b/EU/web/home", url);
             Assert.StartsWith("SID=", cookies);
             b2b.AirRefundTicket("EU1", "ABC123", out url, out data, out cookies, out headers);
             Assert.EndsWith("/web/refund", url);
@@ -213,20 +271,86 @@ namespace GARVENEX.Tests
             Assert.False(new DefaultCarrier(ci).GetLoginStatus());
         }
 
-        // B6: local order history by page
-        [Fact]
-        public void LocalOrdersByPage()
+        private static T Field<T>(object o, string name)
         {
-            DbManagerSQL.ExecuteSql("CREATE TABLE IF NOT EXISTS exp_newAirOrder (tmcOrderNO TEXT, pnr TEXT, orderstate INTEGER, carrier TEXT, channelno TEXT, bit_deleted INTEGER, order_date TEXT)");
-            DbManagerSQL.ExecuteSql("DELETE FROM exp_newAirOrder");
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void OnSta(Action a)
+        {
+            Exception error = null;
+            Thread t = new Thread(() => { try { a(); } catch (Exception e) { error = e; } });
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+            t.Join();
+            if (error != null)
+                throw new Exception(error.Message, error);
+        }
+
+        // B6: 全部订单 shows the local orders, 20 a page, and a new order can be paid or cancelled
+        [Fact]
+        public void LocalOrderHistoryWindow()
+        {
+            DbManagerSQL.ExecuteSql("DROP TABLE IF EXISTS exp_newAirOrder");
+            GARVENEX.CarrierClass.LocalSystem.checkTableAll();
             for (int i = 0; i < 25; i++)
             {
-                DbManagerSQL.ExecuteSql("INSERT INTO exp_newAirOrder VALUES ('T" + i + "', 'P" + i + "', 0, 'CZ', '淘宝1', " + (i == 24 ? 1 : 0) + ", '2026-12-" + (10 + i % 9) + " 10:" + (10 + i) + "')");
+                DbManagerSQL.ExecuteSql("INSERT INTO exp_newAirOrder (tmcOrderNO, pnr, orderstate, carrier, channelno, bit_deleted, orderstarttime, order_date) VALUES ('T" + i + "', 'P" + i + "', 0, 'CZ', '淘宝1', " + (i == 24 ? 1 : 0) + ", '" + DateTime.Now.ToString("yyyy-MM-dd") + "', '2026-12-" + (10 + i % 9) + " 10:" + (10 + i) + "')");
             }
-            PageData pd = new PageData { TableName = "exp_newAirOrder", PrimaryKey = "tmcOrderNO", OrderStr = "order_date", PageIndex = 2, PageSize = 20, QueryCondition = " bit_deleted = 0  and ( channelno like '%淘宝%' ) ", QueryFieldName = " * " };
-            DataTable dt = pd.QueryDataTable().Tables[0];
-            Assert.Equal(24, pd.TotalCount);
-            Assert.Equal(4, dt.Rows.Count);
+            // the city list the program loads at start
+            InfoCache.SZMArray = new[] { "CAN广州", "PEK北京" };
+            OnSta(() =>
+            {
+                FrmlocalOrder frm = FrmlocalOrder.Instance;
+                frm.Show();
+                Pager pager = Field<Pager>(frm, "pager1");
+                Assert.Equal(24, pager.NMax);
+                Assert.Equal(2, pager.PageCount);
+                Assert.Equal(20, ((DataTable)pager.bindingSource.DataSource).Rows.Count);
+                Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderPay").Enabled);
+                Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderCancel").Enabled);
+                frm.Close();
+            });
+        }
+
+        // B9: with several accounts the chosen one is used
+        [Fact]
+        public void ChooseOneOfSeveralAccounts()
+        {
+            OnSta(() =>
+            {
+                var users = new List<GARVENEX.GARVENEXSetting.DB.CarrierUsers>
+                {
+                    new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "CZ", b2buser = "a1", vipcode = "V1" },
+                    new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "CZ", b2buser = "a2", ext2 = "广州" },
+                };
+                FrmSelectCarrierUser frm = new FrmSelectCarrierUser { lcu = users, pnr = "NXYZ12" };
+                frm.Show();
+                ImageButton[] buttons = frm.Controls.OfType<ImageButton>().ToArray();
+                Assert.Equal(new[] { " CZ:a1 V1 ", " CZ:a2(广州)" }, buttons.Select(b => b.Text).ToArray());
+                buttons[1].PerformClick();
+                Assert.Same(users[1], frm.SelectedCarrierUser);
+                Assert.Equal(System.Windows.Forms.DialogResult.OK, frm.DialogResult);
+                frm.Close();
+            });
+        }
+
+        // B7: clicking the copy column copies that passenger's ticket number
+        [Fact]
+        public void CopyTicketNumber()
+        {
+            InfoCache.Cache.b2bBaseSetting = new SettingItem { TKTLENTH = "0" };
+            OnSta(() =>
+            {
+                FrmTktNo frm = new FrmTktNo { orderNo = "EU1", PNR = "ABC123", tkts = new List<CommTktInfo> { new CommTktInfo { seq = "1", name = "ZHANG/SAN", id = "1101", tktno = "784-1234567890" } } };
+                frm.Show();
+                System.Windows.Forms.DataGridView grid = Field<System.Windows.Forms.DataGridView>(frm, "gridTkt");
+                int copy = grid.Columns["copyColumn"].Index;
+                frm.GetType().GetMethod("gridTkt_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(frm, new object[] { grid, new System.Windows.Forms.DataGridViewCellEventArgs(copy, 0) });
+                Assert.Equal("已复制票号：1234567890", Field<System.Windows.Forms.Label>(frm, "lblTips").Text);
+                frm.Close();
+            });
         }
 
         // paging rule: the pager asks for its page, takes the total and clamps to the last page

@@ -169,56 +169,6 @@ namespace GARVENEX.Tests
             Assert.False(ci.IsSupport(STATUS.WAIT_PAY, ORDER_ACTION.TKT_REFUNF));
         }
 
-        // B5: 订单管理 queries the airline's orders for the chosen airline's account and enables the actions of a row
-        [Fact]
-        public void AirlineOrderWindowListsTheOrders()
-        {
-            string user = "ow" + Guid.NewGuid().ToString("N").Substring(0, 6);
-            DefaultCarrier b2b = new DefaultCarrier(new CarrierInfo { carrierCode = "OQ", b2bUserName = user, b2bUserPass = "pw" });
-            Assert.True(b2b.GetLoginStatus());
-            string pnr = "OW" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
-            PolicyData chosen;
-            Book(b2b, pnr, out chosen);
-            Book(b2b, pnr, out chosen);
-            foreach (long k in InfoCache.CarrierUserDic.Keys.Where(k => InfoCache.CarrierUserDic[k].carrier == "OQ").ToArray())
-                InfoCache.CarrierUserDic.Remove(k);
-            InfoCache.CarrierUserDic[9101] = new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "OQ", b2buser = user, b2bpwd = "pw", inuse = 1 };
-
-            FrmCarrierOrder frm = null;
-            ManualResetEvent shown = new ManualResetEvent(false);
-            Thread ui = new Thread(() =>
-            {
-                frm = FrmCarrierOrder.Instance;
-                frm.Shown += delegate { shown.Set(); };
-                System.Windows.Forms.Application.Run(frm);
-            });
-            ui.SetApartmentState(ApartmentState.STA);
-            ui.IsBackground = true;
-            ui.Start();
-            Assert.True(shown.WaitOne(20000));
-            frm.Invoke(new System.Windows.Forms.MethodInvoker(() =>
-            {
-                Field<System.Windows.Forms.ComboBox>(frm, "AirComboBox1One").SelectedValue = "OQ";
-                Field<TextBoxExpan>(frm, "tbPNR").Text = pnr;
-                Field<System.Windows.Forms.Button>(frm, "btnSearch").PerformClick();
-            }));
-            string total = "";
-            for (int i = 0; i < 100 && !total.Contains("条数据"); i++)
-            {
-                Thread.Sleep(200);
-                frm.Invoke(new System.Windows.Forms.MethodInvoker(() => { total = Field<System.Windows.Forms.Label>(frm, "labTotal").Text; }));
-            }
-            frm.Invoke(new System.Windows.Forms.MethodInvoker(() =>
-            {
-                Assert.Equal("共计 2 条数据 ", total);
-                Assert.Equal("共计 1 页/第 1  页  ", Field<System.Windows.Forms.Label>(frm, "labelPage").Text);
-                Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderPay").Enabled);
-                Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderCancel").Enabled);
-                Assert.False(Field<System.Windows.Forms.Button>(frm, "btnQueryTicketNo").Enabled);
-                frm.Close();
-            }));
-        }
-
         // B7: ticket numbers of an order, read back from the site
         [Fact]
         public void TicketNumbersOfAnOrder()

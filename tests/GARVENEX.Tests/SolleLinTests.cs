@@ -18,33 +18,35 @@ using Xunit;
 namespace GARVENEX.Tests
 {
     /// <summary>
-    /// Starts stubs/airweb (unless it already runs), makes Mono trust its CA and sends every
+    /// Starts stubs/airweb (unless it already runs; it makes Mono trust its CA) and sends every
     /// request of this process through it with http_proxy/https_proxy.
     /// </summary>
     public class AirWebFixture : IDisposable
     {
-        public const int Port = 8791;
-        /// <summary>Read before any carrier runs: on Mono the app settings read empty after the MU pay flow.</summary>
+        /// <summary>A free port of its own, so test runs of other worktrees do not share the stand-in.</summary>
+        public static int Port;
         public static string ApiQueryUrl;
         private Process proc;
 
         public AirWebFixture()
         {
-            ApiQueryUrl = SystemSettings.GARVENEX_ApiQueryUrl;
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "stubs", "airweb", "airweb.py")))
             {
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             }
-            string stub = Path.Combine(dir, "stubs", "airweb");
-            if (!Listening())
-            {
-                proc = Process.Start(new ProcessStartInfo("python3", "airweb.py " + Port) { WorkingDirectory = stub, UseShellExecute = false });
-                for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
-            }
-            Process.Start(new ProcessStartInfo("cert-sync", "--quiet --user " + Path.Combine(stub, "certs", "ca.crt")) { UseShellExecute = false, RedirectStandardOutput = true }).WaitForExit();
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            Port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            ApiQueryUrl = "http://127.0.0.1:" + Port + "/api/query";
+            proc = Process.Start(new ProcessStartInfo("python3", "airweb.py " + Port) { WorkingDirectory = Path.Combine(dir, "stubs", "airweb"), UseShellExecute = false });
+            for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
+            // On Mono the first HttpUtility call otherwise installs System.Web's configuration
+            // and the app settings read empty afterwards; program start has to do the same.
+            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
             CheckData.checkAll();
         }
 
@@ -101,6 +103,29 @@ namespace GARVENEX.Tests
             return or;
         }
 
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        // W3 through the tray item's window: FrmSolleLin logs in to the MU site and remembers the account
+        [Fact]
+        public void SolleLinWindowLogsInAndPrefillsRememberedAccount()
+        {
+            var frm = new GARVENEX.SolleLin.Common.FrmSolleLin();
+            Field<System.Windows.Forms.ComboBox>(frm, "cbCarrier").SelectedItem = "MU";
+            Field<System.Windows.Forms.TextBox>(frm, "txtUser").Text = "u1";
+            Field<System.Windows.Forms.TextBox>(frm, "txtPwd").Text = "p1";
+            Field<System.Windows.Forms.TextBox>(frm, "txtCode").Text = "1234";
+            frm.GetType().GetMethod("btnLogin_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { null, EventArgs.Empty });
+            Assert.Equal("已登录", Field<System.Windows.Forms.Label>(frm, "lblState").Text);
+            Assert.True(GARVENEX.CommonObject.InfoCache.Cache.mu.Islogin);
+            var again = new GARVENEX.SolleLin.Common.FrmSolleLin();
+            Field<System.Windows.Forms.ComboBox>(again, "cbCarrier").SelectedItem = "CA";
+            Field<System.Windows.Forms.ComboBox>(again, "cbCarrier").SelectedItem = "MU";
+            Assert.Equal("u1", Field<System.Windows.Forms.TextBox>(again, "txtUser").Text);
+        }
+
         // W1
         [Fact]
         public void StartCreatesSolleLinTablesOnce()
@@ -147,19 +172,32 @@ namespace GARVENEX.Tests
             Assert.Equal(decimal.Parse(r.flights[0].cabins.Find(c => c.minFlag).price), decimal.Parse(or.payprice));
         }
 
-        // W5
+        // W5: the pay thread the order forms start pays through Cache.mu and hands the tickets to b2cshowTktInfo
         [Fact]
-        public void MUPaymentGivesTicketNumbersWhenAuthorisationValid()
+        public void PayThreadPaysMUOrderAndPublishesTicketNumbers()
         {
-            var mu = LoggedInMU();
+            var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
             OrderReply or = BookMU(mu, "SHA", "CAN", "李四", "110101198001011234");
             SetPayAccount("acct1", Date(365));
-            PaymentReply pr;
-            mu.AirPaymentTicketSync(new PaymentIn { payaccount = "acct1", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" }, out pr);
-            Assert.True(pr.flag, pr.message);
-            Assert.Single(pr.lcti);
-            Assert.Equal("李四", pr.lcti[0].name);
-            Assert.StartsWith("781-", pr.lcti[0].tktno);
+            PaymentReply shown = null;
+            GARVENEX.CommonObject.InfoChangeHandler h = item => shown = ((GARVENEX.CommonObject.b2cFinishTktItem)item).par;
+            GARVENEX.CommonObject.InfoCache.Cache.b2cshowTktInfo.OnChange += h;
+            try
+            {
+                // on failure payinthread shows a message box, so it runs on its own thread
+                var t = new Thread(GARVENEX.SolleLin.ticketProcess.payinthread) { IsBackground = true };
+                t.Start(new PaymentIn { carrier = "MU", payaccount = "acct1", b2borderno = or.b2corderno, payprice = or.payprice, pnr = "", platformorderno = "", callbackurl = "" });
+                Assert.True(t.Join(60000), "支付失败（消息框）");
+            }
+            finally
+            {
+                GARVENEX.CommonObject.InfoCache.Cache.b2cshowTktInfo.OnChange -= h;
+            }
+            Assert.NotNull(shown);
+            Assert.True(shown.flag, shown.message);
+            Assert.Equal("李四", shown.lcti[0].name);
+            Assert.StartsWith("781-", shown.lcti[0].tktno);
         }
 
         // W5 rule: the withholding-authorisation expiry check refuses an expired account before paying
@@ -255,6 +293,34 @@ namespace GARVENEX.Tests
             Assert.Equal(or.b2corderno, rows[0].orderno);
             Assert.Equal(1, count);
             Assert.Equal(1, pages);
+        }
+
+        // W12
+        [Fact]
+        public void OneStepBookAndPayForPlatformCaller()
+        {
+            var mu = new CarrierMU();
+            var probe = mu.AirSearchFlight("SHA", "KMG", Date(8));
+            var payin = new payInInfo
+            {
+                username = "u1",
+                password = "p1",
+                ri = new routingInfo { depCity = "SHA", arrCity = "KMG", flightDate = Date(8), flightno = probe.flights[0].flightNo, price = probe.flights[0].cabins[0].price },
+                ci = new contactInfo { lastName = "钱", firstName = "七", contactMobile = "13800000000", contactEmail = "" },
+                tis = new List<travellersInfo> { new travellersInfo { psgType = "ADT", psgNameLast = "钱", psgNameFirst = "七", idno = "110101196001011234", mobile = "13800000000", ffpNo = "" } },
+                pi = new PaymentIn { payaccount = "plat1", callbackurl = "http://127.0.0.1:" + AirWebFixture.Port + "/callback", platformorderno = "PF1", pnr = "" }
+            };
+            PaymentReply pr;
+            mu.onestepPay(payin, out pr);
+            Assert.True(pr.flag, pr.message);
+            string log = "";
+            for (int i = 0; i < 100 && !log.Contains("TNO"); i++)
+            {
+                Thread.Sleep(200);
+                log = new WebClient { Encoding = Encoding.UTF8 }.DownloadString("http://127.0.0.1:" + AirWebFixture.Port + "/__log");
+            }
+            var cb = (JArray)JObject.Parse(log)["callbacks"];
+            Assert.Contains(cb, c => c.ToString().Contains("<code>1</code>") && c.ToString().Contains("781-"));
         }
 
         // rule: the MU order screen totals each passenger type's ticket price by its count

@@ -2,7 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Configuration;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GARVENEX.CommonObject;
 using System.Threading;
 using Xunit;
 
@@ -90,7 +94,9 @@ namespace GARVENEX.Tests
         public void Dispose()
         {
             if (!process.HasExited) process.Kill();
+            process.WaitForExit();
             process.Dispose();
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
         }
     }
 
@@ -160,6 +166,101 @@ namespace GARVENEX.Tests
                 GARVENEX.update.installUpdateRestart(items[3], items[4], "true", "garvenex-updata",
                     Path.Combine(dir, "UpdateArchivegarvenex-updata.zip"), "version", Path.Combine(app, "OperationJuhe.dll"), items[1]);
                 Assert.Equal("9.5", File.ReadAllText(Path.Combine(app, "VERSION")));
+            }
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Handler(object o, string name, EventArgs e)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, e });
+        }
+
+        /// <summary>
+        /// A MainForm made here never loads, so its InfoCache handlers are taken off again: other
+        /// tests raise the same items.
+        /// </summary>
+        private static void Detach(MainForm main)
+        {
+            foreach (FieldInfo f in typeof(InfoCache).GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                var items = f.GetValue(InfoCache.Cache) is System.Collections.IEnumerable list && !(f.GetValue(InfoCache.Cache) is string)
+                    ? list.OfType<CommonItem>() : new[] { f.GetValue(InfoCache.Cache) as CommonItem };
+                foreach (CommonItem item in items.Where(i => i != null))
+                {
+                    FieldInfo ev = typeof(CommonItem).GetField("OnChange", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var d = (Delegate)ev.GetValue(item);
+                    if (d == null) continue;
+                    foreach (Delegate h in d.GetInvocationList().Where(h => h.Target == main))
+                        d = Delegate.Remove(d, h);
+                    ev.SetValue(item, d);
+                }
+            }
+            InfoCache.ResetCacheControls.Remove(main);
+            main.Dispose();
+        }
+
+        /// <summary>M4: 帮助 > 专业版官网 opens the site window with the configured site address.</summary>
+        [Fact]
+        public void M4_ProfessionalSiteMenuOpensTheSiteWindow()
+        {
+            var main = new MainForm();
+            try
+            {
+                Handler(main, "LinkToolStripMenuItem_Click", EventArgs.Empty);
+                Form site = Application.OpenForms["FrmLinkUs"];
+                Assert.NotNull(site);
+                Assert.Equal(ConfigurationManager.AppSettings["officialSiteUrl"], site.Controls.OfType<LinkLabel>().Single().Text);
+                site.Close();
+            }
+            finally
+            {
+                Detach(main);
+            }
+        }
+
+        /// <summary>M5: the close box hides the window to the tray instead of ending the program.</summary>
+        [Fact]
+        public void M5_CloseBoxHidesToTheTray()
+        {
+            var main = new MainForm();
+            try
+            {
+                var e = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Handler(main, "MainForm_FormClosing", e);
+                Assert.True(e.Cancel);
+                Assert.Equal(FormWindowState.Minimized, main.WindowState);
+                Assert.True(((NotifyIcon)Field(main, "notifyIcon1")).Visible);
+                Assert.False(main.Visible);
+            }
+            finally
+            {
+                Detach(main);
+            }
+        }
+
+        /// <summary>M6: a platform message reaches the rolling news line and, with 最新消息 ticked, the message window.</summary>
+        [Fact]
+        public void M6_PlatformMessageRollsAndShowsInTheMessageWindow()
+        {
+            var main = new MainForm();
+            try
+            {
+                ((CheckBox)Field(main, "cbMessageBox")).Checked = true;
+                InfoCache.Cache.GARVENEXMsgItem.Info = "未确认：2;\t已确认：1;";
+                InfoCache.Cache.GARVENEXMsgItem.Change();
+                Assert.Equal("未确认：2;  已确认：1;", ((Label)Field(main, "lblRollNews")).Text);
+                Form box = Application.OpenForms["messageInfoBox"];
+                Assert.NotNull(box);
+                Assert.Equal("未确认：2;\t已确认：1;", box.Controls.OfType<TextBox>().Single().Text);
+                box.Close();
+            }
+            finally
+            {
+                Detach(main);
             }
         }
 

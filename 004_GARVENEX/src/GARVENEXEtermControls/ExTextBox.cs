@@ -360,7 +360,7 @@ namespace GARVENEX.GARVENEXEtermControls
             set
             {
                 base.ForeColor = value;
-                lbPrompt.ForeColor = value;
+                if (lbPrompt != null) lbPrompt.ForeColor = value;
             }
         }
 

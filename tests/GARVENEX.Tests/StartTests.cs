@@ -18,9 +18,10 @@ namespace GARVENEX.Tests
         public readonly int Port;
         private readonly Process process;
 
-        public UpdateHost(string version)
+        /// <summary>port 0: a free port</summary>
+        public UpdateHost(string version, int port = 0)
         {
-            var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            var l = new TcpListener(System.Net.IPAddress.Loopback, port);
             l.Start();
             Port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
@@ -261,6 +262,36 @@ namespace GARVENEX.Tests
             finally
             {
                 Detach(main);
+            }
+        }
+
+        /// <summary>M3: 帮助 > 检查升级 asks the update host of autoUpdateUrl and offers the newer version.</summary>
+        [Fact]
+        public void M3_CheckUpdateMenuShowsTheNewerVersion()
+        {
+            var main = new MainForm();
+            using (new UpdateHost("9.5", new Uri(ConfigurationManager.AppSettings["autoUpdateUrl"]).Port))
+            {
+                try
+                {
+                    InfoCache.GARVENEXVersion = "1.0";
+                    Handler(main, "tsmiCheckUpdate_Click", EventArgs.Empty);
+                    Form frm = Application.OpenForms["FrmUpdate"];
+                    Assert.NotNull(frm);
+                    Button update = frm.Controls.OfType<Button>().Single(b => b.Text == "升级");
+                    for (int i = 0; i < 100 && !update.Enabled; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+                    Assert.True(update.Enabled);
+                    Assert.Contains(frm.Controls.OfType<Label>(), l => l.Text.StartsWith("最新版本：9.5"));
+                    frm.Close();
+                }
+                finally
+                {
+                    Detach(main);
+                }
             }
         }
 

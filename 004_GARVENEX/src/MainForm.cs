@@ -1571,6 +1571,8 @@ namespace GARVENEX
                 }
             }
             sr.Close();
+            if (tempSql != "")
+                result.Add(tempSql);//最后一段没有GO
             return result;
         }
 

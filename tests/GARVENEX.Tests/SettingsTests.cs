@@ -358,6 +358,17 @@ namespace GARVENEX.Tests
             }
         }
 
+        // rule: Update.sql is read as GB2312, comment and blank lines are skipped, GO ends a batch, and a last batch without GO is kept
+        [Fact]
+        public void Rule_UpdateSqlSplitOnGo()
+        {
+            string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "split-test.sql");
+            File.WriteAllText(file, "-- 升级\r\ncreate table a(x text)\r\nGO\r\n\r\ninsert into a values ('中')\r\ngo\r\ninsert into a values (2)\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            object form = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(MainForm));
+            List<string> batches = (List<string>)typeof(MainForm).GetMethod("GetTsqlsFormSqlFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { file });
+            Assert.Equal(new List<string> { "create table a(x text)\r\n", "insert into a values ('中')\r\n", "insert into a values (2)\r\n" }, batches);
+        }
+
         // rule: a second start adds no second copy of the seed rows
         [Fact]
         public void Rule_TableCheckIsRepeatable()

@@ -33,7 +33,7 @@ def ensure_certs():
         return
     run = lambda *a: subprocess.run(a, cwd=CERTS, check=True, capture_output=True)
     run("openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-keyout", "ca.key", "-out", "ca.crt",
-        "-days", "3650", "-subj", "/CN=airweb stand-in CA")
+        "-days", "3650", "-subj", "/CN=airweb stand-in CA %08x" % random.getrandbits(32))
     with open(os.path.join(CERTS, "san.cnf"), "w") as f:
         f.write("subjectAltName=" + ",".join("DNS:" + h for h in HTTPS_HOSTS) + "\nbasicConstraints=CA:FALSE\n")
     run("openssl", "req", "-newkey", "rsa:2048", "-nodes", "-keyout", "leaf.key", "-out", "leaf.csr", "-subj", "/CN=" + HTTPS_HOSTS[0])
@@ -139,6 +139,9 @@ class Handler(BaseHTTPRequestHandler):
                     "cookie": self.headers.get("Cookie", ""), "scheme": self.scheme}
         with LOCK:
             LOG.append("%s %s://%s%s" % (method, self.scheme, host, u.path))
+            if os.environ.get("AIRWEB_LOG"):
+                with open(os.environ["AIRWEB_LOG"], "a") as lf:
+                    lf.write(LOG[-1] + "\n")
         self.set_cookies = []
         if host in ("127.0.0.1", "localhost") and u.port and u.port != self.server.server_address[1]:
             return self.forward(method, u, body)
@@ -156,6 +159,9 @@ class Handler(BaseHTTPRequestHandler):
             self.send_header("Set-Cookie", c)
         for k, v in extra.items():
             self.send_header(k, v)
+        # one request per connection: Mono otherwise reuses proxy connections across hosts
+        self.send_header("Connection", "close")
+        self.close_connection = True
         self.end_headers()
         self.wfile.write(data)
 
@@ -172,6 +178,8 @@ class Handler(BaseHTTPRequestHandler):
             if k.lower() not in ("transfer-encoding", "connection", "content-length"):
                 self.send_header(k, v)
         self.send_header("Content-Length", str(len(data)))
+        self.send_header("Connection", "close")
+        self.close_connection = True
         self.end_headers()
         self.wfile.write(data)
 

@@ -27,6 +27,10 @@ namespace GARVENEX.Tests
         public static int Port;
         public static string ApiQueryUrl;
         private Process proc;
+        // Mono: a SOAP call hands ConfigurationManager over to System.Web's configuration, after
+        // which app settings read empty; the collection runs alone and gives it back at the end.
+        private static readonly System.Reflection.FieldInfo configSystemField = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+        private readonly object configSystem = configSystemField == null ? null : configSystemField.GetValue(null);
 
         public AirWebFixture()
         {
@@ -44,9 +48,8 @@ namespace GARVENEX.Tests
             for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
-            // On Mono the first HttpUtility call otherwise installs System.Web's configuration
-            // and the app settings read empty afterwards; program start has to do the same.
-            System.Web.Util.HttpEncoder.Current = new System.Web.Util.HttpEncoder();
+            // requests that take the default proxy read it once per process
+            WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
             CheckData.checkAll();
         }
 
@@ -58,10 +61,11 @@ namespace GARVENEX.Tests
         public void Dispose()
         {
             if (proc != null && !proc.HasExited) proc.Kill();
+            if (configSystemField != null) configSystemField.SetValue(null, configSystem);
         }
     }
 
-    [CollectionDefinition("airweb")]
+    [CollectionDefinition("airweb", DisableParallelization = true)]
     public class AirWebCollection : ICollectionFixture<AirWebFixture> { }
 
     [Collection("airweb")]

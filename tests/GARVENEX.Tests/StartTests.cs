@@ -2,6 +2,11 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
+using System.Configuration;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GARVENEX.CommonObject;
 using System.Threading;
 using Xunit;
 
@@ -13,9 +18,10 @@ namespace GARVENEX.Tests
         public readonly int Port;
         private readonly Process process;
 
-        public UpdateHost(string version)
+        /// <summary>port 0: a free port</summary>
+        public UpdateHost(string version, int port = 0)
         {
-            var l = new TcpListener(System.Net.IPAddress.Loopback, 0);
+            var l = new TcpListener(System.Net.IPAddress.Loopback, port);
             l.Start();
             Port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
@@ -38,8 +44,72 @@ namespace GARVENEX.Tests
         }
     }
 
-    public class StartTests
+    /// <summary>
+    /// Starts the real program (bin/Debug/GARVENEX.exe, copied to a fresh folder with an Update.sql beside
+    /// it) under Mono on the test's display, and waits for its main window.
+    /// </summary>
+    public sealed class RunningProgram : IDisposable
     {
+        public readonly string Dir;
+        public readonly bool WindowOpened;
+        private readonly Process process;
+
+        public RunningProgram()
+        {
+            Dir = Path.Combine(Path.GetTempPath(), "garvenex-run-" + Guid.NewGuid().ToString("N"));
+            string bin = Path.Combine(StartTests.RepoDir, "bin", "Debug");
+            foreach (string f in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
+            {
+                string dest = Path.Combine(Dir, f.Substring(bin.Length + 1));
+                if (f.EndsWith(".db") || dest.Contains("/Log/") || dest.Contains("UpdateArchive")) continue;
+                Directory.CreateDirectory(Path.GetDirectoryName(dest));
+                File.Copy(f, dest);
+            }
+            File.WriteAllText(Path.Combine(Dir, "Update.sql"),
+                "-- upgrade\r\ncreate table if not exists tstarttest (a int)\r\nGO\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Dir, "GARVENEX.exe") + "\"")
+            { UseShellExecute = false, WorkingDirectory = Dir };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            process = Process.Start(psi);
+            for (int i = 0; i < 120 && !WindowOpened && !process.HasExited; i++)
+            {
+                Thread.Sleep(500);
+                WindowOpened = WindowNames().Contains("\"B2B出票\"");
+            }
+        }
+
+        public static string WindowNames()
+        {
+            var p = Process.Start(new ProcessStartInfo("xwininfo", "-root -tree") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            return text;
+        }
+
+        public string Log()
+        {
+            string dir = Path.Combine(Dir, "Log");
+            return Directory.Exists(dir) ? string.Join("\n", Directory.GetFiles(dir).Select(File.ReadAllText)) : "";
+        }
+
+        public void Dispose()
+        {
+            if (!process.HasExited) process.Kill();
+            process.WaitForExit();
+            process.Dispose();
+            try { Directory.Delete(Dir, true); } catch (IOException) { }
+        }
+    }
+
+    public class StartTests : IClassFixture<RunningProgram>
+    {
+        private readonly RunningProgram program;
+
+        public StartTests(RunningProgram program)
+        {
+            this.program = program;
+        }
+
         public static string RepoDir
         {
             get
@@ -55,6 +125,29 @@ namespace GARVENEX.Tests
             string dir = Path.Combine(Path.GetTempPath(), "garvenex-start-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>M1: the program starts under Mono, opens its main window and logs no error.</summary>
+        [Fact]
+        public void M1_ProgramStartsWithItsMainWindowAndNoErrorInItsLog()
+        {
+            Assert.True(program.WindowOpened, "main window B2B出票 not seen");
+            Assert.DoesNotContain(" ERROR ", program.Log());
+        }
+
+        /// <summary>M2: the Update.sql beside the exe is run against the local database and deleted.</summary>
+        [Fact]
+        public void M2_UpdateSqlIsRunAndDeleted()
+        {
+            Assert.True(program.WindowOpened);
+            Assert.False(File.Exists(Path.Combine(program.Dir, "Update.sql")));
+            var cs = new System.Data.SQLite.SQLiteConnectionStringBuilder { DataSource = Path.Combine(program.Dir, "garvenex.db"), Password = "<sqlite-db-password>" };
+            using (var conn = new System.Data.SQLite.SQLiteConnection(cs.ToString()))
+            {
+                conn.Open();
+                var cmd = new System.Data.SQLite.SQLiteCommand("select count(*) from sqlite_master where type='table' and name='tstarttest'", conn);
+                Assert.Equal(1L, (long)cmd.ExecuteScalar());
+            }
         }
 
         /// <summary>M3: the update host's description is read, and its package lands in the program folder.</summary>
@@ -74,6 +167,131 @@ namespace GARVENEX.Tests
                 GARVENEX.update.installUpdateRestart(items[3], items[4], "true", "garvenex-updata",
                     Path.Combine(dir, "UpdateArchivegarvenex-updata.zip"), "version", Path.Combine(app, "OperationJuhe.dll"), items[1]);
                 Assert.Equal("9.5", File.ReadAllText(Path.Combine(app, "VERSION")));
+            }
+        }
+
+        private static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void Handler(object o, string name, EventArgs e)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, e });
+        }
+
+        /// <summary>
+        /// A MainForm made here never loads, so its InfoCache handlers are taken off again: other
+        /// tests raise the same items.
+        /// </summary>
+        private static void Detach(MainForm main)
+        {
+            foreach (FieldInfo f in typeof(InfoCache).GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                var items = f.GetValue(InfoCache.Cache) is System.Collections.IEnumerable list && !(f.GetValue(InfoCache.Cache) is string)
+                    ? list.OfType<CommonItem>() : new[] { f.GetValue(InfoCache.Cache) as CommonItem };
+                foreach (CommonItem item in items.Where(i => i != null))
+                {
+                    FieldInfo ev = typeof(CommonItem).GetField("OnChange", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var d = (Delegate)ev.GetValue(item);
+                    if (d == null) continue;
+                    foreach (Delegate h in d.GetInvocationList().Where(h => h.Target == main))
+                        d = Delegate.Remove(d, h);
+                    ev.SetValue(item, d);
+                }
+            }
+            InfoCache.ResetCacheControls.Remove(main);
+            main.Dispose();
+        }
+
+        /// <summary>M4: 帮助 > 专业版官网 opens the site window with the configured site address.</summary>
+        [Fact]
+        public void M4_ProfessionalSiteMenuOpensTheSiteWindow()
+        {
+            var main = new MainForm();
+            try
+            {
+                Handler(main, "LinkToolStripMenuItem_Click", EventArgs.Empty);
+                Form site = Application.OpenForms["FrmLinkUs"];
+                Assert.NotNull(site);
+                Assert.Equal(ConfigurationManager.AppSettings["officialSiteUrl"], site.Controls.OfType<LinkLabel>().Single().Text);
+                site.Close();
+            }
+            finally
+            {
+                Detach(main);
+            }
+        }
+
+        /// <summary>M5: the close box hides the window to the tray instead of ending the program.</summary>
+        [Fact]
+        public void M5_CloseBoxHidesToTheTray()
+        {
+            var main = new MainForm();
+            try
+            {
+                var e = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                Handler(main, "MainForm_FormClosing", e);
+                Assert.True(e.Cancel);
+                Assert.Equal(FormWindowState.Minimized, main.WindowState);
+                Assert.True(((NotifyIcon)Field(main, "notifyIcon1")).Visible);
+                Assert.False(main.Visible);
+            }
+            finally
+            {
+                Detach(main);
+            }
+        }
+
+        /// <summary>M6: a platform message reaches the rolling news line and, with 最新消息 ticked, the message window.</summary>
+        [Fact]
+        public void M6_PlatformMessageRollsAndShowsInTheMessageWindow()
+        {
+            var main = new MainForm();
+            try
+            {
+                ((CheckBox)Field(main, "cbMessageBox")).Checked = true;
+                InfoCache.Cache.GARVENEXMsgItem.Info = "未确认：2;\t已确认：1;";
+                InfoCache.Cache.GARVENEXMsgItem.Change();
+                Assert.Equal("未确认：2;  已确认：1;", ((Label)Field(main, "lblRollNews")).Text);
+                Form box = Application.OpenForms["messageInfoBox"];
+                Assert.NotNull(box);
+                Assert.Equal("未确认：2;\t已确认：1;", box.Controls.OfType<TextBox>().Single().Text);
+                box.Close();
+            }
+            finally
+            {
+                Detach(main);
+            }
+        }
+
+        /// <summary>M3: 帮助 > 检查升级 asks the update host of autoUpdateUrl and offers the newer version.</summary>
+        [Fact]
+        public void M3_CheckUpdateMenuShowsTheNewerVersion()
+        {
+            var main = new MainForm();
+            using (new UpdateHost("9.5", new Uri(ConfigurationManager.AppSettings["autoUpdateUrl"]).Port))
+            {
+                try
+                {
+                    InfoCache.GARVENEXVersion = "1.0";
+                    Handler(main, "tsmiCheckUpdate_Click", EventArgs.Empty);
+                    Form frm = Application.OpenForms["FrmUpdate"];
+                    Assert.NotNull(frm);
+                    Button update = frm.Controls.OfType<Button>().Single(b => b.Text == "升级");
+                    for (int i = 0; i < 100 && !update.Enabled; i++)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(50);
+                    }
+                    Assert.True(update.Enabled);
+                    Assert.Contains(frm.Controls.OfType<Label>(), l => l.Text.StartsWith("最新版本：9.5"));
+                    frm.Close();
+                }
+                finally
+                {
+                    Detach(main);
+                }
             }
         }
 

@@ -1,6 +1,6 @@
 using GARVENEX.CommonObject.BaseObj;
 using GARVENEX.CommonObject.Control;
-using GARVENEX.CommonObject.Enum;
+using GARVENEX.CommonObject.Enums;
 using GARVENEX.DBObject.Black;
 using GARVENEX.GARVENEXSetting.OP;
 using System;
@@ -144,9 +144,9 @@ namespace GARVENEX.GARVENEXSetting.Controls
             txtHotkey.Clear();
 
             //关闭弹出窗口
-            if (System.Windows.Forms.Application.OpenForms["GARVENEX.CommonObject.Control.Frm_BlackHotkey"] != null)
+            if (System.Windows.Forms.Application.OpenForms["SysSetting"] != null)
             {
-                System.Windows.Forms.Application.OpenForms["GARVENEX.CommonObject.Control.Frm_BlackHotkey"].Close();
+                System.Windows.Forms.Application.OpenForms["SysSetting"].Close();
             }
         }
 

@@ -4,7 +4,8 @@
 # GARVENEX query API. One HTTP server on 127.0.0.1 that is also used as http_proxy/https_proxy:
 # absolute-URI requests and CONNECT tunnels are answered here (https tunnels with a certificate
 # signed by a local CA made in ./certs, which it adds at start to Mono's user trust store
-# ~/.config/.mono/new-certs/Trust as <subject hash>.0, next to what is there already).
+# ~/.config/.mono/new-certs/Trust as <subject hash>.N, next to what is there already); requests
+# for other 127.0.0.1 ports that come through it are passed on unchanged.
 # Every reply is computed from the request: flights for the asked route and date, orders kept in
 # memory, ticket numbers issued for the passengers of an order once the pay service is called.
 # Usage: python3 airweb.py [port]   (default 8791)
@@ -87,10 +88,6 @@ def flights_for(carrier, dep, arr, date):
                     "products": [{"cabin": "Y", "price": y, "min": True, "name": "经济舱"},
                                  {"cabin": "B", "price": y + 300, "min": False, "name": "经济舱全价"}]})
     return out
-
-
-def order_no():
-    return str(100000 + len(ORDERS) + 1 + random.randint(0, 0) )
 
 
 def tkt_no(orderno, i):

@@ -9,8 +9,8 @@
 # Every reply is computed from the request: flights for the asked route and date, orders kept in
 # memory, ticket numbers issued for the passengers of an order once the pay service is called.
 # Usage: python3 airweb.py [port]   (default 8791)
-import base64, hashlib, json, os, random, re, socket, ssl, struct, subprocess, sys, threading, time, zlib
-from datetime import datetime, timedelta
+import base64, hashlib, json, os, random, re, ssl, struct, subprocess, sys, threading, zlib
+from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs, unquote_plus, quote
 

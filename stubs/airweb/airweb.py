@@ -4,12 +4,13 @@
 # GARVENEX query API. One HTTP server on 127.0.0.1 that is also used as http_proxy/https_proxy:
 # absolute-URI requests and CONNECT tunnels are answered here (https tunnels with a certificate
 # signed by a local CA made in ./certs, which it adds at start to Mono's user trust store
-# ~/.config/.mono/new-certs/Trust as <subject hash>.0, next to what is there already).
+# ~/.config/.mono/new-certs/Trust as <subject hash>.N, next to what is there already); requests
+# for other 127.0.0.1 ports that come through it are passed on unchanged.
 # Every reply is computed from the request: flights for the asked route and date, orders kept in
 # memory, ticket numbers issued for the passengers of an order once the pay service is called.
 # Usage: python3 airweb.py [port]   (default 8791)
-import base64, hashlib, json, os, random, re, socket, ssl, struct, subprocess, sys, threading, time, zlib
-from datetime import datetime, timedelta
+import base64, hashlib, json, os, random, re, ssl, struct, subprocess, sys, threading, zlib
+from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs, unquote_plus, quote
 
@@ -33,7 +34,7 @@ def ensure_certs():
         return
     run = lambda *a: subprocess.run(a, cwd=CERTS, check=True, capture_output=True)
     run("openssl", "req", "-x509", "-newkey", "rsa:2048", "-nodes", "-keyout", "ca.key", "-out", "ca.crt",
-        "-days", "3650", "-subj", "/CN=airweb stand-in CA")
+        "-days", "3650", "-subj", "/CN=airweb stand-in CA %08x" % random.getrandbits(32))
     with open(os.path.join(CERTS, "san.cnf"), "w") as f:
         f.write("subjectAltName=" + ",".join("DNS:" + h for h in HTTPS_HOSTS) + "\nbasicConstraints=CA:FALSE\n")
     run("openssl", "req", "-newkey", "rsa:2048", "-nodes", "-keyout", "leaf.key", "-out", "leaf.csr", "-subj", "/CN=" + HTTPS_HOSTS[0])
@@ -89,10 +90,6 @@ def flights_for(carrier, dep, arr, date):
     return out
 
 
-def order_no():
-    return str(100000 + len(ORDERS) + 1 + random.randint(0, 0) )
-
-
 def tkt_no(orderno, i):
     return "781-%010d" % ((h(orderno) + i) % 10 ** 10)
 
@@ -139,6 +136,9 @@ class Handler(BaseHTTPRequestHandler):
                     "cookie": self.headers.get("Cookie", ""), "scheme": self.scheme}
         with LOCK:
             LOG.append("%s %s://%s%s" % (method, self.scheme, host, u.path))
+            if os.environ.get("AIRWEB_LOG"):
+                with open(os.environ["AIRWEB_LOG"], "a") as lf:
+                    lf.write(LOG[-1] + "\n")
         self.set_cookies = []
         if host in ("127.0.0.1", "localhost") and u.port and u.port != self.server.server_address[1]:
             return self.forward(method, u, body)
@@ -156,6 +156,9 @@ class Handler(BaseHTTPRequestHandler):
             self.send_header("Set-Cookie", c)
         for k, v in extra.items():
             self.send_header(k, v)
+        # one request per connection: Mono otherwise reuses proxy connections across hosts
+        self.send_header("Connection", "close")
+        self.close_connection = True
         self.end_headers()
         self.wfile.write(data)
 
@@ -172,6 +175,8 @@ class Handler(BaseHTTPRequestHandler):
             if k.lower() not in ("transfer-encoding", "connection", "content-length"):
                 self.send_header(k, v)
         self.send_header("Content-Length", str(len(data)))
+        self.send_header("Connection", "close")
+        self.close_connection = True
         self.end_headers()
         self.wfile.write(data)
 

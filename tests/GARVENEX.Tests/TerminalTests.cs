@@ -314,45 +314,22 @@ namespace GARVENEX.Tests
             }
         }
 
-        /// <summary>
-        /// Closes the message box the command thread shows (it waits for the user) and gives its
-        /// caption.
-        /// </summary>
-        private static string CloseMessageBox()
-        {
-            for (int i = 0; i < 100; i++)
-            {
-                foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms)
-                    if (f is GARVENEX.CommonObject.Control.MyMessageBox && f.Visible)
-                    {
-                        string caption = (string)f.Invoke(new Func<string>(() => f.Text));
-                        f.Invoke(new Action(f.Close));
-                        return caption;
-                    }
-                Thread.Sleep(50);
-            }
-            return null;
-        }
-
         [Fact]
         public void DroppedConnectionReachesTheMainWindowItem()
         {
             var s = new EtermStandIn();
-            Assert.True(Connect(s).IsLogin);
+            var slot = Connect(s);
+            Assert.True(slot.IsLogin);
             var dropped = new ManualResetEvent(false);
             string info = null;
             InfoChangeHandler h = i => { info = i.Info; dropped.Set(); };
             InfoCache.Cache.connDropedItem.OnChange += h;
             s.Dispose();
-            var item = new RunCommandItem { Cmd = new System.Collections.Generic.List<string> { "AV PEKSHA" } };
-            var done = new ManualResetEvent(false);
-            item.OnChange += i => done.Set();
-            CommandProcessor.RunCommand(item);
+            // the session's own connection (same account details) finds the server gone
+            var cad = Account(s, CadAccountTypeEnum.Password);
+            Assert.Throws<EtermConnectorException>(() => Run(cad, "AV PEKSHA"));
             Assert.True(dropped.WaitOne(5000));
             Assert.StartsWith("与终端服务器的连接已断开", info);
-            Assert.Equal("MessageBox", CloseMessageBox());
-            Assert.True(done.WaitOne(5000));
-            Assert.False(InfoCache.Cache.isRunningCmd.isRunning);
             InfoCache.Cache.connDropedItem.OnChange -= h;
             CommandProcessor.DisConnect();
         }

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Carrier.DB;
+using GARVENEX.AirLineB2B.Controls;
+using GARVENEX.CarrierClass;
+using GARVENEX.CommonObject;
+using GARVENEX.CommonObject.Control;
+using GARVENEX.GARVENEXSetting.DB;
+using Xunit;
+
+namespace GARVENEX.Tests
+{
+    /// <summary>
+    /// The B2B tab (UC_GARVENEX) on a window of its own UI thread.
+    /// </summary>
+    [Collection("b2bsite")]
+    public class B2bWindowTests
+    {
+        private static Form host;
+
+        private static UC_GARVENEX Tab()
+        {
+            if (host == null)
+            {
+                InfoCache.SZMArray = new[] { "CAN广州", "PEK北京" };
+                InfoCache.CarrierUserDic[9001] = new CarrierUsers { carrier = "EU", b2buser = "tab" + Guid.NewGuid().ToString("N").Substring(0, 6), b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139", ext1 = "E1", inuse = 1 };
+                ManualResetEvent shown = new ManualResetEvent(false);
+                Thread ui = new Thread(() =>
+                {
+                    host = new Form();
+                    host.Controls.Add(UC_GARVENEX.Instance);
+                    host.Shown += delegate { shown.Set(); };
+                    Application.Run(host);
+                });
+                ui.SetApartmentState(ApartmentState.STA);
+                ui.IsBackground = true;
+                ui.Start();
+                shown.WaitOne(20000);
+            }
+            return UC_GARVENEX.Instance;
+        }
+
+        /// <summary>
+        /// Waits for an open window of type T, answering the dialogs on the way with their first choice.
+        /// </summary>
+        private static T WaitFor<T>(Func<T, bool> ok = null) where T : Form
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.Elapsed.TotalSeconds < 30)
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    if (f is T && (ok == null || ok((T)f)))
+                        return (T)f;
+                    if (f is XFrmSelPolicy && f.Visible && typeof(T) != typeof(XFrmSelPolicy))
+                        f.BeginInvoke(new MethodInvoker(() => { f.DialogResult = DialogResult.OK; }));
+                }
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException("no " + typeof(T).Name + ": " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + " " + f.Text + " " + (f is MyMessageBox ? Field<RichTextBox>(f, "rtbMessageContent").Text : ""))));
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
+        }
+
+        private static void OnUi(Control c, Action a)
+        {
+            c.Invoke(new MethodInvoker(a));
+        }
+
+        /// <summary>
+        /// Closes the first message box that opens (OK), within 30 s.
+        /// </summary>
+        private static void CloseMessageBox()
+        {
+            Stopwatch sw = Stopwatch.StartNew();
+            while (sw.Elapsed.TotalSeconds < 30)
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f is MyMessageBox || f.GetType().Name == "MessageBoxForm") && f.Visible);
+                if (box != null)
+                {
+                    box.BeginInvoke(new MethodInvoker(() => { box.DialogResult = DialogResult.OK; }));
+                    return;
+                }
+                Thread.Sleep(200);
+            }
+            throw new TimeoutException("no message box");
+        }
+
+        /// <summary>
+        /// Clicks the 新订单 row of an order and gives the enabled buttons' names.
+        /// </summary>
+        private static string[] ClickOrder(UC_GARVENEX tab, string orderno)
+        {
+            string[] enabled = null;
+            OnUi(tab, () =>
+            {
+                DataGridView grid = Field<DataGridView>(tab, "dgvNewOrder");
+                DataTable dt = (DataTable)grid.DataSource;
+                int row = 0;
+                while (dt.DefaultView[row]["订单号"].ToString() != orderno)
+                    row++;
+                tab.GetType().GetMethod("dgvNewOrder_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(tab, new object[] { grid, new DataGridViewCellEventArgs(0, row) });
+                enabled = new[] { "btnOrderPay", "btnOrderCancel", "btnTktOut", "btnRefundTicket", "btnOrderSuspend", "btnOrderResume", "btnShengCang", "btnErrorRefund", "btnViewTkt" }
+                    .Where(b => Field<Button>(tab, b).Enabled).ToArray();
+            });
+            return enabled;
+        }
+
+        // B4: a new order can be paid or cancelled; 取消订单 cancels it on the site and in the grid
+        [Fact]
+        public void NewOrderIsCancelledFromTheGrid()
+        {
+            UC_GARVENEX tab = Tab();
+            CarrierUsers user = InfoCache.CarrierUserDic[9001];
+            GARVENEX.CarrierClass.Carrier.DefaultCarrier b2b = new GARVENEX.CarrierClass.Carrier.DefaultCarrier(new CarrierInfo { carrierCode = "EU", b2bUserName = user.b2buser, b2bUserPass = user.b2bpwd });
+            Assert.True(b2b.GetLoginStatus());
+            string pnr = "EC" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
+            PolicyReply pr;
+            b2b.AirGetPolicy(new PolicyIn { pnr = pnr }, out pr);
+            Carrier.Base.OrderReply or;
+            b2b.AirCommit(new OrderIn { pnr = pnr, policyid = pr.PolicyDataList[0].policyid }, out or);
+            InfoCache.Cache.b2bNewOrderItem.Change();
+
+            Assert.Equal(new[] { "btnOrderPay", "btnOrderCancel" }, ClickOrder(tab, or.b2borderno));
+            OnUi(tab, () => Field<Button>(tab, "btnOrderCancel").PerformClick());
+            CloseMessageBox();
+            Stopwatch sw = Stopwatch.StartNew();
+            while (LocalOrder.getNewOrder().Select("订单号='" + or.b2borderno + "'")[0]["订单状态"].ToString() != "Cancelled" && sw.Elapsed.TotalSeconds < 10)
+                Thread.Sleep(100);
+            InfoCache.Cache.b2bNewOrderItem.Change();
+            Assert.Empty(ClickOrder(tab, or.b2borderno));
+            Carrier.Base.PaymentReply pay;
+            b2b.AirPaymentTicketSync(new Carrier.Base.PaymentIn { b2borderno = or.b2borderno, payprice = or.payprice, payaccount = "pay@test" }, out pay);
+            Assert.False(pay.flag);
+        }
+
+        // B3: 大编码处理 with the airline chosen in the list books the big code
+        [Fact]
+        public void BigCodeOfTheChosenAirlineIsBooked()
+        {
+            UC_GARVENEX tab = Tab();
+            InfoCache.Cache.b2bBaseSetting = new SettingItem();
+            InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
+            string big = "EB" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
+            OnUi(tab, () =>
+            {
+                ComboBox cmb = Field<ComboBox>(tab, "cmbCarrier");
+                cmb.SelectedValue = "EU";
+                tab.tbPNR.Text = big;
+                Field<Button>(tab, "btnBigPnrCarrier").PerformClick();
+            });
+            XFrmTktOut tkt = WaitFor<XFrmTktOut>(f => f.title.Contains(big));
+            Assert.Equal("OutTicketSucceed", LocalOrder.getNewOrder().Select("大编码='" + big + "'")[0]["订单状态"]);
+            tkt.BeginInvoke(new MethodInvoker(tkt.Close));
+        }
+
+        // B2 without a PID login: the converter's "code|PNR" goes through policy, order and pay to the ticket window
+        [Fact]
+        public void ConvertedRecordLocatorIsBookedAndTicketed()
+        {
+            UC_GARVENEX tab = Tab();
+            InfoCache.Cache.b2bBaseSetting = new SettingItem();
+            InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
+            string big = "EW" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
+            InfoCache.Cache.b2bPnrItem.Info = "EU|" + big;
+            InfoCache.Cache.b2bPnrItem.Change();
+            XFrmSelPolicy policy = WaitFor<XFrmSelPolicy>(f => f.Visible);
+            Assert.Equal("E1", policy.ext1);
+            Assert.Equal(2, policy.ps.Count);
+            XFrmTktOut tkt = WaitFor<XFrmTktOut>(f => f.title.Contains(big));
+            Assert.StartsWith("784-", tkt.tkts[0].tktno);
+            // the passengers and their ID numbers come from the PNR text the site gave with its policies
+            Assert.StartsWith("1101011990", tkt.tkts[0].id);
+            DataRow row = LocalOrder.getNewOrder().Select("大编码='" + big + "'")[0];
+            Assert.Equal("OutTicketSucceed", row["订单状态"]);
+            tkt.BeginInvoke(new MethodInvoker(tkt.Close));
+        }
+    }
+}

@@ -22,6 +22,7 @@ STANDINS=(
   "8371 python3 stubs/credit/credit_stub.py --port 8371"
   "8373 python3 stubs/lh800/lh800_stub.py 8373"
   "8350 python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw"
+  "18080 python3 stubs/b2b/b2b_site.py --port 18080 --store bin/Debug/b2b_site.json"
 )
 pids=()
 for s in "${STANDINS[@]}"; do

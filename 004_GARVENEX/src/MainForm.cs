@@ -1502,7 +1502,7 @@ namespace GARVENEX
                     {
                         //重新执行
                         LocalSystem.saveVersion(argv.Remove(0, 2).Split(':')[1]);
-                        MyMessageBox.Show("更新成功，欢迎使用新版EPT客户端，最新版编号为:" + argv.Remove(0, 2).Split(':')[1]);
+                        MyMessageBox.Show("更新成功，欢迎使用新版EPT客户端，最新版编号为：" + argv.Remove(0, 2).Split(':')[1]);
                     }
                 }
                 catch

@@ -56,26 +56,45 @@ namespace GARVENEX.Tests
 
         public RunningProgram()
         {
-            Dir = Path.Combine(Path.GetTempPath(), "garvenex-run-" + Guid.NewGuid().ToString("N"));
+            Dir = CopyProgram();
+            File.WriteAllText(Path.Combine(Dir, "Update.sql"),
+                "-- upgrade\r\ncreate table if not exists tstarttest (a int)\r\nGO\r\n", System.Text.Encoding.GetEncoding("GB2312"));
+            process = Start(Dir, "");
+            WindowOpened = WaitForWindow(process, "\"B2B出票\"");
+        }
+
+        /// <summary>A fresh folder holding the built program (bin/Debug) without its database and log.</summary>
+        public static string CopyProgram()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "garvenex-run-" + Guid.NewGuid().ToString("N"));
             string bin = Path.Combine(StartTests.RepoDir, "bin", "Debug");
             foreach (string f in Directory.GetFiles(bin, "*", SearchOption.AllDirectories))
             {
-                string dest = Path.Combine(Dir, f.Substring(bin.Length + 1));
+                string dest = Path.Combine(dir, f.Substring(bin.Length + 1));
                 if (f.EndsWith(".db") || dest.Contains("/Log/") || dest.Contains("UpdateArchive")) continue;
                 Directory.CreateDirectory(Path.GetDirectoryName(dest));
                 File.Copy(f, dest);
             }
-            File.WriteAllText(Path.Combine(Dir, "Update.sql"),
-                "-- upgrade\r\ncreate table if not exists tstarttest (a int)\r\nGO\r\n", System.Text.Encoding.GetEncoding("GB2312"));
-            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(Dir, "GARVENEX.exe") + "\"")
-            { UseShellExecute = false, WorkingDirectory = Dir };
+            return dir;
+        }
+
+        public static Process Start(string dir, string args)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(dir, "GARVENEX.exe") + "\" " + args)
+            { UseShellExecute = false, WorkingDirectory = dir };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            process = Process.Start(psi);
-            for (int i = 0; i < 120 && !WindowOpened && !process.HasExited; i++)
+            return Process.Start(psi);
+        }
+
+        /// <summary>Waits up to a minute for a window (or window text) with the given quoted name.</summary>
+        public static bool WaitForWindow(Process p, string quotedName)
+        {
+            for (int i = 0; i < 120 && !p.HasExited; i++)
             {
                 Thread.Sleep(500);
-                WindowOpened = WindowNames().Contains("\"B2B出票\"");
+                if (WindowNames().Contains(quotedName)) return true;
             }
+            return false;
         }
 
         public static string WindowNames()
@@ -133,6 +152,27 @@ namespace GARVENEX.Tests
         {
             Assert.True(program.WindowOpened, "main window B2B出票 not seen");
             Assert.DoesNotContain(" ERROR ", program.Log());
+        }
+
+        /// <summary>M1: --version:N records version N and says so.</summary>
+        [Fact]
+        public void M1_VersionArgumentIsSavedAndAnnounced()
+        {
+            string dir = RunningProgram.CopyProgram();
+            using (Process p = RunningProgram.Start(dir, "--version:4.2"))
+            {
+                bool shown = RunningProgram.WaitForWindow(p, "最新版编号为：4.2");
+                p.Kill();
+                p.WaitForExit();
+                Assert.True(shown, "the update message with the whole version was not seen");
+            }
+            var cs = new System.Data.SQLite.SQLiteConnectionStringBuilder { DataSource = Path.Combine(dir, "garvenex.db"), Password = "<sqlite-db-password>" };
+            using (var conn = new System.Data.SQLite.SQLiteConnection(cs.ToString()))
+            {
+                conn.Open();
+                Assert.Equal("4.2", new System.Data.SQLite.SQLiteCommand("select Version from tversion order by UpdateTime desc limit 1", conn).ExecuteScalar());
+            }
+            Directory.Delete(dir, true);
         }
 
         /// <summary>M2: the Update.sql beside the exe is run against the local database and deleted.</summary>

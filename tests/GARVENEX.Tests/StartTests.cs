@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Sockets;
-using System.Configuration;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -254,7 +253,7 @@ namespace GARVENEX.Tests
                 Handler(main, "LinkToolStripMenuItem_Click", EventArgs.Empty);
                 Form site = Application.OpenForms["FrmLinkUs"];
                 Assert.NotNull(site);
-                Assert.Equal(ConfigurationManager.AppSettings["officialSiteUrl"], site.Controls.OfType<LinkLabel>().Single().Text);
+                Assert.Equal(GARVENEX.CarrierClass.Carrier.AppSetting.Get("officialSiteUrl"), site.Controls.OfType<LinkLabel>().Single().Text);
                 site.Close();
             }
             finally
@@ -310,7 +309,7 @@ namespace GARVENEX.Tests
         public void M3_CheckUpdateMenuShowsTheNewerVersion()
         {
             var main = new MainForm();
-            using (new UpdateHost("9.5", new Uri(ConfigurationManager.AppSettings["autoUpdateUrl"]).Port))
+            using (new UpdateHost("9.5", new Uri(GARVENEX.CarrierClass.Carrier.AppSetting.Get("autoUpdateUrl")).Port))
             {
                 try
                 {

@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
@@ -31,7 +30,7 @@ namespace GARVENEX.OtherPlatform
         /// <summary>
         /// 官网地址（AppSettings officialSiteUrl）
         /// </summary>
-        private string siteUrl = ConfigurationManager.AppSettings["officialSiteUrl"];
+        private string siteUrl = GARVENEX.CarrierClass.Carrier.AppSetting.Get("officialSiteUrl");
 
         private FrmLinkUs()
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
@@ -54,7 +53,7 @@ namespace GARVENEX.OtherPlatform
 
         private void CheckUpdate()
         {
-            List<string> items = update.getUpdateInfo(ConfigurationManager.AppSettings["autoUpdateUrl"], "/index.html",
+            List<string> items = update.getUpdateInfo(GARVENEX.CarrierClass.Carrier.AppSetting.Get("autoUpdateUrl"), "/index.html",
                 Application.StartupPath + @"\UpdateArchive", 1);
             try
             {

@@ -405,6 +405,23 @@ namespace GARVENEX.Tests
             Assert.Contains("<setOrderStatus>Y</setOrderStatus><userType>Buyer</userType>", stub.LastOp("SetOutTicket"));
         }
 
+        // L10: the main window's notice poll puts the supplier's counts on the status line
+        [Fact]
+        public void L10_NoticePollShowsCounts()
+        {
+            Account("L", "SK1", "SK1");
+            InfoCache.Cache.GARVENEXMsgItem.Info = null;
+            object main = System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(GARVENEX.MainForm));
+            Call(main, "getPlatformNotice");
+            Assert.Matches(@"^(未确认：\d+; 已确认：\d+; 已超时：\d+; 出票成功：redflag   |获取联合出票提示信息:00)$", InfoCache.Cache.GARVENEXMsgItem.Info);
+            Assert.Contains("<keyCode>SK1</keyCode>", stub.LastOp("SelectOrderNotice"));
+
+            Account("L", "", "BK1");
+            InfoCache.Cache.GARVENEXMsgItem.Info = null;
+            Call(main, "getPlatformNotice");
+            Assert.Null(InfoCache.Cache.GARVENEXMsgItem.Info);
+        }
+
         // L11: the supplier tab lists waiting orders and turns one into a MISATOR queue item with the monitored airline's account
         [Fact]
         public void L11_SupplierQueuesWaitingOrder()

@@ -337,6 +337,46 @@ namespace GARVENEX.Tests
             Assert.Contains("请先授权采购", Messages(() => Call(uc, "btnSave_Click", null, EventArgs.Empty)));
         }
 
+        // L4: the 启用联合出票发单方 menu shows and hides the buyer tab; with no buyer key it refuses
+        [Fact]
+        public void L4_BuyerTabToggledFromTheMenu()
+        {
+            var main = new GARVENEX.MainForm();
+            try
+            {
+                Call(main, "GenerageTabControl");
+                var tabs = Field<TabControl>(main, "tabControl");
+                Func<TabPage> buyerTab = () => tabs.TabPages.Cast<TabPage>().FirstOrDefault(t => t.Name == "PageLH800Buy");
+                var menu = Field<ToolStripMenuItem>(main, "tsmiUseBuyer");
+                Account("L", "", "");
+                Assert.Contains("必须先设置完正确的身份认证设置，才能打开功能", Messages(() => Call(main, "tsmiUseBuyer_Click", null, EventArgs.Empty)));
+                Assert.Null(buyerTab());
+
+                Account("L", "", "BK1");
+                Call(main, "tsmiUseBuyer_Click", null, EventArgs.Empty);
+                Assert.Equal("联合出票发单方", buyerTab().Text);
+                Assert.True(menu.Checked);
+                Call(main, "tsmiUseBuyer_Click", null, EventArgs.Empty);
+                Assert.Null(buyerTab());
+                Assert.False(menu.Checked);
+            }
+            finally
+            {
+                // a main window made here never loads: take its handlers off the shared items again
+                foreach (FieldInfo f in typeof(InfoCache).GetFields(BindingFlags.Public | BindingFlags.Instance))
+                {
+                    var item = f.GetValue(InfoCache.Cache) as CommonItem;
+                    FieldInfo ev = typeof(CommonItem).GetField("OnChange", BindingFlags.NonPublic | BindingFlags.Instance);
+                    var d = item == null ? null : (Delegate)ev.GetValue(item);
+                    if (d == null) continue;
+                    foreach (Delegate h in d.GetInvocationList().Where(h => h.Target == main)) d = Delegate.Remove(d, h);
+                    ev.SetValue(item, d);
+                }
+                InfoCache.ResetCacheControls.Remove(main);
+                main.Dispose();
+            }
+        }
+
         // L5: the buyer's order list fills the grid
         [Fact]
         public void L5_BuyerListsOrders()

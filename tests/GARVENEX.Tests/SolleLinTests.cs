@@ -44,6 +44,9 @@ namespace GARVENEX.Tests
             }
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
+            // the default proxy is read once; an earlier request of this process (the terminal's
+            // public-IP lookup at start) may already have read it without these variables
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:" + Port, true);
             CheckData.checkAll();
         }
 

@@ -226,13 +226,37 @@ namespace GARVENEX.Tests
             return (T)o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(o);
         }
 
-        private static void OnSta(Action a)
+        private static System.Windows.Forms.Form ui;
+
+        /// <summary>
+        /// The one UI thread of the B2B tests (Mono's Windows Forms wants one): a hidden window's message loop.
+        /// </summary>
+        public static System.Windows.Forms.Form UiHost
+        {
+            get
+            {
+                if (ui == null)
+                {
+                    ManualResetEvent ready = new ManualResetEvent(false);
+                    Thread t = new Thread(() =>
+                    {
+                        ui = new System.Windows.Forms.Form { ShowInTaskbar = false };
+                        ui.Shown += delegate { ready.Set(); };
+                        System.Windows.Forms.Application.Run(ui);
+                    });
+                    t.SetApartmentState(ApartmentState.STA);
+                    t.IsBackground = true;
+                    t.Start();
+                    ready.WaitOne(20000);
+                }
+                return ui;
+            }
+        }
+
+        public static void OnSta(Action a)
         {
             Exception error = null;
-            Thread t = new Thread(() => { try { a(); } catch (Exception e) { error = e; } });
-            t.SetApartmentState(ApartmentState.STA);
-            t.Start();
-            t.Join();
+            UiHost.Invoke(new System.Windows.Forms.MethodInvoker(() => { try { a(); } catch (Exception e) { error = e; } }));
             if (error != null)
                 throw new Exception(error.Message, error);
         }

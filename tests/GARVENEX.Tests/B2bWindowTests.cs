@@ -29,18 +29,12 @@ namespace GARVENEX.Tests
             {
                 InfoCache.SZMArray = new[] { "CAN广州", "PEK北京" };
                 InfoCache.CarrierUserDic[9001] = new CarrierUsers { carrier = "EU", b2buser = "tab" + Guid.NewGuid().ToString("N").Substring(0, 6), b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139", ext1 = "E1", inuse = 1 };
-                ManualResetEvent shown = new ManualResetEvent(false);
-                Thread ui = new Thread(() =>
+                B2bTests.OnSta(() =>
                 {
                     host = new Form();
                     host.Controls.Add(UC_GARVENEX.Instance);
-                    host.Shown += delegate { shown.Set(); };
-                    Application.Run(host);
+                    host.Show();
                 });
-                ui.SetApartmentState(ApartmentState.STA);
-                ui.IsBackground = true;
-                ui.Start();
-                shown.WaitOne(20000);
             }
             return UC_GARVENEX.Instance;
         }
@@ -76,14 +70,14 @@ namespace GARVENEX.Tests
         }
 
         /// <summary>
-        /// Closes the first message box that opens (OK), within 30 s.
+        /// Closes the message box with the text that opens (OK), within 30 s.
         /// </summary>
-        private static void CloseMessageBox()
+        private static void CloseMessageBox(string text)
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (sw.Elapsed.TotalSeconds < 30)
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => (f is MyMessageBox || f.GetType().Name == "MessageBoxForm") && f.Visible);
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is MyMessageBox && f.Visible && Field<RichTextBox>(f, "rtbMessageContent").Text.Contains(text));
                 if (box != null)
                 {
                     box.BeginInvoke(new MethodInvoker(() => { box.DialogResult = DialogResult.OK; }));
@@ -132,7 +126,7 @@ namespace GARVENEX.Tests
 
             Assert.Equal(new[] { "btnOrderPay", "btnOrderCancel" }, ClickOrder(tab, or.b2borderno));
             OnUi(tab, () => Field<Button>(tab, "btnOrderCancel").PerformClick());
-            CloseMessageBox();
+            CloseMessageBox("取消订单成功");
             Stopwatch sw = Stopwatch.StartNew();
             while (LocalOrder.getNewOrder().Select("订单号='" + or.b2borderno + "'")[0]["订单状态"].ToString() != "Cancelled" && sw.Elapsed.TotalSeconds < 10)
                 Thread.Sleep(100);

@@ -57,6 +57,7 @@ namespace GARVENEX.Tests
 
         public void Dispose()
         {
+            B2bTests.CloseUi();
             if (!process.HasExited)
             {
                 process.Kill();
@@ -250,6 +251,26 @@ namespace GARVENEX.Tests
                     ready.WaitOne(20000);
                 }
                 return ui;
+            }
+        }
+
+        /// <summary>
+        /// Ends the UI thread with its windows, so that no message loop of these tests outlives them.
+        /// </summary>
+        public static void CloseUi()
+        {
+            if (ui != null)
+            {
+                ui.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+                {
+                    foreach (System.Windows.Forms.Form f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToArray())
+                    {
+                        if (f != ui && !f.InvokeRequired)
+                            f.Close();
+                    }
+                    System.Windows.Forms.Application.ExitThread();
+                }));
+                ui = null;
             }
         }
 

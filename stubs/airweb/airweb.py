@@ -47,6 +47,10 @@ def trust_ca():
     d = os.path.expanduser("~/.config/.mono/new-certs/Trust")
     os.makedirs(d, exist_ok=True)
     pem = open(os.path.join(CERTS, "ca.crt")).read()
+    for f in os.listdir(d):  # CAs of earlier stand-in runs: a second CA of one name breaks the lookup
+        subj = subprocess.run(["openssl", "x509", "-noout", "-subject", "-in", os.path.join(d, f)], capture_output=True, text=True).stdout
+        if "airweb stand-in CA" in subj and open(os.path.join(d, f)).read() != pem:
+            os.remove(os.path.join(d, f))
     for opt in ("-subject_hash", "-subject_hash_old"):
         hsh = subprocess.run(["openssl", "x509", "-noout", opt, "-in", os.path.join(CERTS, "ca.crt")], capture_output=True, text=True).stdout.strip()
         i = 0

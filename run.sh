@@ -23,6 +23,7 @@ STANDINS=(
   "8373 python3 stubs/lh800/lh800_stub.py 8373"
   "8350 python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw"
   "18080 python3 stubs/b2b/b2b_site.py --port 18080 --store bin/Debug/b2b_site.json"
+  "8791 python3 stubs/airweb/airweb.py 8791"
 )
 pids=()
 for s in "${STANDINS[@]}"; do
@@ -36,6 +37,8 @@ done
 trap '[ ${#pids[@]} -gt 0 ] && kill "${pids[@]}" 2>/dev/null' EXIT
 
 export MONO_IOMAP=all
+# the airline web sites are host names fixed in the code: stubs/airweb answers them as the proxy
+export http_proxy=http://127.0.0.1:8791 https_proxy=http://127.0.0.1:8791
 if [ -n "${DISPLAY:-}" ]; then
   mono "$EXE" "${ARGS[@]}"
 else

@@ -1,3 +1,5 @@
+// Partly a stand-in: LoadSecuritySetting, LoadGARVENEXSecuritySetting and SendTicketOrderLogInfoToEPTAPI
+// do nothing, since the code names neither their host nor their data (see README).
 using System.Collections.Generic;
 using System.Data;
 using Carrier.DB;

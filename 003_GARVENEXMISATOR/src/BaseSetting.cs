@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using DalbeRix;
-using GARVENEX.DBObject;
+using SystemSetting = GARVENEX.GARVENEXSetting.DB.SystemSetting;
 
 namespace GARVENEX.MISATOR
 {
@@ -9,15 +9,6 @@ namespace GARVENEX.MISATOR
     /// </summary>
     public class BaseSetting
     {
-        /// <summary>
-        /// 系统配置表的一行
-        /// </summary>
-        private class SystemSetting : FHDBObjectBase
-        {
-            public string SetKey { get; set; }
-            public string SetValue { get; set; }
-        }
-
         private const string keyPrefix = "lh800Base.";
 
         public static lh800SettingItem load()

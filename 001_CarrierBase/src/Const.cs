@@ -4,5 +4,6 @@ namespace Carrier
     {
         public const string CARRIER_CA = "CA";
         public const string CARRIER_CZ = "CZ";
+        public const string CARRIER_MU = "MU";
     }
 }

@@ -432,14 +432,21 @@ def b2c(hd, carrier, path):
         items = [{"item": "票价", "price": str(base * s["n"])}, {"item": "机场建设费", "price": str(50 * s["n"])}, {"item": "合计", "price": str((base + 50) * s["n"])}]
         return (200, "application/json", json.dumps({"flights": [{"Flight": x["flightNo"], "Cabin": cab}], "resultMsg": "", "items": items}, ensure_ascii=False))
     if path == "/b2c/flightSearch.do" and carrier == "CZ":
+        # PricedItinerary: NO is the flight number that the cabin pick carries; Flight holds the number as text and
+        # the card's attributes; each Cabin carries its class and rank (rbd) and the fare row (B2CCzCabinInfo).
         fl = flights_for("CZ", f["dep"], f["arr"], f["date"])
-        its = "".join("<PricedItinerary><NO>%d</NO><DepAirport>%s</DepAirport><ArriAirport>%s</ArriAirport><DepTime>%s</DepTime><ArriTime>%s</ArriTime>"
-                      "<Air>%s</Air><Flight>%s</Flight><Meal>L</Meal><Stay>0</Stay><Promotion/><Cabins>%s</Cabins></PricedItinerary>"
-                      % (i, x["dep"], x["arr"], x["deptTime"], x["arrTime"], x["plane"], x["flightNo"],
-                         "".join("<Cabin><Code>%s</Code><Agency>%s</Agency><Class>Y</Class><Costcode/><Rule/><SubClass>%s</SubClass><CloseHour>2</CloseHour>"
-                                 "<Money>%d</Money><Printout/><Refund/><GoBackMoney/><Rd/><Rebook/><Price>%d</Price><Comment>%s</Comment><CabinCode>%s</CabinCode></Cabin>"
-                                 % (p["cabin"], p["cabin"], p["cabin"], p["price"], p["price"], p["name"], p["cabin"]) for p in x["products"]))
-                      for i, x in enumerate(fl))
+        hm = lambda t: t.replace(":", "")
+        its = "".join("<PricedItinerary><NO>%s</NO><DepAirport>%s</DepAirport><ArriAirport>%s</ArriAirport><DepTime>%s</DepTime><ArriTime>%s</ArriTime>"
+                      "<Air>%s</Air><Flight depTime='%s' arrTime='%s' flightNumber='%s' depAirport='%s' arrAirport='%s' airEquipType='%s' stopQuantity='0'"
+                      " operatingAirline=''>%s<DeptTerminalBuilding/></Flight><Planes><Plane>%s</Plane></Planes><Meal>L</Meal><Stay>0</Stay><Promotion/><Cabins>%s</Cabins></PricedItinerary>"
+                      % (x["flightNo"], x["dep"], x["arr"], hm(x["deptTime"]), hm(x["arrTime"]), x["plane"], hm(x["deptTime"]), hm(x["arrTime"]),
+                         x["flightNo"], x["dep"], x["arr"], x["plane"], x["flightNo"], x["plane"],
+                         "".join("<Cabin rbd='%d' cabinClass='Y'><Code>%s</Code><Agency>%s</Agency><Class>Y</Class><Costcode/><Rule/><SubClass>%s</SubClass><CloseHour>2</CloseHour>"
+                                 "<Money>%d</Money><Printout/><Refund/><GoBackMoney/><Rd/><Rebook/><Price>%d</Price><Comment>%s</Comment><CabinCode>%s</CabinCode>"
+                                 "<B2CCzCabinInfo><CabDesc>%s</CabDesc><BuyPrice>%d</BuyPrice><FlightDiscount>%d折,%s</FlightDiscount><PickSeat>可选座,余票充足</PickSeat></B2CCzCabinInfo></Cabin>"
+                                 % (n, p["cabin"], p["cabin"], p["cabin"], p["price"], p["price"], p["name"], p["cabin"], p["cabin"], p["price"],
+                                    p["price"] * 10 // x["products"][-1]["price"], p["name"]) for n, p in enumerate(x["products"])))
+                      for x in fl)
         return (200, "text/xml", '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"><soap:Body>'
                 '<OTA_AirLowFareSearchRS><Airports><Airport><Code>%s</Code><Name_CN>%s</Name_CN></Airport><Airport><Code>%s</Code><Name_CN>%s</Name_CN></Airport></Airports>'
                 '<Airs><Plane><Code>320</Code><Name>空客320</Name></Plane></Airs><Taxs>50</Taxs><DataSource>B2C</DataSource><SearchXML/>'

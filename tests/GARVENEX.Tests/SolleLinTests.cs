@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -251,24 +252,77 @@ namespace GARVENEX.Tests
             Assert.Equal("1111111", res.Result[0].UseDayOfWeek);
         }
 
-        // W8
+        // W8: FrmSearchCZ lists the CZ flights as cards; a class, then a cabin is picked, and 下一步 orders it on the
+        // site and opens the passenger form with the site's reply; an order without a cabin is refused
         [Fact]
-        public void CZSearchReturnsItinerariesAndOrderNeedsCabin()
+        public void CZSearchFormOrdersPickedCabin()
         {
+            var frm = new GARVENEX.SolleLin.Controls.FrmSearchCZ();
+            frm.Show();
+            SetField(frm, "hidDep", "CAN");
+            SetField(frm, "hidArr", "PEK");
+            SetField(frm, "date", Date(4));
+            Call(frm, "bWorker_DoWork");
+            Assert.Empty(Messages(() => Call(frm, "bWorker_RunWorkerCompleted")));
+            System.Windows.Forms.Application.DoEvents();
+            var cards = Field<System.Windows.Forms.Panel>(frm, "panel1").Controls.OfType<GARVENEX.SolleLin.Controls.XCtlFlightCZ>().ToList();
+            Assert.Equal(2, cards.Count);
+            Find<System.Windows.Forms.RadioButton>(cards[0]).First(r => r.Name == "Y").PerformClick();
+            System.Windows.Forms.Application.DoEvents();
+            var cabin = Find<GARVENEX.SolleLin.Controls.XCtlTGQCZ>(Field<System.Windows.Forms.Panel>(frm, "panel2")).First();
+            Assert.Equal("Y", cabin.cab);
+            Call(cabin, "rbtnCabin_Click");
+            Assert.Empty(Messages(() => Call(frm, "btnNext_Click")));
+            var ps = System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.SolleLin.Controls.FrmInputPassengerCZ>().Last();
+            Assert.StartsWith("航班：" + cabin.flightno + "  舱位：Y  票价：", Field<System.Windows.Forms.Label>(ps, "lblOrder").Text);
             var cz = new CarrierCZ();
-            string xml = cz.AirSearchFlight("CAN", "PEK", Date(4), "A", "");
-            var doc = new System.Xml.XmlDocument();
-            doc.LoadXml(xml);
-            var ns = new System.Xml.XmlNamespaceManager(doc.NameTable);
-            ns.AddNamespace("soap", "http://schemas.xmlsoap.org/soap/envelope/");
-            Assert.Equal(2, doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/PricedItineraries/PricedItinerary", ns).Count);
-            Assert.Null(doc.SelectSingleNode("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Errors/Error", ns));
-            string flightNo = doc.SelectSingleNode("//PricedItinerary/Flight").InnerText;
-            string data = cz.ProcessOrder("CZArg.flightnumber='" + flightNo + "';CZArg.cabincode='Y';CZArg.adultPrice1='900';");
-            Assert.Equal("", cz.ErrMsg);
-            Assert.Contains(flightNo, data);
             cz.ProcessOrder("CZArg.flightnumber='';");
             Assert.NotEqual("", cz.ErrMsg);
+        }
+
+        private static IEnumerable<T> Find<T>(System.Windows.Forms.Control c)
+        {
+            foreach (System.Windows.Forms.Control child in c.Controls)
+            {
+                if (child is T) yield return (T)(object)child;
+                foreach (T t in Find<T>(child)) yield return t;
+            }
+        }
+
+        private static void SetField(object o, string name, object value)
+        {
+            o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(o, value);
+        }
+
+        private static void Call(object o, string handler)
+        {
+            try
+            {
+                o.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(o, new object[] { null, null });
+            }
+            catch (System.Reflection.TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>Runs a form action, closing and returning every message box it opens.</summary>
+        private static List<string> Messages(Action act)
+        {
+            var seen = new List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(o => o.Modal && o.GetType().FullName.Contains("MessageBox")).ToList())
+                {
+                    seen.Add(box.Text + " " + string.Join(" ", Find<System.Windows.Forms.Label>(box).Select(l => l.Text)));
+                    box.DialogResult = System.Windows.Forms.DialogResult.OK;
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return seen;
         }
 
         // W9
@@ -285,18 +339,28 @@ namespace GARVENEX.Tests
             Assert.NotNull(wc);
         }
 
-        // W11
+        // W11: 订单管理 in the tray window opens FrmOrder on the logged-in MU account; 查询 lists its unpaid order
         [Fact]
         public void MUOrderListShowsUnpaidOrder()
         {
-            var mu = LoggedInMU();
+            var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
+            Assert.NotNull(mu.getCheckImage());
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
             OrderReply or = BookMU(mu, "SHA", "SZX", "赵六", "110101197001011234");
-            int count, pages;
-            List<SearchItem> rows = mu.AirQueryOrders("10050", "", Date(-1), Date(1), or.b2corderno, "", 1, out count, out pages);
-            Assert.Single(rows);
-            Assert.Equal(or.b2corderno, rows[0].orderno);
-            Assert.Equal(1, count);
-            Assert.Equal(1, pages);
+            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "MU";
+            var frm = GARVENEX.SolleLin.Controls.FrmOrder.Instance;
+            frm.Show();
+            Field<System.Windows.Forms.ComboBox>(frm, "StateComboBox1One").SelectedValue = "10050";
+            Field<System.Windows.Forms.TextBox>(frm, "tbOrder").Text = or.b2corderno;
+            Call(frm, "btnSearch_Click");
+            for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(frm, "btnSearch").Enabled; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            var rows = (List<SearchItem>)Field<System.Windows.Forms.DataGridView>(frm, "dataGridView2").DataSource;
+            Assert.Equal(or.b2corderno, Assert.Single(rows).orderno);
+            Assert.Equal("共：1页 当前第 1页", Field<System.Windows.Forms.Label>(frm, "labelPage").Text);
         }
 
         // W12

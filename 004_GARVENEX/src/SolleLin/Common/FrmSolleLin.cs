@@ -122,7 +122,7 @@ namespace GARVENEX.SolleLin.Common
             txtPwd.Text = pwd;
             txtCode.Text = "";
             lblState.Text = Islogin ? "已登录" : "未登录";
-            btnOrder.Enabled = Carrier == global::Carrier.Const.CARRIER_CA || Carrier == global::Carrier.Const.CARRIER_CZ;
+            btnOrder.Enabled = Carrier == global::Carrier.Const.CARRIER_CA || Carrier == global::Carrier.Const.CARRIER_CZ || Carrier == global::Carrier.Const.CARRIER_MU;
             LoadCheckImage();
         }
 

@@ -101,6 +101,15 @@ namespace GARVENEX.SolleLin.Controls
                     this.StateComboBox1One.DataSource = list;
                     this.StateComboBox1One.SelectedIndex = 0;
                 }
+                else if (carrier == global::Carrier.Const.CARRIER_MU)
+                {
+                    this.txtPhone.Enabled = false;
+                    list = InfoCache.Cache.mu.InitSt();
+                    this.StateComboBox1One.DisplayMember = "comboxText";
+                    this.StateComboBox1One.ValueMember = "comboxVlaue";
+                    this.StateComboBox1One.DataSource = list;
+                    this.StateComboBox1One.SelectedIndex = 0;
+                }
             }
             catch { }
         }
@@ -134,7 +143,7 @@ namespace GARVENEX.SolleLin.Controls
             {
                 try
                 {
-                    // Both branches here compare case-insensitively. Elsewhere in
+                    // The branches here compare case-insensitively. Elsewhere in
                     // the form the comparison is an exact == against global::Carrier.Const.
                     if (FrmOrder.Carrier.Equals(global::Carrier.Const.CARRIER_CA, StringComparison.OrdinalIgnoreCase))
                     {
@@ -154,6 +163,10 @@ namespace GARVENEX.SolleLin.Controls
                     else if (FrmOrder.Carrier.Equals(global::Carrier.Const.CARRIER_CZ, StringComparison.OrdinalIgnoreCase))
                     {
                         dt = InfoCache.Cache.cz.AirQueryOrders(orderSearch.state, string.Empty, orderSearch.from, orderSearch.end, orderSearch.orderno, orderSearch.tktno, page, out count, out pages);
+                    }
+                    else if (FrmOrder.Carrier.Equals(global::Carrier.Const.CARRIER_MU, StringComparison.OrdinalIgnoreCase))
+                    {
+                        dt = InfoCache.Cache.mu.AirQueryOrders(orderSearch.state, string.Empty, orderSearch.from, orderSearch.end, orderSearch.orderno, orderSearch.tktno, page, out count, out pages);
                     }
                     UIHelper.RenderOnUIThread<List<Carrier.Base.SearchItem>>(this, delegate(List<Carrier.Base.SearchItem> i) { dataGridView2.DataSource = i; }, dt);
                     // When pages is 0 the label shows current page 0 instead of page, so an empty
@@ -254,9 +267,9 @@ namespace GARVENEX.SolleLin.Controls
             var strAddree = "";
             try
             {
-                if (Carrier == global::Carrier.Const.CARRIER_CZ)
+                if (Carrier == global::Carrier.Const.CARRIER_CZ || Carrier == global::Carrier.Const.CARRIER_MU)
                 {
-                    RET_CODE retcode = InfoCache.Cache.cz.WebOrderInfo(book_no, out urlAirOrderPrint, out datagram, out strCookies, out strAddree);
+                    RET_CODE retcode = Carrier == global::Carrier.Const.CARRIER_MU ? InfoCache.Cache.mu.WebOrderInfo(book_no, out urlAirOrderPrint, out datagram, out strCookies, out strAddree) : InfoCache.Cache.cz.WebOrderInfo(book_no, out urlAirOrderPrint, out datagram, out strCookies, out strAddree);
                     FrmOrders fo = new FrmOrders();
                     fo.data = datagram;
                     fo.strurl = urlAirOrderPrint;
@@ -295,6 +308,10 @@ namespace GARVENEX.SolleLin.Controls
             else if (Carrier == global::Carrier.Const.CARRIER_CA)
             {
                 InfoCache.Cache.ca.AirOpenWeb(out Url, out data, out cookies, out airaccount);
+            }
+            else if (Carrier == global::Carrier.Const.CARRIER_MU)
+            {
+                InfoCache.Cache.mu.AirOpenWeb(out Url, out data, out cookies, out airaccount);
             }
             WebBrowser webBrowser1 = new WebBrowser();
             // Cookies are set to expire 15 minutes from now. The time is formatted as RFC1123 in

@@ -80,8 +80,10 @@ namespace GARVENEX.SolleLin.Controls
 			{
 				return;
 			}
-			XmlDocument xmlDocument = new XmlDocument();
-			xmlDocument.LoadXml(flightstr);
+			XmlDocument flightDoc = new XmlDocument();
+			flightDoc.LoadXml(flightstr);
+			// flightstr is one PricedItinerary; its children are read from that element.
+			XmlNode xmlDocument = flightDoc.DocumentElement;
 			// Insert(2, ":") needs at least two characters, so "0850" becomes "08:50". A shorter
 			// value throws.
 			string text = xmlDocument.SelectSingleNode("Flight/@depTime").InnerText.Insert(2, ":");
@@ -105,7 +107,7 @@ namespace GARVENEX.SolleLin.Controls
 			int num4 = 99999;
 			int num5 = 99999;
 			int num6 = 99999;
-			XmlNodeList xmlNodeList = xmlDocument.SelectNodes("Flight/Cabins/Cabin");
+			XmlNodeList xmlNodeList = xmlDocument.SelectNodes("Cabins/Cabin");
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
 				XmlNode xmlNode = xmlNodeList[i];

@@ -39,8 +39,10 @@ namespace GARVENEX.SolleLin.Controls {
     void load() {
       if (cabinstr != null) {
         try {
-          XmlDocument xd = new XmlDocument();
-          xd.LoadXml(cabinstr);
+          XmlDocument cabinDoc = new XmlDocument();
+          cabinDoc.LoadXml(cabinstr);
+          // cabinstr is one Cabin element; B2CCzCabinInfo is its child.
+          XmlNode xd = cabinDoc.DocumentElement;
           // cab is taken from CabDesc, the same node read again into cabDesc, so the radio text
           // shows that value twice.
           string _cab = xd.SelectSingleNode("B2CCzCabinInfo/CabDesc").InnerText;

@@ -306,16 +306,17 @@ namespace GARVENEX.Tests
             }
         }
 
-        /// <summary>Runs a form action, closing and returning every message box it opens.</summary>
+        /// <summary>Runs a form action, closing and returning every modal window (message box, dialog) it opens.</summary>
         private static List<string> Messages(Action act)
         {
             var seen = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(o => o.Modal && o.GetType().FullName.Contains("MessageBox")).ToList())
+                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(o => o.Modal).ToList())
                 {
-                    seen.Add(box.Text + " " + string.Join(" ", Find<System.Windows.Forms.Label>(box).Select(l => l.Text)));
+                    var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    seen.Add(box.Text + " " + (text == null ? "" : text.GetValue(box)));
                     box.DialogResult = System.Windows.Forms.DialogResult.OK;
                 }
             };
@@ -337,6 +338,33 @@ namespace GARVENEX.Tests
             var od = (Dictionary<string, object>)orderData;
             Assert.NotNull(JObject.Parse(od["CreateBilljson"].ToString())["Passengers"]);
             Assert.NotNull(wc);
+        }
+
+        // W10: 航程查询 in the tray window opens FrmSearchFlight on CarrierNMU; a round trip gives two steps and 确认
+        // opens the passenger form; a return that leaves before the outbound lands is refused
+        [Fact]
+        public void TripSearchConfirmsRoundTripAndRefusesOverlappingReturn()
+        {
+            var sl = new GARVENEX.SolleLin.Common.FrmSolleLin();
+            Field<System.Windows.Forms.ComboBox>(sl, "cbCarrier").SelectedItem = "MU";
+            Call(sl, "btnTrip_Click");
+            var frm = System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.SolleLin.Controls.FrmSearchFlight>().Last();
+            Field<System.Windows.Forms.TextBox>(frm, "txtDepart").Text = "SHA";
+            Field<System.Windows.Forms.TextBox>(frm, "txtArrival").Text = "PEK";
+            Field<System.Windows.Forms.RadioButton>(frm, "rboTripType_RT").Checked = true;
+            foreach (int days in new[] { 2, 0 })
+            {
+                Field<System.Windows.Forms.DateTimePicker>(frm, "dtReturnDate").Value = DateTime.Now.Date.AddDays(days);
+                Call(frm, "btnSearch_Click");
+                for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(frm, "btnSearch").Enabled; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal(2, Field<System.Windows.Forms.Panel>(frm, "pnlDataList").Controls.Count);
+                string shown = string.Join("|", Messages(() => Call(frm, "btnConfirm_Click")));
+                Assert.Contains(days == 2 ? "乘机人信息:东方航空" : "航程验证不通过", shown);
+            }
         }
 
         // W11: 订单管理 in the tray window opens FrmOrder on the logged-in MU account; 查询 lists its unpaid order

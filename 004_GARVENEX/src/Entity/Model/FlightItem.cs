@@ -78,7 +78,7 @@ namespace GARVENEX.Entity.Model
         public string DepartureAirport { get; set; }
         public string ArriveAirport { get; set; }
         public DateTime TravelDate { get; set; }
-        public DateTime ReturnDate { get; set; }
+        public DateTime? ReturnDate { get; set; }
         public string AirCode { get; set; }
         public string SaleChannel { get; set; }
         public int Amount_ADT { get; set; }

@@ -42,6 +42,7 @@ namespace GARVENEX.SolleLin.Common
         private Button btnLogin = new Button();
         private Button btnSearch = new Button();
         private Button btnOrder = new Button();
+        private Button btnTrip = new Button();
 
         public FrmSolleLin()
         {
@@ -62,17 +63,20 @@ namespace GARVENEX.SolleLin.Common
             pbCode.Cursor = Cursors.Hand;
             pbCode.Click += delegate { LoadCheckImage(); };
             lblState.SetBounds(80, 126, 240, 18);
-            btnLogin.SetBounds(20, 175, 90, 28);
+            btnLogin.SetBounds(10, 175, 72, 28);
             btnLogin.Text = "登录";
-            btnSearch.SetBounds(120, 175, 90, 28);
+            btnSearch.SetBounds(88, 175, 72, 28);
             btnSearch.Text = "航班查询";
-            btnOrder.SetBounds(220, 175, 90, 28);
+            btnTrip.SetBounds(166, 175, 72, 28);
+            btnTrip.Text = "航程查询";
+            btnOrder.SetBounds(244, 175, 72, 28);
             btnOrder.Text = "订单管理";
-            Controls.AddRange(new Control[] { pbCode, lblState, btnLogin, btnSearch, btnOrder });
+            Controls.AddRange(new Control[] { pbCode, lblState, btnLogin, btnSearch, btnTrip, btnOrder });
             cbCarrier.SelectedIndexChanged += new EventHandler(cbCarrier_SelectedIndexChanged);
             btnLogin.Click += new EventHandler(btnLogin_Click);
             btnSearch.Click += new EventHandler(btnSearch_Click);
             btnOrder.Click += new EventHandler(btnOrder_Click);
+            btnTrip.Click += new EventHandler(btnTrip_Click);
             AcceptButton = btnLogin;
             cbCarrier.SelectedIndex = 0;
         }
@@ -123,6 +127,7 @@ namespace GARVENEX.SolleLin.Common
             txtCode.Text = "";
             lblState.Text = Islogin ? "已登录" : "未登录";
             btnOrder.Enabled = Carrier == global::Carrier.Const.CARRIER_CA || Carrier == global::Carrier.Const.CARRIER_CZ || Carrier == global::Carrier.Const.CARRIER_MU;
+            btnTrip.Enabled = Carrier == global::Carrier.Const.CARRIER_MU;
             LoadCheckImage();
         }
 
@@ -175,6 +180,16 @@ namespace GARVENEX.SolleLin.Common
                 case "CZ": new FrmSearchCZ().Show(); break;
                 default: new FrmSearchBase().Show(); break;
             }
+        }
+
+        /// <summary>
+        /// 通用航程查询（单程、往返），确认后录入乘机人
+        /// </summary>
+        private void btnTrip_Click(object sender, EventArgs e)
+        {
+            FrmSearchFlight frm = new FrmSearchFlight();
+            frm.Carrier = new CarrierNMU();
+            frm.Show();
         }
 
         private void btnOrder_Click(object sender, EventArgs e)

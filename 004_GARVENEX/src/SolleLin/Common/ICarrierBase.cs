@@ -28,25 +28,4 @@ namespace GARVENEX.SolleLin.Common
         public HttpWebClient WebClient { get; set; }
         public FlightSearchFilter SearchFilter { get; set; }
     }
-
-    public static class CarrierNMU
-    {
-        /// <summary>
-        /// 旅客类型说明
-        /// </summary>
-        public static string GetPaxEIType(string psgType)
-        {
-            switch (psgType)
-            {
-                case "ADT":
-                    return "成人:";
-                case "CHD":
-                    return "儿童:";
-                case "INF":
-                    return "婴儿:";
-                default:
-                    return psgType + ":";
-            }
-        }
-    }
 }

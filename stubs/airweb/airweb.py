@@ -579,7 +579,7 @@ def travelsky(hd, path):
         pa = {"OrderNum": oid, "PaymentAmout": "%d" % amount, "TotalPayAmount": "%d" % amount, "PayKey": "K" + oid, "IsNeedAppPayAuthCode": "0",
               "OnLineBookingTips": "", "Nation": "0", "BillPayType": "1", "PayWay": "1", "PayAppType": "0", "ZoneType": "0",
               "OrderCorporation": "", "CutPrice": "0", "PomiseDepartPay": "0", "ProductCode": bill.get("ProductCode", "")}
-        return (200, "application/json", json.dumps({"Success": "1", "PaymentAmount": pa, "Orderid": {"Id": oid}, "Result": {}}, ensure_ascii=False))
+        return (200, "application/json", json.dumps({"Success": "1", "PaymentAmount": pa, "Orderid": {"Id": oid}, "Result": {}}, ensure_ascii=False, separators=(",", ":")))
     if path.endswith("/v1.1/createbill"):
         pay = json.loads(f.get("PaymentJson") or "{}")
         oid = pay.get("Id") or json.loads(f.get("PaymentJsonAndLanguage") or "{}").get("PaymentNo", "")

@@ -307,7 +307,7 @@ namespace GARVENEX.Tests
         }
 
         /// <summary>Runs a form action, closing and returning every modal window (message box, dialog) it opens.</summary>
-        private static List<string> Messages(Action act)
+        private static List<string> Messages(Action act, System.Windows.Forms.DialogResult answer = System.Windows.Forms.DialogResult.OK)
         {
             var seen = new List<string>();
             var timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -317,7 +317,7 @@ namespace GARVENEX.Tests
                 {
                     var text = box.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                     seen.Add(box.Text + " " + (text == null ? "" : text.GetValue(box)));
-                    box.DialogResult = System.Windows.Forms.DialogResult.OK;
+                    box.DialogResult = answer;
                 }
             };
             timer.Start();
@@ -326,18 +326,34 @@ namespace GARVENEX.Tests
             return seen;
         }
 
-        // W9
+        // W9: FrmSearchBase lists the interface supplier's flights; 预订 on a cabin opens FrmInputPassenger, whose 确定 books
+        // on the TravelSky B2B site and asks to pay the order's amount
         [Fact]
-        public void InterfaceSupplierSearchGivesFlightsAndOrderData()
+        public void InterfaceSupplierCabinBooksOnTravelSky()
         {
-            object orderData;
-            HttpWebClient wc;
-            var list = new Carrier3U().AirSearchFlightAPI("PEK", "SHA", Date(6), "1", "0", "0", out orderData, out wc);
-            Assert.Equal(2, list.Count);
-            Assert.Equal(2, list[0].CabinPriceItems.Count);
-            var od = (Dictionary<string, object>)orderData;
-            Assert.NotNull(JObject.Parse(od["CreateBilljson"].ToString())["Passengers"]);
-            Assert.NotNull(wc);
+            var frm = new GARVENEX.SolleLin.Controls.FrmSearchBase();
+            frm.Show();
+            Field<System.Windows.Forms.TextBox>(frm, "txtDepart").Text = "PEK";
+            Field<System.Windows.Forms.TextBox>(frm, "txtArrival").Text = "SHA";
+            Call(frm, "button1_Click");
+            for (int i = 0; i < 300 && Find<GARVENEX.SolleLin.Controls.XCtlCabinBase>(frm).Count() < 4; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Call(Find<GARVENEX.SolleLin.Controls.XCtlCabinBase>(frm).First(), "btnBook_Click");
+            var input = GARVENEX.SolleLin.Controls.FrmInputPassenger.Instance;
+            System.Windows.Forms.Application.DoEvents();
+            var psg = Find<GARVENEX.SolleLin.Controls.XCtlOrderPsg>(input).Single();
+            Field<System.Windows.Forms.TextBox>(psg, "txtFamilyName").Text = "孙";
+            Field<System.Windows.Forms.TextBox>(psg, "txtGivenName").Text = "八";
+            Field<System.Windows.Forms.TextBox>(psg, "txtCertificateNo").Text = "110101198001011234";
+            Field<System.Windows.Forms.TextBox>(psg, "txtMobile").Text = "13800000000";
+            Field<System.Windows.Forms.TextBox>(input, "txtContactName").Text = "孙八";
+            Field<System.Windows.Forms.TextBox>(input, "txtContactMobile").Text = "13800000000";
+            Field<System.Windows.Forms.TextBox>(input, "txtContactEmail").Text = "s@example.com";
+            var shown = Messages(() => Call(input, "btnOK_Click"), System.Windows.Forms.DialogResult.Cancel);
+            Assert.Matches(@"B2B订单号为:B\d+,实际支付金额为:\d+元", Assert.Single(shown));
         }
 
         // W10: 航程查询 in the tray window opens FrmSearchFlight on CarrierNMU; a round trip gives two steps and 确认

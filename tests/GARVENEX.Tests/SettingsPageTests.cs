@@ -102,6 +102,8 @@ namespace GARVENEX.Tests
         public void S4_S5_S6_AccountPage()
         {
             string outMachineIp = GARVENEX.CommonObject.Config.outMachineIp;
+            string appConfig = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppConfig", "AppConfig.config");
+            string appConfigText = File.ReadAllText(appConfig);
             FreshDb();
             InterfaceImpl.LoadCache();
             UC_UserAccount page = UC_UserAccount.Instance;
@@ -129,11 +131,16 @@ namespace GARVENEX.Tests
                 Field<ComboBox>(page, "cbLocalIP").Text = "192.0.2.5";
                 page.GetType().GetMethod("cbLocalIP_Validated", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
                 Assert.Equal("192.0.2.5", GARVENEX.CommonObject.Config.outMachineIp);
-                Assert.Contains("OURMACHINEIP=\"192.0.2.5\"", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppConfig", "AppConfig.config")));
+                Assert.Contains("OURMACHINEIP=\"192.0.2.5\"", File.ReadAllText(appConfig));
+                // ... and is read again at the next start
+                GARVENEX.CommonObject.Config.outMachineIp = "203.0.113.10";
+                typeof(GARVENEX.CommonObject.Config).GetMethod("LoadOutMachineIp", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+                Assert.Equal("192.0.2.5", GARVENEX.CommonObject.Config.outMachineIp);
             }
             finally
             {
                 f.Close();
+                File.WriteAllText(appConfig, appConfigText);
                 GARVENEX.CommonObject.Config.outMachineIp = outMachineIp;
             }
         }

@@ -360,6 +360,7 @@ namespace GARVENEX.CommonObject
             // Order matters here: InitLocalIps reads outMachineIp, which has its own initializer,
             // and C# runs static field initializers before this static constructor body, so the
             // value is already set when it is read.
+            LoadOutMachineIp();
             InitNeedTipIps();
             InitLocalIps();
             // The public IP lookup runs on its own thread so the type initializer does not block
@@ -367,6 +368,24 @@ namespace GARVENEX.CommonObject
             // so readers must allow for a missing value.
             Thread myThreadSetLocalNetIp = new Thread(GetLocalNetIpAddress);
             myThreadSetLocalNetIp.Start();
+        }
+
+        /// <summary>
+        /// 设置页保存在 AppConfig\AppConfig.config 的PID登录IP（OURMACHINEIP），启动时生效；为空则按未配置处理
+        /// </summary>
+        private static void LoadOutMachineIp()
+        {
+            try
+            {
+                System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+                doc.Load(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "AppConfig", "AppConfig.config"));
+                string ip = ((System.Xml.XmlElement)doc.SelectSingleNode("configuration/appSettings/add[@key]")).GetAttribute("OURMACHINEIP");
+                if (ip != "")
+                {
+                    outMachineIp = ip;
+                }
+            }
+            catch { }
         }
 
         /// <summary>

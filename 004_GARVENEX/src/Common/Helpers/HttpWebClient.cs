@@ -39,6 +39,8 @@ namespace Common.Helpers
             req.ContentType = "application/x-www-form-urlencoded";
             req.CookieContainer = Cookies;
             req.Proxy = WebRequest.GetSystemWebProxy();
+            // 每次请求新建连接：会话只靠Cookie保持
+            req.KeepAlive = false;
             req.ContentLength = body.Length;
             using (Stream s = req.GetRequestStream())
             {

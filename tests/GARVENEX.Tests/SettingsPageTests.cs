@@ -44,8 +44,15 @@ namespace GARVENEX.Tests
         {
             FreshDb();
             InterfaceImpl.LoadCache();
-            Assert.Equal("UC_CarrierSetting", Shown(SysSettingEnum.CarrierUsers));
-            Assert.Equal("UC_FontAndColor", Shown(SysSettingEnum.FontAndColor));
+            // the main window works again after each close, and the window opens again
+            using (Form main = new Form())
+            {
+                main.Show();
+                Assert.Equal("UC_CarrierSetting", Shown(SysSettingEnum.CarrierUsers));
+                Assert.True(main.Enabled);
+                Assert.Equal("UC_FontAndColor", Shown(SysSettingEnum.FontAndColor));
+                Assert.True(main.Enabled);
+            }
             Assert.Equal("UC_UserAccount", Shown(SysSettingEnum.UserAccount));
             Assert.Equal("UC_CreditContract", Shown(SysSettingEnum.CreditContract));
             Assert.Equal("UC_B2BBaseSetting", Shown(SysSettingEnum.B2BbaseSetting));

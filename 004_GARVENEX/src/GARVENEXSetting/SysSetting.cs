@@ -107,10 +107,11 @@ namespace GARVENEX.GARVENEXSetting
 
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
-            // Hiding ends a ShowDialog call without disposing the form, so the singleton and its
-            // panels keep their state.
+            // A dialog's close only hides it without disposing the form, so the singleton and its
+            // panels keep their state; it is not cancelled then, since under Mono only the close
+            // itself ends ShowDialog and gives the main window back.
             this.Visible = false;
-            e.Cancel = true;//取消"关闭窗口"事件
+            e.Cancel = !this.Modal;//取消"关闭窗口"事件
         }
 
         /// <summary>

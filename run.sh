@@ -19,10 +19,10 @@ fi
 # stand-ins: port, then the command (each listens on 127.0.0.1; App.config points at them)
 STANDINS=(
   "8372 python3 stubs/update/update_stub.py --port 8372"
-  "8371 python3 stubs/credit/credit_stub.py --port 8371"
+  "8371 python3 stubs/credit/credit_stub.py --port 8371 --account pay01:pw --operator op01:pw:示例旅行社"
   "8373 python3 stubs/lh800/lh800_stub.py 8373"
-  "8350 python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw"
-  "18080 python3 stubs/b2b/b2b_site.py --port 18080 --store bin/Debug/b2b_site.json"
+  "8350 python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw --store bin/Debug/eterm_records.json"
+  "18080 python3 stubs/b2b/b2b_site.py --port 18080 --store bin/Debug/b2b_site.json --eterm-store bin/Debug/eterm_records.json"
   "8791 python3 stubs/airweb/airweb.py 8791"
 )
 pids=()

@@ -6,7 +6,7 @@ B2BSiteUrl, and by GarvenexOP.ConvertSmallToBigPNR through the key PnrConvertUrl
 Everything is computed from the requests; the orders it creates are kept (in memory, and in the
 JSON file given with --store) so that later list/status/pay calls see them.
 
-  python3 stubs/b2b/b2b_site.py [--port 18080] [--store orders.json] [--carrier CZ]
+  python3 stubs/b2b/b2b_site.py [--port 18080] [--store orders.json] [--carrier CZ] [--eterm-store records.json]
 
 Site (per carrier code, under /b2b/<code>/; replies are JSON in UTF-8, forms are UTF-8):
   POST login       user, pwd, linkphone      -> sets cookie SID; first login fixes the password
@@ -22,6 +22,8 @@ Site (per carrier code, under /b2b/<code>/; replies are JSON in UTF-8, forms are
   GET  orderstatus orderno, pnr              -> status, payprice, tickets
   GET|POST web/<page> orderno                -> HTML; POST applies refund/suspend/resume/upgrade/errorrefund
 Other platforms (PlatformInfo.Url = http://127.0.0.1:<port>/platform):
+  GET  buy?pnr=&airline=                     -> a buyer's order for that booking (orderid)
+  POST method=GetOrders, user, sign          -> the orders waiting for tickets (XML orders/order)
   POST method=ReturnTicket|UnlockOrder, user, orderid, newpnr, tickets, sign=md5(gb2312(body+key)) -> "OK"
 Converter:
   GET /BWS.asmx/rPAFromDB?params=<params><code>XXXXXX</code></params>&signature=md5(gb2312(params+key))
@@ -37,6 +39,7 @@ from datetime import datetime
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlparse, parse_qs
 import xml.etree.ElementTree as ET
+from xml.sax.saxutils import escape
 
 SIGN_KEY = "YOUR_SIGN_KEY"
 PAGE_SIZE = 10
@@ -65,15 +68,36 @@ NAMES = ["ZHANG/SAN", "LI/SI", "WANG/WU", "ZHAO/LIU", "CHEN/QI", "LIU/BA"]
 
 
 def booking(code, pnr):
-    # What the airline's reservation system holds for a record locator: one or two passengers,
-    # named and numbered from the code, and the PNR text lines the site shows with its policies.
+    # What the airline's reservation system holds for a record locator (small or big code): the
+    # terminal stand-in's record (--eterm-store) when it has one, else one or two passengers named
+    # from the code; ID numbers from the code; and the PNR text lines the site shows with its policies.
     h = sum(ord(c) for c in pnr)
-    pax = [{"name": NAMES[(h + i) % len(NAMES)], "id": "1101011990%02d%02d%04d" % (1 + h % 12, 1 + i, h % 10000)}
-           for i in range(1 + h % 2)]
+    rec = record(pnr)
+    if rec:
+        s = rec["segs"][0]
+        names = rec["names"]
+        seg = {"no": s["no"], "cabin": s["cabin"], "date": s["date"], "from": s["pair"][:3], "to": s["pair"][3:],
+               "dep": s["dep"], "arr": s["arr"]}
+    else:
+        names = [NAMES[(h + i) % len(NAMES)] for i in range(1 + h % 2)]
+        seg = {"no": "%s%d" % (code, 1000 + h % 9000), "cabin": "Y", "date": "%d-12-20" % datetime.now().year,
+               "from": "CTU", "to": "PEK", "dep": "0800", "arr": "1010"}
+    pax = [{"name": n, "id": "1101011990%02d%02d%04d" % (1 + h % 12, 1 + i, h % 10000)} for i, n in enumerate(names)]
+    day = datetime.strptime(seg["date"], "%Y-%m-%d").strftime("%d%b").upper()
     lines = [" ".join("%d.%s" % (i + 1, p["name"]) for i, p in enumerate(pax)) + " " + pnr,
-             "%d.  %s%d Y   20DEC  CTUPEK HK%d   0800 1010" % (len(pax) + 1, code, 1000 + h % 9000, len(pax))]
+             "%d.  %s %s   %s  %s%s HK%d   %s %s" % (len(pax) + 1, seg["no"], seg["cabin"], day, seg["from"], seg["to"],
+                                                   len(pax), seg["dep"], seg["arr"])]
     lines += ["%d.SSR FOID %s HK1 NI%s/P%d" % (len(pax) + 2 + i, code, p["id"], i + 1) for i, p in enumerate(pax)]
-    return pax, lines
+    return pax, seg, lines
+
+
+def record(pnr):
+    # The terminal stand-in's booking record of a small code or of its big code, if it knows one.
+    if not args.eterm_store or not os.path.exists(args.eterm_store):
+        return None
+    with open(args.eterm_store, encoding="utf-8") as fh:
+        records = json.load(fh)
+    return next((r for k, r in records.items() if pnr in (k, big_of(k)) and r["names"] and r["segs"]), None)
 
 
 def big_of(small):
@@ -170,18 +194,27 @@ class Handler(BaseHTTPRequestHandler):
         return self.reply(200, body, "text/xml; charset=gb2312", enc="gb2312")
 
     def platform(self, method, f):
-        # Other platforms (Y8/B5/JR): ReturnTicket records the tickets of a platform order,
+        # Other platforms (Y8/B5/JR): a buyer's GET buy?pnr=&airline= places an order for a booking;
+        # GetOrders lists the orders waiting for tickets, ReturnTicket records the tickets of one,
         # UnlockOrder releases it. GET ?orderid= shows what was returned.
+        orders = state.setdefault("platform", {})
+        if method == "GET" and self.path.startswith("/platform/buy"):
+            return self.reply(200, self.buy(orders, f))
         if method == "GET":
-            return self.reply(200, state.setdefault("platform", {}).get(f.get("orderid", ""), {}))
+            return self.reply(200, orders.get(f.get("orderid", ""), {}))
         data, _, sign = self.raw.rpartition("&sign=")
         if hashlib.md5((data + args.platform_key).encode("gb2312")).hexdigest() != sign:
             return self.reply(200, "签名错误", "text/plain; charset=utf-8")
+        if f.get("method") == "GetOrders":
+            rows = "".join("<order>%s</order>" % "".join("<%s>%s</%s>" % (k, escape(v), k) for k, v in r["order"].items())
+                           for r in orders.values() if "order" in r and not r["tickets"])
+            return self.reply(200, "<r><resultInfo><resultCode>00000</resultCode></resultInfo><orders>%s</orders></r>" % rows,
+                              "text/xml; charset=utf-8")
         orderid = f.get("orderid", "")
         if not orderid:
             return self.reply(200, "订单号为空", "text/plain; charset=utf-8")
         with lock:
-            rec = state.setdefault("platform", {}).setdefault(orderid, {"tickets": "", "locked": True})
+            rec = orders.setdefault(orderid, {"tickets": "", "locked": True})
             if f.get("method") == "ReturnTicket":
                 if not f.get("tickets"):
                     return self.reply(200, "没有票号", "text/plain; charset=utf-8")
@@ -193,6 +226,25 @@ class Handler(BaseHTTPRequestHandler):
                 return self.reply(200, "未知操作", "text/plain; charset=utf-8")
             save()
         return self.reply(200, "OK", "text/plain; charset=utf-8")
+
+    def buy(self, orders, f):
+        # A platform order for the booking of a record locator, priced as the site prices it.
+        pnr = f.get("pnr", "").strip().upper()
+        if len(pnr) < 5:
+            return {"flag": False, "message": "PNR格式错误"}
+        pax, seg, _ = booking(f.get("airline") or args.carrier, pnr)
+        with lock:
+            state["seq"] += 1
+            orderid = "PL%s%04d" % (datetime.now().strftime("%Y%m%d"), state["seq"])
+            fare = str(fare_of(pnr))
+            orders[orderid] = {"tickets": "", "locked": False, "order": {
+                "orderNo": orderid, "priceDue": fare, "SmallPnrNo": pnr, "bigPNR": big_of(pnr), "status": "待出票",
+                "ticketType": "B2B", "airLineCode": seg["no"][:2], "flightNo": seg["no"], "departureAirport": seg["from"],
+                "arrivalAirport": seg["to"], "departureTime": "%s %s" % (seg["date"], seg["dep"]),
+                "arrivalTime": "%s %s" % (seg["date"], seg["arr"]), "cabin": seg["cabin"], "cabinPrice": fare,
+                "passengers": ",".join(p["name"] for p in pax)}}
+            save()
+        return {"flag": True, "orderid": orderid}
 
     def login(self, code, f):
         user, pwd = f.get("user", ""), f.get("pwd", "")
@@ -231,7 +283,7 @@ class Handler(BaseHTTPRequestHandler):
                              "note": "%s政策%d 返点%.1f%%" % (code, i + 1, rate)})
         # The quote is kept in the session, so the order is made at the price quoted.
         s.setdefault("quotes", {}).update({p["policyid"]: p for p in policies})
-        return {"flag": True, "message": "", "isInternet": False, "PolicyDataList": policies, "rt": booking(code, pnr)[1]}
+        return {"flag": True, "message": "", "isInternet": False, "PolicyDataList": policies, "rt": booking(code, pnr)[2]}
 
     def a_order(self, code, s, f):
         pnr = f.get("pnr", "").strip().upper()
@@ -239,9 +291,10 @@ class Handler(BaseHTTPRequestHandler):
         if p is None or not p["policyid"].startswith(code + pnr):
             return {"flag": False, "message": "政策不存在"}
         pax = [x.split(",") for x in f.get("passengers", "").split(";") if x.strip()]
+        known, seg, _ = booking(code, pnr)
         if not pax:
             # Without a passenger list the site takes the passengers of the booking.
-            pax = [[p["name"], p["id"]] for p in booking(code, pnr)[0]]
+            pax = [[p["name"], p["id"]] for p in known]
         n = len(pax)
         state["seq"] += 1
         orderno = "%s%s%04d" % (code, datetime.now().strftime("%Y%m%d"), state["seq"])
@@ -249,14 +302,17 @@ class Handler(BaseHTTPRequestHandler):
              "orderTime": datetime.now().strftime("%Y-%m-%d %H:%M:%S"), "status": WAIT_PAY,
              "OPay": str(int(p["payprice"]) * n), "payPeople": "", "bankOrderNum": "", "agentID": s["user"],
              "humanCount": str(n), "agentFee": str(int(p["agentfee"]) * n), "allPay": str(int(p["allticket"]) * n),
-             "tax": str(int(p["alltax"]) * n), "fltNum": f.get("flightno", ""), "from": f.get("from", ""),
-             "dest": f.get("to", ""), "startTime": f.get("flightdate", ""), "refundstatus": "", "refundMoney": "0",
+             "tax": str(int(p["alltax"]) * n), "fltNum": seg["no"], "from": seg["from"], "dest": seg["to"],
+             "startTime": "%s %s:%s" % (seg["date"], seg["dep"][:2], seg["dep"][2:]), "cab": seg["cabin"],
+             "refundstatus": "", "refundMoney": "0",
              "agentrate": p["agentrate"], "passengers": [{"name": x[0], "id": x[1] if len(x) > 1 else ""} for x in pax],
              "tickets": []}
         state["orders"].append(o)
         save()
-        return {"flag": True, "message": "", "b2borderno": orderno, "payprice": o["OPay"], "allticket": o["allPay"],
-                "totaltax": o["tax"], "agentrate": p["agentrate"]}
+        reply = {"flag": True, "message": "", "b2borderno": orderno, "payprice": o["OPay"], "allticket": o["allPay"],
+                 "totaltax": o["tax"], "agentrate": p["agentrate"]}
+        reply.update({k: o[k] for k in ("fltNum", "from", "dest", "startTime", "cab")})
+        return reply
 
     def issue(self, o):
         base = int(hashlib.md5(o["orderID"].encode()).hexdigest()[:8], 16) % 10 ** 9
@@ -375,6 +431,7 @@ def main():
     p.add_argument("--carrier", default="CZ", help="airline the converter names for every code")
     p.add_argument("--quiet", action="store_true")
     p.add_argument("--platform-key", default="PLATKEY", help="sign key of the other-platform interface")
+    p.add_argument("--eterm-store", default="", help="booking records of the terminal stand-in (its --store)")
     args = p.parse_args()
     if args.store and os.path.exists(args.store):
         with open(args.store, encoding="utf-8") as fh:

@@ -21,12 +21,16 @@ asked city pair and date), SS/SD sell, NM/CT/TKTL, @ (stores the booking record,
 locator), RT <locator>, PAT:A (fare), ETDZ (issues tickets), DETR:TN/<ticket>, XEPNR (other
 terminals showing that record get a pushed message 01 FC <text> 1E 03), IG,
 PN/PB paging of long screens (a page ending in '+' has a next page).
+With --store FILE the booking records (by locator) are written to FILE as JSON when one is
+stored or cancelled, where the B2B site stand-in (stubs/b2b, --eterm-store) reads them.
 
-Run: python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw
+Run: python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw [--store FILE]
 """
 import argparse
 import datetime
 import hashlib
+import json
+import os
 import socketserver
 import threading
 
@@ -40,6 +44,13 @@ RECORDS = {}      # locator -> booking record
 TICKETS = {}      # ticket number -> (locator, passenger index)
 SESSIONS = {}     # account -> handler of the logged-in connection
 REDIRECT = None   # --redirect-once address
+
+
+def save_records():
+    if ARGS.store:
+        with LOCK, open(ARGS.store + ".tmp", "w", encoding="utf-8") as f:
+            json.dump(RECORDS, f, ensure_ascii=False, default=str)
+        os.replace(ARGS.store + ".tmp", ARGS.store)
 
 
 def md5hex(s):
@@ -339,6 +350,7 @@ class Session(socketserver.BaseRequestHandler):
             locator = "ABCDEFGHJKLMNPQRSTUVWXYZ"[code % 24] + "".join(
                 "ABCDEFGHJKLMNPQRSTUVWXYZ23456789"[(code >> (5 * k)) % 32] for k in range(1, 6))
             RECORDS[locator] = p
+        save_records()
         self.pnr = None
         self.current = locator
         return "%s -EOT SUCCESSFUL, BUT ASR UNUSED FOR 1 OR MORE SEGMENTS\r%s" % (
@@ -430,6 +442,7 @@ class Session(socketserver.BaseRequestHandler):
                 return "NO PNR"
             del RECORDS[locator]
             others = [h for h in SESSIONS.values() if h is not self and h.current == locator]
+        save_records()
         # the other terminals that show this record are told
         for h in others:
             try:
@@ -452,6 +465,7 @@ def main():
     ap.add_argument("--password", default="pw")
     ap.add_argument("--allow-ip", default="127.0.0.1", help="comma list of peers allowed by address logins")
     ap.add_argument("--redirect-once", default=None, help="send the first login on to this server address")
+    ap.add_argument("--store", default=None, help="file the booking records are written to (JSON)")
     ARGS = ap.parse_args()
     global REDIRECT
     REDIRECT = ARGS.redirect_once

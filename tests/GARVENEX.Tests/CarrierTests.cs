@@ -96,7 +96,7 @@ namespace GARVENEX.Tests
             Assert.Equal("784-1234567890", stored.lcti[0].tktno);
             Assert.False(LocalOrder.getPayInfo("CT1001", "OTHER1").flag);
 
-            DbManagerSQL.ExecuteSql("update tb2border set createtime='2000-01-01 00:00:00' where orderno='CT1001'");
+            DbManagerSQL.ExecuteSql("update exp_newAirOrder set order_date='2000-01-01 00:00:00' where tmcOrderNO='CT1001'");
             LocalOrder.CleanupData();
             Assert.False(LocalOrder.getPayInfo("CT1001", "ABC123").flag);
             Assert.Equal("0", DbManagerSQL.GetSingle("select count(*) from tb2bticket where orderno='CT1001'").ToString());

@@ -7,8 +7,8 @@ using Carrier.Base;
 namespace Carrier.DB
 {
     /// <summary>
-    /// 本地保存的B2B订单（表 tb2border）及其票号（表 tb2bticket）。
-    /// 订单状态：PendingPayment 待支付，OutTicketNow 待出票，OutTicketSucceed 出票成功，Cancelled 已取消
+    /// 本地保存的B2B订单（全部订单的表 exp_newAirOrder，乘客 p_Passengers）及其票号（表 tb2bticket）。
+    /// 订单状态 orderstate：0 待支付，5 出票中，6 出票成功，14 已取消；新订单列表给出 PendingPayment、OutTicketNow、OutTicketSucceed、Cancelled
     /// </summary>
     public class LocalOrder
     {
@@ -19,7 +19,8 @@ namespace Carrier.DB
 
         internal static void checkTable()
         {
-            DbManagerSQL.ExecuteSql("CREATE TABLE IF NOT EXISTS [tb2border] ([orderno] varchar(50) PRIMARY KEY, [pnr] varchar(10), [bigpnr] varchar(10), [carrier] varchar(10), [b2buser] varchar(50), [createtime] datetime, [ticketprice] varchar(20), [tax] varchar(20), [payprice] varchar(20), [totalprice] varchar(20), [passengers] varchar(200), [state] varchar(20), [fromcity] char(3), [tocity] char(3), [flightno] varchar(20), [flighttime] varchar(20), [psgcount] integer, [cab] varchar(10), [channelno] varchar(50), [paytype] varchar(20), [payorderno] varchar(50), [paytime] varchar(20), [accountno] varchar(50));"
+            DbManagerSQL.ExecuteSql("CREATE TABLE IF NOT EXISTS exp_newAirOrder (tmcOrderNO TEXT PRIMARY KEY, B2BorderNO TEXT, book_no TEXT, pnr TEXT, bigpnr TEXT, orderstarttime DATETIME, orderstate INTEGER, carrier TEXT, B2Buser TEXT, channelno TEXT, DownloadType TEXT, payOrderPrice TEXT, ticketPrice TEXT, tax TEXT, totalprice TEXT, passengers TEXT, psgcount INTEGER, fromcityCode TEXT, tocityCode TEXT, flightDate TEXT, flightNo TEXT, cab TEXT, order_date DATETIME, paytype TEXT, payorderno TEXT, paytime TEXT, accountno TEXT, bit_deleted INTEGER DEFAULT 0);"
+                + "CREATE TABLE IF NOT EXISTS p_Passengers (book_no TEXT, name TEXT, bit_deleted INTEGER DEFAULT 0);"
                 + "CREATE TABLE IF NOT EXISTS [tb2bticket] ([orderno] varchar(50), [seq] varchar(10), [name] varchar(50), [idno] varchar(30), [tktno] varchar(20));");
         }
 
@@ -29,7 +30,7 @@ namespace Carrier.DB
         public static DataTable getNewOrder()
         {
             checkTable();
-            return DbManagerSQL.Query("select pnr as [PNR], bigpnr as [大编码], carrier as [航空公司], orderno as [订单号], b2buser as [B2B用户名], createtime as [创建时间], ticketprice as [票面价], tax as [税费], payprice as [支付金额], totalprice as [总价], passengers as [乘客], state as [订单状态], fromcity as [行程], tocity as [儿童], flightno as [航班号], flighttime as [起飞时间], psgcount as [乘客人数], cab, channelno as [渠道号] from tb2border order by createtime desc").Tables[0];
+            return DbManagerSQL.Query("select pnr as [PNR], bigpnr as [大编码], carrier as [航空公司], tmcOrderNO as [订单号], B2Buser as [B2B用户名], order_date as [创建时间], ticketPrice as [票面价], tax as [税费], payOrderPrice as [支付金额], totalprice as [总价], passengers as [乘客], case orderstate when 0 then 'PendingPayment' when 5 then 'OutTicketNow' when 6 then 'OutTicketSucceed' when 14 then 'Cancelled' end as [订单状态], fromcityCode as [行程], tocityCode as [儿童], flightNo as [航班号], flightDate as [起飞时间], psgcount as [乘客人数], cab, channelno as [渠道号] from exp_newAirOrder where DownloadType='B2B' and bit_deleted=0 order by order_date desc").Tables[0];
         }
 
         /// <summary>
@@ -38,13 +39,18 @@ namespace Carrier.DB
         public static void SaveOrder(string orderno, string pnr, string bigpnr, string carrier, string b2buser, string ticketprice, string tax, string payprice, string totalprice, string passengers, int psgcount, string fromcity, string tocity, string flightno, string flighttime, string cab, string channelno)
         {
             checkTable();
-            DbManagerSQL.ExecuteSql("REPLACE INTO tb2border (orderno, pnr, bigpnr, carrier, b2buser, createtime, ticketprice, tax, payprice, totalprice, passengers, state, fromcity, tocity, flightno, flighttime, psgcount, cab, channelno) VALUES (@orderno, @pnr, @bigpnr, @carrier, @b2buser, @createtime, @ticketprice, @tax, @payprice, @totalprice, @passengers, 'PendingPayment', @fromcity, @tocity, @flightno, @flighttime, @psgcount, @cab, @channelno)",
-                new SQLiteParameter("@orderno", orderno), new SQLiteParameter("@pnr", pnr), new SQLiteParameter("@bigpnr", bigpnr),
+            DbManagerSQL.ExecuteSql("REPLACE INTO exp_newAirOrder (tmcOrderNO, B2BorderNO, book_no, pnr, bigpnr, carrier, B2Buser, orderstarttime, order_date, ticketPrice, tax, payOrderPrice, totalprice, passengers, orderstate, fromcityCode, tocityCode, flightNo, flightDate, psgcount, cab, channelno, DownloadType) VALUES (@orderno, @orderno, @orderno, @pnr, @bigpnr, @carrier, @b2buser, @date, @createtime, @ticketprice, @tax, @payprice, @totalprice, @passengers, 0, @fromcity, @tocity, @flightno, @flighttime, @psgcount, @cab, @channelno, 'B2B');"
+                + "delete from p_Passengers where book_no=@orderno",
+                new SQLiteParameter("@orderno", orderno), new SQLiteParameter("@pnr", pnr), new SQLiteParameter("@bigpnr", bigpnr), new SQLiteParameter("@date", DateTime.Now.ToString("yyyy-MM-dd")),
                 new SQLiteParameter("@carrier", carrier), new SQLiteParameter("@b2buser", b2buser), new SQLiteParameter("@createtime", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")),
                 new SQLiteParameter("@ticketprice", ticketprice), new SQLiteParameter("@tax", tax), new SQLiteParameter("@payprice", payprice),
                 new SQLiteParameter("@totalprice", totalprice), new SQLiteParameter("@passengers", passengers), new SQLiteParameter("@fromcity", fromcity),
                 new SQLiteParameter("@tocity", tocity), new SQLiteParameter("@flightno", flightno), new SQLiteParameter("@flighttime", flighttime),
                 new SQLiteParameter("@psgcount", psgcount), new SQLiteParameter("@cab", cab), new SQLiteParameter("@channelno", channelno));
+            foreach (string name in passengers.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                DbManagerSQL.ExecuteSql("insert into p_Passengers (book_no, name) values (@orderno, @name)", new SQLiteParameter("@orderno", orderno), new SQLiteParameter("@name", name));
+            }
         }
 
         /// <summary>
@@ -54,8 +60,8 @@ namespace Carrier.DB
         {
             checkTable();
             bool tkt = pr.lcti != null && pr.lcti.Count > 0;
-            DbManagerSQL.ExecuteSql("update tb2border set state=@state, payprice=@payprice, paytype=@paytype, payorderno=@payorderno, paytime=@paytime, accountno=@accountno where orderno=@orderno",
-                new SQLiteParameter("@state", tkt ? "OutTicketSucceed" : "OutTicketNow"), new SQLiteParameter("@payprice", pr.payprice),
+            DbManagerSQL.ExecuteSql("update exp_newAirOrder set orderstate=@state, payOrderPrice=@payprice, paytype=@paytype, payorderno=@payorderno, paytime=@paytime, accountno=@accountno where tmcOrderNO=@orderno",
+                new SQLiteParameter("@state", tkt ? 6 : 5), new SQLiteParameter("@payprice", pr.payprice),
                 new SQLiteParameter("@paytype", pr.PayType), new SQLiteParameter("@payorderno", pr.PayOrderNO), new SQLiteParameter("@paytime", pr.PayTime),
                 new SQLiteParameter("@accountno", pr.accountno), new SQLiteParameter("@orderno", orderno));
             if (tkt)
@@ -71,12 +77,12 @@ namespace Carrier.DB
         }
 
         /// <summary>
-        /// 改订单状态
+        /// 改订单状态(orderstate)
         /// </summary>
-        public static void SetState(string orderno, string state)
+        public static void SetState(string orderno, int state)
         {
             checkTable();
-            DbManagerSQL.ExecuteSql("update tb2border set state=@state where orderno=@orderno", new SQLiteParameter("@state", state), new SQLiteParameter("@orderno", orderno));
+            DbManagerSQL.ExecuteSql("update exp_newAirOrder set orderstate=@state where tmcOrderNO=@orderno", new SQLiteParameter("@state", state), new SQLiteParameter("@orderno", orderno));
         }
 
         /// <summary>
@@ -86,7 +92,7 @@ namespace Carrier.DB
         {
             checkTable();
             PaymentReply pr = new PaymentReply();
-            DataTable dt = DbManagerSQL.Query("select * from tb2border where orderno=@orderno and pnr=@pnr",
+            DataTable dt = DbManagerSQL.Query("select * from exp_newAirOrder where tmcOrderNO=@orderno and pnr=@pnr",
                 new SQLiteParameter("@orderno", orderno), new SQLiteParameter("@pnr", pnr)).Tables[0];
             if (dt.Rows.Count == 0)
             {
@@ -99,8 +105,8 @@ namespace Carrier.DB
             pr.b2borderno = orderno;
             pr.pnr = pnr;
             pr.carrier = row["carrier"].ToString();
-            pr.b2buser = row["b2buser"].ToString();
-            pr.payprice = row["payprice"].ToString();
+            pr.b2buser = row["B2Buser"].ToString();
+            pr.payprice = row["payOrderPrice"].ToString();
             pr.PayType = row["paytype"].ToString();
             pr.PayOrderNO = row["payorderno"].ToString();
             pr.PayTime = row["paytime"].ToString();
@@ -125,7 +131,7 @@ namespace Carrier.DB
         {
             checkTable();
             string before = DateTime.Now.AddDays(-KEEP_DAYS).ToString("yyyy-MM-dd HH:mm:ss");
-            DbManagerSQL.ExecuteSql("delete from tb2bticket where orderno in (select orderno from tb2border where createtime < @before); delete from tb2border where createtime < @before",
+            DbManagerSQL.ExecuteSql("delete from tb2bticket where orderno in (select tmcOrderNO from exp_newAirOrder where DownloadType='B2B' and order_date < @before); delete from p_Passengers where book_no in (select tmcOrderNO from exp_newAirOrder where DownloadType='B2B' and order_date < @before); delete from exp_newAirOrder where DownloadType='B2B' and order_date < @before",
                 new SQLiteParameter("@before", before));
         }
 

@@ -19,8 +19,6 @@ namespace GARVENEX.DBObject
             "CREATE TABLE IF NOT EXISTS BlackBatchKey (Tid INTEGER PRIMARY KEY, BatchContent TEXT, BatchKey TEXT, BatchName TEXT, ExecuteTime DATETIME, ValidDate TEXT)",
             "CREATE TABLE IF NOT EXISTS credit_payment (accountno TEXT, operatorname TEXT, loginname TEXT, Active TEXT)",
             "CREATE TABLE IF NOT EXISTS T_company_pay (accountno TEXT, paycode TEXT, payefftime TEXT, operatorname TEXT, operatorcode TEXT, operatorpayefftime TEXT)",
-            "CREATE TABLE IF NOT EXISTS exp_newAirOrder (tmcOrderNO TEXT PRIMARY KEY, B2BorderNO TEXT, book_no TEXT, pnr TEXT, orderstarttime DATETIME, orderstate INTEGER, carrier TEXT, B2Buser TEXT, channelno TEXT, DownloadType TEXT, payOrderPrice TEXT, ticketPrice TEXT, passengers TEXT, fromcityCode TEXT, tocityCode TEXT, flightDate TEXT, flightNo TEXT, cab TEXT, order_date DATETIME, bit_deleted INTEGER DEFAULT 0)",
-            "CREATE TABLE IF NOT EXISTS p_Passengers (book_no TEXT, name TEXT, bit_deleted INTEGER DEFAULT 0)",
             "CREATE TABLE IF NOT EXISTS ods_other_m (enum_type INTEGER, code TEXT, name TEXT, descr TEXT, parentenum INTEGER)",
             "INSERT INTO ods_other_m (enum_type, code, name, descr, parentenum) SELECT 145, '1', '显示广告', 'Show Ads', 0 WHERE NOT EXISTS (SELECT 1 FROM ods_other_m WHERE enum_type = 145)",
             "INSERT INTO ods_other_m (enum_type, code, name, descr, parentenum) SELECT 146, '1', '是', 'Show Ads', 145 WHERE NOT EXISTS (SELECT 1 FROM ods_other_m WHERE enum_type = 146)",

@@ -150,7 +150,7 @@ namespace GARVENEX.CarrierClass.Carrier
                     total = ticket + tax;
                 }
                 LocalOrder.SaveOrder(or.b2borderno, string.IsNullOrEmpty(oin.smallPNR) ? oin.pnr : oin.smallPNR, oin.pnr, carrierInfo.carrierCode, carrierInfo.b2bUserName,
-                    or.allticket, or.totaltax, or.payprice, total.ToString(), string.Join(",", names.ToArray()), names.Count, "", "", "", "", "", "B2B");
+                    or.allticket, or.totaltax, or.payprice, total.ToString(), string.Join(",", names.ToArray()), names.Count, (string)jo["from"], (string)jo["dest"], (string)jo["fltNum"], (string)jo["startTime"], (string)jo["cab"], "B2B");
             }
         }
 
@@ -196,7 +196,7 @@ namespace GARVENEX.CarrierClass.Carrier
             {
                 throw new Exception((string)jo["message"]);
             }
-            LocalOrder.SetState(orderno, "Cancelled");
+            LocalOrder.SetState(orderno, 14);
         }
 
         public DataTable AirQueryOrders(string state, string pnr, string from, string end, string orderno, string bankno, int page, out int recount, out int repages)

@@ -2,13 +2,16 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using GARVENEX.CarrierClass;
+using GARVENEX.CarrierClass.Platform;
 using GARVENEX.CommonObject;
+using GARVENEX.CommonObject.Objects;
 using GARVENEX.GARVENEXManager;
+using GARVENEX.MISATOR.Controls;
 
 namespace GARVENEX.OtherPlatform
 {
     /// <summary>
-    /// 其它平台出票：出票过程的消息，以及出票失败的PNR（可重新出票或移除）
+    /// 其它平台出票：窗口开着时每分钟取各平台的待出票订单并自动出票；出票过程的消息，以及出票失败的PNR（可重新出票或移除）
     /// </summary>
     public class FrmPlatformSupplier : Form
     {
@@ -25,6 +28,7 @@ namespace GARVENEX.OtherPlatform
         }
 
         private readonly ListBox lstMsg = new ListBox { Dock = DockStyle.Top, Height = 160, HorizontalScrollbar = true };
+        private readonly Timer timerGetOrders = new Timer { Interval = 60000 };
         private readonly DataGridView dgvFailed = new DataGridView { Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
 
         private FrmPlatformSupplier()
@@ -47,13 +51,55 @@ namespace GARVENEX.OtherPlatform
             btnRetry.Click += btnRetry_Click;
             btnRemove.Click += btnRemove_Click;
             InfoCache.Cache.OtherPlatformTktInfo.OnChange += OtherPlatformTktInfo_OnChange;
+            InfoCache.Cache.OtherPlatformOrder.OnChange += OtherPlatformTktInfo_OnChange;
             InfoCache.Cache.isFailedPnr.OnChange += isFailedPnr_OnChange;
+            timerGetOrders.Tick += delegate { GetOrders(); };
             FormClosed += delegate
             {
+                timerGetOrders.Stop();
                 InfoCache.Cache.OtherPlatformTktInfo.OnChange -= OtherPlatformTktInfo_OnChange;
+                InfoCache.Cache.OtherPlatformOrder.OnChange -= OtherPlatformTktInfo_OnChange;
                 InfoCache.Cache.isFailedPnr.OnChange -= isFailedPnr_OnChange;
             };
-            Load += delegate { isFailedPnr_OnChange(InfoCache.Cache.isFailedPnr); };
+            Load += delegate { isFailedPnr_OnChange(InfoCache.Cache.isFailedPnr); GetOrders(); timerGetOrders.Start(); };
+        }
+
+        /// <summary>
+        /// 取设置了接口地址的平台的待出票订单；新订单按自动出票其他设置(航空公司的B2B账号、价格上下限)自动出票
+        /// </summary>
+        private void GetOrders()
+        {
+            foreach (PlatformInfo info in new PlatformInfo[] { InfoCache.Cache.PlatformY8Setting, InfoCache.Cache.PlatformB5Setting, InfoCache.Cache.PlatformJRSetting })
+            {
+                if (info == null || string.IsNullOrEmpty(info.Url))
+                    continue;
+                try
+                {
+                    PlatformBase p = info.Code == ENUM_PlatformCode.B5 ? new PlatformB5(info) : info.Code == ENUM_PlatformCode.JR ? (PlatformBase)new PlatformJR(info) : new PlatformY8(info);
+                    foreach (PlatformOrder order in p.GetOrders())
+                    {
+                        if (!InfoCache.Cache.platNewOrderItem.Add(order))
+                            continue;
+                        InfoCache.Cache.OtherPlatformOrder.Info = "订单：" + order.orderNo + "(" + info.Code + ") " + order.SmallPnrNo + " " + order.passengers;
+                        InfoCache.Cache.OtherPlatformOrder.Change();
+                        PNRQueueInfo pqi = Supplier.GetQueueInfo(order, "begin");
+                        if (pqi == null)
+                        {
+                            InfoCache.Cache.platNewOrderItem.Remove(order.orderNo);
+                            InfoCache.Cache.OtherPlatformTktInfo.Info = "订单：" + order.orderNo + "的航空公司" + order.airLineCode + "未设置B2B账号(自动出票其他设置)";
+                            InfoCache.Cache.OtherPlatformTktInfo.Change();
+                            continue;
+                        }
+                        pqi.PlatformCode = info.Code.ToString();
+                        PNRProcessor.RunPNR(pqi);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    InfoCache.Cache.OtherPlatformTktInfo.Info = info.Code + "取订单失败：" + ex.Message;
+                    InfoCache.Cache.OtherPlatformTktInfo.Change();
+                }
+            }
         }
 
         private void OtherPlatformTktInfo_OnChange(CommonItem item)

@@ -6,6 +6,7 @@ using System.Text;
 using System.Web;
 using System.Xml.Serialization;
 using Carrier.Base;
+using GARVENEX.CommonObject.Objects;
 
 namespace GARVENEX.CarrierClass.Platform
 {
@@ -99,6 +100,16 @@ namespace GARVENEX.CarrierClass.Platform
         public void UnlockOrder(string orderid, out string msg)
         {
             Post("UnlockOrder", orderid, "", out msg);
+        }
+
+        /// <summary>
+        /// 平台待出票的订单：应答同联合出票平台的待出票订单列表(//orders/order)
+        /// </summary>
+        public List<PlatformOrder> GetOrders()
+        {
+            string msg;
+            Post("GetOrders", "", "", out msg);
+            return GARVENEX.MISATOR.Controls.Supplier.ParseOrders(msg);
         }
     }
 

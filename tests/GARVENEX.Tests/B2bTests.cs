@@ -22,6 +22,8 @@ namespace GARVENEX.Tests
     public class B2bSiteFixture : IDisposable
     {
         public const int Port = 18183;
+        /// <summary>The terminal stand-in's record file that the site reads (--eterm-store).</summary>
+        public static readonly string EtermStore = Path.Combine(Path.GetTempPath(), "garvenex-records-" + Process.GetCurrentProcess().Id + ".json");
         private readonly Process process;
 
         public B2bSiteFixture()
@@ -34,7 +36,7 @@ namespace GARVENEX.Tests
             {
                 dir = Path.GetDirectoryName(dir);
             }
-            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "b2b", "b2b_site.py") + "\" --port " + Port + " --quiet")
+            process = Process.Start(new ProcessStartInfo("python3", "\"" + Path.Combine(dir, "stubs", "b2b", "b2b_site.py") + "\" --port " + Port + " --quiet --eterm-store \"" + EtermStore + "\"")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,

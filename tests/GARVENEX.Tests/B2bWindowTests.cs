@@ -7,10 +7,14 @@ using System.Threading;
 using System.Windows.Forms;
 using Carrier.DB;
 using GARVENEX.AirLineB2B.Controls;
+using GARVENEX.BaseEtermConnector;
 using GARVENEX.CarrierClass;
+using GARVENEX.CarrierClass.Platform;
 using GARVENEX.CommonObject;
 using GARVENEX.CommonObject.Control;
 using GARVENEX.GARVENEXSetting.DB;
+using GARVENEX.MISATOR;
+using GARVENEX.OtherPlatform;
 using Xunit;
 
 namespace GARVENEX.Tests
@@ -177,6 +181,84 @@ namespace GARVENEX.Tests
             DataRow row = LocalOrder.getNewOrder().Select("大编码='" + big + "'")[0];
             Assert.Equal("OutTicketSucceed", row["订单状态"]);
             tkt.BeginInvoke(new MethodInvoker(tkt.Close));
+        }
+
+        /// <summary>
+        /// Books "EU|code" from the tab and waits for its ticket window.
+        /// </summary>
+        private static XFrmTktOut BookFromTab(string pnr)
+        {
+            Tab();
+            InfoCache.Cache.b2bBaseSetting = new SettingItem();
+            InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
+            InfoCache.Cache.b2bPnrItem.Info = "EU|" + pnr;
+            InfoCache.Cache.b2bPnrItem.Change();
+            XFrmTktOut tkt = WaitFor<XFrmTktOut>(f => f.title.Contains(pnr));
+            tkt.BeginInvoke(new MethodInvoker(tkt.Close));
+            return tkt;
+        }
+
+        // B6: an order booked from the tab is listed by 全部订单 (order source B2B) with its flight and passengers
+        [Fact]
+        public void BookedOrderIsListedInAllOrders()
+        {
+            string pnr = "EH" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
+            XFrmTktOut tkt = BookFromTab(pnr);
+            B2bTests.OnSta(() =>
+            {
+                FrmlocalOrder frm = FrmlocalOrder.Instance;
+                frm.Show();
+                Field<ComboBox>(frm, "cmbOrderSource").Text = "B2B";
+                Field<TextBox>(frm, "txtPassengers").Text = tkt.tkts[0].name;
+                Field<Button>(frm, "btnSearch").PerformClick();
+                DataRow row = ((DataTable)Field<Pager>(frm, "pager1").bindingSource.DataSource).Select("pnr='" + pnr + "'").Single();
+                Assert.Equal("6", row["orderstate"].ToString());
+                Assert.Equal("EU", row["flightNo"].ToString().Substring(0, 2));
+                Assert.Contains(tkt.tkts[0].name, row["passengers"].ToString());
+                frm.Close();
+            });
+        }
+
+        // B2 after the black screen: the ticket window shows the two passengers booked on the terminal
+        [Fact]
+        public void TerminalBookingPassengersReachTheTicketWindow()
+        {
+            using (EtermStandIn s = new EtermStandIn(store: B2bSiteFixture.EtermStore))
+            {
+                CadAccount cad = new CadAccount { AccountType = CadAccountTypeEnum.Password, PidAccount = "TEST01", Pwd = "pw", ServerIp = "127.0.0.1", Port = s.Port, OutIp = "127.0.0.1" };
+                BECInterface.BecInstance.AddConfigPid(cad);
+                string locator = "";
+                foreach (string cmd in new[] { "SS MU5101/Y/25DEC/PEKSHA/2", "NM1WU/YI1QIAN/ER", "@" })
+                    locator = System.Text.Encoding.GetEncoding(936).GetString(BECInterface.BecInstance.RunCommand(System.Text.Encoding.GetEncoding(936).GetBytes(cmd), true, cad));
+                XFrmTktOut tkt = BookFromTab(locator.Split('\r')[1].Trim());
+                Assert.Equal(new[] { "WU/YI", "QIAN/ER" }, tkt.tkts.Select(t => t.name).ToArray());
+            }
+        }
+
+        // B13: 其它平台出票 fetches a platform's waiting order, tickets it on the B2B site and returns the tickets
+        [Fact]
+        public void OtherPlatformOrderIsFetchedAndTicketed()
+        {
+            string url = "http://127.0.0.1:" + B2bSiteFixture.Port + "/platform";
+            string orderId;
+            using (System.Net.WebClient web = new System.Net.WebClient())
+                orderId = Newtonsoft.Json.Linq.JObject.Parse(web.DownloadString(url + "/buy?airline=EU&pnr=EP" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper()))["orderid"].ToString();
+            InfoCache.CarrierUserDic[9002] = new CarrierUsers { carrier = "EU", b2buser = "plat" + orderId, b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139" };
+            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "EU", b2buser = "plat" + orderId, DataType = DataType.No } };
+            InfoCache.Cache.b2bBaseSetting = new SettingItem();
+            InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
+            InfoCache.Cache.PlatformY8Setting = new PlatformInfo { Code = ENUM_PlatformCode.Y8, Url = url, UserName = "y8", Key = "PLATKEY" };
+            B2bTests.OnSta(() => FrmPlatformSupplier.Instance.Show());
+            string returned = "";
+            Stopwatch sw = Stopwatch.StartNew();
+            while (!returned.Contains("784-") && sw.Elapsed.TotalSeconds < 30)
+            {
+                Thread.Sleep(200);
+                using (System.Net.WebClient web = new System.Net.WebClient())
+                    returned = web.DownloadString(url + "?orderid=" + orderId);
+            }
+            B2bTests.OnSta(() => FrmPlatformSupplier.Instance.Close());
+            Assert.Contains("784-", returned);
         }
     }
 }

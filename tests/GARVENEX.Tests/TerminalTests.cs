@@ -23,7 +23,7 @@ namespace GARVENEX.Tests
         private readonly Process process;
         public readonly StringBuilder Log = new StringBuilder();
 
-        public EtermStandIn(string account = "TEST01", string password = "pw", string allowIp = "127.0.0.1", string redirect = null)
+        public EtermStandIn(string account = "TEST01", string password = "pw", string allowIp = "127.0.0.1", string redirect = null, string store = null)
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
@@ -33,7 +33,7 @@ namespace GARVENEX.Tests
             while (!File.Exists(Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")))
                 dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
             var psi = new ProcessStartInfo("python3",
-                $"-u \"{Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")}\" --port {Port} --account {account} --password {password} --allow-ip {allowIp}" + (redirect == null ? "" : " --redirect-once " + redirect))
+                $"-u \"{Path.Combine(dir, "stubs", "eterm", "eterm_standin.py")}\" --port {Port} --account {account} --password {password} --allow-ip {allowIp}" + (redirect == null ? "" : " --redirect-once " + redirect) + (store == null ? "" : " --store \"" + store + "\""))
             { UseShellExecute = false, RedirectStandardOutput = true, StandardOutputEncoding = Encoding.UTF8 };
             process = Process.Start(psi);
             process.OutputDataReceived += (s, e) => { lock (Log) Log.AppendLine(e.Data); };

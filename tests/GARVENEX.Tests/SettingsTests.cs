@@ -33,7 +33,7 @@ namespace GARVENEX.Tests
         /// <summary>
         /// Drops this area's tables, then lets the program create them as at its first start.
         /// </summary>
-        static void FreshDb()
+        internal static void FreshDb()
         {
             foreach (string t in Tables)
             {
@@ -56,7 +56,7 @@ namespace GARVENEX.Tests
         /// <summary>
         /// Runs a page action and answers every MyMessageBox it opens, returning their texts.
         /// </summary>
-        static List<string> Messages(Action act)
+        internal static List<string> Messages(Action act)
         {
             List<string> seen = new List<string>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
@@ -81,12 +81,12 @@ namespace GARVENEX.Tests
             return seen;
         }
 
-        static T Field<T>(object o, string name)
+        internal static T Field<T>(object o, string name)
         {
             return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
-        static void Click(object page, string handler)
+        internal static void Click(object page, string handler)
         {
             try
             {
@@ -101,7 +101,7 @@ namespace GARVENEX.Tests
         /// <summary>
         /// Shows a page in a window, as SysSetting does, so that its Load runs.
         /// </summary>
-        static Form Host(UserControl page)
+        internal static Form Host(UserControl page)
         {
             Form f = new Form();
             f.Controls.Add(page);

@@ -399,5 +399,159 @@ namespace GARVENEX.Tests
                 BECInterface.BecInstance.DeleteConfigPid(other.Tid);
             }
         }
+
+        private static System.Windows.Forms.Form blackWindow;
+
+        /// <summary>
+        /// The black screen in a window, as the main window holds it (one for the class: the screen
+        /// stays subscribed to the program's caches); returns its current (typing) box.
+        /// </summary>
+        private static System.Windows.Forms.TextBox ShowBlackScreen()
+        {
+            var screen = GARVENEX.CommandQuery.Controls.ScreenBlack.Instance;
+            var form = blackWindow = blackWindow ?? new System.Windows.Forms.Form { Width = 1000, Height = 700 };
+            form.Controls.Add(screen);
+            screen.Dock = System.Windows.Forms.DockStyle.Fill;
+            form.Show();
+            var box = SettingsTests.Field<System.Windows.Forms.TextBox>(screen.richTextBoxBlackScreen, "tbCurrent");
+            Pump(() => { form.Activate(); screen.richTextBoxBlackScreen.ReInitPosition(); return box.Focused; });
+            return box;
+        }
+
+        /// <summary>
+        /// Types into the focused box and presses a key as the message loop hands it on: first to the
+        /// program's key hook (a message filter), then to the box's KeyDown.
+        /// </summary>
+        private static void Type(System.Windows.Forms.TextBox box, string text, System.Windows.Forms.Keys key)
+        {
+            box.SelectedText = text;
+            var hook = SettingsTests.Field<System.Windows.Forms.IMessageFilter>(GARVENEX.CommandQuery.Controls.ScreenBlack.Instance.richTextBoxBlackScreen, "mHook");
+            var m = System.Windows.Forms.Message.Create(box.Handle, 0x100, (IntPtr)(int)(key & System.Windows.Forms.Keys.KeyCode), IntPtr.Zero);
+            hook.PreFilterMessage(ref m);
+            typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(box, new object[] { new System.Windows.Forms.KeyEventArgs(key) });
+        }
+
+        /// <summary>Lets the window's message loop run until the condition holds (at most 10 s).</summary>
+        private static bool Pump(Func<bool> done)
+        {
+            for (int i = 0; i < 200 && !done(); i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return done();
+        }
+
+        // T3: an AV typed after the prompt goes out as typed on F12, and its reply keeps its columns
+        [Fact]
+        public void BlackScreenF12SendsTheTypedCommandAndShowsTheReplyInColumns()
+        {
+            using (var s = new EtermStandIn())
+            {
+                Assert.True(Connect(s).IsLogin);
+                var box = ShowBlackScreen();
+                try
+                {
+                    Type(box, "AV PEKCAN/16JUL", System.Windows.Forms.Keys.F12);
+                    Assert.True(Pump(() => box.Text.Contains(") PEKCAN")), box.Text);
+                    Assert.True(s.Logged("command: AV PEKCAN/16JUL"));
+                    Assert.Matches(@"(?m)^1  \w\w\d{4}  DS# \w\w", box.Text);
+                }
+                finally { CommandProcessor.DisConnect(); }
+            }
+        }
+
+        // T4: a batch saved, then edited, on the 黑屏批量键 page runs when Ctrl with its digit is pressed
+        [Fact]
+        public void BatchKeySavedOnItsPageRunsOnCtrlDigit()
+        {
+            SettingsTests.FreshDb();
+            var page = GARVENEX.GARVENEXSetting.Controls.UC_BlackBatkey.Instance;
+            var settings = SettingsTests.Host(page);
+            try
+            {
+                var grid = SettingsTests.Field<System.Windows.Forms.DataGridView>(page, "dgvBatchKeys");
+                foreach (string content in new[] { "DA", "AV PEKSHA/15JUL" + Environment.NewLine + "DA" + Environment.NewLine + "RT" })
+                {
+                    grid.ClearSelection();
+                    System.Linq.Enumerable.First(System.Linq.Enumerable.Cast<System.Windows.Forms.DataGridViewRow>(grid.Rows), r => r.Cells["BatchKey"].Value.ToString() == "Ⓘ1ⓣ").Selected = true;
+                    SettingsTests.Click(page, "btnEdit_Click");
+                    SettingsTests.Field<System.Windows.Forms.TextBox>(page, "txtBatchContent").Text = content;
+                    Assert.Equal(new System.Collections.Generic.List<string> { "保存成功，请重启EPT进程使配置生效" }, SettingsTests.Messages(() => SettingsTests.Click(page, "btnSave_Click")));
+                }
+            }
+            finally { settings.Close(); }
+            Assert.Equal("1", Carrier.DB.DbManagerSQL.GetSingle("select count(*) from BlackBatchKey").ToString());
+            using (var s = new EtermStandIn())
+            {
+                Assert.True(Connect(s).IsLogin);
+                var box = ShowBlackScreen();
+                try
+                {
+                    Type(box, "", System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D1);
+                    // the lines but the last run in turn; the last is left at the cursor
+                    Assert.True(Pump(() => s.Logged("command: AV PEKSHA/15JUL") && box.Text.Contains("A* TEST01")), box.Text);
+                }
+                finally { CommandProcessor.DisConnect(); }
+            }
+        }
+
+        // T8: a selection on the black screen is copied through its right-click menu
+        [Fact]
+        public void RightClickMenuCopiesTheSelection()
+        {
+            using (var s = new EtermStandIn())
+            {
+                Assert.True(Connect(s).IsLogin);
+                var box = ShowBlackScreen();
+                var screen = GARVENEX.CommandQuery.Controls.ScreenBlack.Instance;
+                try
+                {
+                    Type(box, "AV PEKSHA/15JUL", System.Windows.Forms.Keys.F12);
+                    Assert.True(Pump(() => box.Text.Contains(") PEKSHA")));
+                    int at = box.Text.IndexOf("PEKSHA", box.Text.IndexOf("DS#"));
+                    box.Select(at, 6);
+                    // the buttons go through the program's hook first, then to the box
+                    var hook = SettingsTests.Field<System.Windows.Forms.IMessageFilter>(screen.richTextBoxBlackScreen, "mHook");
+                    foreach (int msg in new[] { 0x201, 0x204 })
+                    {
+                        var m = System.Windows.Forms.Message.Create(box.Handle, msg, IntPtr.Zero, IntPtr.Zero);
+                        hook.PreFilterMessage(ref m);
+                    }
+                    typeof(System.Windows.Forms.Control).GetMethod("OnMouseUp", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(box, new object[] { new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Right, 1, 5, 5, 0) });
+                    var menu = SettingsTests.Field<System.Windows.Forms.ContextMenuStrip>(screen, "cmsBlack");
+                    Assert.True(menu.Visible);
+                    Assert.True(menu.Items["tsmiCopy"].Enabled);
+                    menu.Items["tsmiCopy"].PerformClick();
+                    Assert.Equal("PEKSHA", System.Windows.Forms.Clipboard.GetText());
+                    Assert.False(s.Logged("command: AV PEKSHA/15JUL" + Environment.NewLine + "command:"));
+                }
+                finally { CommandProcessor.DisConnect(); }
+            }
+        }
+
+        // T1: an unreachable server is named whole in the login message box
+        [Fact]
+        public void UnreachableServerMessageIsShownWhole()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            var slot = InfoCache.Cache.PidTryloginItem[0];
+            slot.ServerIp = "127.0.0.1"; slot.Port = port; slot.OutMachineIp = "127.0.0.1";
+            slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password; slot.PidAccount = "TEST01"; slot.Pwd = "pw";
+            var done = new ManualResetEvent(false);
+            InfoChangeHandler h = i => done.Set();
+            slot.OnChange += h;
+            CommandProcessor.Connect();
+            Assert.True(done.WaitOne(10000));
+            slot.OnChange -= h;
+            // as the main window shows a failed login
+            var shown = SettingsTests.Messages(() => GARVENEX.CommonObject.Control.MyMessageBox.Show(slot.Info, "EPT账户登录"));
+            Assert.StartsWith("连接服务器127.0.0.1端口" + port + "失败：", Assert.Single(shown));
+        }
     }
 }

@@ -39,7 +39,7 @@ namespace GARVENEX.BaseEtermConnector
             catch (SocketException ex)
             {
                 client.Close();
-                throw new AddressNotConnectException("连接服务器" + host + ":" + port + "失败：" + ex.Message);
+                throw new AddressNotConnectException("连接服务器" + host + "端口" + port + "失败：" + ex.Message);
             }
             client.ReceiveTimeout = readTimeout;
             return new EtermStream(client, client.GetStream());

@@ -125,6 +125,10 @@ namespace GARVENEX.GARVENEXEtermControls
         /// 按键触发事件
         /// </summary>
         public event OnKeyDownEventHandler OnKeyDownEvent;
+        /// <summary>
+        /// 右键事件（发送者为文本框，坐标为屏幕坐标）
+        /// </summary>
+        public event MouseEventHandler OnMouseEvent;
 
         /// <summary>
         /// A caret made with CreateCaret starts hidden, so each CreateCaret call here is followed
@@ -198,7 +202,7 @@ namespace GARVENEX.GARVENEXEtermControls
             this.lbWidth.AutoSize = true;
             this.lbWidth.Margin = new Padding(0);
             this.lbWidth.RightToLeft = RightToLeft.Yes;
-            this.lbWidth.Text = new string('◢', 1);
+            this.lbWidth.Text = new string('◢', 80);
             this.tbCurrent.Hook = this.mHook;
 
             // Fifteen lines for the short filler and 24 for the long one, each a prompt symbol
@@ -222,6 +226,11 @@ namespace GARVENEX.GARVENEXEtermControls
             this.tbCurrent.GotFocus += this.tbCurrent_GotFocus;
             this.tbHistroy.GotFocus += this.tbCurrent_GotFocus;
             this.tbHistroy.LostFocus += this.tbHistroy_LostFocus;
+            MouseEventHandler rightClick = (s, e) => { if (e.Button == MouseButtons.Right && OnMouseEvent != null) OnMouseEvent(s, new MouseEventArgs(e.Button, e.Clicks, ((Control)s).PointToScreen(e.Location).X, ((Control)s).PointToScreen(e.Location).Y, e.Delta)); };
+            this.tbCurrent.MouseUp += rightClick;
+            this.tbHistroy.MouseUp += rightClick;
+            // Mono's TextBox brings its own context menu, which would cover the host's.
+            this.tbCurrent.ContextMenu = this.tbHistroy.ContextMenu = null;
         }
 
         /// <summary>
@@ -538,9 +547,7 @@ namespace GARVENEX.GARVENEXEtermControls
         /// <param name="sender">调用对象</param>
         private void ExcuteCommand(object sender)
         {
-            Point cretPoint;
-            GetCaretPos(out cretPoint);
-            int ipoint = (sender as TextBoxBase).GetCharIndexFromPosition(cretPoint);//当前光标位置
+            int ipoint = (sender as TextBoxBase).SelectionStart;//当前光标位置
             // In insert mode, when exactly one character follows the caret, that character is
             // included in the command.
             if (isIns && ((sender as TextBoxBase).Text.Length > ipoint && (sender as TextBoxBase).Text.Length - ipoint == 1))
@@ -668,15 +675,15 @@ namespace GARVENEX.GARVENEXEtermControls
         /// <param name="SpecialDeal">特殊处理标记</param>
         private void InitNewString(ref string oldStr, ref string newStr, ref bool SpecialDeal)
         {
-            // In both strings, character code 30 becomes the prompt symbol and line feeds are
-            // removed before AppendText does its colour and row handling.
+            // In both strings, character code 30 becomes the prompt symbol, line feeds are removed
+            // and carriage returns become the line end that AppendText counts rows by.
             oldStr = oldStr.Replace(((char)30).ToString(), "◢");
             oldStr = oldStr.Replace(new string(new char[] { ((char)10) }), "");//去掉换行⏎
-            oldStr = oldStr.Replace(" ", "");//去掉回车⏎
+            oldStr = oldStr.Replace("\r", Environment.NewLine);//回车换成换行⏎
 
             newStr = newStr.Replace(((char)30).ToString(), "◢");
             newStr = newStr.Replace(new string(new char[] { ((char)10) }), "");//去掉换行⏎
-            newStr = newStr.Replace(" ", "");//去掉回车⏎
+            newStr = newStr.Replace("\r", Environment.NewLine);//回车换成换行⏎
             // The second test implies the first. When it holds, a set of tokens is removed from
             // both strings, and SpecialDeal tells AppendText to skip ReplaceColorFlag.
             if (newStr.Contains("PQ:RMK") && newStr.Contains("TTL:PQ:RMK"))
@@ -869,8 +876,8 @@ namespace GARVENEX.GARVENEXEtermControls
                 tb = this.tbCurrent;
             else if (this.tbHistroy.Focused)
                 tb = this.tbHistroy;
-            // Any mouse callback from the hook runs ExcuteCommand on the focused box; when neither
-            // box has focus, nothing happens.
+            // The hook reports the middle button, which runs ExcuteCommand on the focused box; when
+            // neither box has focus, nothing happens.
             if (tb != null)
                 this.ExcuteCommand(tb);
         }

@@ -3,14 +3,13 @@ using System.Windows.Forms;
 namespace GARVENEX.GARVENEXEtermControls
 {
     /// <summary>
-    /// 程序内的键盘、鼠标钩子：在消息循环中先于控件取得按键和鼠标按下消息，不拦截消息
+    /// 程序内的键盘、鼠标钩子：在消息循环中先于控件取得按键和鼠标中键按下消息，不拦截消息；
+    /// 左键（光标、选择）和右键（快捷菜单）留给文本框
     /// </summary>
     public class MouseHook : IMessageFilter
     {
         private const int WM_KEYDOWN = 0x100;
         private const int WM_SYSKEYDOWN = 0x104;
-        private const int WM_LBUTTONDOWN = 0x201;
-        private const int WM_RBUTTONDOWN = 0x204;
         private const int WM_MBUTTONDOWN = 0x207;
 
         public event MouseEventHandler OnMouseActivity;
@@ -48,10 +47,9 @@ namespace GARVENEX.GARVENEXEtermControls
                     key = Keys.Back;
                 OnKeyActivity(this, new KeyEventArgs(key));
             }
-            else if ((m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN || m.Msg == WM_MBUTTONDOWN) && isMouseEnable && OnMouseActivity != null)
+            else if (m.Msg == WM_MBUTTONDOWN && isMouseEnable && OnMouseActivity != null)
             {
-                MouseButtons button = m.Msg == WM_LBUTTONDOWN ? MouseButtons.Left : m.Msg == WM_RBUTTONDOWN ? MouseButtons.Right : MouseButtons.Middle;
-                OnMouseActivity(this, new MouseEventArgs(button, 1, Control.MousePosition.X, Control.MousePosition.Y, 0));
+                OnMouseActivity(this, new MouseEventArgs(MouseButtons.Middle, 1, Control.MousePosition.X, Control.MousePosition.Y, 0));
             }
             return false;
         }

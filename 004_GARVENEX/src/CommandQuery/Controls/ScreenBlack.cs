@@ -97,6 +97,7 @@ namespace GARVENEX.CommandQuery.Controls
 			InfoCache.Cache.fontColorItem.OnChange += new InfoChangeHandler(this.reLoadFontAndColor);
 			InfoCache.Cache.screenBlackItem.OnChange += new InfoChangeHandler(this.screenBlackItem_OnChange);
 			richTextBoxBlackScreen.OnKeyDownEvent += new EtermBlackBox.OnKeyDownEventHandler(this.richTextBoxBlackScreen_OnKeyDownEvent);
+			richTextBoxBlackScreen.OnMouseEvent += new MouseEventHandler(this.richTextBoxBlackScreen_OnMouseEvent);
 		}
 
 		/// <summary>
@@ -423,15 +424,17 @@ namespace GARVENEX.CommandQuery.Controls
 				ReLoging();
 				return;
 			}
-			string cm = BlackBatchKeyOP.GetBatchContent(Cmd);
+			// Ctrl with a digit gives the key name "D1"; its batch is stored under "Ⓘ1ⓣ".
+			string cm = BlackBatchKeyOP.GetBatchContent(Regex.Replace(Cmd, @"^D(\d)$", "Ⓘ$1ⓣ"));
 
 			// "@@" in stored batch text stands for the prompt.
 			cm = cm.Replace("@@", ScreenBlack.tagCommand);
-			// Only multi-line content is executed, on a worker thread. Single-line content is
+			// Only multi-line content (lines end in Environment.NewLine, as the page's text box and
+			// the built-ins write them) is executed, on a worker thread. Single-line content is
 			// inserted at the cursor without running.
-			if (cm.Contains("\r\n"))
+			if (cm.Contains(Environment.NewLine))
 			{
-				string[] command = cm.Split(new string[] { "\r\n" }, StringSplitOptions.None);
+				string[] command = cm.Split(new string[] { Environment.NewLine }, StringSplitOptions.None);
 				Thread th = new Thread(new ParameterizedThreadStart(this.runCommand));
 				th.Start(command);
 			}

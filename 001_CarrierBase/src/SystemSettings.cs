@@ -17,9 +17,9 @@ namespace Carrier.Base
         /// </summary>
         public static readonly List<string> easyPaySupportCarrier = new List<string> { "GJ", "KG", "GT" };
         /// <summary>
-        /// 按PNR出票的航司
+        /// 按PNR出票的航司（航空公司设置页上没有专门处理的航司；FM 另有设置）
         /// </summary>
-        public static readonly List<string> chinaPNRSupportCarrier = new List<string> { "EU", "OQ", "GY", "JD" };
+        public static readonly List<string> chinaPNRSupportCarrier = new List<string> { "Z8", "E8", "MF", "CS", "KNA", "HZ", "BK", "GS", "MAU", "KY", "DZH", "ZS", "XL", "JC" };
         /// <summary>
         /// 支持团队票的航司
         /// </summary>

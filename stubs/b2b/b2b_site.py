@@ -231,7 +231,11 @@ class Handler(BaseHTTPRequestHandler):
                              "note": "%s政策%d 返点%.1f%%" % (code, i + 1, rate)})
         # The quote is kept in the session, so the order is made at the price quoted.
         s.setdefault("quotes", {}).update({p["policyid"]: p for p in policies})
-        return {"flag": True, "message": "", "isInternet": False, "PolicyDataList": policies, "rt": booking(code, pnr)[1]}
+        pax, rt = booking(code, pnr)
+        if code in ("CZ", "KN"):
+            # These airlines' sites list the booking's passenger names, one a line.
+            rt = [p["name"] for p in pax]
+        return {"flag": True, "message": "", "isInternet": False, "PolicyDataList": policies, "rt": rt}
 
     def a_order(self, code, s, f):
         pnr = f.get("pnr", "").strip().upper()
@@ -288,8 +292,7 @@ class Handler(BaseHTTPRequestHandler):
             return {"flag": False, "message": "订单不存在"}
         if o["status"] != WAIT_PAY:
             return {"flag": False, "message": "订单状态为" + o["status"] + "，不能支付"}
-        if f.get("payprice") and float(f["payprice"]) != float(o["OPay"]):
-            return {"flag": False, "message": "支付金额不符，应付" + o["OPay"]}
+        # The site charges the amount of the order it holds, whatever amount the client names.
         err = self.charge(s, o, f.get("accountno", ""))
         if err:
             return {"flag": False, "message": err}

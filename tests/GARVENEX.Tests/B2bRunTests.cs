@@ -38,7 +38,7 @@ namespace GARVENEX.Tests
                 SmallPNR = "",
                 State = PNRState.Policy,
                 TicketState = TicketState.No,
-                carrierUserBase = new CarrierUsersBase { carrier = "EU", b2buser = "plat" + orderId, b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139" },
+                carrierUserBase = new CarrierUsersBase { carrier = "CZ", b2buser = "plat" + orderId, b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139" },
                 AUTOHAND = "begin",
                 PlatformCode = "Y8",
                 PlatformOrderNo = orderId,
@@ -63,12 +63,15 @@ namespace GARVENEX.Tests
             Assert.Equal((800 - 44 + 50).ToString(), pqi.payPrice);
         }
 
-        // the carrier lookup finds the classes in this program
+        // B2, B3, B10: the carrier lookup finds a B2B site client in this program for the airlines of the 航空公司设置 page
         [Fact]
         public void CarrierLookupFindsProgramClasses()
         {
-            Assert.IsType<DefaultCarrier>(GarvenexOP.getICarrier(new CarrierInfo { carrierCode = "EU" }));
+            Assert.IsType<CarrierCZCrs>(GarvenexOP.getICarrier(new CarrierInfo { carrierCode = "CZ" }));
+            Assert.IsType<CarrierCACrs>(GarvenexOP.getICarrier(new CarrierInfo { carrierCode = "CA" }));
             Assert.IsType<CarrierMUG>(GarvenexOP.getICarrier(new CarrierInfo { carrierCode = "MU" }));
+            foreach (string code in new[] { "Z8", "HU", "E8", "ZH", "MF", "CS", "KNA", "HZ", "3U", "UQ", "BK", "GS", "HO", "MAU", "KY", "DZH", "ZS", "XL", "JC", "ZP", "WHP", "ZU", "RN", "GJ" })
+                Assert.IsAssignableFrom<DefaultCarrier>(GarvenexOP.getICarrier(new CarrierInfo { carrierCode = code }));
             Assert.Null(GarvenexOP.getICarrier(new CarrierInfo { carrierCode = "XX" }));
         }
 

@@ -348,6 +348,89 @@ namespace GARVENEX.Tests
             });
         }
 
+        /// <summary>
+        /// An order of the B2B tab's account (B2bWindowTests.Tab) on the site, waiting for payment in 新订单.
+        /// </summary>
+        private static string NewOrderOfTheTab(string pnr)
+        {
+            GARVENEX.GARVENEXSetting.DB.CarrierUsers user = InfoCache.CarrierUserDic[9001];
+            DefaultCarrier b2b = new DefaultCarrier(new CarrierInfo { carrierCode = user.carrier, b2bUserName = user.b2buser, b2bUserPass = user.b2bpwd });
+            Assert.True(b2b.GetLoginStatus());
+            PolicyReply pr;
+            b2b.AirGetPolicy(new PolicyIn { pnr = pnr }, out pr);
+            OrderReply or;
+            b2b.AirCommit(new OrderIn { pnr = pnr, policyid = pr.PolicyDataList[0].policyid }, out or);
+            InfoCache.Cache.b2bNewOrderItem.Change();
+            return or.b2borderno;
+        }
+
+        // B2, B3 for CZ: the second policy clicked in the policy window is the one ordered, paid and ticketed
+        [Fact]
+        public void SecondPolicyIsOrdered()
+        {
+            UC_GARVENEX tab = B2bWindowTests.Tab();
+            InfoCache.CarrierUserDic[9002] = new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "CZ", b2buser = "cz" + Guid.NewGuid().ToString("N").Substring(0, 6), b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139", inuse = 1 };
+            InfoCache.Cache.b2bBaseSetting = new SettingItem();
+            InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
+            string big = "CB" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
+            tab.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+            {
+                Field<System.Windows.Forms.ComboBox>(tab, "cmbCarrier").SelectedValue = "CZ";
+                tab.tbPNR.Text = big;
+                Field<System.Windows.Forms.Button>(tab, "btnBigPnrCarrier").PerformClick();
+            }));
+            // clicked once the window has given its first row the focus, as a user's click comes
+            XFrmSelPolicy frm = B2bWindowTests.WaitFor<XFrmSelPolicy>(f => f.Visible && f.ActiveControl != null);
+            bool[] selected = null;
+            frm.Invoke(new System.Windows.Forms.MethodInvoker(() =>
+            {
+                List<XCtlPolicy> rows = Field<List<XCtlPolicy>>(frm, "ctls");
+                Field<System.Windows.Forms.RadioButton>(rows[1], "radioButton1").PerformClick();
+                selected = rows.Select(r => r.GetSelected()).ToArray();
+                frm.AcceptButton.PerformClick();
+            }));
+            Assert.Equal(new[] { false, true }, selected);
+            XFrmTktOut tkt = B2bWindowTests.WaitFor<XFrmTktOut>(f => f.title.Contains(big));
+            DataRow row = LocalOrder.getNewOrder().Select("大编码='" + big + "'")[0];
+            Assert.Equal("CZ", row["航空公司"]);
+            Assert.Equal((Convert.ToInt32(frm.ps[1].payprice) * Convert.ToInt32(row["乘客人数"])).ToString(), row["支付金额"]);
+            tkt.BeginInvoke(new System.Windows.Forms.MethodInvoker(tkt.Close));
+        }
+
+        // B4: 支付 on the 新订单 grid (it sends the row's 总价) pays the order and shows its tickets
+        [Fact]
+        public void NewOrderIsPaidFromTheGrid()
+        {
+            UC_GARVENEX tab = B2bWindowTests.Tab();
+            InfoCache.Cache.b2bBaseSetting = new SettingItem();
+            InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
+            string pnr = "GP" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
+            string orderno = NewOrderOfTheTab(pnr);
+            B2bWindowTests.ClickOrder(tab, orderno);
+            tab.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => Field<System.Windows.Forms.Button>(tab, "btnOrderPay").PerformClick()));
+            System.Windows.Forms.Form confirm = B2bWindowTests.WaitFor<System.Windows.Forms.Form>(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+            confirm.BeginInvoke(new System.Windows.Forms.MethodInvoker(() => { confirm.DialogResult = System.Windows.Forms.DialogResult.OK; }));
+            XFrmTktOut tkt = B2bWindowTests.WaitFor<XFrmTktOut>(f => f.title.Contains(pnr));
+            Assert.StartsWith("784-", tkt.tkts[0].tktno);
+            Assert.Equal("OutTicketSucceed", LocalOrder.getNewOrder().Select("订单号='" + orderno + "'")[0]["订单状态"]);
+            tkt.BeginInvoke(new System.Windows.Forms.MethodInvoker(tkt.Close));
+        }
+
+        // B4: 官网订单详情 opens the site's page of the order, posted with the session's cookie
+        [Fact]
+        public void WebOrderDetailOpensTheSitePage()
+        {
+            UC_GARVENEX tab = B2bWindowTests.Tab();
+            string orderno = NewOrderOfTheTab("GW" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper());
+            B2bWindowTests.ClickOrder(tab, orderno);
+            tab.Invoke(new System.Windows.Forms.MethodInvoker(() => Field<System.Windows.Forms.Button>(tab, "btnwebOrderInfo").PerformClick()));
+            FrmOrders page = B2bWindowTests.WaitFor<FrmOrders>(f => f.Visible);
+            Assert.Equal("http://127.0.0.1:" + B2bSiteFixture.Port + "/b2b/CA/web/order", page.strurl);
+            Assert.Equal("orderno=" + orderno, System.Text.Encoding.UTF8.GetString(page.data));
+            Assert.StartsWith("SID=", page.strCookies);
+            page.BeginInvoke(new System.Windows.Forms.MethodInvoker(page.Close));
+        }
+
         // paging rule: the pager asks for its page, takes the total and clamps to the last page
         [Fact]
         public void PagerClampsToTheLastPage()

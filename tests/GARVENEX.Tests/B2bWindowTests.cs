@@ -23,12 +23,12 @@ namespace GARVENEX.Tests
     {
         private static Form host;
 
-        private static UC_GARVENEX Tab()
+        internal static UC_GARVENEX Tab()
         {
             if (host == null)
             {
                 InfoCache.SZMArray = new[] { "CAN广州", "PEK北京" };
-                InfoCache.CarrierUserDic[9001] = new CarrierUsers { carrier = "EU", b2buser = "tab" + Guid.NewGuid().ToString("N").Substring(0, 6), b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139", ext1 = "E1", inuse = 1 };
+                InfoCache.CarrierUserDic[9001] = new CarrierUsers { carrier = "CA", b2buser = "tab" + Guid.NewGuid().ToString("N").Substring(0, 6), b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139", ext1 = "E1", inuse = 1 };
                 B2bTests.OnSta(() =>
                 {
                     host = new Form();
@@ -42,7 +42,7 @@ namespace GARVENEX.Tests
         /// <summary>
         /// Waits for an open window of type T, answering the dialogs on the way with their first choice.
         /// </summary>
-        private static T WaitFor<T>(Func<T, bool> ok = null) where T : Form
+        internal static T WaitFor<T>(Func<T, bool> ok = null) where T : Form
         {
             Stopwatch sw = Stopwatch.StartNew();
             while (sw.Elapsed.TotalSeconds < 30)
@@ -91,7 +91,7 @@ namespace GARVENEX.Tests
         /// <summary>
         /// Clicks the 新订单 row of an order and gives the enabled buttons' names.
         /// </summary>
-        private static string[] ClickOrder(UC_GARVENEX tab, string orderno)
+        internal static string[] ClickOrder(UC_GARVENEX tab, string orderno)
         {
             string[] enabled = null;
             OnUi(tab, () =>
@@ -115,7 +115,7 @@ namespace GARVENEX.Tests
         {
             UC_GARVENEX tab = Tab();
             CarrierUsers user = InfoCache.CarrierUserDic[9001];
-            GARVENEX.CarrierClass.Carrier.DefaultCarrier b2b = new GARVENEX.CarrierClass.Carrier.DefaultCarrier(new CarrierInfo { carrierCode = "EU", b2bUserName = user.b2buser, b2bUserPass = user.b2bpwd });
+            GARVENEX.CarrierClass.Carrier.DefaultCarrier b2b = new GARVENEX.CarrierClass.Carrier.DefaultCarrier(new CarrierInfo { carrierCode = "CA", b2bUserName = user.b2buser, b2bUserPass = user.b2bpwd });
             Assert.True(b2b.GetLoginStatus());
             string pnr = "EC" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
             PolicyReply pr;
@@ -148,7 +148,7 @@ namespace GARVENEX.Tests
             OnUi(tab, () =>
             {
                 ComboBox cmb = Field<ComboBox>(tab, "cmbCarrier");
-                cmb.SelectedValue = "EU";
+                cmb.SelectedValue = "CA";
                 tab.tbPNR.Text = big;
                 Field<Button>(tab, "btnBigPnrCarrier").PerformClick();
             });
@@ -165,7 +165,7 @@ namespace GARVENEX.Tests
             InfoCache.Cache.b2bBaseSetting = new SettingItem();
             InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
             string big = "EW" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper();
-            InfoCache.Cache.b2bPnrItem.Info = "EU|" + big;
+            InfoCache.Cache.b2bPnrItem.Info = "CA|" + big;
             InfoCache.Cache.b2bPnrItem.Change();
             XFrmSelPolicy policy = WaitFor<XFrmSelPolicy>(f => f.Visible);
             Assert.Equal("E1", policy.ext1);

@@ -235,9 +235,8 @@ namespace GARVENEX.AirLineB2B.Controls
     }
     private void radioButton1_Click(object sender, EventArgs e)
     {
-      // Clicking an already checked radio button leaves it checked, so this flip unchecks it
-      // again. A second click therefore deselects the panel, and listeners are still told about
-      // the offer.
+      // The click checks the radio and the flip unchecks it; the listener (XFrmSelPolicy) then
+      // marks this panel selected and the others not.
       radioButton1.Checked = !radioButton1.Checked;
       XCtlPolicy_Click(null, null);
     }

@@ -126,16 +126,19 @@ namespace GARVENEX.AirLineB2B.Controls
                 ctls[0].SetSelected(true);
         }
 
+        /// <summary>
+        /// 点击的政策选中，其它的不选
+        /// </summary>
         private void ctl_SelectPolicyChanged(object sender, SelectPolicyEventArgs e)
         {
             XCtlPolicy selected = sender as XCtlPolicy;
-            if (selected == null || !selected.GetSelected())
-                return;
             foreach (XCtlPolicy ctl in ctls)
             {
                 if (ctl != selected && ctl.GetSelected())
                     ctl.SetSelected(false);
             }
+            if (selected != null && !selected.GetSelected())
+                selected.SetSelected(true);
         }
 
         private void ApplyIns()

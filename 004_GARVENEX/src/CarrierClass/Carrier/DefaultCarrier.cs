@@ -267,6 +267,8 @@ namespace GARVENEX.CarrierClass.Carrier
         public void AirWebOrderInfo(string orderno, string pnr, string postdata, out string strurl, out byte[] data, out string strCookies, out string additionHearders)
         {
             WebPage("order", orderno, out strurl, out data, out strCookies, out additionHearders);
+            // 调用方按“转到的框架页|请求地址”读取；本站订单页没有框架
+            strurl = "|" + strurl;
         }
 
         public void AirRefundTicket(string orderno, string pnr, out string strurl, out byte[] data, out string strCookies, out string additionHearders)

@@ -31,7 +31,7 @@ namespace Carrier.Base
 
         public static string GARVENEX_ApiQueryUrl
         {
-            get { return ConfigurationManager.AppSettings["GARVENEX_ApiQueryUrl"]; }
+            get { return GARVENEX.CarrierClass.Carrier.AppSetting.Get("GARVENEX_ApiQueryUrl"); }
         }
 
         public static bool GARVENEX_IsDebugStatus

@@ -51,5 +51,25 @@ namespace Carrier.Base
             }
             return result;
         }
+
+        /// <summary>
+        /// 提交下单所得订单的乘机人，返回订单号与应付金额（orderNo=..&amp;amount=..）
+        /// </summary>
+        public string SubmitPassengers(string orderno, List<GARVENEX.CommonObject.Passenger> psgs)
+        {
+            errMsg = "";
+            lastVisit = System.DateTime.Now;
+            Newtonsoft.Json.Linq.JArray pax = new Newtonsoft.Json.Linq.JArray();
+            foreach (GARVENEX.CommonObject.Passenger p in psgs)
+            {
+                pax.Add(Newtonsoft.Json.Linq.JObject.FromObject(new { name = p.FamilyName + p.GivenName, type = p.PaxType.ToString(), certType = p.CertificateType.ToString(), idNo = p.CertificateNo, born = p.Born.ToString("yyyy-MM-dd"), mobile = p.Mobile }));
+            }
+            string result = Post("/b2c/orderPassengers.do", "orderNo=" + Enc(orderno) + "&passengers=" + Enc(pax.ToString(Newtonsoft.Json.Formatting.None)));
+            if (result != null && result.StartsWith("ERROR:"))
+            {
+                errMsg = result.Substring(6);
+            }
+            return result;
+        }
     }
 }

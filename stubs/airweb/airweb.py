@@ -393,6 +393,12 @@ def ceair(hd, host, path, method):
 B2C_HOSTS = {"www.airchina.com.cn": "CA", "b2c.csair.com": "CZ", "www.sichuanair.com": "3U"}
 
 
+def ca_items(s, x, cab):
+    """国航 price items of one cabin of flight x for the searched passengers, less the coupon."""
+    base = {"F": x["products"][0]["price"] * 3, "C": x["products"][0]["price"] * 2, "Y": x["products"][0]["price"], "B": x["products"][1]["price"]}[cab] - s["off"]
+    return [{"item": "票价", "price": str(base * s["n"])}, {"item": "机场建设费", "price": str(50 * s["n"])}, {"item": "合计", "price": str((base + 50) * s["n"])}]
+
+
 def b2c(hd, carrier, path):
     """国航/南航/川航: JSON endpoints under /b2c/ (login over https)."""
     f, q = hd.form(), hd.qs()
@@ -420,7 +426,8 @@ def b2c(hd, carrier, path):
                     "PriceY2": str(x["products"][1]["price"] - off), "SeatY2": "5", "indexY2": "%d,B" % i,
                     "PriceY3": "", "SeatY3": "", "indexY3": "", "Cabin": "Y"} for i, x in enumerate(fl)]
         SEARCHES["CA" + (user or "")] = {"flights": fl, "n": n, "off": off}
-        return (200, "application/json", json.dumps({"flights": flights, "resultMsg": "", "items": [], "TripName": f["dep"] + "-" + f["arr"]}, ensure_ascii=False))
+        items = ca_items(SEARCHES["CA" + (user or "")], fl[0], "F")  # the first fare offered: the first flight's F
+        return (200, "application/json", json.dumps({"flights": flights, "resultMsg": "", "items": items, "TripName": f["dep"] + "-" + f["arr"]}, ensure_ascii=False))
     if path == "/b2c/flightSelect.do" and carrier == "CA":
         s = SEARCHES.get("CA" + (user or ""))
         try:
@@ -428,9 +435,7 @@ def b2c(hd, carrier, path):
             x = s["flights"][int(i)]
         except Exception:
             return (200, "application/json", json.dumps({"flights": [], "resultMsg": "请重新查询", "items": []}, ensure_ascii=False))
-        base = {"F": x["products"][0]["price"] * 3, "C": x["products"][0]["price"] * 2, "Y": x["products"][0]["price"], "B": x["products"][1]["price"]}[cab] - s["off"]
-        items = [{"item": "票价", "price": str(base * s["n"])}, {"item": "机场建设费", "price": str(50 * s["n"])}, {"item": "合计", "price": str((base + 50) * s["n"])}]
-        return (200, "application/json", json.dumps({"flights": [{"Flight": x["flightNo"], "Cabin": cab}], "resultMsg": "", "items": items}, ensure_ascii=False))
+        return (200, "application/json", json.dumps({"flights": [{"Flight": x["flightNo"], "Cabin": cab}], "resultMsg": "", "items": ca_items(s, x, cab)}, ensure_ascii=False))
     if path == "/b2c/flightSearch.do" and carrier == "CZ":
         # PricedItinerary: NO is the flight number that the cabin pick carries; Flight holds the number as text and
         # the card's attributes; each Cabin carries its class and rank (rbd) and the fare row (B2CCzCabinInfo).
@@ -456,15 +461,30 @@ def b2c(hd, carrier, path):
         arg = dict(re.findall(r"CZArg\.(\w+)='([^']*)';", f.get("czArg", "")))
         if not arg.get("flightnumber") or not arg.get("cabincode"):
             return (200, "text/plain", "ERROR:请选择航班舱位")
-        return (200, "text/plain", "flight=%s&cabin=%s&price=%s" % (arg["flightnumber"], arg["cabincode"], arg.get("adultPrice1", "")))
+        no = "CZ%d" % (880001 + len(ORDERS))
+        ORDERS[no] = {"orderNo": no, "user": user, "status": "", "amount": "0", "flightNo": arg["flightnumber"], "date": arg.get("deaDate", ""),
+                      "created": datetime.now().strftime("%Y-%m-%d"), "route": unquote_plus(arg.get("orgcity", "")) + "-" + unquote_plus(arg.get("dstcity", "")),
+                      "price": int(arg.get("adultPrice1") or 0), "pax": [], "carrier": "CZ", "host": "b2c.csair.com"}
+        return (200, "text/plain", "orderNo=%s&flight=%s&cabin=%s&price=%s" % (no, arg["flightnumber"], arg["cabincode"], arg.get("adultPrice1", "")))
+    if path == "/b2c/orderPassengers.do" and carrier == "CZ":
+        # the passengers of an order placed above: the order then waits for payment (CHD at half the fare, tax 50 each)
+        o, pax = ORDERS.get(f.get("orderNo")), json.loads(f.get("passengers") or "[]")
+        if not o or o.get("carrier") != "CZ" or o["status"]:
+            return (200, "text/plain", "ERROR:订单不存在或已提交")
+        if not pax or any(not p.get("name") or not p.get("idNo") for p in pax):
+            return (200, "text/plain", "ERROR:请填写乘机人姓名和证件号")
+        o["pax"] = [{"paxName": p["name"], "idNo": p["idNo"], "mobile": p.get("mobile", "")} for p in pax]
+        o["amount"] = "%d" % sum((o["price"] if p.get("type") != "CHD" else o["price"] // 2) + 50 for p in pax)
+        o["status"] = "10050"
+        return (200, "text/plain", "orderNo=%s&amount=%s" % (o["orderNo"], o["amount"]))
     if path == "/b2c/orderQuery.do":
         st = {"W": "10050", "T": "10054"}.get(f.get("state", ""), f.get("state", ""))
-        rows = [o for o in ORDERS.values() if o.get("carrier") == carrier and (not st or o["status"] == st)
+        rows = [o for o in ORDERS.values() if o.get("carrier") == carrier and o["status"] and (not st or o["status"] == st)
                 and (not f.get("orderNo") or o["orderNo"] == f["orderNo"])]
         size, page = 10, int(f.get("page") or 1)
         items = [{"orderno": o["orderNo"], "createtime": o["created"], "flightno": o["flightNo"], "flightdate": o["date"], "airline": o["route"],
                   "psgname": ",".join(p["paxName"] for p in o["pax"]), "priceall": o["amount"],
-                  "state": "等待支付" if o["status"] == "10050" else "已出票", "payurl": ""} for o in rows[(page - 1) * size: page * size]]
+                  "state": ("确认" if carrier == "CZ" else "等待支付") if o["status"] == "10050" else "已出票", "payurl": ""} for o in rows[(page - 1) * size: page * size]]
         return (200, "application/json", json.dumps({"count": len(rows), "pages": max(1, (len(rows) + size - 1) // size), "orders": items}, ensure_ascii=False))
     if path == "/b2c/orderPay.do":
         o = ORDERS.get(f.get("orderNo"))

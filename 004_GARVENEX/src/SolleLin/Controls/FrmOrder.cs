@@ -313,6 +313,12 @@ namespace GARVENEX.SolleLin.Controls
             {
                 InfoCache.Cache.mu.AirOpenWeb(out Url, out data, out cookies, out airaccount);
             }
+            if (Type.GetType("Mono.Runtime") != null)
+            {
+                // No IE browser or WinINet under Mono: the page window lists what it was given.
+                new GARVENEX.AirLineB2B.Controls.FrmOrders { strurl = Url, data = data, strCookies = cookies, strAddree = airaccount }.Show();
+                return;
+            }
             WebBrowser webBrowser1 = new WebBrowser();
             // Cookies are set to expire 15 minutes from now. The time is formatted as RFC1123 in
             // UTC with en-US culture, as the cookie expires attribute requires; a local culture

@@ -52,6 +52,18 @@ namespace GARVENEX.Tests
             // requests that take the default proxy read it once per process
             WebRequest.DefaultWebProxy = WebRequest.GetSystemWebProxy();
             CheckData.checkAll();
+            // the query API at the address the program's App.config names (the stand-in run.sh starts), on this stand-in's
+            // port: written to the test config file, which the program reads a setting from when the process started without it
+            string shipped = System.Xml.Linq.XDocument.Load(Path.Combine(dir, "App.config")).Descendants("add").First(a => (string)a.Attribute("key") == "GARVENEX_ApiQueryUrl").Attribute("value").Value;
+            SetTestConfig("GARVENEX_ApiQueryUrl", shipped == "" ? "" : new UriBuilder(shipped) { Port = Port }.Uri.ToString());
+        }
+
+        private static void SetTestConfig(string key, string value)
+        {
+            var config = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(new System.Configuration.ExeConfigurationFileMap { ExeConfigFilename = AppDomain.CurrentDomain.SetupInformation.ConfigurationFile }, System.Configuration.ConfigurationUserLevel.None);
+            config.AppSettings.Settings.Remove(key);
+            if (value != null) config.AppSettings.Settings.Add(key, value);
+            config.Save();
         }
 
         private static bool Listening()
@@ -63,6 +75,7 @@ namespace GARVENEX.Tests
         {
             if (proc != null && !proc.HasExited) proc.Kill();
             if (configSystemField != null) configSystemField.SetValue(null, configSystem);
+            SetTestConfig("GARVENEX_ApiQueryUrl", null);
         }
     }
 
@@ -250,6 +263,95 @@ namespace GARVENEX.Tests
             Assert.False(res.HasError);
             Assert.Equal("CPEKSHA", res.Result[0].CouponCode);
             Assert.Equal("1111111", res.Result[0].UseDayOfWeek);
+        }
+
+        // W7 as shipped: 查看优惠码 asks the query API that the program's App.config names (moved to this stand-in's port)
+        [Fact]
+        public void CouponButtonAsksApiThatAppConfigNames()
+        {
+            var frm = new GARVENEX.SolleLin.Controls.FrmSearchCA();
+            frm.Show();
+            Field<System.Windows.Forms.TextBox>(frm, "txtDepart").Text = "PEK";
+            Field<System.Windows.Forms.TextBox>(frm, "txtArrival").Text = "SHA";
+            Assert.Empty(Messages(() => Call(frm, "button2_Click")));
+            var coupons = (List<Coupon>)Field<System.Windows.Forms.DataGridView>(frm, "dataGridView2").DataSource;
+            Assert.Equal("CPEKSHA", coupons[0].CouponCode);
+        }
+
+        // W6: a CA search shows the price panel; a picked fare's 下一步 opens 订单确认
+        [Fact]
+        public void CASearchShowsPricesAndNextOpensConfirmation()
+        {
+            var frm = new GARVENEX.SolleLin.Controls.FrmSearchCA();
+            frm.Show();
+            Field<System.Windows.Forms.TextBox>(frm, "txtDepart").Text = "PEK";
+            Field<System.Windows.Forms.TextBox>(frm, "txtArrival").Text = "SHA";
+            Call(frm, "button1_Click");
+            for (int i = 0; i < 300 && !Field<System.Windows.Forms.Panel>(frm, "panel1").Visible; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(Field<System.Windows.Forms.Panel>(frm, "panel2").Visible);
+            Find<System.Windows.Forms.RadioButton>(Field<System.Windows.Forms.Panel>(frm, "panel1")).First().PerformClick();
+            Assert.Contains("订单确认 ", Messages(() => Call(frm, "btnNext_Click")));
+        }
+
+        // W8 on: FrmInputPassengerCZ's 提交订单 sends two passengers for the order 下单 placed; 订单管理 lists it for
+        // paying, and 支付 goes through ticketProcess's CZ branch to the withholding-authorisation check
+        [Fact]
+        public void CZPassengersSentOrderListedAndPayReachesAuthorisationCheck()
+        {
+            var ps = new GARVENEX.SolleLin.Controls.FrmInputPassengerCZ { datastring = GARVENEX.CommonObject.InfoCache.Cache.cz.ProcessOrder("CZArg.deaDate='" + Date(4) + "';CZArg.adultPrice1='900';CZArg.cabincode='Y';CZArg.flightnumber='CZ3101';") };
+            var rows = Field<List<GARVENEX.SolleLin.Controls.XCtlOrderPsg>>(ps, "psgs");
+            foreach (var n in new[] { 0, 1 })
+            {
+                Field<System.Windows.Forms.TextBox>(rows[n], "txtFamilyName").Text = "周";
+                Field<System.Windows.Forms.TextBox>(rows[n], "txtGivenName").Text = "九" + n;
+                Field<System.Windows.Forms.TextBox>(rows[n], "txtCertificateNo").Text = "11010119800101123" + n;
+            }
+            string shown = Assert.Single(Messages(() => Call(ps, "btnOK_Click")));
+            string no = System.Text.RegularExpressions.Regex.Match(shown, @"订单编号为:(\w+)，应付金额:1900元").Groups[1].Value;
+            GARVENEX.SolleLin.Controls.FrmOrder.Instance.Close();
+            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "CZ";
+            var frm = GARVENEX.SolleLin.Controls.FrmOrder.Instance;
+            frm.Show();
+            Field<System.Windows.Forms.TextBox>(frm, "tbOrder").Text = no;
+            Call(frm, "btnSearch_Click");
+            for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(frm, "btnSearch").Enabled; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.Equal("周九0,周九1", Assert.Single((List<SearchItem>)Field<System.Windows.Forms.DataGridView>(frm, "dataGridView2").DataSource).psgname);
+            frm.GetType().GetMethod("dataGridView2_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { null, new System.Windows.Forms.DataGridViewCellEventArgs(0, 0) });
+            Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderPay").Enabled);
+            SetPayAccount("acctCZ", Date(-1));
+            GARVENEX.CommonObject.InfoCache.Cache.b2bPaymentItem = new GARVENEX.CarrierClass.PaymentItem { accountno = "acctCZ" };
+            Call(frm, "btnOrderPay_Click");
+            // the pay thread shows its refusal in a message box of its own
+            System.Windows.Forms.Form box = null;
+            for (int i = 0; i < 300 && box == null; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+                box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList().FirstOrDefault(f => f.Modal);
+            }
+            string refusal = Field<string>(box, "msgbox_text");
+            box.DialogResult = System.Windows.Forms.DialogResult.OK;
+            Assert.Contains("订单号:" + no + "出票失败", refusal);
+            Assert.Contains("没有做代扣身份认证", refusal);
+            frm.Close();
+        }
+
+        // W11: 打开官网 under Mono shows the site page window (URL, body, cookies) in place of the IE browser
+        [Fact]
+        public void OpenWebShowsSitePageWindow()
+        {
+            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "CZ";
+            Call(GARVENEX.SolleLin.Controls.FrmOrder.Instance, "btnOpenWeb_Click");
+            var page = System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last();
+            Assert.Contains("地址：http://b2c.csair.com/b2c/myOrders.do", Find<System.Windows.Forms.TextBox>(page).Single().Text);
         }
 
         // W8: FrmSearchCZ lists the CZ flights as cards; a class, then a cabin is picked, and 下一步 orders it on the

@@ -394,8 +394,8 @@ B2C_HOSTS = {"www.airchina.com.cn": "CA", "b2c.csair.com": "CZ", "www.sichuanair
 
 
 def ca_items(s, x, cab):
-    """国航 price items of one cabin of flight x for the searched passengers, less the coupon."""
-    base = {"F": x["products"][0]["price"] * 3, "C": x["products"][0]["price"] * 2, "Y": x["products"][0]["price"], "B": x["products"][1]["price"]}[cab] - s["off"]
+    """国航 price items of one cabin of flight x for the searched passengers, less the coupon on Y and B (as listed)."""
+    base = {"F": x["products"][0]["price"] * 3, "C": x["products"][0]["price"] * 2, "Y": x["products"][0]["price"] - s["off"], "B": x["products"][1]["price"] - s["off"]}[cab]
     return [{"item": "票价", "price": str(base * s["n"])}, {"item": "机场建设费", "price": str(50 * s["n"])}, {"item": "合计", "price": str((base + 50) * s["n"])}]
 
 

@@ -184,14 +184,14 @@ namespace GARVENEX.Tests
         }
 
         /// <summary>
-        /// Books "EU|code" from the tab and waits for its ticket window.
+        /// Books "CA|code" from the tab and waits for its ticket window.
         /// </summary>
         private static XFrmTktOut BookFromTab(string pnr)
         {
             Tab();
             InfoCache.Cache.b2bBaseSetting = new SettingItem();
             InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
-            InfoCache.Cache.b2bPnrItem.Info = "EU|" + pnr;
+            InfoCache.Cache.b2bPnrItem.Info = "CA|" + pnr;
             InfoCache.Cache.b2bPnrItem.Change();
             XFrmTktOut tkt = WaitFor<XFrmTktOut>(f => f.title.Contains(pnr));
             tkt.BeginInvoke(new MethodInvoker(tkt.Close));
@@ -213,7 +213,7 @@ namespace GARVENEX.Tests
                 Field<Button>(frm, "btnSearch").PerformClick();
                 DataRow row = ((DataTable)Field<Pager>(frm, "pager1").bindingSource.DataSource).Select("pnr='" + pnr + "'").Single();
                 Assert.Equal("6", row["orderstate"].ToString());
-                Assert.Equal("EU", row["flightNo"].ToString().Substring(0, 2));
+                Assert.Equal("CA", row["flightNo"].ToString().Substring(0, 2));
                 Assert.Contains(tkt.tkts[0].name, row["passengers"].ToString());
                 frm.Close();
             });
@@ -242,9 +242,9 @@ namespace GARVENEX.Tests
             string url = "http://127.0.0.1:" + B2bSiteFixture.Port + "/platform";
             string orderId;
             using (System.Net.WebClient web = new System.Net.WebClient())
-                orderId = Newtonsoft.Json.Linq.JObject.Parse(web.DownloadString(url + "/buy?airline=EU&pnr=EP" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper()))["orderid"].ToString();
-            InfoCache.CarrierUserDic[9002] = new CarrierUsers { carrier = "EU", b2buser = "plat" + orderId, b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139" };
-            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "EU", b2buser = "plat" + orderId, DataType = DataType.No } };
+                orderId = Newtonsoft.Json.Linq.JObject.Parse(web.DownloadString(url + "/buy?airline=CA&pnr=EP" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper()))["orderid"].ToString();
+            InfoCache.CarrierUserDic[9002] = new CarrierUsers { carrier = "CA", b2buser = "plat" + orderId, b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139" };
+            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "CA", b2buser = "plat" + orderId, DataType = DataType.No } };
             InfoCache.Cache.b2bBaseSetting = new SettingItem();
             InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
             InfoCache.Cache.PlatformY8Setting = new PlatformInfo { Code = ENUM_PlatformCode.Y8, Url = url, UserName = "y8", Key = "PLATKEY" };

@@ -179,7 +179,7 @@ namespace GARVENEX.Tests
         {
             using (var s = new EtermStandIn(redirect: "127.0.0.1"))
             {
-                var slot = Connect(s, serverIp: "localhost", outIp: "");
+                var slot = Connect(s.Port, serverIp: "localhost", outIp: "");
                 Assert.True(slot.IsLogin, slot.Info);
                 Assert.Equal("127.0.0.1", slot.ServerIp);
                 Assert.True(s.WaitLogged("login redirected to 127.0.0.1"));
@@ -218,11 +218,11 @@ namespace GARVENEX.Tests
         /// Fills the first login slot as the account page does, connects through CommandProcessor and
         /// marks the session logged in as the main window does when the slot reports success.
         /// </summary>
-        private static CadAccountItem Connect(EtermStandIn s, string pwd = "pw", string serverIp = "127.0.0.1", string outIp = "127.0.0.1")
+        private static CadAccountItem Connect(int port, string pwd = "pw", string serverIp = "127.0.0.1", string outIp = "127.0.0.1")
         {
             var slot = InfoCache.Cache.PidTryloginItem[0];
             slot.ServerIp = serverIp;
-            slot.Port = s.Port;
+            slot.Port = port;
             slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password;
             slot.PidAccount = "TEST01";
             slot.Pwd = pwd;
@@ -265,7 +265,7 @@ namespace GARVENEX.Tests
         {
             using (var s = new EtermStandIn())
             {
-                Assert.True(Connect(s).IsLogin);
+                Assert.True(Connect(s.Port).IsLogin);
                 string av = BlackScreen("av pekSHA/15may");
                 Assert.Contains("PEKSHA", av);
                 Assert.Contains("\r+", av);
@@ -308,7 +308,7 @@ namespace GARVENEX.Tests
         {
             using (var s = new EtermStandIn())
             {
-                var slot = Connect(s, "bad");
+                var slot = Connect(s.Port, "bad");
                 Assert.False(slot.IsLogin);
                 Assert.Equal("账号或密码错误", slot.Info);
             }
@@ -318,7 +318,7 @@ namespace GARVENEX.Tests
         public void DroppedConnectionReachesTheMainWindowItem()
         {
             var s = new EtermStandIn();
-            var slot = Connect(s);
+            var slot = Connect(s.Port);
             Assert.True(slot.IsLogin);
             var dropped = new ManualResetEvent(false);
             string info = null;
@@ -384,7 +384,7 @@ namespace GARVENEX.Tests
                 Run(other, "NM1WANG/WU");
                 string locator = Run(other, "@").Split('\r')[1].Trim();
 
-                Assert.True(Connect(s).IsLogin);
+                Assert.True(Connect(s.Port).IsLogin);
                 BlackScreen("RT" + locator);
                 var got = new ManualResetEvent(false);
                 InfoChangeHandler h = i => got.Set();
@@ -449,7 +449,7 @@ namespace GARVENEX.Tests
         {
             using (var s = new EtermStandIn())
             {
-                Assert.True(Connect(s).IsLogin);
+                Assert.True(Connect(s.Port).IsLogin);
                 var box = ShowBlackScreen();
                 try
                 {
@@ -485,7 +485,7 @@ namespace GARVENEX.Tests
             Assert.Equal("1", Carrier.DB.DbManagerSQL.GetSingle("select count(*) from BlackBatchKey").ToString());
             using (var s = new EtermStandIn())
             {
-                Assert.True(Connect(s).IsLogin);
+                Assert.True(Connect(s.Port).IsLogin);
                 var box = ShowBlackScreen();
                 try
                 {
@@ -503,7 +503,7 @@ namespace GARVENEX.Tests
         {
             using (var s = new EtermStandIn())
             {
-                Assert.True(Connect(s).IsLogin);
+                Assert.True(Connect(s.Port).IsLogin);
                 var box = ShowBlackScreen();
                 var screen = GARVENEX.CommandQuery.Controls.ScreenBlack.Instance;
                 try
@@ -540,15 +540,7 @@ namespace GARVENEX.Tests
             l.Start();
             int port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
-            var slot = InfoCache.Cache.PidTryloginItem[0];
-            slot.ServerIp = "127.0.0.1"; slot.Port = port; slot.OutMachineIp = "127.0.0.1";
-            slot.AccountType = GARVENEX.CommonObject.Enums.CadAccountTypeEnum.Password; slot.PidAccount = "TEST01"; slot.Pwd = "pw";
-            var done = new ManualResetEvent(false);
-            InfoChangeHandler h = i => done.Set();
-            slot.OnChange += h;
-            CommandProcessor.Connect();
-            Assert.True(done.WaitOne(10000));
-            slot.OnChange -= h;
+            var slot = Connect(port);
             // as the main window shows a failed login
             var shown = SettingsTests.Messages(() => GARVENEX.CommonObject.Control.MyMessageBox.Show(slot.Info, "EPT账户登录"));
             Assert.StartsWith("连接服务器127.0.0.1端口" + port + "失败：", Assert.Single(shown));

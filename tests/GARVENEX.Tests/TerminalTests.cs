@@ -404,7 +404,8 @@ namespace GARVENEX.Tests
 
         /// <summary>
         /// The black screen in a window, as the main window holds it (one for the class: the screen
-        /// stays subscribed to the program's caches); returns its current (typing) box.
+        /// stays subscribed to the program's caches), focused as the main window focuses it after a
+        /// login; returns its current (typing) box.
         /// </summary>
         private static System.Windows.Forms.TextBox ShowBlackScreen()
         {
@@ -414,7 +415,8 @@ namespace GARVENEX.Tests
             screen.Dock = System.Windows.Forms.DockStyle.Fill;
             form.Show();
             var box = SettingsTests.Field<System.Windows.Forms.TextBox>(screen.richTextBoxBlackScreen, "tbCurrent");
-            Pump(() => { form.Activate(); screen.richTextBoxBlackScreen.ReInitPosition(); return box.Focused; });
+            Assert.True(Pump(() => { form.Activate(); screen.richTextBoxBlackScreen.Focus(); return box.Focused; }), "the typing box has the focus");
+            screen.richTextBoxBlackScreen.ReInitPosition();
             return box;
         }
 

@@ -226,6 +226,8 @@ namespace GARVENEX.GARVENEXEtermControls
             this.tbCurrent.GotFocus += this.tbCurrent_GotFocus;
             this.tbHistroy.GotFocus += this.tbCurrent_GotFocus;
             this.tbHistroy.LostFocus += this.tbHistroy_LostFocus;
+            // Mono leaves the host's Focus() on the split container; the current box takes it.
+            this.splitMain.GotFocus += (s, e) => this.tbCurrent.Focus();
             MouseEventHandler rightClick = (s, e) => { if (e.Button == MouseButtons.Right && OnMouseEvent != null) OnMouseEvent(s, new MouseEventArgs(e.Button, e.Clicks, ((Control)s).PointToScreen(e.Location).X, ((Control)s).PointToScreen(e.Location).Y, e.Delta)); };
             this.tbCurrent.MouseUp += rightClick;
             this.tbHistroy.MouseUp += rightClick;

@@ -37,6 +37,8 @@ done
 trap '[ ${#pids[@]} -gt 0 ] && kill "${pids[@]}" 2>/dev/null' EXIT
 
 export MONO_IOMAP=all
+# Mono's X11 key input needs a UTF-8 locale for typed Chinese text
+export LANG=${LANG:-C.UTF-8}
 # the airline web sites are host names fixed in the code: stubs/airweb answers them as the proxy
 export http_proxy=http://127.0.0.1:8791 https_proxy=http://127.0.0.1:8791
 if [ -n "${DISPLAY:-}" ]; then

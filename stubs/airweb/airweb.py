@@ -10,7 +10,7 @@
 # memory, ticket numbers issued for the passengers of an order once the pay service is called.
 # Usage: python3 airweb.py [port]   (default 8791)
 import base64, hashlib, json, os, random, re, ssl, struct, subprocess, sys, threading, zlib
-from datetime import datetime
+from datetime import datetime, timedelta, timezone
 from http.server import BaseHTTPRequestHandler, ThreadingHTTPServer
 from urllib.parse import urlsplit, parse_qs, unquote_plus, quote
 
@@ -309,7 +309,8 @@ def ceair(hd, host, path, method):
     if path == "/booking/paxinfo-input!init.shtml":
         r, p = s["sel"]
         x, pr = s["flights"][r], s["flights"][r]["products"][p]
-        ms = lambda t: int(datetime.strptime(x["date"] + " " + t, "%Y-%m-%d %H:%M").timestamp() * 1000)
+        # the site's times are epoch milliseconds; the flight times are Beijing time (UTC+8)
+        ms = lambda t: int(datetime.strptime(x["date"] + " " + t, "%Y-%m-%d %H:%M").replace(tzinfo=timezone(timedelta(hours=8))).timestamp() * 1000)
         fi = {"prices": {"paxPriceList": [{"paxType": "ADT", "fee": {"price": pr["price"] - 50}, "tax": {"price": 50}, "tktprice": {"price": pr["price"]}},
                                           {"paxType": "CHD", "fee": {"price": pr["price"] // 2}, "tax": {"price": 0}, "tktprice": {"price": pr["price"] // 2}}]},
               "routingInfoList": [{"commentAdt": "", "airSegInfoList": [{

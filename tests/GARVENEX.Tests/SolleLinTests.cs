@@ -178,16 +178,36 @@ namespace GARVENEX.Tests
             Assert.NotEqual(RET_CODE.OK, other.Refresh());
         }
 
-        // W4
+        // W4 on the order form: FrmInputPassengerMU shows its passenger row and 添加乘机人 inside the window (the form's
+        // font scaling reaches the control once); a second row added, 提交订单 orders both and offers to pay their total
         [Fact]
-        public void MUSearchAndCommitGiveOrderAndAmount()
+        public void MUOrderFormTakesTwoPassengers()
         {
-            var mu = LoggedInMU();
-            OrderReply or = BookMU(mu, "SHA", "PEK", "张三", "110101199001011234");
-            Assert.True(or.flag, or.message);
-            Assert.False(string.IsNullOrEmpty(or.b2corderno));
-            FlightSearchResultMU r = mu.AirSearchFlight("SHA", "PEK", Date(7));
-            Assert.Equal(decimal.Parse(r.flights[0].cabins.Find(c => c.minFlag).price), decimal.Parse(or.payprice));
+            var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
+            GARVENEX.CommonObject.InfoCache.Cache.b2bPaymentItem = new GARVENEX.CarrierClass.PaymentItem { accountno = "acct1" };
+            CabinItemMU cab = mu.AirSearchFlight("SHA", "PEK", Date(7)).flights[0].cabins.Find(c => c.minFlag);
+            var frm = GARVENEX.SolleLin.Controls.FrmInputPassengerMU.Instance;
+            frm.oi = mu.getSimpleTaxInfo(cab.index.Split(',')[0], cab.index.Split(',')[1], cab.sessionId);
+            frm.Show();
+            var psgs = Field<GARVENEX.SolleLin.Controls.XCtlOrderPsgMUs>(frm, "xCtlOrderPsgMUs1");
+            var panel = Field<System.Windows.Forms.Panel>(psgs, "panelPSG");
+            var add = Field<System.Windows.Forms.Button>(psgs, "btnAddPsg");
+            Func<List<GARVENEX.SolleLin.Controls.XCtlOrderPsgMU>> shown = () => panel.Controls.OfType<GARVENEX.SolleLin.Controls.XCtlOrderPsgMU>().Where(r => r.Visible).ToList();
+            Assert.True(add.Right <= add.Parent.Width && shown().Single().Bottom <= panel.Height, "添加乘机人 " + add.Bounds + ", row in " + panel.Bounds);
+            add.PerformClick();
+            var rows = shown();
+            for (int i = 0; i < 2; i++)
+            {
+                rows[i].txtName.Text = i == 0 ? "张三" : "李四";
+                rows[i].txtIDNo.Text = i == 0 ? "110101199001011234" : "110101199202022345";
+                rows[i].txtMobile.Text = "1380000000" + i;
+            }
+            Field<System.Windows.Forms.TextBox>(psgs, "txtContactName").Text = "张三";
+            Field<System.Windows.Forms.TextBox>(psgs, "txtContactMobile").Text = "13800000000";
+            var seen = Messages(() => Field<System.Windows.Forms.Button>(psgs, "btnOK").PerformClick(), System.Windows.Forms.DialogResult.Cancel);
+            frm.Close();
+            Assert.Contains(seen, m => m.Contains("订单提交成功") && m.Contains("实付金额:" + (2 * decimal.Parse(cab.price)).ToString("0.00")));
         }
 
         // W5: the pay thread the order forms start pays through Cache.mu and hands the tickets to b2cshowTktInfo
@@ -485,7 +505,8 @@ namespace GARVENEX.Tests
             }
         }
 
-        // W11: 订单管理 in the tray window opens FrmOrder on the logged-in MU account; 查询 lists its unpaid order
+        // W11: 订单管理 in the tray window opens FrmOrder on the logged-in MU account, also while another carrier's order
+        // window is open; 查询 lists its unpaid order
         [Fact]
         public void MUOrderListShowsUnpaidOrder()
         {
@@ -493,9 +514,12 @@ namespace GARVENEX.Tests
             Assert.NotNull(mu.getCheckImage());
             Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
             OrderReply or = BookMU(mu, "SHA", "SZX", "赵六", "110101197001011234");
-            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "MU";
+            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "CZ";
+            GARVENEX.SolleLin.Controls.FrmOrder.Instance.Show();
+            var solle = new GARVENEX.SolleLin.Common.FrmSolleLin();
+            Field<System.Windows.Forms.ComboBox>(solle, "cbCarrier").SelectedItem = "MU";
+            Call(solle, "btnOrder_Click");
             var frm = GARVENEX.SolleLin.Controls.FrmOrder.Instance;
-            frm.Show();
             Field<System.Windows.Forms.ComboBox>(frm, "StateComboBox1One").SelectedValue = "10050";
             Field<System.Windows.Forms.TextBox>(frm, "tbOrder").Text = or.b2corderno;
             Call(frm, "btnSearch_Click");

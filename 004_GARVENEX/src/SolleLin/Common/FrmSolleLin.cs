@@ -199,6 +199,9 @@ namespace GARVENEX.SolleLin.Common
                 MessageBox.Show("请先登录！");
                 return;
             }
+            // the open window loaded another carrier's states: a new one loads this carrier's
+            if (FrmOrder.Carrier != Carrier)
+                FrmOrder.Instance.Close();
             FrmOrder.Carrier = Carrier;
             FrmOrder.Instance.Show();
             FrmOrder.Instance.Activate();

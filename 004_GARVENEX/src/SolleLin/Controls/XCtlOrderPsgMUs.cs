@@ -1047,7 +1047,9 @@ namespace GARVENEX.SolleLin.Controls
             // XCtlOrderPsgMUs
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            // Inherit: the form's scaling sizes this control and its rows together (Mono scales a
+            // Font-mode user control's children but not the control itself).
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this.panelC);
             this.Controls.Add(this.xCtlOrderFlightMU1);
             this.Controls.Add(this.panelb);

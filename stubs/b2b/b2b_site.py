@@ -190,7 +190,9 @@ class Handler(BaseHTTPRequestHandler):
             small = ET.fromstring(params).findtext("code").strip().upper()
         except Exception:
             return self.reply(200, '<?xml version="1.0" encoding="gb2312"?><r error="参数错误"/>', "text/xml; charset=gb2312", enc="gb2312")
-        body = '<?xml version="1.0" encoding="gb2312"?><r nPnrCode="%s" sCarrierName="%s航空"/>' % (big_of(small), args.carrier)
+        rec = record(small)
+        carrier = rec["segs"][0]["no"][:2] if rec else args.carrier
+        body = '<?xml version="1.0" encoding="gb2312"?><r nPnrCode="%s" sCarrierName="%s航空"/>' % (big_of(small), carrier)
         return self.reply(200, body, "text/xml; charset=gb2312", enc="gb2312")
 
     def platform(self, method, f):
@@ -431,7 +433,7 @@ def main():
     p = argparse.ArgumentParser()
     p.add_argument("--port", type=int, default=18080)
     p.add_argument("--store", default="")
-    p.add_argument("--carrier", default="CZ", help="airline the converter names for every code")
+    p.add_argument("--carrier", default="CZ", help="airline the converter names for a code the terminal stand-in does not know")
     p.add_argument("--quiet", action="store_true")
     p.add_argument("--platform-key", default="PLATKEY", help="sign key of the other-platform interface")
     p.add_argument("--eterm-store", default="", help="booking records of the terminal stand-in (its --store)")

@@ -21,8 +21,9 @@ asked city pair and date), SS/SD sell, NM/CT/TKTL, @ (stores the booking record,
 locator), RT <locator>, PAT:A (fare), ETDZ (issues tickets), DETR:TN/<ticket>, XEPNR (other
 terminals showing that record get a pushed message 01 FC <text> 1E 03), IG,
 PN/PB paging of long screens (a page ending in '+' has a next page).
-With --store FILE the booking records (by locator) are written to FILE as JSON when one is
-stored or cancelled, where the B2B site stand-in (stubs/b2b, --eterm-store) reads them.
+With --store FILE the booking records (by locator) are read from FILE at start and written to it
+as JSON when one is stored or cancelled, where the B2B site stand-in (stubs/b2b, --eterm-store)
+reads them. RT shows the contact (CT) and time limit (TKTL) typed in the booking.
 
 Run: python3 stubs/eterm/eterm_standin.py --port 8350 --account TEST01 --password pw [--store FILE]
 """
@@ -51,6 +52,18 @@ def save_records():
         with LOCK, open(ARGS.store + ".tmp", "w", encoding="utf-8") as f:
             json.dump(RECORDS, f, ensure_ascii=False, default=str)
         os.replace(ARGS.store + ".tmp", ARGS.store)
+
+
+def load_records():
+    # the records of an earlier run, with their dates and tickets
+    if ARGS.store and os.path.exists(ARGS.store):
+        with open(ARGS.store, encoding="utf-8") as f:
+            RECORDS.update(json.load(f))
+        for locator, p in RECORDS.items():
+            for seg in p["segs"]:
+                seg["date"] = datetime.date.fromisoformat(seg["date"])
+            for tkt, n in p["tickets"].items():
+                TICKETS[tkt] = (locator, n)
 
 
 def md5hex(s):
@@ -271,8 +284,8 @@ class Session(socketserver.BaseRequestHandler):
             self.page -= 1
             return self.show_page()
         for prefix, fn in (("AV", self.cmd_av), ("SD", self.cmd_sd), ("SSR", self.cmd_item), ("SS", self.cmd_ss),
-                           ("NM", self.cmd_nm), ("CT", self.cmd_item), ("OSI", self.cmd_item),
-                           ("TKTL", self.cmd_item), ("@", self.cmd_end),
+                           ("NM", self.cmd_nm), ("CT", self.cmd_ct), ("OSI", self.cmd_item),
+                           ("TKTL", self.cmd_tktl), ("@", self.cmd_end),
                            ("\\", self.cmd_end), ("IG", self.cmd_ig), ("RT", self.cmd_rt),
                            ("PAT", self.cmd_pat), ("ETDZ", self.cmd_etdz), ("DETR", self.cmd_detr),
                            ("XEPNR", self.cmd_xe), ("DA", self.cmd_da)):
@@ -337,6 +350,15 @@ class Session(socketserver.BaseRequestHandler):
     def cmd_item(self, _arg):
         return "OK"
 
+    def cmd_ct(self, arg):
+        self.working()["contact"] = arg
+        return "OK"
+
+    def cmd_tktl(self, arg):
+        # TKTL/1200/15JUL/BJS001 -> TL/1200/15JUL/BJS001
+        self.working()["tl"] = arg
+        return "OK"
+
     def cmd_ig(self, _):
         self.pnr = None
         return "IGNORED"
@@ -365,7 +387,7 @@ class Session(socketserver.BaseRequestHandler):
             idx += 1
             lines.append(segment_line(idx, seg))
         idx += 1
-        lines.append("%2d.BJS/T BJS/T 010-12345678/STAND-IN AGENCY/ABCDEFG" % idx)
+        lines.append("%2d.%s" % (idx, p.get("contact") or "BJS/T BJS/T 010-12345678/STAND-IN AGENCY/ABCDEFG"))
         if p["tickets"]:
             for tkt, n in sorted(p["tickets"].items()):
                 idx += 1
@@ -374,7 +396,7 @@ class Session(socketserver.BaseRequestHandler):
                     tkt.replace("-", ""), n))
         else:
             idx += 1
-            lines.append("%2d.TL/1200/%s/BJS001" % (idx, ddmmm(p["segs"][0]["date"] - datetime.timedelta(days=1))))
+            lines.append("%2d.TL/%s" % (idx, p.get("tl") or "1200/%s/BJS001" % ddmmm(p["segs"][0]["date"] - datetime.timedelta(days=1))))
         idx += 1
         lines.append("%2d.BJS001" % idx)
         return "\r".join(lines)
@@ -469,6 +491,7 @@ def main():
     ARGS = ap.parse_args()
     global REDIRECT
     REDIRECT = ARGS.redirect_once
+    load_records()
     with Server(("127.0.0.1", ARGS.port), Session) as srv:
         print("eterm stand-in on 127.0.0.1:%d" % srv.server_address[1], flush=True)
         srv.serve_forever()

@@ -418,19 +418,26 @@ namespace GARVENEX.Tests
             tkt.BeginInvoke(new System.Windows.Forms.MethodInvoker(tkt.Close));
         }
 
-        // B4: 官网订单详情 opens the site's page of the order, posted with the session's cookie
+        // B4: 官网订单详情 opens the site's page of the order, posted with the session's cookie; the
+        // page window opens and closes again and again (the process would crash)
         [Fact]
         public void WebOrderDetailOpensTheSitePage()
         {
             UC_GARVENEX tab = B2bWindowTests.Tab();
             string orderno = NewOrderOfTheTab("GW" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper());
             B2bWindowTests.ClickOrder(tab, orderno);
-            tab.Invoke(new System.Windows.Forms.MethodInvoker(() => Field<System.Windows.Forms.Button>(tab, "btnwebOrderInfo").PerformClick()));
-            FrmOrders page = B2bWindowTests.WaitFor<FrmOrders>(f => f.Visible);
-            Assert.Equal("http://127.0.0.1:" + B2bSiteFixture.Port + "/b2b/CA/web/order", page.strurl);
-            Assert.Equal("orderno=" + orderno, System.Text.Encoding.UTF8.GetString(page.data));
-            Assert.StartsWith("SID=", page.strCookies);
-            page.BeginInvoke(new System.Windows.Forms.MethodInvoker(page.Close));
+            for (int i = 0; i < 5; i++)
+            {
+                tab.Invoke(new System.Windows.Forms.MethodInvoker(() => Field<System.Windows.Forms.Button>(tab, "btnwebOrderInfo").PerformClick()));
+                FrmOrders page = B2bWindowTests.WaitFor<FrmOrders>(f => f.Visible);
+                Assert.Equal("http://127.0.0.1:" + B2bSiteFixture.Port + "/b2b/CA/web/order", page.strurl);
+                Assert.Equal("orderno=" + orderno, System.Text.Encoding.UTF8.GetString(page.data));
+                Assert.StartsWith("SID=", page.strCookies);
+                page.BeginInvoke(new System.Windows.Forms.MethodInvoker(page.Close));
+                Thread.Sleep(1000);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
         }
 
         // paging rule: the pager asks for its page, takes the total and clamps to the last page

@@ -213,52 +213,65 @@ namespace GARVENEX.Tests
                 Field<Button>(frm, "btnSearch").PerformClick();
                 DataRow row = ((DataTable)Field<Pager>(frm, "pager1").bindingSource.DataSource).Select("pnr='" + pnr + "'").Single();
                 Assert.Equal("6", row["orderstate"].ToString());
+                Assert.Equal("出票完成", row["orderState_Name"].ToString());
                 Assert.Equal("CA", row["flightNo"].ToString().Substring(0, 2));
                 Assert.Contains(tkt.tkts[0].name, row["passengers"].ToString());
                 frm.Close();
             });
         }
 
-        // B2 after the black screen: the ticket window shows the two passengers booked on the terminal
+        // B2 after the black screen: a record booked on the terminal keeps its contact and time limit and is
+        // still known after the terminal restarts; the converter names its airline, and the ticket window
+        // shows its two passengers
         [Fact]
         public void TerminalBookingPassengersReachTheTicketWindow()
         {
-            using (EtermStandIn s = new EtermStandIn(store: B2bSiteFixture.EtermStore))
-            {
-                CadAccount cad = new CadAccount { AccountType = CadAccountTypeEnum.Password, PidAccount = "TEST01", Pwd = "pw", ServerIp = "127.0.0.1", Port = s.Port, OutIp = "127.0.0.1" };
-                BECInterface.BecInstance.AddConfigPid(cad);
-                string locator = "";
-                foreach (string cmd in new[] { "SS MU5101/Y/25DEC/PEKSHA/2", "NM1WU/YI1QIAN/ER", "@" })
-                    locator = System.Text.Encoding.GetEncoding(936).GetString(BECInterface.BecInstance.RunCommand(System.Text.Encoding.GetEncoding(936).GetBytes(cmd), true, cad));
-                XFrmTktOut tkt = BookFromTab(locator.Split('\r')[1].Trim());
-                Assert.Equal(new[] { "WU/YI", "QIAN/ER" }, tkt.tkts.Select(t => t.name).ToArray());
-            }
+            string locator = "", reply = "";
+            foreach (string[] cmds in new[] { new[] { "SS MU5101/Y/25DEC/PEKSHA/2", "NM1WU/YI1QIAN/ER", "CT 13912345678", "TKTL/1200/24DEC/BJS001", "@" }, new[] { "RT " } })
+                using (EtermStandIn s = new EtermStandIn(store: B2bSiteFixture.EtermStore))
+                {
+                    CadAccount cad = new CadAccount { AccountType = CadAccountTypeEnum.Password, PidAccount = "TEST01", Pwd = "pw", ServerIp = "127.0.0.1", Port = s.Port, OutIp = "127.0.0.1" };
+                    BECInterface.BecInstance.AddConfigPid(cad);
+                    foreach (string cmd in cmds)
+                        reply = System.Text.Encoding.GetEncoding(936).GetString(BECInterface.BecInstance.RunCommand(System.Text.Encoding.GetEncoding(936).GetBytes(cmd + (cmd == "RT " ? locator : "")), true, cad));
+                    locator = locator == "" ? reply.Split('\r')[1].Trim() : locator;
+                    BECInterface.BecInstance.DeleteConfigPid(cad);
+                }
+            Assert.Contains(".13912345678", reply);
+            Assert.Contains(".TL/1200/24DEC/BJS001", reply);
+            string air;
+            GARVENEX.AirLineB2B.OP.GarvenexOP.ConvertSmallToBigPNR(locator, out air);
+            Assert.Equal("MU", air);
+            XFrmTktOut tkt = BookFromTab(locator);
+            Assert.Equal(new[] { "WU/YI", "QIAN/ER" }, tkt.tkts.Select(t => t.name).ToArray());
         }
 
-        // B13: 其它平台出票 fetches a platform's waiting order, tickets it on the B2B site and returns the tickets
+        // B13: 其它平台出票 fetches two waiting orders of a platform, tickets each on the B2B site and
+        // returns each one's tickets
         [Fact]
         public void OtherPlatformOrderIsFetchedAndTicketed()
         {
             string url = "http://127.0.0.1:" + B2bSiteFixture.Port + "/platform";
-            string orderId;
+            string[] orderIds = new string[2], returned = { "", "" };
             using (System.Net.WebClient web = new System.Net.WebClient())
-                orderId = Newtonsoft.Json.Linq.JObject.Parse(web.DownloadString(url + "/buy?airline=CA&pnr=EP" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper()))["orderid"].ToString();
-            InfoCache.CarrierUserDic[9002] = new CarrierUsers { carrier = "CA", b2buser = "plat" + orderId, b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139" };
-            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "CA", b2buser = "plat" + orderId, DataType = DataType.No } };
+                for (int i = 0; i < 2; i++)
+                    orderIds[i] = Newtonsoft.Json.Linq.JObject.Parse(web.DownloadString(url + "/buy?airline=CA&pnr=EP" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper()))["orderid"].ToString();
+            InfoCache.CarrierUserDic[9002] = new CarrierUsers { carrier = "CA", b2buser = "plat" + orderIds[0], b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139" };
+            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "CA", b2buser = "plat" + orderIds[0], DataType = DataType.No } };
             InfoCache.Cache.b2bBaseSetting = new SettingItem();
             InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
             InfoCache.Cache.PlatformY8Setting = new PlatformInfo { Code = ENUM_PlatformCode.Y8, Url = url, UserName = "y8", Key = "PLATKEY" };
             B2bTests.OnSta(() => FrmPlatformSupplier.Instance.Show());
-            string returned = "";
             Stopwatch sw = Stopwatch.StartNew();
-            while (!returned.Contains("784-") && sw.Elapsed.TotalSeconds < 30)
+            while (!returned.All(r => r.Contains("784-")) && sw.Elapsed.TotalSeconds < 40)
             {
                 Thread.Sleep(200);
                 using (System.Net.WebClient web = new System.Net.WebClient())
-                    returned = web.DownloadString(url + "?orderid=" + orderId);
+                    for (int i = 0; i < 2; i++)
+                        returned[i] = web.DownloadString(url + "?orderid=" + orderIds[i]);
             }
             B2bTests.OnSta(() => FrmPlatformSupplier.Instance.Close());
-            Assert.Contains("784-", returned);
+            Assert.All(returned, r => Assert.Contains("784-", r));
         }
     }
 }

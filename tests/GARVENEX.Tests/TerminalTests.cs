@@ -429,9 +429,32 @@ namespace GARVENEX.Tests
             box.SelectedText = text;
             var hook = SettingsTests.Field<System.Windows.Forms.IMessageFilter>(GARVENEX.CommandQuery.Controls.ScreenBlack.Instance.richTextBoxBlackScreen, "mHook");
             var m = System.Windows.Forms.Message.Create(box.Handle, 0x100, (IntPtr)(int)(key & System.Windows.Forms.Keys.KeyCode), IntPtr.Zero);
-            hook.PreFilterMessage(ref m);
-            typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(box, new object[] { new System.Windows.Forms.KeyEventArgs(key) });
+            if (!hook.PreFilterMessage(ref m))
+                typeof(System.Windows.Forms.Control).GetMethod("OnKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(box, new object[] { new System.Windows.Forms.KeyEventArgs(key) });
+        }
+
+        // T4: Up recalls the last command, and F12 sends it again; End, whose slot sends the key on,
+        // does not come back to its slot
+        [Fact]
+        public void UpRecallsTheLastCommandAndEndDoesNotLoop()
+        {
+            using (var s = new EtermStandIn())
+            {
+                Assert.True(Connect(s.Port).IsLogin);
+                var box = ShowBlackScreen();
+                try
+                {
+                    Type(box, "DA", System.Windows.Forms.Keys.F12);
+                    Assert.True(Pump(() => box.Text.Contains("A* TEST01")));
+                    Type(box, "", System.Windows.Forms.Keys.End);
+                    System.Windows.Forms.Application.DoEvents();
+                    Type(box, "", System.Windows.Forms.Keys.Up);
+                    Type(box, "", System.Windows.Forms.Keys.F12);
+                    Assert.True(Pump(() => s.Logged("command: DA" + Environment.NewLine + "command: DA")), box.Text);
+                }
+                finally { CommandProcessor.DisConnect(); }
+            }
         }
 
         /// <summary>Lets the window's message loop run until the condition holds (at most 10 s).</summary>
@@ -443,6 +466,23 @@ namespace GARVENEX.Tests
                 Thread.Sleep(50);
             }
             return done();
+        }
+
+        // B16: Ctrl+PageDown on the terminal's tab puts the focus in its input box
+        [Fact]
+        public void CtrlPageDownFocusesTheInputBox()
+        {
+            var box = ShowBlackScreen();
+            var tabs = new GARVENEX.Other.UC_TabControl { Dock = System.Windows.Forms.DockStyle.Fill };
+            tabs.TabPages.Add(new System.Windows.Forms.TabPage());
+            blackWindow.Controls.Add(tabs);
+            tabs.TabPages[0].Controls.Add(GARVENEX.CommandQuery.Controls.ScreenBlack.Instance);
+            Assert.True(Pump(() => { tabs.Focus(); return !box.Focused; }));
+            var msg = new System.Windows.Forms.Message();
+            Assert.True((bool)typeof(GARVENEX.Other.UC_TabControl).GetMethod("ProcessCmdKey", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(tabs, new object[] { msg, System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.PageDown }));
+            Assert.True(Pump(() => box.Focused));
+            blackWindow.Controls.Remove(tabs);
         }
 
         // T3: an AV typed after the prompt goes out as typed on F12, and its reply keeps its columns
@@ -528,6 +568,7 @@ namespace GARVENEX.Tests
                     Assert.True(menu.Items["tsmiCopy"].Enabled);
                     menu.Items["tsmiCopy"].PerformClick();
                     Assert.Equal("PEKSHA", System.Windows.Forms.Clipboard.GetText());
+                    Assert.Equal("PEKSHA", box.Text.Substring(at, 6));
                     Assert.False(s.Logged("command: AV PEKSHA/15JUL" + Environment.NewLine + "command:"));
                 }
                 finally { CommandProcessor.DisConnect(); }

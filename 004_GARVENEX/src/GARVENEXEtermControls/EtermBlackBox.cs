@@ -574,10 +574,10 @@ namespace GARVENEX.GARVENEXEtermControls
         /// <param name="sender">调用对象</param>
         private void GoToLineEnd(TextBoxBase sender)
         {
-            // The hook's isEnable is off only while SendKeys.Send runs. The End key goes to
-            // whichever window is active, not to the sender, which is not used.
+            // The hook's isEnable is off while SendKeys.SendWait sends the key and lets it be handled,
+            // so the sent key does not come back to this slot; the pressed key goes on to the box.
             this.mHook.isEnable = false;
-            SendKeys.Send("{END}");
+            SendKeys.SendWait("{END}");
             this.mHook.isEnable = true;
             return;
         }
@@ -791,11 +791,14 @@ namespace GARVENEX.GARVENEXEtermControls
                 }
                 else if (e.KeyData == KeyConfig.keys[12].Key.KeyData)//向上最近历史纪录软键盘
                 {
+                    // Up and Down marked handled are kept from the text box: the slot has put the command.
                     this.OnKeyDownEvent((EventClass.UpCommand), string.Empty);
+                    e.Handled = true;
                 }
                 else if (e.KeyData == KeyConfig.keys[13].Key.KeyData)//向下最近历史纪录软键盘
                 {
                     this.OnKeyDownEvent((EventClass.DownCommand), string.Empty);
+                    e.Handled = true;
                 }
                 else if (e.KeyData == KeyConfig.keys[14].Key.KeyData)//返回行首软键盘
                 {
@@ -1044,7 +1047,7 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectLeftChar(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.Send("+{LEFT}");
+            SendKeys.SendWait("+{LEFT}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1056,7 +1059,7 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectLineDown(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.Send("+{DOWN}");
+            SendKeys.SendWait("+{DOWN}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1069,7 +1072,7 @@ namespace GARVENEX.GARVENEXEtermControls
         {
 
             this.mHook.isEnable = false;
-            SendKeys.Send("+{UP}");
+            SendKeys.SendWait("+{UP}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1081,7 +1084,7 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectRightChar(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.Send("+{RIGHT}");
+            SendKeys.SendWait("+{RIGHT}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1093,7 +1096,7 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectToEnd(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.Send("+{END}");
+            SendKeys.SendWait("+{END}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1105,7 +1108,7 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectToHome(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.Send("+{HOME}");
+            SendKeys.SendWait("+{HOME}");
             this.mHook.isEnable = true;
         }
 

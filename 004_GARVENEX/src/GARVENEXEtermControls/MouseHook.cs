@@ -3,7 +3,7 @@ using System.Windows.Forms;
 namespace GARVENEX.GARVENEXEtermControls
 {
     /// <summary>
-    /// 程序内的键盘、鼠标钩子：在消息循环中先于控件取得按键和鼠标中键按下消息，不拦截消息；
+    /// 程序内的键盘、鼠标钩子：在消息循环中先于控件取得按键和鼠标中键按下消息，只拦截处理程序标为已处理的按键；
     /// 左键（光标、选择）和右键（快捷菜单）留给文本框
     /// </summary>
     public class MouseHook : IMessageFilter
@@ -45,7 +45,9 @@ namespace GARVENEX.GARVENEXEtermControls
                 Keys key = (Keys)((int)(long)m.WParam & 0xFFFF) | Control.ModifierKeys;
                 if (isBackSpace && key == KeyConfig.keys["遥控器DEL"].Key.KeyData)
                     key = Keys.Back;
-                OnKeyActivity(this, new KeyEventArgs(key));
+                KeyEventArgs e = new KeyEventArgs(key);
+                OnKeyActivity(this, e);
+                return e.Handled;
             }
             else if (m.Msg == WM_MBUTTONDOWN && isMouseEnable && OnMouseActivity != null)
             {

@@ -30,29 +30,28 @@ namespace GARVENEX.GARVENEXManager
             //只有运行池中没有的数据才执行运行
             if (InfoCache.Cache.isRunningPNR.Add(ci))
             {
-                // The worker reads the PNR from this shared static field rather than from a
-                // parameter, so the field is set before the thread starts.
+                // The worker is handed its own PNR, so PNRs started one after another each run once.
                 currentPNR = ci;
                 Thread thdRunPNRLst = new Thread(ThreadRunPNRList);
                 // Single-threaded apartment is needed because the worker shows Windows Forms
                 // dialogs, such as login and policy selection, from its own thread.
                 thdRunPNRLst.SetApartmentState(ApartmentState.STA);
-                thdRunPNRLst.Start();
+                thdRunPNRLst.Start(ci);
             }
         }
 
         /// <summary>
         /// P令队列处理
         /// </summary>
-        private static void ThreadRunPNRList()
+        private static void ThreadRunPNRList(object pnr)
         {
             // An "error" PNR returns here without reaching RunCommandInThread, so its finally
             // block never runs and the PNR stays in the running pool.
-            if (currentPNR.OpType == "error")
+            if (((PNRQueueInfo)pnr).OpType == "error")
             {
                 return;
             }
-            RunCommandInThread(currentPNR);
+            RunCommandInThread((PNRQueueInfo)pnr);
         }
 
         /// <summary>

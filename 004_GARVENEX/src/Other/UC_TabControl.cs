@@ -40,7 +40,8 @@ namespace GARVENEX.Other
 					ExTextBox txtBox = null;
 					// There is no break here, so if several ExTextBox controls are present the
 					// last one wins.
-					foreach (var item in blackBox.Controls[0].Controls[0].Controls)
+					// The input box is in the first panel of the black screen's split container.
+					foreach (var item in ((SplitContainer)blackBox.Controls[0]).Panel1.Controls)
 					{
 						Control p = (Control)item;
 						if (p.GetType() == typeof(ExTextBox))

@@ -42,6 +42,7 @@ namespace GARVENEX.AirLineB2B.Controls
                 + "Cookie：" + strCookies + Environment.NewLine
                 + "附加头：" + strAddree;
             Controls.Remove(web);
+            web.Dispose();
             Controls.Add(info);
         }
 

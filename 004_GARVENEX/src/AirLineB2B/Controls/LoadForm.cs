@@ -32,7 +32,8 @@ namespace GARVENEX.AirLineB2B.Controls
             Size = new Size(220, 50);
             Controls.Add(new Label { Text = "正在处理，请稍候...", Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleCenter });
             closeTimer.Interval = 2000;
-            closeTimer.Tick += delegate { closeTimer.Stop(); Close(); };
+            // Dispose, not Close: Mono ignores Close while a dialog (the policy choice) disables the form
+            closeTimer.Tick += delegate { closeTimer.Stop(); Dispose(); };
             Shown += delegate { closeTimer.Start(); };
         }
     }

@@ -275,6 +275,11 @@ namespace GARVENEX.AirLineB2B.OP
             {
                 return "待支付";
             }
+            else if (state == "0" || state == "5" || state == "6" || state == "14")
+            {
+                // 全部订单 keeps the state codes that its state list (FrmlocalOrder.InitStatutes) names.
+                return state == "0" ? "新订单" : state == "5" ? "出票中" : state == "6" ? "出票完成" : "买家取消";
+            }
             else
             {
                 return state;

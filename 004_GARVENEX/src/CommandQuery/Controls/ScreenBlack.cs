@@ -534,7 +534,7 @@ namespace GARVENEX.CommandQuery.Controls
 		{
 			Clipboard.SetText(blackTextBox.SelectedText);
 			//复制完必须去掉选择，因为我们实现的黑屏本质上是一个整体的被选择块，否则复制完再次操作会出错
-			blackTextBox.SelectedText = string.Empty;
+			blackTextBox.SelectionLength = 0;
 		}
 
 		private void tsmiCut_Click(object sender, EventArgs e)

@@ -151,6 +151,12 @@ namespace GARVENEX.GARVENEXEtermControls
         private static extern bool NativeShowCaret(System.IntPtr hWnd);
 
         /// <summary>
+        /// Mono的SendKeys把按键送到活动窗体的容器控件，送不到文本框，送出的Shift还会改掉按键状态：
+        /// Mono上不再发送，按下的键由文本框自己处理
+        /// </summary>
+        private static readonly bool sendKeysOn = Type.GetType("Mono.Runtime") == null;
+
+        /// <summary>
         /// 没有User32（Mono）时不改变光标形状
         /// </summary>
         private static bool CreateCaret(System.IntPtr hWnd, System.IntPtr hBitmap, int nWidth, int nHeight)
@@ -575,9 +581,11 @@ namespace GARVENEX.GARVENEXEtermControls
         private void GoToLineEnd(TextBoxBase sender)
         {
             // The hook's isEnable is off while SendKeys.SendWait sends the key and lets it be handled,
-            // so the sent key does not come back to this slot; the pressed key goes on to the box.
+            // so the sent key does not come back to this slot; the pressed key also goes on to the box
+            // (under Mono it alone moves the caret).
             this.mHook.isEnable = false;
-            SendKeys.SendWait("{END}");
+            if (sendKeysOn)
+                SendKeys.SendWait("{END}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1047,7 +1055,8 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectLeftChar(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.SendWait("+{LEFT}");
+            if (sendKeysOn)
+                SendKeys.SendWait("+{LEFT}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1059,7 +1068,8 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectLineDown(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.SendWait("+{DOWN}");
+            if (sendKeysOn)
+                SendKeys.SendWait("+{DOWN}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1072,7 +1082,8 @@ namespace GARVENEX.GARVENEXEtermControls
         {
 
             this.mHook.isEnable = false;
-            SendKeys.SendWait("+{UP}");
+            if (sendKeysOn)
+                SendKeys.SendWait("+{UP}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1084,7 +1095,8 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectRightChar(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.SendWait("+{RIGHT}");
+            if (sendKeysOn)
+                SendKeys.SendWait("+{RIGHT}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1096,7 +1108,8 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectToEnd(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.SendWait("+{END}");
+            if (sendKeysOn)
+                SendKeys.SendWait("+{END}");
             this.mHook.isEnable = true;
             return;
         }
@@ -1108,7 +1121,8 @@ namespace GARVENEX.GARVENEXEtermControls
         private void SelectToHome(TextBoxBase sender)
         {
             this.mHook.isEnable = false;
-            SendKeys.SendWait("+{HOME}");
+            if (sendKeysOn)
+                SendKeys.SendWait("+{HOME}");
             this.mHook.isEnable = true;
         }
 

@@ -246,6 +246,31 @@ namespace GARVENEX.Tests
             Assert.Equal(new[] { "WU/YI", "QIAN/ER" }, tkt.tkts.Select(t => t.name).ToArray());
         }
 
+        // B10: 输入订座记录编号 with an account chosen starts the run; its processing window goes after 2 s,
+        // also while the run's policy dialog is open
+        [Fact]
+        public void QuickLocatorWindowStartsTheRun()
+        {
+            Tab();
+            InfoCache.Cache.b2bBaseSetting = new SettingItem();
+            InfoCache.Cache.b2bPaymentItem = new PaymentItem { accountno = "pay@test" };
+            string pnr = "EQ" + Guid.NewGuid().ToString("N").Substring(0, 4).ToUpper(), user = "q" + pnr;
+            new CarrierUsers { carrier = "CA", b2buser = user, b2bpwd = "pw", vipcode = "", linkman = "王", linkphone = "139", inuse = 1 }.Add();
+            B2bTests.OnSta(() =>
+            {
+                XFrmPNR frm = XFrmPNR.Instance;
+                frm.Show();
+                frm.AddCarrier();
+                Field<Control>(frm, "tbPNR").Text = pnr;
+                ComboBox cb = Field<Panel>(frm, "panel1").Controls.OfType<ComboBox>().Single(c => c.Items.Cast<object>().Any(i => i.ToString().Contains("打开码:" + user)));
+                cb.SelectedIndex = cb.Items.Cast<object>().ToList().FindIndex(i => i.ToString().Contains("打开码:" + user));
+            });
+            Thread.Sleep(3500);
+            B2bTests.OnSta(() => Assert.Empty(Application.OpenForms.OfType<LoadForm>()));
+            XFrmTktOut tkt = WaitFor<XFrmTktOut>(f => f.title.Contains(pnr));
+            tkt.BeginInvoke(new MethodInvoker(tkt.Close));
+        }
+
         // B13: 其它平台出票 fetches two waiting orders of a platform, tickets each on the B2B site and
         // returns each one's tickets
         [Fact]

@@ -282,7 +282,7 @@ def ceair(hd, host, path, method):
         SEARCHES[sess] = {"flights": fl, "dt": dt, "user": user}
         routes = []
         for ri, x in enumerate(fl):
-            prods = [{"baseCabin": p["cabin"], "cabinCode": p["cabin"], "cabinLeft": "A", "comment": "", "index": "%d,%d" % (ri, pi),
+            prods = [{"baseCabin": p["cabin"], "cabinCode": p["cabin"], "cabinLeft": "A", "comment": "", "index": str(pi),
                       "minFlag": p["min"], "price": str(p["price"]), "productCd": "P" + p["cabin"], "productDetail": "",
                       "productNm": p["name"], "productType": "B2C", "rewardPoint": "0"} for pi, p in enumerate(x["products"])]
             routes.append({"index": str(ri), "flightList": [{

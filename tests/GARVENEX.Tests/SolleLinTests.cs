@@ -179,14 +179,15 @@ namespace GARVENEX.Tests
         }
 
         // W4 on the order form: FrmInputPassengerMU shows its passenger row and 添加乘机人 inside the window (the form's
-        // font scaling reaches the control once); a second row added, 提交订单 orders both and offers to pay their total
+        // font scaling reaches the control once); a second row added, 提交订单 orders both on the second flight's cheapest
+        // fare and offers to pay twice that fare
         [Fact]
         public void MUOrderFormTakesTwoPassengers()
         {
             var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
             Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
             GARVENEX.CommonObject.InfoCache.Cache.b2bPaymentItem = new GARVENEX.CarrierClass.PaymentItem { accountno = "acct1" };
-            CabinItemMU cab = mu.AirSearchFlight("SHA", "PEK", Date(7)).flights[0].cabins.Find(c => c.minFlag);
+            CabinItemMU cab = mu.AirSearchFlight("SHA", "PEK", Date(7)).flights[1].cabins.Find(c => c.minFlag);
             var frm = GARVENEX.SolleLin.Controls.FrmInputPassengerMU.Instance;
             frm.oi = mu.getSimpleTaxInfo(cab.index.Split(',')[0], cab.index.Split(',')[1], cab.sessionId);
             frm.Show();

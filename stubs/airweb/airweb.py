@@ -346,11 +346,11 @@ def ceair(hd, host, path, method):
         no = str(123456 + len(ORDERS))
         ORDERS[no] = {"orderNo": no, "user": hd.user(), "status": "10050", "amount": "%.2f" % amount, "flightNo": x["flightNo"],
                       "date": x["date"], "created": datetime.now().strftime("%Y-%m-%d"), "route": x["dep"] + "-" + x["arr"],
-                      "pax": [{"paxName": pp["paxName"], "idNo": pp["idNo"], "mobile": pp.get("mobile", "")} for pp in s["pax"]]}
+                      "pax": [{"paxName": pp["paxName"], "idNo": pp["idNo"], "mobile": pp.get("mobile", "")} for pp in s["pax"]], "carrier": "MU"}
         return (200, "text/html", '<html>请牢记您的订单号:<i>%s</i> <span name="view_payAmount">￥%.2f</span></html>' % (no, amount))
     if path == "/order/air-order!queryOrders.shtml":
         st, no = f.get("cond.orderStatus", ""), f.get("cond.orderNo", "")
-        rows = [o for o in ORDERS.values() if o["user"] == user and (not st or o["status"] == st) and (not no or o["orderNo"] == no)]
+        rows = [o for o in ORDERS.values() if o["user"] == user and o.get("carrier") == "MU" and (not st or o["status"] == st) and (not no or o["orderNo"] == no)]
         size = int(f.get("cond.pageSize") or 10)
         page = int(f.get("cond.page") or 1)
         pages = max(1, (len(rows) + size - 1) // size)

@@ -507,7 +507,7 @@ namespace GARVENEX.Tests
         }
 
         // W11: 订单管理 in the tray window opens FrmOrder on the logged-in MU account, also while another carrier's order
-        // window is open; 查询 lists its unpaid order
+        // window is open; 查询 lists its unpaid order and no order the same user placed with CZ; 详情 shows the order page
         [Fact]
         public void MUOrderListShowsUnpaidOrder()
         {
@@ -515,14 +515,16 @@ namespace GARVENEX.Tests
             Assert.NotNull(mu.getCheckImage());
             Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
             OrderReply or = BookMU(mu, "SHA", "SZX", "赵六", "110101197001011234");
+            var cz = new CarrierCZ();
+            Assert.Equal(RET_CODE.OK, cz.Login("u1", "p1", "1234"));
+            cz.ProcessOrder("CZArg.cabincode='Y';CZArg.flightnumber='CZ3101';");
             GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "CZ";
             GARVENEX.SolleLin.Controls.FrmOrder.Instance.Show();
             var solle = new GARVENEX.SolleLin.Common.FrmSolleLin();
             Field<System.Windows.Forms.ComboBox>(solle, "cbCarrier").SelectedItem = "MU";
             Call(solle, "btnOrder_Click");
             var frm = GARVENEX.SolleLin.Controls.FrmOrder.Instance;
-            Field<System.Windows.Forms.ComboBox>(frm, "StateComboBox1One").SelectedValue = "10050";
-            Field<System.Windows.Forms.TextBox>(frm, "tbOrder").Text = or.b2corderno;
+            Field<System.Windows.Forms.ComboBox>(frm, "StateComboBox1One").SelectedValue = "";
             Call(frm, "btnSearch_Click");
             for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(frm, "btnSearch").Enabled; i++)
             {
@@ -530,8 +532,14 @@ namespace GARVENEX.Tests
                 Thread.Sleep(50);
             }
             var rows = (List<SearchItem>)Field<System.Windows.Forms.DataGridView>(frm, "dataGridView2").DataSource;
-            Assert.Equal(or.b2corderno, Assert.Single(rows).orderno);
+            Assert.All(rows, r => Assert.StartsWith("MU", r.flightno));
+            Assert.Contains(rows, r => r.orderno == or.b2corderno);
             Assert.Equal("共：1页 当前第 1页", Field<System.Windows.Forms.Label>(frm, "labelPage").Text);
+            frm.GetType().GetMethod("dataGridView2_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { null, new System.Windows.Forms.DataGridViewCellEventArgs(0, rows.FindIndex(r => r.orderno == or.b2corderno)) });
+            Call(frm, "btnwebOrderInfo_Click");
+            string page = Find<System.Windows.Forms.TextBox>(System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last()).Single().Text;
+            Assert.Contains("地址：http://easternmiles.ceair.com/order/air-order!queryOrderDetails.shtml?orderNo=" + or.b2corderno, page);
+            Assert.Matches(@"Cookie：.*sid=s\d", page);
         }
 
         // W12

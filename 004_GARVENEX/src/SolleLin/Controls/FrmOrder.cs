@@ -270,6 +270,12 @@ namespace GARVENEX.SolleLin.Controls
                 if (Carrier == global::Carrier.Const.CARRIER_CZ || Carrier == global::Carrier.Const.CARRIER_MU)
                 {
                     RET_CODE retcode = Carrier == global::Carrier.Const.CARRIER_MU ? InfoCache.Cache.mu.WebOrderInfo(book_no, out urlAirOrderPrint, out datagram, out strCookies, out strAddree) : InfoCache.Cache.cz.WebOrderInfo(book_no, out urlAirOrderPrint, out datagram, out strCookies, out strAddree);
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        // No IE browser or WinINet under Mono: the page window lists what it was given.
+                        new GARVENEX.AirLineB2B.Controls.FrmOrders { strurl = urlAirOrderPrint, data = datagram, strCookies = strCookies, strAddree = strAddree }.Show();
+                        return;
+                    }
                     FrmOrders fo = new FrmOrders();
                     fo.data = datagram;
                     fo.strurl = urlAirOrderPrint;
@@ -282,6 +288,11 @@ namespace GARVENEX.SolleLin.Controls
                     // This carrier also needs the order's creation time, taken from the row picked
                     // in the grid.
                     RET_CODE retcode = InfoCache.Cache.ca.WebOrderInfo(book_no, orderDate, out urlAirOrderPrint, out datagram, out strCookies, out strAddree);
+                    if (Type.GetType("Mono.Runtime") != null)
+                    {
+                        new GARVENEX.AirLineB2B.Controls.FrmOrders { strurl = urlAirOrderPrint, data = datagram, strCookies = strCookies, strAddree = strAddree }.Show();
+                        return;
+                    }
                     FrmOrders fo = new FrmOrders();
                     fo.data = datagram;
                     fo.strurl = urlAirOrderPrint;

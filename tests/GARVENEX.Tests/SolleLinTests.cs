@@ -318,53 +318,6 @@ namespace GARVENEX.Tests
             Assert.Contains("订单确认 ", Messages(() => Call(frm, "btnNext_Click")));
         }
 
-        // W8 on: FrmInputPassengerCZ's 提交订单 sends two passengers for the order 下单 placed; 订单管理 lists it for
-        // paying, and 支付 goes through ticketProcess's CZ branch to the withholding-authorisation check
-        [Fact]
-        public void CZPassengersSentOrderListedAndPayReachesAuthorisationCheck()
-        {
-            var ps = new GARVENEX.SolleLin.Controls.FrmInputPassengerCZ { datastring = GARVENEX.CommonObject.InfoCache.Cache.cz.ProcessOrder("CZArg.deaDate='" + Date(4) + "';CZArg.adultPrice1='900';CZArg.cabincode='Y';CZArg.flightnumber='CZ3101';") };
-            var rows = Field<List<GARVENEX.SolleLin.Controls.XCtlOrderPsg>>(ps, "psgs");
-            foreach (var n in new[] { 0, 1 })
-            {
-                Field<System.Windows.Forms.TextBox>(rows[n], "txtFamilyName").Text = "周";
-                Field<System.Windows.Forms.TextBox>(rows[n], "txtGivenName").Text = "九" + n;
-                Field<System.Windows.Forms.TextBox>(rows[n], "txtCertificateNo").Text = "11010119800101123" + n;
-            }
-            string shown = Assert.Single(Messages(() => Call(ps, "btnOK_Click")));
-            string no = System.Text.RegularExpressions.Regex.Match(shown, @"订单编号为:(\w+)，应付金额:1900元").Groups[1].Value;
-            GARVENEX.SolleLin.Controls.FrmOrder.Instance.Close();
-            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "CZ";
-            var frm = GARVENEX.SolleLin.Controls.FrmOrder.Instance;
-            frm.Show();
-            Field<System.Windows.Forms.TextBox>(frm, "tbOrder").Text = no;
-            Call(frm, "btnSearch_Click");
-            for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(frm, "btnSearch").Enabled; i++)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            Assert.Equal("周九0,周九1", Assert.Single((List<SearchItem>)Field<System.Windows.Forms.DataGridView>(frm, "dataGridView2").DataSource).psgname);
-            frm.GetType().GetMethod("dataGridView2_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { null, new System.Windows.Forms.DataGridViewCellEventArgs(0, 0) });
-            Assert.True(Field<System.Windows.Forms.Button>(frm, "btnOrderPay").Enabled);
-            SetPayAccount("acctCZ", Date(-1));
-            GARVENEX.CommonObject.InfoCache.Cache.b2bPaymentItem = new GARVENEX.CarrierClass.PaymentItem { accountno = "acctCZ" };
-            Call(frm, "btnOrderPay_Click");
-            // the pay thread shows its refusal in a message box of its own
-            System.Windows.Forms.Form box = null;
-            for (int i = 0; i < 300 && box == null; i++)
-            {
-                System.Windows.Forms.Application.DoEvents();
-                Thread.Sleep(50);
-                box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList().FirstOrDefault(f => f.Modal);
-            }
-            string refusal = Field<string>(box, "msgbox_text");
-            box.DialogResult = System.Windows.Forms.DialogResult.OK;
-            Assert.Contains("订单号:" + no + "出票失败", refusal);
-            Assert.Contains("没有做代扣身份认证", refusal);
-            frm.Close();
-        }
-
         // W11: 打开官网 under Mono shows the site page window (URL, body, cookies) in place of the IE browser
         [Fact]
         public void OpenWebShowsSitePageWindow()
@@ -376,10 +329,13 @@ namespace GARVENEX.Tests
         }
 
         // W8: FrmSearchCZ lists the CZ flights as cards; a class, then a cabin is picked, and 下一步 orders it on the
-        // site and opens the passenger form with the site's reply; an order without a cabin is refused
+        // site and opens the passenger form with the site's reply; an order without a cabin is refused. Its 提交订单 sends
+        // two passengers; 订单管理 lists the order with its route for paying, 详情 shows its page, and 支付 goes through
+        // ticketProcess's CZ branch to the withholding-authorisation check
         [Fact]
-        public void CZSearchFormOrdersPickedCabin()
+        public void CZSearchFormOrderListedAndPayReachesAuthorisationCheck()
         {
+            Assert.Equal(RET_CODE.OK, GARVENEX.CommonObject.InfoCache.Cache.cz.Login("u1", "p1", "1234"));
             var frm = new GARVENEX.SolleLin.Controls.FrmSearchCZ();
             frm.Show();
             SetField(frm, "hidDep", "CAN");
@@ -401,6 +357,50 @@ namespace GARVENEX.Tests
             var cz = new CarrierCZ();
             cz.ProcessOrder("CZArg.flightnumber='';");
             Assert.NotEqual("", cz.ErrMsg);
+            var rows = Field<List<GARVENEX.SolleLin.Controls.XCtlOrderPsg>>(ps, "psgs");
+            foreach (var n in new[] { 0, 1 })
+            {
+                Field<System.Windows.Forms.TextBox>(rows[n], "txtFamilyName").Text = "周";
+                Field<System.Windows.Forms.TextBox>(rows[n], "txtGivenName").Text = "九" + n;
+                Field<System.Windows.Forms.TextBox>(rows[n], "txtCertificateNo").Text = "11010119800101123" + n;
+            }
+            string shown = Assert.Single(Messages(() => Call(ps, "btnOK_Click")));
+            string no = System.Text.RegularExpressions.Regex.Match(shown, @"订单编号为:(\w+)，应付金额:\d+元").Groups[1].Value;
+            GARVENEX.SolleLin.Controls.FrmOrder.Instance.Close();
+            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "CZ";
+            var order = GARVENEX.SolleLin.Controls.FrmOrder.Instance;
+            order.Show();
+            Field<System.Windows.Forms.TextBox>(order, "tbOrder").Text = no;
+            Call(order, "btnSearch_Click");
+            for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(order, "btnSearch").Enabled; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            SearchItem listed = Assert.Single((List<SearchItem>)Field<System.Windows.Forms.DataGridView>(order, "dataGridView2").DataSource);
+            Assert.Equal("周九0,周九1 广州-北京", listed.psgname + " " + listed.airline);
+            order.GetType().GetMethod("dataGridView2_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(order, new object[] { null, new System.Windows.Forms.DataGridViewCellEventArgs(0, 0) });
+            Assert.True(Field<System.Windows.Forms.Button>(order, "btnOrderPay").Enabled);
+            Call(order, "btnwebOrderInfo_Click");
+            string page = Find<System.Windows.Forms.TextBox>(System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last()).Single().Text;
+            Assert.Contains("地址：http://b2c.csair.com/b2c/orderDetail.do?orderNo=" + no, page);
+            Assert.Matches(@"Cookie：.*sid=s\d", page);
+            SetPayAccount("acctCZ", Date(-1));
+            GARVENEX.CommonObject.InfoCache.Cache.b2bPaymentItem = new GARVENEX.CarrierClass.PaymentItem { accountno = "acctCZ" };
+            Call(order, "btnOrderPay_Click");
+            // the pay thread shows its refusal in a message box of its own
+            System.Windows.Forms.Form box = null;
+            for (int i = 0; i < 300 && box == null; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+                box = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList().FirstOrDefault(f => f.Modal);
+            }
+            string refusal = Field<string>(box, "msgbox_text");
+            box.DialogResult = System.Windows.Forms.DialogResult.OK;
+            Assert.Contains("订单号:" + no + "出票失败", refusal);
+            Assert.Contains("没有做代扣身份认证", refusal);
+            order.Close();
         }
 
         private static IEnumerable<T> Find<T>(System.Windows.Forms.Control c)

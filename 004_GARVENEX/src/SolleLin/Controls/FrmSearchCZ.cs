@@ -266,9 +266,9 @@ namespace GARVENEX.SolleLin.Controls
 
         private string getCityName(string code)
         {
-            // This searches under "Root/Airports" in the loaded response and returns "" when no
+            // This searches under "Airports" in the loaded response and returns "" when no
             // airport has the given code.
-            foreach (XmlNode airport in doc.SelectNodes("Root/Airports/Airport"))
+            foreach (XmlNode airport in doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Airports/Airport", SoapNs(doc)))
             {
                 if (airport.SelectSingleNode("Code").InnerText == code)
                 {
@@ -286,7 +286,7 @@ namespace GARVENEX.SolleLin.Controls
         private string getPlaneName(string code)
         {
             // The lookup is by plane code. It returns "" when there is no match.
-            foreach (XmlNode airport in doc.SelectNodes("Root/Airs/Air"))
+            foreach (XmlNode airport in doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Airs/Air", SoapNs(doc)))
             {
                 if (airport.SelectSingleNode("Code").InnerText == code)
                 {
@@ -306,7 +306,7 @@ namespace GARVENEX.SolleLin.Controls
         {
             // Same Air lookup as the plane name, but it reads the Taxs child. It returns "" when
             // there is no match.
-            foreach (XmlNode airport in doc.SelectNodes("Root/Airs/Air"))
+            foreach (XmlNode airport in doc.SelectNodes("/soap:Envelope/soap:Body/OTA_AirLowFareSearchRS/Airs/Air", SoapNs(doc)))
             {
                 if (airport.SelectSingleNode("Code").InnerText == code)
                 {

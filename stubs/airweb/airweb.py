@@ -282,7 +282,7 @@ def ceair(hd, host, path, method):
         SEARCHES[sess] = {"flights": fl, "dt": dt, "user": user}
         routes = []
         for ri, x in enumerate(fl):
-            prods = [{"baseCabin": p["cabin"], "cabinCode": p["cabin"], "cabinLeft": "A", "comment": "", "index": "%d,%d" % (ri, pi),
+            prods = [{"baseCabin": p["cabin"], "cabinCode": p["cabin"], "cabinLeft": "A", "comment": "", "index": str(pi),
                       "minFlag": p["min"], "price": str(p["price"]), "productCd": "P" + p["cabin"], "productDetail": "",
                       "productNm": p["name"], "productType": "B2C", "rewardPoint": "0"} for pi, p in enumerate(x["products"])]
             routes.append({"index": str(ri), "flightList": [{
@@ -346,11 +346,11 @@ def ceair(hd, host, path, method):
         no = str(123456 + len(ORDERS))
         ORDERS[no] = {"orderNo": no, "user": hd.user(), "status": "10050", "amount": "%.2f" % amount, "flightNo": x["flightNo"],
                       "date": x["date"], "created": datetime.now().strftime("%Y-%m-%d"), "route": x["dep"] + "-" + x["arr"],
-                      "pax": [{"paxName": pp["paxName"], "idNo": pp["idNo"], "mobile": pp.get("mobile", "")} for pp in s["pax"]]}
+                      "pax": [{"paxName": pp["paxName"], "idNo": pp["idNo"], "mobile": pp.get("mobile", "")} for pp in s["pax"]], "carrier": "MU"}
         return (200, "text/html", '<html>请牢记您的订单号:<i>%s</i> <span name="view_payAmount">￥%.2f</span></html>' % (no, amount))
     if path == "/order/air-order!queryOrders.shtml":
         st, no = f.get("cond.orderStatus", ""), f.get("cond.orderNo", "")
-        rows = [o for o in ORDERS.values() if o["user"] == user and (not st or o["status"] == st) and (not no or o["orderNo"] == no)]
+        rows = [o for o in ORDERS.values() if o["user"] == user and o.get("carrier") == "MU" and (not st or o["status"] == st) and (not no or o["orderNo"] == no)]
         size = int(f.get("cond.pageSize") or 10)
         page = int(f.get("cond.page") or 1)
         pages = max(1, (len(rows) + size - 1) // size)
@@ -454,10 +454,10 @@ def b2c(hd, carrier, path):
                                     p["price"] * 10 // x["products"][-1]["price"], p["name"]) for n, p in enumerate(x["products"])))
                       for x in fl)
         return (200, "text/xml", '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"><soap:Body>'
-                '<OTA_AirLowFareSearchRS><Airports><Airport><Code>%s</Code><Name_CN>%s</Name_CN></Airport><Airport><Code>%s</Code><Name_CN>%s</Name_CN></Airport></Airports>'
-                '<Airs><Plane><Code>320</Code><Name>空客320</Name></Plane></Airs><Taxs>50</Taxs><DataSource>B2C</DataSource><SearchXML/>'
+                '<OTA_AirLowFareSearchRS><Airports><Airport><Code>%s</Code><Name>%s</Name><Name_CN>%s</Name_CN></Airport><Airport><Code>%s</Code><Name>%s</Name><Name_CN>%s</Name_CN></Airport></Airports>'
+                '<Airs><Air><Code>320</Code><Name>空客320</Name><Taxs>50</Taxs></Air></Airs><Taxs>50</Taxs><DataSource>B2C</DataSource><SearchXML/>'
                 '<PricedItineraries>%s</PricedItineraries></OTA_AirLowFareSearchRS></soap:Body></soap:Envelope>'
-                % (f["dep"], cname(f["dep"])[1], f["arr"], cname(f["arr"])[1], its))
+                % (f["dep"], cname(f["dep"])[0], cname(f["dep"])[1], f["arr"], cname(f["arr"])[0], cname(f["arr"])[1], its))
     if path == "/b2c/processOrder.do" and carrier == "CZ":
         arg = dict(re.findall(r"CZArg\.(\w+)='([^']*)';", f.get("czArg", "")))
         if not arg.get("flightnumber") or not arg.get("cabincode"):

@@ -532,8 +532,8 @@ namespace GARVENEX.Tests
                 try
                 {
                     Type(box, "", System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D1);
-                    // the lines but the last run in turn; the last is left at the cursor
-                    Assert.True(Pump(() => s.Logged("command: AV PEKSHA/15JUL") && box.Text.Contains("A* TEST01")), box.Text);
+                    // the lines but the last run in turn (the batch's worker ends with DA's reply); the last is left at the cursor
+                    Assert.True(Pump(() => s.Logged("command: AV PEKSHA/15JUL" + Environment.NewLine + "command: DA") && !InfoCache.Cache.isCmdRunning), box.Text);
                 }
                 finally { CommandProcessor.DisConnect(); }
             }

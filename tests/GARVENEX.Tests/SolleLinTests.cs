@@ -325,7 +325,7 @@ namespace GARVENEX.Tests
             GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "CZ";
             Call(GARVENEX.SolleLin.Controls.FrmOrder.Instance, "btnOpenWeb_Click");
             var page = System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last();
-            Assert.Contains("地址：http://b2c.csair.com/b2c/myOrders.do", Find<System.Windows.Forms.TextBox>(page).Single().Text);
+            Assert.Contains("地址：http://b2c.csair.com/b2c/myOrders.do", Find<System.Windows.Forms.Label>(page).Single().Text);
         }
 
         // W8: FrmSearchCZ lists the CZ flights as cards; a class, then a cabin is picked, and 下一步 orders it on the
@@ -382,7 +382,7 @@ namespace GARVENEX.Tests
             order.GetType().GetMethod("dataGridView2_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(order, new object[] { null, new System.Windows.Forms.DataGridViewCellEventArgs(0, 0) });
             Assert.True(Field<System.Windows.Forms.Button>(order, "btnOrderPay").Enabled);
             Call(order, "btnwebOrderInfo_Click");
-            string page = Find<System.Windows.Forms.TextBox>(System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last()).Single().Text;
+            string page = Find<System.Windows.Forms.Label>(System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last()).Single().Text;
             Assert.Contains("地址：http://b2c.csair.com/b2c/orderDetail.do?orderNo=" + no, page);
             Assert.Matches(@"Cookie：.*sid=s\d", page);
             SetPayAccount("acctCZ", Date(-1));
@@ -537,7 +537,7 @@ namespace GARVENEX.Tests
             Assert.Equal("共：1页 当前第 1页", Field<System.Windows.Forms.Label>(frm, "labelPage").Text);
             frm.GetType().GetMethod("dataGridView2_CellClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(frm, new object[] { null, new System.Windows.Forms.DataGridViewCellEventArgs(0, rows.FindIndex(r => r.orderno == or.b2corderno)) });
             Call(frm, "btnwebOrderInfo_Click");
-            string page = Find<System.Windows.Forms.TextBox>(System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last()).Single().Text;
+            string page = Find<System.Windows.Forms.Label>(System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last()).Single().Text;
             Assert.Contains("地址：http://easternmiles.ceair.com/order/air-order!queryOrderDetails.shtml?orderNo=" + or.b2corderno, page);
             Assert.Matches(@"Cookie：.*sid=s\d", page);
         }

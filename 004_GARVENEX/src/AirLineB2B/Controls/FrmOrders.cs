@@ -36,7 +36,9 @@ namespace GARVENEX.AirLineB2B.Controls
         /// </summary>
         private void ShowPageInfo()
         {
-            TextBox info = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Both, Font = new Font("宋体", 10F) };
+            // A label, not a text box: Mono keeps one caret for all threads, and a caret of this window,
+            // shown on a worker thread, is drawn by the main thread's paint while the window closes (crash)
+            Label info = new Label { Dock = DockStyle.Fill, Font = new Font("宋体", 10F) };
             info.Text = "地址：" + strurl + Environment.NewLine
                 + "提交：" + (data == null ? "" : System.Text.Encoding.UTF8.GetString(data)) + Environment.NewLine
                 + "Cookie：" + strCookies + Environment.NewLine

@@ -187,16 +187,17 @@ namespace GARVENEX.Tests
             }
         }
 
+        // T2: a kick read by a typed command is told once, by the main window's Kick item; the
+        // command ends with no reply and no message box of its own
         [Fact]
         public void SecondLoginOfTheAccountKicksTheFirst()
         {
             using (var s = new EtermStandIn())
             {
-                var cad = Account(s, CadAccountTypeEnum.Password);
-                BECInterface.BecInstance.AddConfigPid(cad);
+                Assert.True(Connect(s.Port).IsLogin);
                 var kicked = new ManualResetEvent(false);
-                string info = null;
-                BECInterface.BecInstance.GetBECEvent(cad).OnConnectorEvent += (i, e) => { if (e == ConnectorEventEnum.Kick) { info = i; kicked.Set(); } };
+                InfoChangeHandler h = i => kicked.Set();
+                InfoCache.Cache.connKickedItem.OnChange += h;
                 // the same PID logs in from another terminal
                 using (var other = new TcpClient("127.0.0.1", s.Port))
                 {
@@ -205,12 +206,13 @@ namespace GARVENEX.Tests
                     other.GetStream().Write(credit, 0, credit.Length);
                     // the kick is pushed before the new login is answered
                     Assert.Equal(0xFE, ReadReply(other)[1]);
-                    var ex = Assert.Throws<EtermConnectorException>(() => Run(cad, "AV PEKSHA"));
-                    Assert.Equal("账号TEST01已在其它地方登录", ex.Message);
+                    Assert.Equal("", BlackScreen("AV PEKSHA"));
                     Assert.True(kicked.WaitOne(5000));
-                    Assert.Equal(ex.Message, info);
+                    Assert.Equal("账号TEST01已在其它地方登录", InfoCache.Cache.connKickedItem.Info);
+                    Assert.False(GARVENEX.CommonObject.Control.MyMessageBox.Instance.Visible);
                 }
-                BECInterface.BecInstance.DeleteConfigPid(cad.Tid);
+                InfoCache.Cache.connKickedItem.OnChange -= h;
+                CommandProcessor.DisConnect();
             }
         }
 

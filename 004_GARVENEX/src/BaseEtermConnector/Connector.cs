@@ -182,6 +182,9 @@ namespace GARVENEX.BaseEtermConnector
                         if (packet[0] == 0x01 && packet.Length >= 4 && packet[1] >= 0xFB && packet[1] <= 0xFD)
                         {
                             OnServerMessage(packet);
+                            //被踢下线：由Kick事件提示一次，当前指令无返回地结束
+                            if (serverStream == null)
+                                return screen.ToArray();
                             continue;
                         }
                         gotScreen = true;
@@ -256,7 +259,7 @@ namespace GARVENEX.BaseEtermConnector
                     serverStream.Close();
                     serverStream = null;
                     RaiseEvent(info, ConnectorEventEnum.Kick);
-                    throw new EtermConnectorException(info);
+                    break;
                 case 0xFC:
                     RaiseEvent(info, ConnectorEventEnum.EtermMsg);
                     break;

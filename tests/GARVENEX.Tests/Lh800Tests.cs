@@ -485,28 +485,45 @@ namespace GARVENEX.Tests
             InfoCache.CarrierUserDic.Remove(-11);
         }
 
-        // L12: the monitored-airline grid saves every column, 客票一律 included
+        // L12: the monitored-airline grid saves every column, 客票一律 included; the type and the B2B
+        // account are picked in the grid's lists, the account after a click on its cell
         [Fact]
         public void L12_MonitorAirlinePanelSaves()
         {
             InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "MU", DataType = DataType.No, b2buser = "", vipcode = "" } };
+            InfoCache.CarrierUserDic[-12] = new GARVENEX.GARVENEXSetting.DB.CarrierUsers { carrier = "MU", b2buser = "mu1", vipcode = "V2" };
             var uc = new UC_LH800AutoTktOtherSetting();
             var host = new Form();
             host.Controls.Add(uc);
             host.Show();
             var grid = Field<DataGridView>(uc, "dataGridViewMonitorAirline");
+            Assert.Equal("禁用", grid.Rows[0].Cells[3].FormattedValue);
             grid.Rows[0].Cells[1].Value = true;
             grid.Rows[0].Cells[2].Value = true;
-            grid.Rows[0].Cells[3].Value = DataType.Percentage;
             grid.Rows[0].Cells[4].Value = 2f;
             grid.Rows[0].Cells[5].Value = 5f;
-            grid.Rows[0].Cells[6].Value = "mu1|V2";
+            grid.CurrentCell = grid.Rows[0].Cells[3];
+            Assert.True(grid.BeginEdit(true));
+            Choose(grid, "按百分比");
+            grid.CurrentCell = grid.Rows[0].Cells[6];
+            Call(grid, "OnCellClick", new DataGridViewCellEventArgs(6, 0));
+            Assert.Equal(7, grid.Rows[0].Cells.Count);
+            Choose(grid, "mu1|V2");
             Assert.Contains("保存成功!", Messages(() => Call(uc, "btnSave_Click", null, EventArgs.Empty)));
             host.Close();
+            InfoCache.CarrierUserDic.Remove(-12);
             var back = MonitorAirlines.load().Single();
             Assert.True(back.UseMonitor && back.EqualTicket);
             Assert.Equal(DataType.Percentage, back.DataType);
             Assert.Equal(new[] { "mu1", "V2" }, new[] { back.b2buser, back.vipcode });
+        }
+
+        /// <summary>Picks an item in the list of the cell being edited, as a user does.</summary>
+        private static void Choose(DataGridView grid, string text)
+        {
+            var box = (ComboBox)grid.EditingControl;
+            box.SelectedIndex = box.FindStringExact(text);
+            Assert.True(grid.EndEdit(), text);
         }
 
         // L13: the auto-ticket panel saves the chosen mode

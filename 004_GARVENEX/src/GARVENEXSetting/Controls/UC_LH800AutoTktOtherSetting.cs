@@ -73,6 +73,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
             list.Add(new ComboBoxDataTypeData { Value = DataType.No, Text = "禁用" });
             list.Add(new ComboBoxDataTypeData { Value = DataType.Percentage, Text = "按百分比" });
             list.Add(new ComboBoxDataTypeData { Value = DataType.Value, Text = "按数字值" });
+            ColumnDataType.CellTemplate = new DataTypeCell();
             ColumnDataType.DataSource = list;
             ColumnDataType.DisplayMember = "Text";
             ColumnDataType.ValueMember = "Value";
@@ -138,8 +139,20 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     DataGridViewComboBoxCell comboxCell = new DataGridViewComboBoxCell();
                     comboxCell.Items.AddRange(items);
                     // The text cell in this row is replaced with a combo cell so the user can pick
-                    // from the carrier's accounts. Other rows keep their text cells.
-                    this.dataGridViewMonitorAirline.Rows[e.RowIndex].Cells[e.ColumnIndex] = comboxCell;
+                    // from the carrier's accounts. Other rows keep their text cells. Where the
+                    // setter inserts the cell before the old one (Mono), both are taken out, the old
+                    // one keeping its column index, and the new one is put back alone, current and
+                    // in edit (the next click would replace it again), so its arrow opens the list.
+                    DataGridViewCellCollection cells = this.dataGridViewMonitorAirline.Rows[e.RowIndex].Cells;
+                    cells[e.ColumnIndex] = comboxCell;
+                    if (cells.Count > this.dataGridViewMonitorAirline.Columns.Count)
+                    {
+                        cells.RemoveAt(e.ColumnIndex);
+                        cells.RemoveAt(e.ColumnIndex);
+                        cells.Insert(e.ColumnIndex, comboxCell);
+                        this.dataGridViewMonitorAirline.CurrentCell = comboxCell;
+                        this.dataGridViewMonitorAirline.BeginEdit(true);
+                    }
                 }
             }
         }
@@ -213,6 +226,32 @@ namespace GARVENEX.GARVENEXSetting.Controls
                         e.Value = a.b2buser + "|" + a.vipcode;
                     }
                 }
+                else if (e.ColumnIndex == 3)
+                {
+                    // 处理类型 shows each DataType by its text, also where the combo cell does not
+                    // map DisplayMember and ValueMember itself (Mono)
+                    foreach (ComboBoxDataTypeData data in (List<ComboBoxDataTypeData>)ColumnDataType.DataSource)
+                        if (data.Value.Equals(e.Value))
+                        {
+                            e.Value = data.Text;
+                            e.FormattingApplied = true;
+                        }
+                }
+            }
+        }
+
+        /// <summary>
+        /// 处理类型's cell: a chosen text is stored as its DataType, also where the combo cell does
+        /// not map DisplayMember and ValueMember itself (Mono).
+        /// </summary>
+        private class DataTypeCell : DataGridViewComboBoxCell
+        {
+            public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
+            {
+                foreach (ComboBoxDataTypeData data in (List<ComboBoxDataTypeData>)((DataGridViewComboBoxColumn)OwningColumn).DataSource)
+                    if (data.Text.Equals(formattedValue))
+                        return data.Value;
+                return base.ParseFormattedValue(formattedValue, cellStyle, formattedValueTypeConverter, valueTypeConverter);
             }
         }
 

@@ -335,17 +335,8 @@ namespace GARVENEX.Tests
         [Fact]
         public void CZSearchFormOrderListedAndPayReachesAuthorisationCheck()
         {
-            Assert.Equal(RET_CODE.OK, GARVENEX.CommonObject.InfoCache.Cache.cz.Login("u1", "p1", "1234"));
-            var frm = new GARVENEX.SolleLin.Controls.FrmSearchCZ();
-            frm.Show();
-            SetField(frm, "hidDep", "CAN");
-            SetField(frm, "hidArr", "PEK");
-            SetField(frm, "date", Date(4));
-            Call(frm, "bWorker_DoWork");
-            Assert.Empty(Messages(() => Call(frm, "bWorker_RunWorkerCompleted")));
-            System.Windows.Forms.Application.DoEvents();
-            var cards = Field<System.Windows.Forms.Panel>(frm, "panel1").Controls.OfType<GARVENEX.SolleLin.Controls.XCtlFlightCZ>().ToList();
-            Assert.Equal(2, cards.Count);
+            GARVENEX.SolleLin.Controls.FrmSearchCZ frm;
+            var cards = CZCards(out frm);
             Find<System.Windows.Forms.RadioButton>(cards[0]).First(r => r.Name == "Y").PerformClick();
             System.Windows.Forms.Application.DoEvents();
             var cabin = Find<GARVENEX.SolleLin.Controls.XCtlTGQCZ>(Field<System.Windows.Forms.Panel>(frm, "panel2")).First();
@@ -403,6 +394,45 @@ namespace GARVENEX.Tests
             order.Close();
         }
 
+        /// <summary>FrmSearchCZ shown with the CZ flights from CAN to PEK listed as its cards.</summary>
+        private static List<GARVENEX.SolleLin.Controls.XCtlFlightCZ> CZCards(out GARVENEX.SolleLin.Controls.FrmSearchCZ frm)
+        {
+            Assert.Equal(RET_CODE.OK, GARVENEX.CommonObject.InfoCache.Cache.cz.Login("u1", "p1", "1234"));
+            var f = frm = new GARVENEX.SolleLin.Controls.FrmSearchCZ();
+            frm.Show();
+            SetField(frm, "hidDep", "CAN");
+            SetField(frm, "hidArr", "PEK");
+            SetField(frm, "date", Date(4));
+            Call(frm, "bWorker_DoWork");
+            Assert.Empty(Messages(() => Call(f, "bWorker_RunWorkerCompleted")));
+            System.Windows.Forms.Application.DoEvents();
+            var cards = Field<System.Windows.Forms.Panel>(frm, "panel1").Controls.OfType<GARVENEX.SolleLin.Controls.XCtlFlightCZ>().ToList();
+            Assert.Equal(2, cards.Count);
+            return cards;
+        }
+
+        // W8: a card's popup, shown on hover and hidden and disposed on leave, leaves the next click to the program
+        [Fact]
+        public void ClickAfterFlightCardPopupKeepsRunning()
+        {
+            GARVENEX.SolleLin.Controls.FrmSearchCZ frm;
+            var card = CZCards(out frm)[0];
+            var lbl = Field<System.Windows.Forms.Label>(card, "lblxx");
+            Call(card, "lblxx_MouseHover", lbl);
+            Call(card, "lblxx_MouseLeave", lbl);
+            // a click on the card, read by the message loop of a window shown as a dialog
+            var swf = typeof(System.Windows.Forms.Control).Assembly;
+            var post = swf.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, new[] { typeof(IntPtr), swf.GetType("System.Windows.Forms.Msg"), typeof(IntPtr), typeof(IntPtr) }, null);
+            var box = new System.Windows.Forms.Form();
+            box.Shown += (s, e) =>
+            {
+                post.Invoke(null, new object[] { lbl.Handle, Enum.ToObject(swf.GetType("System.Windows.Forms.Msg"), 0x201), IntPtr.Zero, IntPtr.Zero });
+                box.BeginInvoke(new Action(box.Close));
+            };
+            box.ShowDialog();
+            frm.Close();
+        }
+
         private static IEnumerable<T> Find<T>(System.Windows.Forms.Control c)
         {
             foreach (System.Windows.Forms.Control child in c.Controls)
@@ -417,11 +447,11 @@ namespace GARVENEX.Tests
             o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(o, value);
         }
 
-        private static void Call(object o, string handler)
+        private static void Call(object o, string handler, object sender = null)
         {
             try
             {
-                o.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(o, new object[] { null, null });
+                o.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(o, new object[] { sender, null });
             }
             catch (System.Reflection.TargetInvocationException ex)
             {

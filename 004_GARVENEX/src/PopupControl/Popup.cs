@@ -45,6 +45,16 @@ namespace PopupControl
         }
 
         /// <summary>
+        /// Hides by closing: under Mono, Show makes the drop-down the keyboard capture and a click tracker, which
+        /// only Escape's dismiss and Close undo; left to a plain Hide they reach the popup after Dispose.
+        /// </summary>
+        public new void Hide()
+        {
+            ProcessDialogKey(Keys.Escape);
+            Close();
+        }
+
+        /// <summary>
         /// 在控件下方显示
         /// </summary>
         public void Show(Control control)

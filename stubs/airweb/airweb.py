@@ -455,7 +455,7 @@ def b2c(hd, carrier, path):
                       for x in fl)
         return (200, "text/xml", '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"><soap:Body>'
                 '<OTA_AirLowFareSearchRS><Airports><Airport><Code>%s</Code><Name>%s</Name><Name_CN>%s</Name_CN></Airport><Airport><Code>%s</Code><Name>%s</Name><Name_CN>%s</Name_CN></Airport></Airports>'
-                '<Airs><Air><Code>320</Code><Name>空客320</Name><Taxs>50</Taxs></Air></Airs><Taxs>50</Taxs><DataSource>B2C</DataSource><SearchXML/>'
+                '<Airs><Air><Code>320</Code><Name>空客320</Name><Name_CN>空客320</Name_CN><Taxs>50</Taxs><AirportFee>50</AirportFee></Air></Airs><Taxs>50</Taxs><DataSource>B2C</DataSource><SearchXML/>'
                 '<PricedItineraries>%s</PricedItineraries></OTA_AirLowFareSearchRS></soap:Body></soap:Envelope>'
                 % (f["dep"], cname(f["dep"])[0], cname(f["dep"])[1], f["arr"], cname(f["arr"])[0], cname(f["arr"])[1], its))
     if path == "/b2c/processOrder.do" and carrier == "CZ":

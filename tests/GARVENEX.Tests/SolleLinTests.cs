@@ -433,6 +433,21 @@ namespace GARVENEX.Tests
             frm.Close();
         }
 
+        // W8: a CZ card's 详细 names the cities, the plane and its airport tax from the search reply
+        [Fact]
+        public void CZCardDetailsShowCitiesPlaneAndTax()
+        {
+            GARVENEX.SolleLin.Controls.FrmSearchCZ frm;
+            var card = CZCards(out frm)[0];
+            var lbl = Field<System.Windows.Forms.Label>(card, "lblxx");
+            Call(card, "lblxx_MouseHover", lbl);
+            string info = Field<System.Windows.Forms.Label>(Field<GARVENEX.SolleLin.Controls.UcinfoCZ>(card, "complexPopup"), "lblInfo1").Text;
+            Call(card, "lblxx_MouseLeave", lbl);
+            frm.Close();
+            Assert.Matches(@"起飞  \d\d:\d\d 白云机场\[CAN\]\r\n到达  \d\d:\d\d 首都机场\[PEK\]", info);
+            Assert.Contains("机型\u3000\u3000空客320\r\n机建费用：50\r\n", info);
+        }
+
         private static IEnumerable<T> Find<T>(System.Windows.Forms.Control c)
         {
             foreach (System.Windows.Forms.Control child in c.Controls)

@@ -305,7 +305,7 @@ namespace GARVENEX.SolleLin.Controls
 		{
 			XmlDocument xmlDocument = new XmlDocument();
 			xmlDocument.LoadXml(AIRPORTS);
-			foreach (XmlNode item in xmlDocument.SelectNodes("ArrayOfAirport/Airport"))
+			foreach (XmlNode item in xmlDocument.SelectNodes("Airports/Airport"))
 			{
 				if (item.SelectSingleNode("Code").InnerText == code)
 				{
@@ -319,7 +319,7 @@ namespace GARVENEX.SolleLin.Controls
 		{
 			XmlDocument xmlDocument = new XmlDocument();
 			xmlDocument.LoadXml(PLANES);
-			foreach (XmlNode item in xmlDocument.SelectNodes("Planes/Plane"))
+			foreach (XmlNode item in xmlDocument.SelectNodes("Airs/Air"))
 			{
 				if (item.SelectSingleNode("Code").InnerText == code)
 				{
@@ -336,7 +336,7 @@ namespace GARVENEX.SolleLin.Controls
 		{
 			XmlDocument xmlDocument = new XmlDocument();
 			xmlDocument.LoadXml(PLANES);
-			foreach (XmlNode item in xmlDocument.SelectNodes("Planes/Plane"))
+			foreach (XmlNode item in xmlDocument.SelectNodes("Airs/Air"))
 			{
 				if (item.SelectSingleNode("Code").InnerText == code)
 				{

@@ -587,6 +587,31 @@ namespace GARVENEX.Tests
             Assert.Matches(@"Cookie：.*sid=s\d", page);
         }
 
+        // W11: 订单管理's flight, route and date columns show the order's
+        [Fact]
+        public void OrderListShowsFlightRouteAndDate()
+        {
+            var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
+            OrderReply or = BookMU(mu, "SHA", "XIY", "吴十", "110101199101011234");
+            GARVENEX.SolleLin.Controls.FrmOrder.Instance.Close();
+            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "MU";
+            var frm = GARVENEX.SolleLin.Controls.FrmOrder.Instance;
+            frm.Show();
+            Field<System.Windows.Forms.ComboBox>(frm, "StateComboBox1One").SelectedValue = "";
+            Field<System.Windows.Forms.TextBox>(frm, "tbOrder").Text = or.b2corderno;
+            Call(frm, "btnSearch_Click");
+            for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(frm, "btnSearch").Enabled; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            var row = Field<System.Windows.Forms.DataGridView>(frm, "dataGridView2").Rows[0];
+            string shown = string.Join(" ", new[] { "orderID", "fltNum", "dest", "startTime" }.Select(c => row.Cells[c].FormattedValue));
+            frm.Close();
+            Assert.Matches("^" + or.b2corderno + " MU\\d+ SHA-XIY " + Date(7) + "$", shown);
+        }
+
         // W12
         [Fact]
         public void OneStepBookAndPayForPlatformCaller()

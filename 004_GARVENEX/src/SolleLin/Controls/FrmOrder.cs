@@ -722,7 +722,7 @@ namespace GARVENEX.SolleLin.Controls
             // 
             // fltNum
             // 
-            this.fltNum.DataPropertyName = "";
+            this.fltNum.DataPropertyName = "flightno";
             this.fltNum.HeaderText = "";
             this.fltNum.Name = "fltNum";
             this.fltNum.ReadOnly = true;
@@ -730,7 +730,7 @@ namespace GARVENEX.SolleLin.Controls
             // 
             // dest
             // 
-            this.dest.DataPropertyName = "";
+            this.dest.DataPropertyName = "airline";
             this.dest.HeaderText = "";
             this.dest.Name = "dest";
             this.dest.ReadOnly = true;
@@ -738,7 +738,7 @@ namespace GARVENEX.SolleLin.Controls
             // 
             // startTime
             // 
-            this.startTime.DataPropertyName = "";
+            this.startTime.DataPropertyName = "flightdate";
             this.startTime.HeaderText = "";
             this.startTime.Name = "startTime";
             this.startTime.ReadOnly = true;

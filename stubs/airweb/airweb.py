@@ -320,7 +320,7 @@ def ceair(hd, host, path, method):
                   "departDate": {"time": ms(x["deptTime"])}, "departTerm": "T1", "marketCarrier": "MU", "marketFltNo": x["flightNo"][2:],
                   "operCarrier": "MU", "operFltNo": x["flightNo"][2:]}]}]}
         saved = [{"ffpAirline": "MU", "ffpNo": "", "id": str(i), "idNo": o["idNo"], "mobile": o["mobile"], "paxName": o["paxName"], "paxType": "ADT"}
-                 for i, o in enumerate({p["paxName"]: p for od in ORDERS.values() if od["user"] == hd.user() for p in od["pax"]}.values())]
+                 for i, o in enumerate({p["paxName"]: p for od in ORDERS.values() if od["user"] == hd.user() and od.get("carrier") == "MU" for p in od["pax"]}.values())]
         return (200, "text/html", "<html><script>\nvar pax_flightInfo = %s;\nvar pax_useful_contacts = %s;\nvar contactInfoJson = %s;\n</script></html>" % (
             json.dumps(fi, ensure_ascii=False), json.dumps({"airPaxInfoList": saved}, ensure_ascii=False),
             json.dumps({"contactEmail": "", "contactMobile": "", "contactName": hd.user() or ""}, ensure_ascii=False)))

@@ -211,6 +211,28 @@ namespace GARVENEX.Tests
             Assert.Contains(seen, m => m.Contains("订单提交成功") && m.Contains("实付金额:" + (2 * decimal.Parse(cab.price)).ToString("0.00")));
         }
 
+        // W4: the MU passenger form's 常用乘机人 offers the passengers of the user's MU orders, not those of a CZ order
+        [Fact]
+        public void MUPassengerFormOffersOnlyMUPassengers()
+        {
+            var cz = new CarrierCZ();
+            Assert.Equal(RET_CODE.OK, cz.Login("u1", "p1", "1234"));
+            string czNo = cz.ProcessOrder("CZArg.cabincode='Y';CZArg.flightnumber='CZ3101';").Split('&')[0].Substring(8);
+            cz.SubmitPassengers(czNo, new List<GARVENEX.CommonObject.Passenger> { new GARVENEX.CommonObject.Passenger { FamilyName = "郑", GivenName = "十一", CertificateNo = "110101199301011234" } });
+            Assert.Equal("", cz.ErrMsg);
+            var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
+            BookMU(mu, "SHA", "KMG", "冯十二", "110101199401011234");
+            CabinItemMU cab = mu.AirSearchFlight("SHA", "PEK", Date(7)).flights[0].cabins.Find(c => c.minFlag);
+            var frm = GARVENEX.SolleLin.Controls.FrmInputPassengerMU.Instance;
+            frm.oi = mu.getSimpleTaxInfo(cab.index.Split(',')[0], cab.index.Split(',')[1], cab.sessionId);
+            frm.Show();
+            var offered = Find<System.Windows.Forms.CheckBox>(Field<System.Windows.Forms.Panel>(Field<GARVENEX.SolleLin.Controls.XCtlOrderPsgMUs>(frm, "xCtlOrderPsgMUs1"), "panelCLK")).Where(c => c.Visible).Select(c => c.Text).ToList();
+            frm.Close();
+            Assert.Contains("冯十二", offered);
+            Assert.DoesNotContain("郑十一", offered);
+        }
+
         // W5: the pay thread the order forms start pays through Cache.mu and hands the tickets to b2cshowTktInfo
         [Fact]
         public void PayThreadPaysMUOrderAndPublishesTicketNumbers()

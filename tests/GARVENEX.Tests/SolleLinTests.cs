@@ -463,7 +463,10 @@ namespace GARVENEX.Tests
             var card = CZCards(out frm)[0];
             var lbl = Field<System.Windows.Forms.Label>(card, "lblxx");
             Call(card, "lblxx_MouseHover", lbl);
-            string info = Field<System.Windows.Forms.Label>(Field<GARVENEX.SolleLin.Controls.UcinfoCZ>(card, "complexPopup"), "lblInfo1").Text;
+            var shown = Field<System.Windows.Forms.Label>(Field<GARVENEX.SolleLin.Controls.UcinfoCZ>(card, "complexPopup"), "lblInfo1");
+            string info = shown.Text;
+            // every line inside the popup
+            Assert.InRange(System.Windows.Forms.TextRenderer.MeasureText(info, shown.Font).Height, 0, Field<PopupControl.Popup>(card, "complex").Height);
             Call(card, "lblxx_MouseLeave", lbl);
             frm.Close();
             Assert.Matches(@"起飞  \d\d:\d\d 白云机场\[CAN\]\r\n到达  \d\d:\d\d 首都机场\[PEK\]", info);

@@ -44,7 +44,7 @@ namespace GARVENEX.SolleLin.Controls
         public UcinfoCZ()
         {
             BackColor = Color.LightYellow;
-            Size = new Size(360, 90);
+            Size = new Size(360, 210);
             lblInfo1.Dock = DockStyle.Fill;
             Controls.Add(lblInfo1);
         }

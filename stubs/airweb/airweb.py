@@ -320,7 +320,7 @@ def ceair(hd, host, path, method):
                   "departDate": {"time": ms(x["deptTime"])}, "departTerm": "T1", "marketCarrier": "MU", "marketFltNo": x["flightNo"][2:],
                   "operCarrier": "MU", "operFltNo": x["flightNo"][2:]}]}]}
         saved = [{"ffpAirline": "MU", "ffpNo": "", "id": str(i), "idNo": o["idNo"], "mobile": o["mobile"], "paxName": o["paxName"], "paxType": "ADT"}
-                 for i, o in enumerate({p["paxName"]: p for od in ORDERS.values() if od["user"] == hd.user() for p in od["pax"]}.values())]
+                 for i, o in enumerate({p["paxName"]: p for od in ORDERS.values() if od["user"] == hd.user() and od.get("carrier") == "MU" for p in od["pax"]}.values())]
         return (200, "text/html", "<html><script>\nvar pax_flightInfo = %s;\nvar pax_useful_contacts = %s;\nvar contactInfoJson = %s;\n</script></html>" % (
             json.dumps(fi, ensure_ascii=False), json.dumps({"airPaxInfoList": saved}, ensure_ascii=False),
             json.dumps({"contactEmail": "", "contactMobile": "", "contactName": hd.user() or ""}, ensure_ascii=False)))
@@ -455,7 +455,7 @@ def b2c(hd, carrier, path):
                       for x in fl)
         return (200, "text/xml", '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"><soap:Body>'
                 '<OTA_AirLowFareSearchRS><Airports><Airport><Code>%s</Code><Name>%s</Name><Name_CN>%s</Name_CN></Airport><Airport><Code>%s</Code><Name>%s</Name><Name_CN>%s</Name_CN></Airport></Airports>'
-                '<Airs><Air><Code>320</Code><Name>空客320</Name><Taxs>50</Taxs></Air></Airs><Taxs>50</Taxs><DataSource>B2C</DataSource><SearchXML/>'
+                '<Airs><Air><Code>320</Code><Name>空客320</Name><Name_CN>空客320</Name_CN><Taxs>50</Taxs><AirportFee>50</AirportFee></Air></Airs><Taxs>50</Taxs><DataSource>B2C</DataSource><SearchXML/>'
                 '<PricedItineraries>%s</PricedItineraries></OTA_AirLowFareSearchRS></soap:Body></soap:Envelope>'
                 % (f["dep"], cname(f["dep"])[0], cname(f["dep"])[1], f["arr"], cname(f["arr"])[0], cname(f["arr"])[1], its))
     if path == "/b2c/processOrder.do" and carrier == "CZ":

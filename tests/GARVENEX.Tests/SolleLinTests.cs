@@ -211,6 +211,28 @@ namespace GARVENEX.Tests
             Assert.Contains(seen, m => m.Contains("订单提交成功") && m.Contains("实付金额:" + (2 * decimal.Parse(cab.price)).ToString("0.00")));
         }
 
+        // W4: the MU passenger form's 常用乘机人 offers the passengers of the user's MU orders, not those of a CZ order
+        [Fact]
+        public void MUPassengerFormOffersOnlyMUPassengers()
+        {
+            var cz = new CarrierCZ();
+            Assert.Equal(RET_CODE.OK, cz.Login("u1", "p1", "1234"));
+            string czNo = cz.ProcessOrder("CZArg.cabincode='Y';CZArg.flightnumber='CZ3101';").Split('&')[0].Substring(8);
+            cz.SubmitPassengers(czNo, new List<GARVENEX.CommonObject.Passenger> { new GARVENEX.CommonObject.Passenger { FamilyName = "郑", GivenName = "十一", CertificateNo = "110101199301011234" } });
+            Assert.Equal("", cz.ErrMsg);
+            var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
+            BookMU(mu, "SHA", "KMG", "冯十二", "110101199401011234");
+            CabinItemMU cab = mu.AirSearchFlight("SHA", "PEK", Date(7)).flights[0].cabins.Find(c => c.minFlag);
+            var frm = GARVENEX.SolleLin.Controls.FrmInputPassengerMU.Instance;
+            frm.oi = mu.getSimpleTaxInfo(cab.index.Split(',')[0], cab.index.Split(',')[1], cab.sessionId);
+            frm.Show();
+            var offered = Find<System.Windows.Forms.CheckBox>(Field<System.Windows.Forms.Panel>(Field<GARVENEX.SolleLin.Controls.XCtlOrderPsgMUs>(frm, "xCtlOrderPsgMUs1"), "panelCLK")).Where(c => c.Visible).Select(c => c.Text).ToList();
+            frm.Close();
+            Assert.Contains("冯十二", offered);
+            Assert.DoesNotContain("郑十一", offered);
+        }
+
         // W5: the pay thread the order forms start pays through Cache.mu and hands the tickets to b2cshowTktInfo
         [Fact]
         public void PayThreadPaysMUOrderAndPublishesTicketNumbers()
@@ -335,17 +357,8 @@ namespace GARVENEX.Tests
         [Fact]
         public void CZSearchFormOrderListedAndPayReachesAuthorisationCheck()
         {
-            Assert.Equal(RET_CODE.OK, GARVENEX.CommonObject.InfoCache.Cache.cz.Login("u1", "p1", "1234"));
-            var frm = new GARVENEX.SolleLin.Controls.FrmSearchCZ();
-            frm.Show();
-            SetField(frm, "hidDep", "CAN");
-            SetField(frm, "hidArr", "PEK");
-            SetField(frm, "date", Date(4));
-            Call(frm, "bWorker_DoWork");
-            Assert.Empty(Messages(() => Call(frm, "bWorker_RunWorkerCompleted")));
-            System.Windows.Forms.Application.DoEvents();
-            var cards = Field<System.Windows.Forms.Panel>(frm, "panel1").Controls.OfType<GARVENEX.SolleLin.Controls.XCtlFlightCZ>().ToList();
-            Assert.Equal(2, cards.Count);
+            GARVENEX.SolleLin.Controls.FrmSearchCZ frm;
+            var cards = CZCards(out frm);
             Find<System.Windows.Forms.RadioButton>(cards[0]).First(r => r.Name == "Y").PerformClick();
             System.Windows.Forms.Application.DoEvents();
             var cabin = Find<GARVENEX.SolleLin.Controls.XCtlTGQCZ>(Field<System.Windows.Forms.Panel>(frm, "panel2")).First();
@@ -403,6 +416,63 @@ namespace GARVENEX.Tests
             order.Close();
         }
 
+        /// <summary>FrmSearchCZ shown with the CZ flights from CAN to PEK listed as its cards.</summary>
+        private static List<GARVENEX.SolleLin.Controls.XCtlFlightCZ> CZCards(out GARVENEX.SolleLin.Controls.FrmSearchCZ frm)
+        {
+            Assert.Equal(RET_CODE.OK, GARVENEX.CommonObject.InfoCache.Cache.cz.Login("u1", "p1", "1234"));
+            var f = frm = new GARVENEX.SolleLin.Controls.FrmSearchCZ();
+            frm.Show();
+            SetField(frm, "hidDep", "CAN");
+            SetField(frm, "hidArr", "PEK");
+            SetField(frm, "date", Date(4));
+            Call(frm, "bWorker_DoWork");
+            Assert.Empty(Messages(() => Call(f, "bWorker_RunWorkerCompleted")));
+            System.Windows.Forms.Application.DoEvents();
+            var cards = Field<System.Windows.Forms.Panel>(frm, "panel1").Controls.OfType<GARVENEX.SolleLin.Controls.XCtlFlightCZ>().ToList();
+            Assert.Equal(2, cards.Count);
+            return cards;
+        }
+
+        // W8: a card's popup, shown on hover and hidden and disposed on leave, leaves the next click to the program
+        [Fact]
+        public void ClickAfterFlightCardPopupKeepsRunning()
+        {
+            GARVENEX.SolleLin.Controls.FrmSearchCZ frm;
+            var card = CZCards(out frm)[0];
+            var lbl = Field<System.Windows.Forms.Label>(card, "lblxx");
+            Call(card, "lblxx_MouseHover", lbl);
+            Call(card, "lblxx_MouseLeave", lbl);
+            // a click on the card, read by the message loop of a window shown as a dialog
+            var swf = typeof(System.Windows.Forms.Control).Assembly;
+            var post = swf.GetType("System.Windows.Forms.XplatUI").GetMethod("PostMessage", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static, null, new[] { typeof(IntPtr), swf.GetType("System.Windows.Forms.Msg"), typeof(IntPtr), typeof(IntPtr) }, null);
+            var box = new System.Windows.Forms.Form();
+            box.Shown += (s, e) =>
+            {
+                post.Invoke(null, new object[] { lbl.Handle, Enum.ToObject(swf.GetType("System.Windows.Forms.Msg"), 0x201), IntPtr.Zero, IntPtr.Zero });
+                box.BeginInvoke(new Action(box.Close));
+            };
+            box.ShowDialog();
+            frm.Close();
+        }
+
+        // W8: a CZ card's 详细 names the cities, the plane and its airport tax from the search reply
+        [Fact]
+        public void CZCardDetailsShowCitiesPlaneAndTax()
+        {
+            GARVENEX.SolleLin.Controls.FrmSearchCZ frm;
+            var card = CZCards(out frm)[0];
+            var lbl = Field<System.Windows.Forms.Label>(card, "lblxx");
+            Call(card, "lblxx_MouseHover", lbl);
+            var shown = Field<System.Windows.Forms.Label>(Field<GARVENEX.SolleLin.Controls.UcinfoCZ>(card, "complexPopup"), "lblInfo1");
+            string info = shown.Text;
+            // every line inside the popup
+            Assert.InRange(System.Windows.Forms.TextRenderer.MeasureText(info, shown.Font).Height, 0, Field<PopupControl.Popup>(card, "complex").Height);
+            Call(card, "lblxx_MouseLeave", lbl);
+            frm.Close();
+            Assert.Matches(@"起飞  \d\d:\d\d 白云机场\[CAN\]\r\n到达  \d\d:\d\d 首都机场\[PEK\]", info);
+            Assert.Contains("机型\u3000\u3000空客320\r\n机建费用：50\r\n", info);
+        }
+
         private static IEnumerable<T> Find<T>(System.Windows.Forms.Control c)
         {
             foreach (System.Windows.Forms.Control child in c.Controls)
@@ -417,11 +487,11 @@ namespace GARVENEX.Tests
             o.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(o, value);
         }
 
-        private static void Call(object o, string handler)
+        private static void Call(object o, string handler, object sender = null)
         {
             try
             {
-                o.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(o, new object[] { null, null });
+                o.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(o, new object[] { sender, null });
             }
             catch (System.Reflection.TargetInvocationException ex)
             {
@@ -540,6 +610,31 @@ namespace GARVENEX.Tests
             string page = Find<System.Windows.Forms.Label>(System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last()).Single().Text;
             Assert.Contains("地址：http://easternmiles.ceair.com/order/air-order!queryOrderDetails.shtml?orderNo=" + or.b2corderno, page);
             Assert.Matches(@"Cookie：.*sid=s\d", page);
+        }
+
+        // W11: 订单管理's flight, route and date columns show the order's
+        [Fact]
+        public void OrderListShowsFlightRouteAndDate()
+        {
+            var mu = GARVENEX.CommonObject.InfoCache.Cache.mu;
+            Assert.Equal(RET_CODE.OK, mu.Login("u1", "p1", "1234"));
+            OrderReply or = BookMU(mu, "SHA", "XIY", "吴十", "110101199101011234");
+            GARVENEX.SolleLin.Controls.FrmOrder.Instance.Close();
+            GARVENEX.SolleLin.Controls.FrmOrder.Carrier = "MU";
+            var frm = GARVENEX.SolleLin.Controls.FrmOrder.Instance;
+            frm.Show();
+            Field<System.Windows.Forms.ComboBox>(frm, "StateComboBox1One").SelectedValue = "";
+            Field<System.Windows.Forms.TextBox>(frm, "tbOrder").Text = or.b2corderno;
+            Call(frm, "btnSearch_Click");
+            for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(frm, "btnSearch").Enabled; i++)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            var row = Field<System.Windows.Forms.DataGridView>(frm, "dataGridView2").Rows[0];
+            string shown = string.Join(" ", new[] { "orderID", "fltNum", "dest", "startTime" }.Select(c => row.Cells[c].FormattedValue));
+            frm.Close();
+            Assert.Matches("^" + or.b2corderno + " MU\\d+ SHA-XIY " + Date(7) + "$", shown);
         }
 
         // W12

@@ -14,7 +14,7 @@ namespace GARVENEX.SolleLin.Controls
         public UCInfo()
         {
             BackColor = Color.LightYellow;
-            Size = new Size(360, 70);
+            Size = new Size(360, 90);
             lblInfo1.AutoSize = true;
             lblInfo1.Location = new Point(3, 3);
             lblInfo2.AutoSize = true;

@@ -31,6 +31,7 @@ namespace DalbeRix
                 SQLiteConnectionStringBuilder conn = new SQLiteConnectionStringBuilder();
                 conn.DataSource = AppDomain.CurrentDomain.BaseDirectory + dbHost.TrimStart(new char[] {'.','\\'});
                 conn.Password = "<sqlite-db-password>";
+                conn.BusyTimeout = dbTimeout * 1000;//其它连接写库时等待，而不是立即报database is locked
                 _sqlConn.ConnectionString = conn.ToString();
                 connstr = conn.ToString();
                 _sqlCmd = _sqlConn.CreateCommand();

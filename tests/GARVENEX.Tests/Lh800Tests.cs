@@ -103,6 +103,27 @@ namespace GARVENEX.Tests
             Assert.Equal("1", Carrier.DB.DbManagerSQL.GetSingle("SELECT COUNT(*) FROM SystemSetting WHERE SetKey='lh800Base.BuyerKey'").ToString());
         }
 
+        // L11: workers read the supplier's settings while others write: a read waits, it does not give empty settings
+        [Fact]
+        public void SettingsReadWhileOthersWrite()
+        {
+            SaveAccount("L", "SK1", "");
+            var read = new List<string>();
+            var workers = Enumerable.Range(0, 4).Select(n => new Thread(() =>
+            {
+                for (int i = 0; i < 40; i++)
+                {
+                    if (n % 2 == 0)
+                        TELSANODbTableObject.CommitSql("update SystemSetting set SetValue = SetValue", 0, "");
+                    else
+                        lock (read) read.Add(BaseSetting.load().SupplierKey);
+                }
+            })).ToList();
+            workers.ForEach(t => t.Start());
+            workers.ForEach(t => t.Join());
+            Assert.All(read, k => Assert.Equal("SK1", k));
+        }
+
         // rule: the order reply becomes a table with state names, elapsed time and "," lists as "|"
         [Fact]
         public void OrderTableNamesStateAndElapsedTime()
@@ -516,6 +537,27 @@ namespace GARVENEX.Tests
             Assert.True(back.UseMonitor && back.EqualTicket);
             Assert.Equal(DataType.Percentage, back.DataType);
             Assert.Equal(new[] { "mu1", "V2" }, new[] { back.b2buser, back.vipcode });
+        }
+
+        // rule: 处理类型's list opens on the row's own type, and leaving it unpicked keeps that type
+        [Fact]
+        public void MonitorTypeListOpensOnTheRowsOwnType()
+        {
+            InfoCache.Cache.MonitorAirlines = new List<MonitorAirline> { new MonitorAirline { AirCode = "MU", DataType = DataType.Percentage }, new MonitorAirline { AirCode = "CZ", DataType = DataType.Value } };
+            var uc = new UC_LH800AutoTktOtherSetting();
+            var host = new Form();
+            host.Controls.Add(uc);
+            host.Show();
+            var grid = Field<DataGridView>(uc, "dataGridViewMonitorAirline");
+            foreach (int row in new[] { 1, 0, 1 })
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[3];
+                Assert.True(grid.BeginEdit(true));
+                Assert.Equal(row == 0 ? "按百分比" : "按数字值", ((ComboBox)grid.EditingControl).Text);
+                grid.CurrentCell = grid.Rows[row].Cells[0];
+            }
+            Assert.Equal(new object[] { DataType.Percentage, DataType.Value }, new[] { grid.Rows[0].Cells[3].Value, grid.Rows[1].Cells[3].Value });
+            host.Close();
         }
 
         /// <summary>Picks an item in the list of the cell being edited, as a user does.</summary>

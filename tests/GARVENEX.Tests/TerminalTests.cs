@@ -166,7 +166,8 @@ namespace GARVENEX.Tests
             Assert.True((DateTime)idle.GetValue(conn) > DateTime.Now.AddSeconds(-10));
 
             s.Dispose();
-            for (int i = 0; i < 3; i++)
+            // the pass that reads the drop tells it by the Drop event; the next three fail to reconnect
+            for (int i = 0; i < 4; i++)
             {
                 idle.SetValue(conn, DateTime.Now.AddMinutes(-2));
                 keep.Invoke(null, new[] { conn });
@@ -316,6 +317,8 @@ namespace GARVENEX.Tests
             }
         }
 
+        // T2: a drop read by a typed command is told once, by the main window's Drop item; the
+        // command ends with no reply and no message box of its own
         [Fact]
         public void DroppedConnectionReachesTheMainWindowItem()
         {
@@ -327,11 +330,11 @@ namespace GARVENEX.Tests
             InfoChangeHandler h = i => { info = i.Info; dropped.Set(); };
             InfoCache.Cache.connDropedItem.OnChange += h;
             s.Dispose();
-            // the session's own connection (same account details) finds the server gone
-            var cad = Account(s, CadAccountTypeEnum.Password);
-            Assert.Throws<EtermConnectorException>(() => Run(cad, "AV PEKSHA"));
+            Assert.Equal("", BlackScreen("AV PEKSHA"));
             Assert.True(dropped.WaitOne(5000));
             Assert.StartsWith("与终端服务器的连接已断开", info);
+            Assert.False(GARVENEX.CommonObject.Control.MyMessageBox.Instance.Visible);
+            Assert.False(InfoCache.Cache.isRunningCmd.isRunning);
             InfoCache.Cache.connDropedItem.OnChange -= h;
             CommandProcessor.DisConnect();
         }

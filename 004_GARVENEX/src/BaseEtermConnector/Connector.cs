@@ -142,7 +142,8 @@ namespace GARVENEX.BaseEtermConnector
                 }
                 catch (EtermStreamCloseException ex)
                 {
-                    throw Dropped(ex);
+                    Dropped(ex);
+                    return new byte[0];
                 }
                 lastCmdTime = DateTime.Now;
                 return ReadLeftData(readEnd, removeHeader);
@@ -167,7 +168,8 @@ namespace GARVENEX.BaseEtermConnector
                     }
                     catch (EtermStreamCloseException ex)
                     {
-                        throw Dropped(ex);
+                        Dropped(ex);
+                        return new byte[0];
                     }
                     if (data.Length == 0)
                     {
@@ -270,16 +272,15 @@ namespace GARVENEX.BaseEtermConnector
         }
 
         /// <summary>
-        /// 连接被服务器断开
+        /// 连接被服务器断开：由Drop事件提示一次，当前指令无返回地结束
         /// </summary>
-        private EtermConnectorException Dropped(EtermStreamCloseException ex)
+        private void Dropped(EtermStreamCloseException ex)
         {
             if (serverStream != null)
                 serverStream.Close();
             serverStream = null;
             string info = "与终端服务器的连接已断开：" + ex.Message;
             RaiseEvent(info, ConnectorEventEnum.Drop);
-            return new EtermConnectorException(info);
         }
 
         private void RaiseEvent(string info, ConnectorEventEnum eEnum)

@@ -241,11 +241,18 @@ namespace GARVENEX.GARVENEXSetting.Controls
         }
 
         /// <summary>
-        /// 处理类型's cell: a chosen text is stored as its DataType, also where the combo cell does
-        /// not map DisplayMember and ValueMember itself (Mono).
+        /// 处理类型's cell: its list opens on the cell's own DataType and a chosen text is stored as
+        /// its DataType, also where the combo cell does not map DisplayMember and ValueMember
+        /// itself (Mono).
         /// </summary>
         private class DataTypeCell : DataGridViewComboBoxCell
         {
+            public override void InitializeEditingControl(int rowIndex, object initialFormattedValue, DataGridViewCellStyle dataGridViewCellStyle)
+            {
+                base.InitializeEditingControl(rowIndex, initialFormattedValue, dataGridViewCellStyle);
+                ((ComboBox)DataGridView.EditingControl).SelectedIndex = ((List<ComboBoxDataTypeData>)((DataGridViewComboBoxColumn)OwningColumn).DataSource).FindIndex(data => data.Value.Equals(GetValue(rowIndex)));
+            }
+
             public override object ParseFormattedValue(object formattedValue, DataGridViewCellStyle cellStyle, TypeConverter formattedValueTypeConverter, TypeConverter valueTypeConverter)
             {
                 foreach (ComboBoxDataTypeData data in (List<ComboBoxDataTypeData>)((DataGridViewComboBoxColumn)OwningColumn).DataSource)

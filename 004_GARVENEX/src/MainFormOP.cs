@@ -37,6 +37,12 @@ namespace GARVENEX
         public static void PidLogOut()
         {
             CommandProcessor.DisConnect();
+            // 登出后尝试登录的账号不再算已登录，重新登录失败时按失败报告
+            foreach (CadAccountItem item in InfoCache.Cache.PidTryloginItem)
+            {
+                item.isSuccess = false;
+                item.IsLogin = false;
+            }
         }
 
         /// <summary>

@@ -75,11 +75,12 @@ def num(text):
 
 
 def parse_date(text):
-    """ddMMM -> date in the coming year; empty -> tomorrow."""
+    """dMMM or ddMMM -> date in the coming year; empty -> tomorrow."""
     today = datetime.date.today()
     if not text:
         return today + datetime.timedelta(days=1)
-    d = datetime.date(today.year, MONTHS.index(text[2:5]) + 1, int(text[:2]))
+    day = text[:2] if text[1:2].isdigit() else text[:1]
+    d = datetime.date(today.year, MONTHS.index(text[len(day):len(day) + 3]) + 1, int(day))
     return d if d >= today else d.replace(year=today.year + 1)
 
 
@@ -302,7 +303,7 @@ class Session(socketserver.BaseRequestHandler):
         if len(pair) != 6 or not pair.isalpha():
             return "CITY PAIR"
         rest = arg[6:].strip("/ ")
-        d = parse_date(rest[:5] if rest[:5] and rest[:2].isdigit() else "")
+        d = parse_date(rest[:5 if rest[1:2].isdigit() else 4] if rest[:1].isdigit() else "")
         self.av = flights_for(pair, d)
         lines = [" %s(%s) %s" % (ddmmm(d), DAYS[d.weekday()], pair)]
         for i, f in enumerate(self.av, 1):

@@ -336,7 +336,18 @@ namespace GARVENEX.Tests
             Assert.False(GARVENEX.CommonObject.Control.MyMessageBox.Instance.Visible);
             Assert.False(InfoCache.Cache.isRunningCmd.isRunning);
             InfoCache.Cache.connDropedItem.OnChange -= h;
-            CommandProcessor.DisConnect();
+            // the main window logs out on the drop; a command typed while the server is still down
+            // tries to log in again, and the slot reports that failure as one
+            MainFormOP.PidLogOut();
+            var failed = new ManualResetEvent(false);
+            InfoChangeHandler f = i => failed.Set();
+            slot.OnChange += f;
+            CommandProcessor.RunCommand(new RunCommandItem { Cmd = new System.Collections.Generic.List<string> { "AV PEKSHA" } });
+            Assert.True(failed.WaitOne(10000));
+            slot.OnChange -= f;
+            GARVENEX.CommonObject.Control.ProgressForm.CloseWaitForm();
+            Assert.False(slot.IsLogin);
+            Assert.StartsWith("连接服务器127.0.0.1端口", slot.Info);
         }
 
         /// <summary>

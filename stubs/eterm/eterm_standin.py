@@ -303,7 +303,7 @@ class Session(socketserver.BaseRequestHandler):
         if len(pair) != 6 or not pair.isalpha():
             return "CITY PAIR"
         rest = arg[6:].strip("/ ")
-        d = parse_date(rest[:5 if rest[1:2].isdigit() else 4] if rest[:1].isdigit() else "")
+        d = parse_date(rest if rest[:1].isdigit() else "")
         self.av = flights_for(pair, d)
         lines = [" %s(%s) %s" % (ddmmm(d), DAYS[d.weekday()], pair)]
         for i, f in enumerate(self.av, 1):

@@ -173,9 +173,9 @@ namespace Carrier.Base
             try
             {
                 StringBuilder postStr = new StringBuilder();
-                postStr.Append("user=" + Usr);
-                postStr.Append("&password=" + Pwd);
-                postStr.Append("&validcode=" + checkcode);
+                postStr.Append("user=" + System.Web.HttpUtility.UrlEncode(Usr));
+                postStr.Append("&password=" + System.Web.HttpUtility.UrlEncode(Pwd));
+                postStr.Append("&validcode=" + System.Web.HttpUtility.UrlEncode(checkcode));
                 postStr.Append("&login=登录");
                 // The redirect target is URL-encoded because its ':' and '/' characters would
                 // otherwise break up the form value.
@@ -281,7 +281,7 @@ namespace Carrier.Base
                 postStr.Append("&cond.tktNo=" + tktkno);
                 postStr.Append("&cond.flightNo=");
                 postStr.Append("&cond.idNo=");
-                postStr.Append("&cond.pnrNo=");
+                postStr.Append("&cond.pnrNo=" + pnr);
                 // Page 1 omits the paging fields, so the server starts a fresh result set and
                 // reports new totals.
                 if (page > 1)
@@ -1771,6 +1771,7 @@ namespace Carrier.Base
                                 }
                             }
                         }
+                        or.message = errMsg;
                         return;
                     }
 

@@ -45,7 +45,9 @@ namespace GARVENEX.Tests
             Port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             ApiQueryUrl = "http://127.0.0.1:" + Port + "/api/query";
-            proc = Process.Start(new ProcessStartInfo("python3", "airweb.py " + Port) { WorkingDirectory = Path.Combine(dir, "stubs", "airweb"), UseShellExecute = false });
+            var start = new ProcessStartInfo("python3", "airweb.py " + Port) { WorkingDirectory = Path.Combine(dir, "stubs", "airweb"), UseShellExecute = false };
+            start.EnvironmentVariables["AIRWEB_USERS"] = "u1:p1,u2:p+2&3";
+            proc = Process.Start(start);
             for (int i = 0; i < 100 && !Listening(); i++) Thread.Sleep(100);
             Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + Port);
             Environment.SetEnvironmentVariable("https_proxy", "http://127.0.0.1:" + Port);
@@ -158,6 +160,10 @@ namespace GARVENEX.Tests
         [Fact]
         public void MULoginIsRememberedAndWrongPasswordFails()
         {
+            // a password with '+' and '&' reaches the site as typed
+            var other = new CarrierMU();
+            Assert.NotNull(other.getCheckImage());
+            Assert.Equal(RET_CODE.OK, other.Login("u2", "p+2&3", "1234"));
             LoggedInMU();
             string usr, pwd;
             LoadData.loadUsr("MU", out usr, out pwd);

@@ -609,11 +609,18 @@ namespace Carrier.Base
                     
 
                     // The whole batch of 381 statements goes to ExecuteSql as one string in a
-                    // single call. If the call throws, the catch below absorbs it. The table
-                    // already exists at that point, so later runs see a count of 1 at the
-                    // existence check and never seed it again. Whatever rows are present after a
-                    // failed batch stay as they are.
-                    Carrier.DB.DbManagerSQL.ExecuteSql(sb.ToString());
+                    // single call. If the call throws, the table just created is dropped so that a
+                    // later run sees a count of 0 at the existence check and seeds it again; the
+                    // exception is then absorbed by the catch below.
+                    try
+                    {
+                        Carrier.DB.DbManagerSQL.ExecuteSql(sb.ToString());
+                    }
+                    catch
+                    {
+                        Carrier.DB.DbManagerSQL.ExecuteSql("DROP TABLE IF EXISTS [tmucity];");
+                        throw;
+                    }
                 }
             }
             catch

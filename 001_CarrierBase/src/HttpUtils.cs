@@ -85,7 +85,10 @@ namespace Carrier.Base
                 webResponse.Cookies = cc.GetCookies(webrequest.RequestUri);
                 stream = webResponse.GetResponseStream();
 
-                return new Bitmap(stream);
+                using (Bitmap source = new Bitmap(stream))
+                {
+                    return new Bitmap(source);
+                }
             }
             catch (Exception ex)
             {
@@ -166,7 +169,10 @@ namespace Carrier.Base
                 webResponse.Cookies = cc.GetCookies(webrequest.RequestUri);
                 stream = webResponse.GetResponseStream();
 
-                return new Bitmap(stream);
+                using (Bitmap source = new Bitmap(stream))
+                {
+                    return new Bitmap(source);
+                }
             }
             catch (Exception ex)
             {
@@ -849,6 +855,7 @@ namespace Carrier.Base
                 webrequest.Headers.Add("UA-CPU", "x86");
                 webrequest.Headers.Add("Accept-Language", "zh-cn");
                 webrequest.Headers.Add("Accept-Encoding", "gzip, deflate");
+                webrequest.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                 webrequest.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; SV1; .NET CLR 2.0.1124)";
                 webrequest.Referer = refererUrl;
                 webrequest.CookieContainer = cc;
@@ -1068,6 +1075,7 @@ namespace Carrier.Base
                 Stream stream = webResponse.GetResponseStream();
 
                 string strResult2 = new StreamReader(stream, encoding).ReadToEnd();
+                webResponse.Close();
                 return webrequest.Address.AbsoluteUri;
             }
             catch (Exception ex)
@@ -1142,10 +1150,11 @@ namespace Carrier.Base
                     {
                         resStr = requestReader.ReadToEnd();
                     }
+                    requestReader.Close();
                 }
                 catch (Exception e)
                 {
-                    return e.Message;
+                    return null;
                 }
             }
             if (method.ToUpper() == "POST")
@@ -1213,11 +1222,12 @@ namespace Carrier.Base
                         resStr += encode.GetString(buffer, 0, n);
                         n = rstream.Read(buffer, 0, 512);
                     }
+                    rstream.Close();
                     return resStr;
                 }
                 catch (Exception e)
                 {
-                    return e.Message;
+                    return null;
                 }
             }
             return resStr;
@@ -1261,6 +1271,7 @@ namespace Carrier.Base
                 }
                 webrequest.Accept = "image/gif, image/x-xbitmap, image/jpeg, image/pjpeg, application/vnd.ms-excel, application/vnd.ms-powerpoint, application/msword, application/x-ms-application, application/x-ms-xbap, application/vnd.ms-xpsdocument, application/xaml+xml, */*";
                 webrequest.Headers[HttpRequestHeader.AcceptEncoding] = "gzip, deflate";
+                webrequest.AutomaticDecompression = DecompressionMethods.GZip | DecompressionMethods.Deflate;
                 webrequest.Headers[HttpRequestHeader.AcceptLanguage] = "zh-cn";
                 webrequest.UserAgent = "Mozilla/4.0 (compatible; MSIE 7.0; Windows NT 5.1; SV1; .NET CLR 2.0.1124)";
                 SetHeaderValue(webrequest.Headers, "Connection", "Keep-Alive");
@@ -1460,8 +1471,8 @@ namespace Carrier.Base
             {
                 if (!string.IsNullOrEmpty(str.Trim()))
                 {
-                    string[] cs = str.Split('=');
-                    System.Net.Cookie cookie = new System.Net.Cookie(cs[0].Trim().ToString(), cs[1].Trim().ToString());
+                    string[] cs = str.Split(new char[] { '=' }, 2);
+                    System.Net.Cookie cookie = new System.Net.Cookie(cs[0].Trim().ToString(), cs.Length > 1 ? cs[1].Trim().ToString() : "");
                     cookie.Domain = strurl;
                     cookieCon.Add(cookie);
                 }
@@ -1615,7 +1626,7 @@ namespace Carrier.Base
             }
             catch (Exception er)
             {
-                resStr = er.ToString();
+                resStr = null;
             }
             finally
             {

@@ -1459,8 +1459,8 @@ namespace Carrier.Base
             {
                 if (!string.IsNullOrEmpty(key.Trim()))
                 {
-                    string[] kv = key.Split('=');
-                    Cookie tempCookie = new Cookie(kv[0].Trim().ToString(), kv[1].Trim().ToString());
+                    string[] kv = key.Split(new char[] { '=' }, 2);
+                    Cookie tempCookie = new Cookie(kv[0].Trim().ToString(), kv.Length > 1 ? kv[1].Trim().ToString() : "");
                     // Every cookie gets the same Domain, taken from strurl exactly as given.
                     tempCookie.Domain = strurl;
                     newCc.Add(tempCookie);

@@ -133,16 +133,18 @@ namespace Carrier.Base
             string macAddress = "";
             try
             {
-                ManagementClass MgtClass = new ManagementClass(
-                    "Win32_NetworkAdapterConfiguration");
-                ManagementObjectCollection MgtCollection =
-                    MgtClass.GetInstances();
-                foreach (ManagementObject mo in MgtCollection)
+                using (ManagementClass MgtClass = new ManagementClass(
+                    "Win32_NetworkAdapterConfiguration"))
+                using (ManagementObjectCollection MgtCollection =
+                    MgtClass.GetInstances())
                 {
-                    if (mo["IPEnabled"].ToString() == "True")
+                    foreach (ManagementObject mo in MgtCollection)
                     {
-                        macAddress = mo["MacAddress"].ToString();
-                        break;
+                        if (mo["IPEnabled"].ToString() == "True")
+                        {
+                            macAddress = mo["MacAddress"].ToString();
+                            break;
+                        }
                     }
                 }
             }
@@ -796,7 +798,7 @@ namespace Carrier.Base
                 sb.Append("<code>0</code>");
                 if (!string.IsNullOrEmpty(errMsg))
                 {
-                    sb.Append("<message>" + errMsg + "</message>");
+                    sb.Append("<message>" + System.Security.SecurityElement.Escape(errMsg) + "</message>");
                 }
                 else
                 {
@@ -823,7 +825,7 @@ namespace Carrier.Base
                 for (int i = 0; i < infos.Count; i++)
                 {
                     sb.Append("<ticket>");
-                    sb.Append("<PassengerName>" + infos[i].name + "</PassengerName>");
+                    sb.Append("<PassengerName>" + System.Security.SecurityElement.Escape(infos[i].name) + "</PassengerName>");
                     sb.Append("<IdNo>" + infos[i].id + "</IdNo>");
                     sb.Append("<TNO>" + infos[i].tktno + "</TNO>");
                     sb.Append("</ticket>");

@@ -36,7 +36,7 @@ namespace DalbeRix
 
                 fields += "," + pInfo.Name;
                 if (pType == typeof(int) || pType == typeof(Int64) || pType == typeof(double))
-                    values += "," + pInfo.GetValue(obj, null);
+                    values += "," + Convert.ToString(pInfo.GetValue(obj, null), CultureInfo.InvariantCulture);
                 else if (pType == typeof(bool))
                     values += "," + (((bool)pInfo.GetValue(obj, null)) ? 1 : 0);
                 else if (pType == typeof(DateTime))
@@ -159,7 +159,7 @@ namespace DalbeRix
                 if (pInfo.Name != "Tid")
                 {
                     if (pType == typeof(int) || pType == typeof(Int64) || pType == typeof(double))
-                        fieldValue = pInfo.GetValue(obj, null).ToString();
+                        fieldValue = Convert.ToString(pInfo.GetValue(obj, null), CultureInfo.InvariantCulture);
                     else if (pType == typeof(bool))
                     {
                         if ((bool)pInfo.GetValue(obj, null)) fieldValue = "1"; else fieldValue = "0";
@@ -253,11 +253,11 @@ namespace DalbeRix
                     if (dateTime.ToString("HHmmss") == "000000")
                         fieldValue = "#" + dateTime.ToString("yyyy-MM-dd") + "#";
                     else if (dateTime.Year < 2000)
-                        fieldValue = "#" + dateTime.ToString("HHmmss") + "#";
+                        fieldValue = "#" + dateTime.ToString("HH:mm:ss") + "#";
                     else
                         fieldValue = "#" + dateTime.ToString("yyyy-MM-dd HH:mm:ss") + "#";
                 }
-                if (fieldValue.Trim() == "") fieldValue = "''";
+                if (fieldValue.Trim() == "" && sCondition.Value.SearchType != DbSearchTypeEnum.Like) fieldValue = "''";
                 whereSb.Append(string.Format(" and " + replaceString, sCondition.Key, fieldValue));
             }
             if (!string.IsNullOrEmpty(obj.WhereSql))

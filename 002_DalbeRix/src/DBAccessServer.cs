@@ -56,7 +56,7 @@ namespace DalbeRix
                 int exeCount = 0;
                 foreach (string sql in sqlArr)
                 {
-                    OleDbCommand myOleCmd;
+                    OleDbCommand myOleCmd = null;
                     try
                     {
                         myOleCmd = new OleDbCommand(sql, oledbConn, Trans);
@@ -65,6 +65,11 @@ namespace DalbeRix
                     catch
                     {
                         throw new DBException();
+                    }
+                    finally
+                    {
+                        if (myOleCmd != null)
+                            myOleCmd.Dispose();
                     }
                 }
                 if (affect_num > 0 && affect_num != exeCount)

@@ -86,6 +86,8 @@ namespace DalbeRix
                 int rowcounts = 0;
                 OracleCommand cmd = new OracleCommand(sqlString, oracleConn, sqlTran);
                 rowcounts = cmd.ExecuteNonQuery();
+                if (rowcounts != -1 && rowcounts != affect_num && affect_num != 0)
+                    throw new ExcuteDataNumErr("the affect num from the database is wrong");
                 sqlTran.Commit();
             }
             catch (System.Exception e)

@@ -97,16 +97,21 @@ namespace DalbeRix
         {
             
             SQLiteDataReader result;
+            SQLiteConnection conn = null;
+            SQLiteCommand cmdinstance = null;
             try
             {
-                SQLiteConnection conn = new SQLiteConnection(connstr);
-                SQLiteCommand cmdinstance = new SQLiteCommand(sqlString, conn);
+                conn = new SQLiteConnection(connstr);
+                cmdinstance = new SQLiteCommand(sqlString, conn);
                 conn.Open();
                 result = cmdinstance.ExecuteReader(CommandBehavior.CloseConnection);
             }
             catch (SQLiteException ex)
             {
-                
+                if (cmdinstance != null)
+                    cmdinstance.Dispose();
+                if (conn != null)
+                    conn.Dispose();
                 DBException  e = new DBException(ex.Message + Environment.NewLine + sqlString);
                 e.Source = ex.Source;
                 throw e;
@@ -140,14 +145,10 @@ namespace DalbeRix
         public DbCommand GetDbCmd(string sqlStr)
         {
             DbCommand ret;
-            using (SQLiteConnection conn = new SQLiteConnection(connstr))
-            {
-                conn.Open();
-                using (SQLiteCommand cmd = new SQLiteCommand(sqlStr, conn))
-                {
-                    ret = cmd;
-                }
-            }
+            SQLiteConnection conn = new SQLiteConnection(connstr);
+            conn.Open();
+            SQLiteCommand cmd = new SQLiteCommand(sqlStr, conn);
+            ret = cmd;
             return ret;
         }
         public DbParameter GetParameter(string parameterName, object value)

@@ -66,13 +66,13 @@ namespace DalbeRix
         /// <param name="dbOperate"></param>
         internal void _Return(IDbOperate dbOperate,string dbName)
         {
-            if (dbType == DbTypeEnum.sqlserver || dbType == DbTypeEnum.oracle || dbType == DbTypeEnum.sqlite)
+            if ((dbType == DbTypeEnum.sqlserver || dbType == DbTypeEnum.oracle || dbType == DbTypeEnum.sqlite) && this.dbName != null)
                 dbName = this.dbName;
             dbOperate.ResetDbOperate();
             lock (available[dbName])
             {
                 available[dbName].Add(dbOperate);
-                lock (lent[dbName])
+                lock (lent)
                 {
                     lent[dbName].Remove(dbOperate);
                 }
@@ -88,7 +88,7 @@ namespace DalbeRix
         internal IDbOperate Borrow(string dbName)
         {
 
-            if (dbType == DbTypeEnum.sqlserver || dbType == DbTypeEnum.sqlite || dbType == DbTypeEnum.oracle)
+            if ((dbType == DbTypeEnum.sqlserver || dbType == DbTypeEnum.sqlite || dbType == DbTypeEnum.oracle) && this.dbName != null)
                 dbName = this.dbName;
             else if (dbType == DbTypeEnum.access && !this.available.ContainsKey(dbName))
                 throw new DBException("该数据库不存在");
@@ -104,7 +104,10 @@ namespace DalbeRix
                 }
                 else
                 {
-                    if (lent.ContainsKey(dbName) &&  lent[dbName].Count >= maxConnCount)
+                    int lentCount;
+                    lock (lent)
+                        lentCount = lent.ContainsKey(dbName) ? lent[dbName].Count : 0;
+                    if (lentCount >= maxConnCount)
                     {
                         DBException e = new DBException("the db has to much connect");
                         throw e;
@@ -112,9 +115,12 @@ namespace DalbeRix
                     else
                         dbOperate = GetDBOperater(dbName);
                 }
-                if (!lent.ContainsKey(dbName))
-                    lent.Add(dbName, new List<IDbOperate>());
-                lent[dbName].Add(dbOperate);
+                lock (lent)
+                {
+                    if (!lent.ContainsKey(dbName))
+                        lent.Add(dbName, new List<IDbOperate>());
+                    lent[dbName].Add(dbOperate);
+                }
             }
             return dbOperate;
         }
@@ -146,9 +152,9 @@ namespace DalbeRix
         private IDbOperate GetDBOperater(string db)
         {
             if (dbType == DbTypeEnum.sqlserver)
-                return new DBSqlServer(host, port, dbUser, dbPwd, dbName, dbTimeout);
+                return new DBSqlServer(host, port, dbUser, dbPwd, dbName ?? db, dbTimeout);
             else if (dbType == DbTypeEnum.oracle)
-                return new DBOracleServer(host, port, dbUser, dbPwd, dbName, dbTimeout);
+                return new DBOracleServer(host, port, dbUser, dbPwd, dbName ?? db, dbTimeout);
             else if (dbType == DbTypeEnum.sqlite)
                 return new DBSQLite(host, dbTimeout);
             else if(dbType == DbTypeEnum.access)

@@ -59,7 +59,7 @@ namespace DalbeRix
                     Type pType = pInfo.PropertyType;
                     fieldName = pInfo.Name;                   
                     if (pType == typeof(int) || pType == typeof(Int64) || pType == typeof(double))
-                        values += "," + pInfo.GetValue(obj, null);
+                        values += "," + Convert.ToString(pInfo.GetValue(obj, null), CultureInfo.InvariantCulture);
                     else if (pType == typeof(bool))
                         values += "," + (((bool)pInfo.GetValue(obj, null)) ? 1 : 0);
                     else if (pType == typeof(DateTime))
@@ -251,7 +251,7 @@ namespace DalbeRix
                         if (obj.ModifyProperties.Contains(fieldName))
                         {
                             if (pType == typeof(int) || pType == typeof(Int64) || pType == typeof(double))
-                                fieldValue = pInfo.GetValue(obj, null).ToString();
+                                fieldValue = Convert.ToString(pInfo.GetValue(obj, null), CultureInfo.InvariantCulture);
                             else if (pType == typeof(bool))
                             {
                                 if ((bool)pInfo.GetValue(obj, null)) fieldValue = "1"; else fieldValue = "0";
@@ -364,8 +364,14 @@ namespace DalbeRix
                     else
                         fieldValue = string.Format("to_date('{0}','yyyy-MM-DD HH24:MI:SS')", dateTime.ToString("yyyy-MM-dd HH:mm:ss"));
                 }
+                else if (pType == typeof(bool) && sCondition.Value.SearchType != DbSearchTypeEnum.Like)
+                {
+                    bool boolValue;
+                    if (bool.TryParse(fieldValue.Trim(), out boolValue))
+                        fieldValue = boolValue ? "1" : "0";
+                }
 
-                if (fieldValue.Trim() == "") fieldValue = "''";
+                if (fieldValue.Trim() == "" && sCondition.Value.SearchType != DbSearchTypeEnum.Like) fieldValue = "''";
                 whereSb.Append(string.Format(" and " + replaceString, sCondition.Key, fieldValue));
             }
             if (!string.IsNullOrEmpty(obj.WhereSql))

@@ -38,7 +38,7 @@ namespace DalbeRix
                 Type t = p.PropertyType;
                 fields += "," + p.Name;
                 if (t == typeof(int) || t == typeof(long) || t == typeof(double))
-                    values += "," + p.GetValue(obj, null);
+                    values += "," + Convert.ToString(p.GetValue(obj, null), CultureInfo.InvariantCulture);
                 else if (t == typeof(bool))
                 {
                     if ((bool)p.GetValue(obj, null))
@@ -99,8 +99,7 @@ namespace DalbeRix
         private static bool IsNumericValue(string itemString)
         {
             double d;
-            return double.TryParse(itemString, NumberStyles.Float, CultureInfo.InvariantCulture, out d)
-                || double.TryParse(itemString, NumberStyles.Float, CultureInfo.CurrentCulture, out d);
+            return double.TryParse(itemString, NumberStyles.Float, CultureInfo.InvariantCulture, out d);
         }
 
         public string GetSelectByIdSql(TELSANODbObject obj)
@@ -161,7 +160,7 @@ namespace DalbeRix
                     {
                         string temStr;
                         if (t == typeof(int) || t == typeof(long) || t == typeof(double))
-                            temStr = p.GetValue(obj, null).ToString();
+                            temStr = Convert.ToString(p.GetValue(obj, null), CultureInfo.InvariantCulture);
                         else if (t == typeof(bool))
                         {
                             if ((bool)p.GetValue(obj, null))
@@ -250,17 +249,17 @@ namespace DalbeRix
                 {
                     DateTime dt = Convert.ToDateTime(o.Value.SearchValue);
                     if (dt.ToString("HHmmss") == "000000")
-                        value = "'" + dt.ToString("yyyy-MM-dd") + "'";
+                        value = "'" + dt.ToString("s") + "'";
                     else if (dt.Year < 2000)
-                        value = "'" + dt.ToString("HHmmss") + "'";
+                        value = "'" + dt.ToString("HH:mm:ss") + "'";
                     else
-                        value = "'" + dt.ToString("yyyy-MM-dd HH:mm:ss") + "'";
+                        value = "'" + dt.ToString("s") + "'";
                 }
                 else if (t != typeof(string) && o.Value.SearchType != DbSearchTypeEnum.Like
                     && o.Value.SearchType != DbSearchTypeEnum.In && o.Value.SearchType != DbSearchTypeEnum.NotIn
                     && value.Trim().Length > 0 && !IsNumericValue(value))
                     throw new Exception.DBException("字段值错误：" + o.Key);
-                if (value.Trim() == "")
+                if (value.Trim() == "" && o.Value.SearchType != DbSearchTypeEnum.Like)
                     value = "''";
                 sqlString.Append(string.Format(" and " + sentence, o.Key, value));
             }

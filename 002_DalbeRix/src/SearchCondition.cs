@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace DalbeRix
 {
@@ -25,7 +26,7 @@ namespace DalbeRix
         public SearchCondition(DbSearchTypeEnum searchType, double searchValue) 
         { 
             this.searchType = searchType; 
-            this.searchValue = searchValue.ToString(); 
+            this.searchValue = searchValue.ToString(CultureInfo.InvariantCulture); 
         }
 
         public SearchCondition(DbSearchTypeEnum searchType, Enum searchValue) 

@@ -22,9 +22,9 @@ namespace DalbeRix
             try
             {
                 dbOperate.ExecuteNonQuery(sqlString, affect_num);
-                if (Config.sqlBackUp && string.IsNullOrEmpty(backSqlString) && !Config.isRunOnBackDB)
+                if (Config.sqlBackUp && !Config.isRunOnBackDB)
                 {
-                    new DBBackCommitSql(CommitBackDbSql).BeginInvoke(sqlString, affect_num, dbName, null, null);
+                    new DBBackCommitSql(CommitBackDbSql).BeginInvoke(string.IsNullOrEmpty(backSqlString) ? sqlString : backSqlString, affect_num, dbName, null, null);
                 }
             }
             finally

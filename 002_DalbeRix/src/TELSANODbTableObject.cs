@@ -24,7 +24,7 @@ namespace DalbeRix
             string sqlString = SqlBuilderFactory.GetSqlBuilder().GetDeleteByIdSql(this);
             string backSqlString = "";
             if (Config.dbPool.dbType != Config.backDbPool.dbType)
-                backSqlString = SqlBuilderFactory.GetBackSqlBuilder().GetInsertSql(this);
+                backSqlString = SqlBuilderFactory.GetBackSqlBuilder().GetDeleteByIdSql(this);
             SqlRunner.commitSql(sqlString, backSqlString, 1, GetType().Name);
         }
 
@@ -119,7 +119,7 @@ namespace DalbeRix
             string sqlString = SqlBuilderFactory.GetSqlBuilder().GetUpdateByIdSql(this);
             string backSqlString = "";
             if (Config.dbPool.dbType != Config.backDbPool.dbType)
-                backSqlString = SqlBuilderFactory.GetBackSqlBuilder().GetInsertSql(this);
+                backSqlString = SqlBuilderFactory.GetBackSqlBuilder().GetUpdateByIdSql(this);
             SqlRunner.UpdateOneById(sqlString, backSqlString, GetType().Name);
         }
     }

@@ -455,7 +455,7 @@ namespace GARVENEX.MISATOR
             reqinfo.Append("<sign>" + sign + "</sign>");
             reqinfo.Append("<userName>" + commonItem.SupplierName + "</userName>");
             reqinfo.Append("<orderNo>" + orderno + "</orderNo>");
-            reqinfo.Append("<remark>" + remark + "</remark >");
+            reqinfo.Append("<remark>" + System.Security.SecurityElement.Escape(remark) + "</remark >");
             reqinfo.Append("</tRequest>");
             myobj[0] = reqinfo.ToString();
             string methodName = "RefuseOutTicketByOrder";
@@ -742,7 +742,7 @@ namespace GARVENEX.MISATOR
             reqinfo.Append("<sign>" + sign + "</sign>");
             reqinfo.Append("<userName>" + commonItem.BuyerName + "</userName>");
             reqinfo.Append("<orderNo>" + orderno + "</orderNo>");
-            reqinfo.Append("<noOutTicketReason>" + msg + "</noOutTicketReason>");
+            reqinfo.Append("<noOutTicketReason>" + System.Security.SecurityElement.Escape(msg) + "</noOutTicketReason>");
             reqinfo.Append("<setOrderStatus>" + setOrderStatus + "</setOrderStatus>");
             reqinfo.Append("<userType>" + userType + "</userType>");
             reqinfo.Append("</tRequest>");
@@ -772,7 +772,7 @@ namespace GARVENEX.MISATOR
             reqinfo.Append("<sign>" + sign + "</sign>");
             reqinfo.Append("<userName>" + commonItem.SupplierName + "</userName>");
             reqinfo.Append("<orderNo>" + orderno + "</orderNo>");
-            reqinfo.Append("<remark>" + msg + "</remark>");
+            reqinfo.Append("<remark>" + System.Security.SecurityElement.Escape(msg) + "</remark>");
             reqinfo.Append("<remarkType>7</remarkType>");
             reqinfo.Append("<userType>4</userType>");
             reqinfo.Append("</tRequest>");

@@ -167,6 +167,9 @@ namespace GARVENEX.Tests
             Assert.Contains("<Result>success</Result>", remarks);
             Assert.Contains("<msg>请确认价格</msg>", remarks);
             Assert.Contains("<msg>同意</msg>", remarks);
+            // a remark with '&' is sent as written
+            Assert.Contains("<error>N</error>", SupplierTicket.SupplierSendOrderMsg("T2", "价格&舱位"));
+            Assert.Contains("<msg>价格&amp;舱位</msg>", SupplierTicket.GetOrderMsg("2", "T2"));
         }
 
         // L10: the supplier's notice counts come back as "a;b;c"

@@ -67,7 +67,7 @@ namespace GARVENEX.AirLineB2B.Controls
             {
                 // Taken only when the marker sits at both ends of the string; any other shape
                 // falls to the "; "-split branch below.
-                List<CookieSettingItem> cookies = JsonConvert.DeserializeObject<List<CookieSettingItem>>(strCookies);
+                List<CookieSettingItem> cookies = JsonConvert.DeserializeObject<List<CookieSettingItem>>(StripCookieMarker(strCookies));
 
                 if (cookies != null)
                 {
@@ -75,7 +75,7 @@ namespace GARVENEX.AirLineB2B.Controls
                     {
                         // Only the domain is passed here, whereas the load path passes domain plus
                         // path, so path-scoped cookies are set differently in the two places.
-                        InternetSetCookie(c.Domain, c.Name, c.Value + " expires=" + expriesTimeStr);
+                        InternetSetCookie(c.Domain, c.Name, c.Value + "; expires=" + expriesTimeStr);
                     }
                 }
             }
@@ -91,7 +91,7 @@ namespace GARVENEX.AirLineB2B.Controls
                         // The limit of 2 keeps any '=' inside the value, so "a=b=c" gives name "a"
                         // and value "b=c". A piece with no '=' has no s[1] and throws.
                         string[] s = sCookies.Split(new char[] { '=' }, 2);
-                        InternetSetCookie(strurl, s[0].Trim().ToString(), s[1].Trim().ToString() + " expires=" + expriesTimeStr);
+                        InternetSetCookie(strurl, s[0].Trim().ToString(), s[1].Trim().ToString() + "; expires=" + expriesTimeStr);
                     }
                 }
             }
@@ -108,7 +108,14 @@ namespace GARVENEX.AirLineB2B.Controls
                 string[] temp = gotourl.Split(',');
                 if (temp.Length > 1)
                 {
-                    HtmlWindow ff = web.Document.Window.Frames[temp[0]];
+                    HtmlWindow ff = null;
+                    try
+                    {
+                        ff = web.Document.Window.Frames[temp[0]];
+                    }
+                    catch (ArgumentException)
+                    {
+                    }
                     if (ff != null)
                     {
                         // A frame that is not found is skipped, but gotourl is still cleared.
@@ -121,6 +128,14 @@ namespace GARVENEX.AirLineB2B.Controls
 
         [System.Runtime.InteropServices.DllImport("wininet.dll", CharSet = System.Runtime.InteropServices.CharSet.Auto, SetLastError = true)]
         public static extern bool InternetSetCookie(string lpszUrlName, string lbszCookieName, string lpszCookieData);
+
+        private static string StripCookieMarker(string value)
+        {
+            const string marker = "INTERNETEXPLORER-COOKIE-ENCODING-UTF8";
+            if (value.Length < marker.Length * 2)
+                return string.Empty;
+            return value.Substring(marker.Length, value.Length - marker.Length * 2);
+        }
 
         private void FrmOrders_Load(object sender, EventArgs e)
         {
@@ -147,13 +162,13 @@ namespace GARVENEX.AirLineB2B.Controls
                     if (strCookies.StartsWith("INTERNETEXPLORER-COOKIE-ENCODING-UTF8", System.StringComparison.OrdinalIgnoreCase)
                         && strCookies.EndsWith("INTERNETEXPLORER-COOKIE-ENCODING-UTF8", System.StringComparison.OrdinalIgnoreCase))
                     {
-                        List<CookieSettingItem> cookies = JsonConvert.DeserializeObject<List<CookieSettingItem>>(strCookies);
+                        List<CookieSettingItem> cookies = JsonConvert.DeserializeObject<List<CookieSettingItem>>(StripCookieMarker(strCookies));
 
                         if (cookies != null)
                         {
                             foreach (var c in cookies)
                             {
-                                InternetSetCookie(c.Domain + c.Path, c.Name, c.Value + " expires=" + expriesTimeStr);
+                                InternetSetCookie(c.Domain + c.Path, c.Name, c.Value + "; expires=" + expriesTimeStr);
                             }
                         }
                     }
@@ -168,7 +183,7 @@ namespace GARVENEX.AirLineB2B.Controls
                             if (!string.IsNullOrEmpty(c1.Trim()))
                             {
                                 string[] s = sCookies.Split(new char[] { '=' }, 2);
-                                InternetSetCookie(strurl, s[0].Trim().ToString(), s[1].Trim().ToString() + " expires=" + expriesTimeStr);
+                                InternetSetCookie(strurl, s[0].Trim().ToString(), s[1].Trim().ToString() + "; expires=" + expriesTimeStr);
                             }
                         }
                     }

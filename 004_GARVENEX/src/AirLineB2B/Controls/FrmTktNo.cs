@@ -93,8 +93,9 @@ namespace GARVENEX.AirLineB2B.Controls
 
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MyMessageBox.Show("复制票号失败：" + ex.Message, "提示：", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
         }

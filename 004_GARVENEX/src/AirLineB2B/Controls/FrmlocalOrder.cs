@@ -132,10 +132,14 @@ namespace GARVENEX.AirLineB2B.Controls
             dgvNewOrder.AutoGenerateColumns = false;
             dgvNewOrder.DataSource = pager1.bindingSource;
             // Simulates a click on the first cell, so the button states and the selected order
-            // match row 0 after each load. An empty page leaves both unchanged.
+            // match row 0 after each load. An empty page clears the selected order.
             if (dt.Rows.Count > 0)
             {
                 this.dgvNewOrder_CellClick(this.dgvNewOrder, new DataGridViewCellEventArgs(0, 0));
+            }
+            else
+            {
+                this.dgvNewOrder_CellClick(this.dgvNewOrder, new DataGridViewCellEventArgs(-1, -1));
             }
             // Returns the total count across all pages, which the pager uses to work out the page
             // count.
@@ -270,11 +274,11 @@ namespace GARVENEX.AirLineB2B.Controls
             //下单日期
             if (chkUseDate.Checked)
             {
-                // Only the date part is used. With the default time of midnight for the second
-                // date, orders placed later on the end day are outside the range.
+                // Only the date part is used. The range ends before the day after the second
+                // date, so orders placed at any time on the end day are included.
                 string firstDate = dateTimePicker1.Value.ToString("yyyy-MM-dd");
-                string secondDate = dateTimePicker2.Value.ToString("yyyy-MM-dd");
-                sbSql.Append(" and orderstarttime between '" + firstDate + "' and '" + secondDate + "' ");
+                string secondDate = dateTimePicker2.Value.AddDays(1).ToString("yyyy-MM-dd");
+                sbSql.Append(" and orderstarttime >= '" + firstDate + "' and orderstarttime < '" + secondDate + "' ");
             }
 
             //订单状态

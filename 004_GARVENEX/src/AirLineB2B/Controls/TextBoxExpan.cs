@@ -84,7 +84,7 @@ namespace GARVENEX.AirLineB2B.Controls
         /// </summary>
         [Description("获得或设置控件的边框颜色")]
         [Category("外观")]
-        [DefaultValue(typeof(Color), "#A7A6AA")]
+        [DefaultValue(typeof(Color), "#92B0D6")]
         public Color BorderColor
         {
             get { return _BorderColor; }
@@ -101,7 +101,7 @@ namespace GARVENEX.AirLineB2B.Controls
         /// </summary>
         [Description("获得或设置当鼠标经过控件时控件的边框颜色。只在控件的BorderStyle为FixedSingle时有效")]
         [Category("外观")]
-        [DefaultValue(typeof(Color), "#335EA8")]
+        [DefaultValue(typeof(Color), "#1670EB")]
         public Color HotColor
         {
             get { return _HotColor; }

@@ -43,6 +43,8 @@ namespace GARVENEX.AirLineB2B.Controls
 
         private static UC_GARVENEX _instance;
 
+        private WebBrowser openWebBrowser;
+
         private IContainer components;
 
         private PictureBox picProcessing;
@@ -180,8 +182,7 @@ namespace GARVENEX.AirLineB2B.Controls
             InitializeComponent();
             dgvPNRQueue.AutoGenerateColumns = false;
             dgvNewOrder.AutoGenerateColumns = false;
-            // The handlers are attached to the shared InfoCache and are not detached in Dispose.
-            // The cache keeps a disposed panel reachable and raises its handlers after disposal.
+            // The handlers are attached to the shared InfoCache and are detached again in Dispose.
             InfoCache.Cache.isRunningPNR.OnChange += isRunningPNR_OnChange;
             InfoCache.Cache.b2bNewOrderItem.OnChange += b2bNewOrderItem_OnChange;
             InfoCache.Cache.rtPNR4B2BCommandItem.OnChange += rtPNR4B2BCommandItem_OnChange;
@@ -235,10 +236,11 @@ namespace GARVENEX.AirLineB2B.Controls
                     return;
                 }
                 // The check is for fewer than 7 characters, because Info carries the carrier
-                // prefix and '|' as well. Only a notice is shown, and processing continues.
+                // prefix and '|' as well. Such a query is refused and nothing is queued.
                 if (commonItem.Info.Length < 7)
                 {
                     MyMessageBox.Show("非6位PNR，程序只接受6位PNR的处理.");
+                    return;
                 }
                 List<GARVENEXSetting.DB.CarrierUsers> list = new List<GARVENEXSetting.DB.CarrierUsers>();
                 string text = commonItem.Info.Split('|')[0];
@@ -304,9 +306,11 @@ namespace GARVENEX.AirLineB2B.Controls
                     if (dialogResult == DialogResult.OK)
                     {
                         carrierUsers = frmSelectCarrierUser.SelectedCarrierUser;
+                        frmSelectCarrierUser.Dispose();
                     }
                     else
                     {
+                        frmSelectCarrierUser.Dispose();
                         MyMessageBox.Show("您取消了处理.");
                         return;
                     }
@@ -351,11 +355,16 @@ namespace GARVENEX.AirLineB2B.Controls
                 return;
             }
             // The binding source is owned by components and disposed with this control. A new one
-            // is created on every change.
+            // is created on every change and the previous one is released.
+            BindingSource previousBindingSource = dgvPNRQueue.DataSource as BindingSource;
             BindingSource bindingSource = new BindingSource(components);
             // The grid is rebound to the live Values collection of the running-PNR dictionary.
             bindingSource.DataSource = InfoCache.Cache.isRunningPNR.runPNRItem.Values;
             dgvPNRQueue.DataSource = bindingSource;
+            if (previousBindingSource != null)
+            {
+                previousBindingSource.Dispose();
+            }
         }
 
         private void initPnrQueuetable()
@@ -410,9 +419,14 @@ namespace GARVENEX.AirLineB2B.Controls
             string text = "";
             CarrierInfo carrierInfo = new CarrierInfo();
             carrierInfo.carrierCode = AirCode;
-            // getCarrierName runs outside the try. An unknown code that makes it throw escapes
-            // this method.
-            text = carrierInfo.getCarrierName();
+            // An unknown code that makes getCarrierName throw leaves the carrier name empty.
+            try
+            {
+                text = carrierInfo.getCarrierName();
+            }
+            catch
+            {
+            }
             try
             {
                 XFrmTktOut xFrmTktOut = new XFrmTktOut();
@@ -731,9 +745,11 @@ namespace GARVENEX.AirLineB2B.Controls
                 if (dialogResult == DialogResult.OK)
                 {
                     carrierUsers = frmSelectCarrierUser.SelectedCarrierUser;
+                    frmSelectCarrierUser.Dispose();
                 }
                 else
                 {
+                    frmSelectCarrierUser.Dispose();
                     MyMessageBox.Show("您取消了处理.");
                     return;
                 }
@@ -831,10 +847,18 @@ namespace GARVENEX.AirLineB2B.Controls
                     {
                         ProgressForm.OpenWaitFormOperate("正在连接远程服务器", "关闭");
                         string akNO = string.Empty;
-                        string text = GarvenexOP.ConvertSmallToBigPNR(tbPNR.Text.Trim(), out akNO);
-                        // The wait form opened just above is closed here, before any dialog. The
-                        // conversion call runs on the UI thread and blocks it until it returns.
-                        InfoCache.Cache.closeWaitFormItem.Change();
+                        string text;
+                        // The wait form opened just above is closed here, before any dialog, also
+                        // when the conversion throws. The conversion call runs on the UI thread
+                        // and blocks it until it returns.
+                        try
+                        {
+                            text = GarvenexOP.ConvertSmallToBigPNR(tbPNR.Text.Trim(), out akNO);
+                        }
+                        finally
+                        {
+                            InfoCache.Cache.closeWaitFormItem.Change();
+                        }
                         if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(akNO))
                         {
                             tbPNR.Text = text;
@@ -913,8 +937,7 @@ namespace GARVENEX.AirLineB2B.Controls
                                 List<GARVENEXSetting.DB.CarrierUsers> list = new List<GARVENEXSetting.DB.CarrierUsers>();
                                 // The account is chosen by the first flight segment's two-letter
                                 // airline code. FlightInfo must have at least one entry, or an
-                                // exception is thrown and swallowed by the outer catch with no
-                                // message.
+                                // exception is thrown and its message is shown by the outer catch.
                                 string carrier = pnrInfo.FlightInfo[0].AirlineEZM;
                                 foreach (GARVENEXSetting.DB.CarrierUsers value2 in InfoCache.CarrierUserDic.Values)
                                 {
@@ -952,9 +975,11 @@ namespace GARVENEX.AirLineB2B.Controls
                                         if (dialogResult == DialogResult.OK)
                                         {
                                             carrierUsers2 = frmSelectCarrierUser.SelectedCarrierUser;
+                                            frmSelectCarrierUser.Dispose();
                                         }
                                         else
                                         {
+                                            frmSelectCarrierUser.Dispose();
                                             MyMessageBox.Show("您取消了处理.");
                                             return;
                                         }
@@ -1006,8 +1031,9 @@ namespace GARVENEX.AirLineB2B.Controls
                     MyMessageBox.Show("大编码失效！");
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MyMessageBox.Show(ex.Message, "程序出错啦！");
             }
         }
 
@@ -1486,9 +1512,11 @@ namespace GARVENEX.AirLineB2B.Controls
                             // The carrier object from a fresh login replaces the one from
                             // getICarrier. Only the fresh one is used for AirOpenWeb.
                             carrier2 = frmCarrierLogin.ic;
+                            frmCarrierLogin.Dispose();
                         }
                         else
                         {
+                            frmCarrierLogin.Dispose();
                             MyMessageBox.Show("重登录" + carrier + "失败，如果点×，请重新打开页面B2B官网页面。");
                             return;
                         }
@@ -1517,9 +1545,14 @@ namespace GARVENEX.AirLineB2B.Controls
                     new FrmOrders { strurl = OrderpostURL, data = PostDataBytes, strCookies = OrderpostData, strAddree = strStatic }.Show();
                     return;
                 }
-                // The WebBrowser is created without a parent or a reference kept. Only the
-                // navigation side effect is used.
+                // The WebBrowser is created without a parent. Only the navigation side effect is
+                // used; the last one is kept and released on the next click or at disposal.
+                if (openWebBrowser != null)
+                {
+                    openWebBrowser.Dispose();
+                }
                 WebBrowser webBrowser = new WebBrowser();
+                openWebBrowser = webBrowser;
                 // Cookies are written with an expiry 15 minutes from now. This makes them
                 // persistent WinINet cookies, which the WebBrowser control below then sends. The
                 // "R" (RFC1123) format with en-US culture gives the GMT text the cookie "expires"
@@ -1527,10 +1560,8 @@ namespace GARVENEX.AirLineB2B.Controls
                 DateTime value2 = DateTime.Now.AddMinutes(15.0);
                 CultureInfo provider = new CultureInfo("en-US");
                 string expires = value2.ToUniversalTime().ToString("R", provider);
-                // OrderpostData is read as "name=value;name=value". Each piece must contain '=',
-                // or Split('=')[1] throws IndexOutOfRangeException. A trailing ';' gives an empty
-                // last piece that throws the same way. Any '=' after the first is dropped, because
-                // only index 1 is kept.
+                // OrderpostData is read as "name=value;name=value". The value is all after the
+                // first '=', and a piece without '=' gets an empty value.
                 string[] array = OrderpostData.Split(';');
                 // For carrier "CZ" the cookies are bound to a fixed host, chosen by the MUURL
                 // setting, instead of OrderpostURL. Every other carrier binds them to the URL that
@@ -1540,14 +1571,16 @@ namespace GARVENEX.AirLineB2B.Controls
                     string lpszUrlName = (InfoCache.Cache.b2bBaseSetting.MUURL == "CZ") ? "http://www.csair.com/cn" : "http://b2b.csair.com/hk";
                     for (int i = 0; i < array.Length; i++)
                     {
-                        InternetSetCookie(lpszUrlName, array[i].Split('=')[0], array[i].Split('=')[1] + "; expires=" + expires);
+                        string[] kv = array[i].Split(new char[] { '=' }, 2);
+                        InternetSetCookie(lpszUrlName, kv[0], (kv.Length > 1 ? kv[1] : "") + "; expires=" + expires);
                     }
                 }
                 else
                 {
                     for (int j = 0; j < array.Length; j++)
                     {
-                        InternetSetCookie(OrderpostURL, array[j].Split('=')[0], array[j].Split('=')[1] + "; expires=" + expires);
+                        string[] kv = array[j].Split(new char[] { '=' }, 2);
+                        InternetSetCookie(OrderpostURL, kv[0], (kv.Length > 1 ? kv[1] : "") + "; expires=" + expires);
                     }
                 }
                 // strStatic is passed as the extra HTTP headers string. A non-null PostDataBytes
@@ -1658,8 +1691,21 @@ namespace GARVENEX.AirLineB2B.Controls
 
         protected override void Dispose(bool disposing)
         {
-            // Disposes the components container, including the timer and the binding sources
-            // created in isRunningPNR_OnChange.
+            // Detaches the cache handlers and disposes the components container, including the
+            // timer and the binding source created in isRunningPNR_OnChange.
+            if (disposing)
+            {
+                InfoCache.Cache.isRunningPNR.OnChange -= isRunningPNR_OnChange;
+                InfoCache.Cache.b2bNewOrderItem.OnChange -= b2bNewOrderItem_OnChange;
+                InfoCache.Cache.rtPNR4B2BCommandItem.OnChange -= rtPNR4B2BCommandItem_OnChange;
+                InfoCache.Cache.showTktInfo.OnChange -= showTktInfo_OnChange;
+                InfoCache.Cache.b2bPnrItem.OnChange -= b2bPnrItem_OnChange;
+                if (openWebBrowser != null)
+                {
+                    openWebBrowser.Dispose();
+                    openWebBrowser = null;
+                }
+            }
             if (disposing && components != null)
             {
                 components.Dispose();

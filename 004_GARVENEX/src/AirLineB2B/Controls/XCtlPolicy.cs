@@ -20,6 +20,7 @@ namespace GARVENEX.AirLineB2B.Controls
     /// assignment does not refresh the display.
     /// </summary>
     private CarrierClass.PolicyData policy = null;
+    private static readonly Font policyFont = new Font("宋体", 9);
 
     /// <summary>
     /// This backs SelectPolicyChanged through a custom accessor, so raising the event is done by
@@ -165,13 +166,13 @@ namespace GARVENEX.AirLineB2B.Controls
 
       if(radioButton1.Checked)
       {
-        txtAgentFee.Font = new Font("宋体", 9);
-        txtAgentRate.Font = new Font("宋体", 9);
-        txtContract.Font = new Font("宋体", 9);
-        txtTax.Font = new Font("宋体", 9);
-        txtPay.Font = new Font("宋体", 9);
-        txtTPrice.Font = new Font("宋体", 9);
-        tbRemark.Font = new Font("宋体", 9);
+        txtAgentFee.Font = policyFont;
+        txtAgentRate.Font = policyFont;
+        txtContract.Font = policyFont;
+        txtTax.Font = policyFont;
+        txtPay.Font = policyFont;
+        txtTPrice.Font = policyFont;
+        tbRemark.Font = policyFont;
 
         this.BackColor = Color.White;
         panel2.BackColor = Color.FromArgb(255, 255, 204);
@@ -198,13 +199,13 @@ namespace GARVENEX.AirLineB2B.Controls
       }
       else
       {
-        txtAgentFee.Font = new Font("宋体", 9);
-        txtAgentRate.Font = new Font("宋体", 9);
-        txtContract.Font = new Font("宋体", 9);
-        txtTax.Font = new Font("宋体", 9);
-        txtPay.Font = new Font("宋体", 9);
-        txtTPrice.Font = new Font("宋体", 9);
-        tbRemark.Font = new Font("宋体", 9);
+        txtAgentFee.Font = policyFont;
+        txtAgentRate.Font = policyFont;
+        txtContract.Font = policyFont;
+        txtTax.Font = policyFont;
+        txtPay.Font = policyFont;
+        txtTPrice.Font = policyFont;
+        tbRemark.Font = policyFont;
 
         this.BackColor = Color.White;
         panel2.BackColor = Color.FromArgb(239, 239, 239);

@@ -79,6 +79,7 @@ namespace GARVENEX.BaseEtermConnector
                 conn.ReConnect();
             lock (connPool)
                 if (!connPool.ContainsKey(cadAccount.Tid)) connPool.Add(cadAccount.Tid, conn);
+                else conn.Close();
 
         }
 
@@ -105,9 +106,12 @@ namespace GARVENEX.BaseEtermConnector
         internal static Connector GetOneConnector(CadAccount cadAccount)
         {
             AddConnector(cadAccount);
-            // This throws KeyNotFoundException if the background task removed the entry between
-            // AddConnector and this read.
-            return connPool[cadAccount.Tid];
+            // If the background task removed the entry between AddConnector and this read, the
+            // connector is added again.
+            Connector conn;
+            lock (connPool)
+                if (connPool.TryGetValue(cadAccount.Tid, out conn)) return conn;
+            return GetOneConnector(cadAccount);
 
         }
 
@@ -128,7 +132,7 @@ namespace GARVENEX.BaseEtermConnector
                     // another thread can break the loop; the outer catch swallows that and the
                     // next pass tries again.
                     if (connPool != null && connPool.Count != 0)
-                        foreach (var conn in connPool.Values)
+                        foreach (var conn in new List<Connector>(connPool.Values))
                         {
                             try
                             {

@@ -31,11 +31,11 @@ namespace GARVENEX.BaseEtermConnector
             // 转换为UTF8格式的密码
             char[] chars = codeString.ToCharArray();
             byte[] mbBuff = new byte[4];
-            // The 4-byte allocation above is replaced here by the full UTF-8 encoding.
-            // eTerm0040EC05 copies only the first four bytes, so a password that encodes to fewer
-            // than four bytes throws IndexOutOfRangeException, and any bytes after the fourth have
+            // The UTF-8 encoding is copied into the zero-padded 4-byte buffer above.
+            // eTerm0040EC05 copies only the first four bytes, so any bytes after the fourth have
             // no effect.
-            mbBuff = Encoding.UTF8.GetBytes(chars);
+            byte[] utf8Bytes = Encoding.UTF8.GetBytes(chars);
+            Array.Copy(utf8Bytes, mbBuff, Math.Min(utf8Bytes.Length, mbBuff.Length));
 
             byte[] result = new byte[8];
             // eTerm0040EC05 returns a newly allocated array through the out parameter, replacing

@@ -173,11 +173,10 @@ namespace GARVENEX.BaseEtermConnector.TravelSky2
             if (regex.IsMatch(output))
                 output = regex.Replace(output, "");
 
-            // Every match is replaced with the first match's text plus a line break, so later
-            // matches take the first one's text.
+            // Every match keeps its own text and is followed by a line break.
             Regex regex1 = new Regex(@".*([\d][\.])([\d]*)[*].*[a-z]|.*([\d]*[\.][\d]*)[*]|.*([\d]+)[*]", RegexOptions.IgnoreCase);
             if (regex1.IsMatch(output))
-                output = regex1.Replace(output, regex1.Match(output).Value + "\r\n");
+                output = regex1.Replace(output, "$0\r\n");
 
             output = output.Replace("\n&^", "\r\n");
 

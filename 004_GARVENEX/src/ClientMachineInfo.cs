@@ -66,7 +66,7 @@ namespace GARVENEX
 
         }
 
-        [DllImport("coredll.dll")]
+        [DllImport("coredll.dll", EntryPoint = "KernelIoControl")]
         private static extern bool KernelloControl(int loControCode,
           IntPtr InputBuffer, int InputBufferSize,
           byte[] OutputBuffer, int OutputBufferSize,

@@ -728,7 +728,7 @@ namespace GARVENEX
                 foreach (string one3 in strResult)
                 {
                     if (System.Text.RegularExpressions.Regex.IsMatch(one3, "[JKP]LO")
-                        && System.Text.RegularExpressions.Regex.IsMatch(one3.Substring(one3.LastIndexOf('/') + 1), "^[1-9]0{6}$"))
+                        && System.Text.RegularExpressions.Regex.IsMatch(one3.Substring(one3.LastIndexOf('/') + 1), "^[A-Za-z0-9]+$"))
                     {
                         return one3.Substring(one3.LastIndexOf('/') + 1);
                     }

@@ -15,8 +15,8 @@ namespace GARVENEX.CommandQuery
     {
         public static string DealRTKTResult(string result)
         {
-            // The pattern is anchored with ^ and has no Multiline option, so it can only ever
-            // match once, at the very start of the text.
+            // The pattern is anchored with ^ and uses the Multiline option, so it matches
+            // at the start of each line of the text.
             MatchCollection mcs = rtktSzm2CNReg.Matches(result);
             if (mcs.Count != 0)
             {
@@ -53,6 +53,6 @@ namespace GARVENEX.CommandQuery
         /// Matches a run of 1s, 2s or 3s around a letter and then a non-letter, for example "1A1 ".
         /// D is allowed only in the 3 form.
         /// </summary>
-        private static Regex rtktSzm2CNReg = new Regex(@"^(1+[ABCGJKPRY]1+[^A-Z]|2+[ABCGJKPRY]2+[^A-Z]|3+[ABCDGJKPRY]3+[^A-Z])", RegexOptions.IgnoreCase);//RT KT 数字码转中文
+        private static Regex rtktSzm2CNReg = new Regex(@"^(1+[ABCGJKPRY]1+[^A-Z]|2+[ABCGJKPRY]2+[^A-Z]|3+[ABCDGJKPRY]3+[^A-Z])", RegexOptions.IgnoreCase | RegexOptions.Multiline);//RT KT 数字码转中文
     }
 }

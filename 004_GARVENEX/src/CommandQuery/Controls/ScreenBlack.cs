@@ -70,6 +70,7 @@ namespace GARVENEX.CommandQuery.Controls
 		public EtermBlackBox richTextBoxBlackScreen;
 
 		private static string tagCommand;
+		private static readonly object batchCmdLock = new object();
 		private ToolStripMenuItem toolStripMenuItem1;
 		private ToolStripSeparator toolStripSeparator1;
 		private ToolStripMenuItem tsmiCopy;
@@ -122,6 +123,11 @@ namespace GARVENEX.CommandQuery.Controls
 
 		protected override void Dispose(bool disposing)
 		{
+			if (disposing)
+			{
+				InfoCache.Cache.fontColorItem.OnChange -= new InfoChangeHandler(this.reLoadFontAndColor);
+				InfoCache.Cache.screenBlackItem.OnChange -= new InfoChangeHandler(this.screenBlackItem_OnChange);
+			}
 			if (disposing && (components != null))
 			{
 				components.Dispose();
@@ -456,11 +462,14 @@ namespace GARVENEX.CommandQuery.Controls
 				{
 					// Polls every 100 ms until screenBlackItem_OnChange clears the flag, so batch
 					// commands run one at a time, in order.
-					while (InfoCache.Cache.isCmdRunning)
+					lock (batchCmdLock)
 					{
-						Thread.Sleep(100);
+						while (InfoCache.Cache.isCmdRunning)
+						{
+							Thread.Sleep(100);
+						}
+						InfoCache.Cache.isCmdRunning = true;
 					}
-					InfoCache.Cache.isCmdRunning = true;
 					List<string> Cmd = new List<string>();
 					Cmd.Add(commands[i].Replace(tagCommand, "").Replace("\r\n", "").Trim());
 					InfoCache.Cache.screenBlackItem.Cmd = Cmd;
@@ -470,7 +479,7 @@ namespace GARVENEX.CommandQuery.Controls
 			}
 
 			if (!string.IsNullOrEmpty(commands[commands.Length - 1]))
-				richTextBoxBlackScreen.AppendTextByCursor(commands[commands.Length - 1]);
+				this.Invoke(new MethodInvoker(delegate { richTextBoxBlackScreen.AppendTextByCursor(commands[commands.Length - 1]); }));
 		}
 
 		private void ScreenBlack_Load(object sender, EventArgs e)

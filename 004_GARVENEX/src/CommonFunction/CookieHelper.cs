@@ -17,7 +17,7 @@ namespace GARVENEX.CommonFunction
             _cookie.Expires = DateTime.Now.AddMonths(expireMonth);
             _cookie.HttpOnly = true;
 
-            DeleteCookie(cookieName);
+            HttpContext.Current.Response.Cookies.Remove(cookieName);
             HttpContext.Current.Response.Cookies.Add(_cookie);
         }
 
@@ -25,6 +25,13 @@ namespace GARVENEX.CommonFunction
         {
             HttpCookie _cookie = GetCookie(cookieName);
             HttpContext.Current.Response.Cookies.Remove(cookieName);
+            if (_cookie != null)
+            {
+                HttpCookie _expired = new HttpCookie(cookieName, string.Empty);
+                _expired.Expires = DateTime.Now.AddDays(-1);
+                _expired.HttpOnly = true;
+                HttpContext.Current.Response.Cookies.Add(_expired);
+            }
         }
 
         public static HttpCookie GetCookie(string cookieName)

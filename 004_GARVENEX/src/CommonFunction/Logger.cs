@@ -47,7 +47,7 @@ namespace GARVENEX.CommonFunction
             // string.Format throws FormatException when the placeholders in info do not match
             // args. Literal braces must be doubled.
             info = string.Format(info, args);
-            Error(info);
+            log.Error(FormatMessage(info));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -66,7 +66,7 @@ namespace GARVENEX.CommonFunction
         public static void Warm(string info, params object[] args)
         {
             info = string.Format(info, args);
-            Warm(info);
+            log.Warn(FormatMessage(info));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -84,7 +84,7 @@ namespace GARVENEX.CommonFunction
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Info(string info, params object[] args)
         {
-            Info(string.Format(info, args));
+            log.Info(FormatMessage(string.Format(info, args)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -102,7 +102,7 @@ namespace GARVENEX.CommonFunction
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Debug(string info, params object[] args)
         {
-            Debug(string.Format(info, args));
+            log.Debug(FormatMessage(string.Format(info, args)));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -120,7 +120,7 @@ namespace GARVENEX.CommonFunction
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static void Fatal(string info, params object[] args)
         {
-            Fatal(string.Format(info, args));
+            log.Fatal(FormatMessage(string.Format(info, args)));
         }
     }
 }

@@ -125,8 +125,9 @@ namespace GARVENEX.CommonFunction
                         strGBK += pinYins[idx - 1];
                 }
             }
-
-            // This initials loop always runs, whatever the check above found, and it also swaps
+            else
+            {
+            // This initials loop runs only when the check above did not find the text, and it also swaps
             // entry 508 for its replacement text.
             for (int i = 0; i < bytes.Length; i += 2)
             {
@@ -135,6 +136,7 @@ namespace GARVENEX.CommonFunction
                     strGBK += Strings.Decrypt(87796);
                 else
                     strGBK += pinYins[idx - 1][0].ToString();
+            }
             }
             return strGBK.ToUpper();
         }

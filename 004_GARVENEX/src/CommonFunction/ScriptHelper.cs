@@ -106,8 +106,8 @@ namespace GARVENEX.CommonFunction
             toBeReplacedStrList.Add("\b");
             toBeReplacedStrList.Add("<");
             toBeReplacedStrList.Add(">");
-            toBeReplacedStrList.Add("I");
-            toBeReplacedStrList.Add("J");
+            toBeReplacedStrList.Add("\u2028");
+            toBeReplacedStrList.Add("\u2029");
             toBeReplacedStrList.Add(";");
             foreach (string toBeReplacedStr in toBeReplacedStrList)
             {

@@ -227,7 +227,7 @@ namespace GARVENEX.CommonFunction
         public static int Length(string str)
         {
             // Each match adds one to the ordinary length, so every listed character counts as two.
-            Regex chReg = new Regex(@"[’“”卡尔卡斯]");
+            Regex chReg = new Regex(@"[’“”\u4e00-\u9fa5]");
 
             int chLenght = chReg.Matches(str).Count;
 

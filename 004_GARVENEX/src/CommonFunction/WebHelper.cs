@@ -26,7 +26,7 @@ namespace GARVENEX.CommonFunction
 
                 // Takes the first run of four dotted numbers in the page as the IP. The address
                 // keeps its <center> tags.
-                Regex reg1 = new Regex(@"\d+.\d+.\d+.\d+", RegexOptions.IgnoreCase);
+                Regex reg1 = new Regex(@"\d+\.\d+\.\d+\.\d+", RegexOptions.IgnoreCase);
                 Regex reg2 = new Regex(@"<center>(.+)</center>", RegexOptions.IgnoreCase);
 
                 ip = reg1.Match(html).Value;

@@ -228,9 +228,9 @@ namespace GARVENEX.CommonObject
         /// </summary>
         private static Dictionary<FunctionModularEnum, string> FunctionName = new Dictionary<FunctionModularEnum, string> ()
                                                                                                               {
-                                                                                                                  {FunctionModularEnum.FunWhite,"出本票"},
-                                                                                                                  {FunctionModularEnum.FunPrint,"出A4票"},
-                                                                                                                  {FunctionModularEnum.FunPrintA4,"出护照票"},
+                                                                                                                  {FunctionModularEnum.FunWhite,"出护照票"},
+                                                                                                                  {FunctionModularEnum.FunPrint,"出本票"},
+                                                                                                                  {FunctionModularEnum.FunPrintA4,"出A4票"},
                                                                                                                   {FunctionModularEnum.FunSMS,"发送短信"},
                                                                                                                   {FunctionModularEnum.FunPlatPrice,"平台价"},
                                                                                                                   {FunctionModularEnum.FunFlightDelay,"航班延误"},

@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
@@ -42,9 +43,11 @@ namespace GARVENEX.CommonObject.Control
         private void Send()
         {
             var value = 0;
-            // The value wraps from 100 to 0, so the loop never ends. Each cycle takes about 10
+            while (!IsHandleCreated && !IsDisposed)
+                Thread.Sleep(100);
+            // The value wraps from 100 to 0, so the loop runs until the form is disposed. Each cycle takes about 10
             // seconds at 100 ms per step.
-            while (value < 100)
+            while (value < 100 && !IsDisposed)
             {
                 ShowPro(value);
                 value++;
@@ -60,7 +63,15 @@ namespace GARVENEX.CommonObject.Control
             // The bar belongs to the UI thread. BeginInvoke marshals the update there without
             // blocking the worker.
             if (InvokeRequired)
-                BeginInvoke(new ProgressBarShow(ShowPro), value);
+            {
+                try
+                {
+                    BeginInvoke(new ProgressBarShow(ShowPro), value);
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            }
             else
             {
                 progressBar1.Value = value;
@@ -103,7 +114,10 @@ namespace GARVENEX.CommonObject.Control
                 progressForm.Location = new Point((width/2) - (progressForm.Size.Width/2), height/3);
             }
             else
+            {
+                progressForm.TopLevel = true;
                 progressForm.StartPosition = FormStartPosition.CenterScreen;
+            }
             // Raised above the parent's other child controls before it is shown.
             progressForm.BringToFront();
             progressForm.Show();

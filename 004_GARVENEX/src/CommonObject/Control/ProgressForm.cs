@@ -94,7 +94,10 @@ namespace GARVENEX.CommonObject.Control
                 progressForm.Location = new System.Drawing.Point((width / 2) - (progressForm.Size.Width / 2), height / 3);
             }
             else
+            {
+                progressForm.TopLevel = true;
                 progressForm.StartPosition = FormStartPosition.CenterScreen;
+            }
             progressForm.BringToFront();
             progressForm.Show();
         }

@@ -90,8 +90,8 @@ namespace GARVENEX.CommonObject
 
             // The date must follow a labelled flight number of exactly four digits. A flight with
             // a trailing letter such as "1501A" does not satisfy the lookbehind.
-            var reg_Date_CA = new System.Text.RegularExpressions.Regex(@"(?<= Flight:\s{1,}\d{4}\s{1,})\d{1,2}[-[a-zA-Z]{3}", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
-            var reg_Date_MU = new System.Text.RegularExpressions.Regex(@"(?<=*****\s{1,})\d{1,2}[-[a-zA-Z]{3}(?=\s{1,})", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            var reg_Date_CA = new System.Text.RegularExpressions.Regex(@"(?<= Flight:\s{1,}\d{4}\s{1,})\d{1,2}-?[a-zA-Z]{3}", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+            var reg_Date_MU = new System.Text.RegularExpressions.Regex(@"(?<=\*{5}\s{1,})\d{1,2}-?[a-zA-Z]{3}(?=\s{1,})", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
             // Each layout tries its own date pattern first and falls back to the other one, so
             // Date is empty only when neither pattern finds a day-month value such as "15-DEC".
             if (isForChina)
@@ -137,11 +137,11 @@ namespace GARVENEX.CommonObject
             AllowWeight = reg_AllowWeight.Match(s).Value;
 
             // Match.Value is an empty string, not null, when nothing matches, so this block always
-            // runs. Address is set only when the trimmed lower-case code equals exactly "pek" or
+            // runs. Address is set only when the lower-case code, without its asterisk and trimmed, equals exactly "pek" or
             // "kmg"; any other code leaves Address null until the padding below.
             if (AddressSzm != null)
             {   //初始化 Address添加
-                switch (AddressSzm.ToLower().Trim())
+                switch (AddressSzm.ToLower().Replace("*", "").Trim())
                 {
                     case "pek": Address = "T2";
                         break;

@@ -74,7 +74,7 @@ namespace GARVENEX.CommonObject.Objects
                 // receives hangbanRiQi and hangbanDate.
                 GetTimeInfo(result, s[0]);
                 //匹配航段信息
-                Regex reg = new Regex(@"(^\d\..*?(?=(\d\.|$)))");
+                Regex reg = new Regex(@"((?<=^| )\d\..*?(?=( \d\.|$)))");
 
 
                 // Whitespace is collapsed first so that each flight entry is read as one run of

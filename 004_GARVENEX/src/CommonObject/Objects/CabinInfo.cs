@@ -100,7 +100,7 @@ namespace GARVENEX.CommonObject.Objects
                 {
                     this.residueCount = -12;  //无座
                 }
-                else if (char.IsNumber(count, 0))
+                else if (count.Length > 0 && char.IsNumber(count, 0))
                 {
                     this.residueCount = Convert.ToInt32(count);
                     this.leftCount = Convert.ToInt32(count).ToString();

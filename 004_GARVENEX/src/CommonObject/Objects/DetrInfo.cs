@@ -103,7 +103,7 @@ namespace GARVENEX.CommonObject.Objects
             regEndF = new Regex("^ {7}[A-Z]{3} {11}(X{2}|XTIVAIRLINE)", RegexOptions.IgnoreCase);
             regEndFOver = new Regex(@"^ {7}[0-9]{2}[A-Z]{3}.{25}(X{2}|XTIVAIRLINE)", RegexOptions.IgnoreCase);
 
-            regSZM = new Regex(@".[A-Z]{3}(?={10}[A-Z]{3}[0-9])", RegexOptions.IgnoreCase);
+            regSZM = new Regex(@".[A-Z]{3}(?= {10}[A-Z]{3}[0-9])", RegexOptions.IgnoreCase);
             regFTerm = new Regex(@"^ .TERMINAL.{23}[A-Z0-9a-z-]{0,2}.[A-Z0-9a-z-]{0,2}", RegexOptions.IgnoreCase);
             regCarrier = new Regex(@"(?<=\d )[A-Z0-9 ]{2}", RegexOptions.IgnoreCase);
             regRemark = new Regex(@"(?<=(REMARKS )\r).*", RegexOptions.IgnoreCase);
@@ -161,7 +161,7 @@ namespace GARVENEX.CommonObject.Objects
             regEndF = new Regex("^ {7}[A-Z]{3} {11}(X{2}|XTIVAIRLINE)", RegexOptions.IgnoreCase);
             regEndFOver = new Regex(@"^ {7}[0-9]{2}[A-Z]{3}.{25}(X{2}|XTIVAIRLINE)", RegexOptions.IgnoreCase);
 
-            regSZM = new Regex(@".[A-Z]{3}(?={10}[A-Z]{3}[0-9])", RegexOptions.IgnoreCase);
+            regSZM = new Regex(@".[A-Z]{3}(?= {10}[A-Z]{3}[0-9])", RegexOptions.IgnoreCase);
             regFTerm = new Regex(@"^ .TERMINAL.{23}[A-Z0-9a-z-]{0,2}.[A-Z0-9a-z-]{0,2}", RegexOptions.IgnoreCase);
             regCarrier = new Regex(@"(?<=\d )[A-Z0-9 ]{2}", RegexOptions.IgnoreCase);
             regRemark = new Regex(@"(?<=(REMARKS )\r).*", RegexOptions.IgnoreCase);
@@ -275,9 +275,10 @@ namespace GARVENEX.CommonObject.Objects
         private void GenerateDetrInfo4SingleT(string result)
         {
             #region PNR
+            var regPNR = this.regPNR;
             if (regPNR.IsMatch(result))
             {
-                this.pnr = regPNR.Match(result).Value;
+                this.pnr = regPNR.Match(result).Value.Substring("Airline PNR:".Length).Split('/')[0];
                 this.BigPnr = regBigPnr.Match(result).Value;
             }
             else
@@ -301,10 +302,10 @@ namespace GARVENEX.CommonObject.Objects
             //删除6位pnr的ET编码后的1E
             if (this.pnr.Length > 6 && this.pnr.EndsWith("1E"))
             {
-                // TrimEnd strips every trailing '1' or 'E' character, not just the "1E" pair. For
-                // example, "ABCDEF1E" becomes "ABCDEF" because trimming stops at 'F'. The length
+                // Only the trailing "1E" pair is removed. For
+                // example, "ABCDEF1E" becomes "ABCDEF". The length
                 // check keeps codes of six characters or fewer untouched.
-                this.pnr = this.pnr.TrimEnd(new char[] { '1', 'E' });
+                this.pnr = this.pnr.Substring(0, this.pnr.Length - 2);
             }
 
             // Always exactly one ticket. Multi-ticket output goes through GenerateDetrInfo4MulT
@@ -339,21 +340,21 @@ namespace GARVENEX.CommonObject.Objects
                 // Otherwise the name keeps the marker.
                 if (iPos > 0 && iPos == 4)
                 {
-                    info.Travaler = info.Travaler.Remove(info.Travaler.Length - 4, 4);
+                    info.Travaler = info.Travaler.Remove(info.Travaler.Length - 5, 5);
                 }
                 else
                 {
                     iPos = info.Travaler.LastIndexOf("(CNN)");
                     if (iPos > 0 && iPos == 4)
                     {
-                        info.Travaler = info.Travaler.Remove(info.Travaler.Length - 4, 4);
+                        info.Travaler = info.Travaler.Remove(info.Travaler.Length - 5, 5);
                     }
                     else
                     {
                         iPos = info.Travaler.LastIndexOf("(INF)");
                         if (iPos > 0 && iPos == 3)
                         {
-                            info.Travaler = info.Travaler.Remove(info.Travaler.Length - 3, 3);
+                            info.Travaler = info.Travaler.Remove(info.Travaler.Length - 5, 5);
                         }
                     }
                 }
@@ -455,14 +456,14 @@ namespace GARVENEX.CommonObject.Objects
                 }
                 fInfo.FromSzm = szm;
                 var FTerm = regFTerm.Match(nextLineStr).Value;
-                // Terminals are taken only when the next line is a TERMINAL line. That line is at
-                // least 34 characters long, so the fixed columns 5–6 and 7–8 are in range. A '-'
+                // Terminals are taken only when the next line is a TERMINAL line. The terminals sit
+                // in columns 33–34 and 36–37 of the padded match, so both are in range. A '-'
                 // placeholder becomes an empty string.
                 if (!string.IsNullOrEmpty(FTerm))
                 {
-                    fInfo.FromTerm = nextLineStr.Substring(5, 2).Trim(new char[] { '-' }).Trim();
+                    fInfo.FromTerm = FTerm.PadRight(38).Substring(33, 2).Trim(new char[] { '-' }).Trim();
 
-                    fInfo.ToTerm = nextLineStr.Substring(7, 2).Trim(new char[] { '-' }).Trim();
+                    fInfo.ToTerm = FTerm.PadRight(38).Substring(36, 2).Trim(new char[] { '-' }).Trim();
                 }
 
                 //航班号（携带者+航班号）

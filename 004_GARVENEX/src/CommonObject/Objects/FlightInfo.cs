@@ -489,9 +489,8 @@ namespace GARVENEX.CommonObject.Objects
                     }
                     if (tmp.Length > 2)
                     {
-                        // After Trim, a string can no longer start with four spaces, so this check
-                        // only matches when leading whitespace is not a plain space.
-                        string shareInfo1 = tmp[2].Trim();
+                        // The third line is checked untrimmed, the same way as the second line.
+                        string shareInfo1 = tmp[2];
                         if (shareInfo1.StartsWith("    *L"))//被流水的舱位
                         {
                             HandlerChildCabin(shareInfo1, cabinList);
@@ -616,9 +615,9 @@ namespace GARVENEX.CommonObject.Objects
                     if (reg.IsMatch(flightInfo))
                     {
                         string terminal = reg.Match(flightInfo).Value;
-                        // The inserted non-breaking space is not a split character, so with input
-                        // like "<T1T2>" the whole value stays in BeginTerminal.
-                        string[] tmpTerminal = terminal.Trim(new char[] { '<', '>' }).Insert(2, "\xa0").Split(' ');
+                        // A non-breaking space is inserted after the first terminal, so input
+                        // like "<T1T2>" also splits into begin and end terminals.
+                        string[] tmpTerminal = terminal.Trim().Trim(new char[] { '<', '>' }).Insert(2, "\xa0").Split(new char[] { ' ', '\xa0' }, StringSplitOptions.RemoveEmptyEntries);
                         BeginTerminal = tmpTerminal.Length > 0 ? tmpTerminal[0] : "";
                         EndTerminal = tmpTerminal.Length > 1 ? tmpTerminal[1] : "";
                     }

@@ -166,9 +166,8 @@ namespace GARVENEX.CommonObject.Objects
         {
             PNRItemInfo[] pnris = GetRealPNRItem(base.GetFoidInfo());
             foidCmdReturn = new CommandReturnColl(wantGetCmd[2], pnris);
-            // Takes the text between an N with optional digits and the next N as a passenger
-            // number; a non-numeric match throws in Convert.ToInt32.
-            Regex reg = new Regex(@"(?<=N\d*).*?(?=N)", RegexOptions.IgnoreCase);
+            // Takes the digits that follow a slash and P as the passenger number.
+            Regex reg = new Regex(@"(?<=/P)\d+", RegexOptions.IgnoreCase);
             foreach (PNRItemInfo pnri in pnris)
             {
                 if (reg.IsMatch(pnri.pnrItemStr))

@@ -179,7 +179,7 @@ namespace GARVENEX.CommonObject.Objects
                         // so temp[1] throws and the catch leaves the default.
                         string timePart = Regex.Match(adtkInfo, @"\d{4}/\d{2}[a-zA-Z]{3}", RegexOptions.IgnoreCase).Value;
                         string[] temp = timePart.Split('/');
-                        string datePart = temp[0], timePart1 = temp[1];
+                        string datePart = temp[1], timePart1 = temp[0];
                         DateTime tmpDzTime;
                         if (TimeHelper.TryParse(datePart, timePart1, out tmpDzTime))
                         {
@@ -806,9 +806,9 @@ namespace GARVENEX.CommonObject.Objects
             if (teamReg.IsMatch(headString))
             {
                 isTeam = true;
-                Regex nameReg = new Regex(@"NG/\d{2}", RegexOptions.IgnoreCase);
+                Regex nameReg = new Regex(@"(?<=NG/)\d{2}", RegexOptions.IgnoreCase);
                 nameCount = int.Parse(nameReg.Match(headString).Value);
-                Regex countReg = new Regex(@"GP/\d{2}", RegexOptions.IgnoreCase);
+                Regex countReg = new Regex(@"(?<=GP/)\d{2}", RegexOptions.IgnoreCase);
                 teamCount = int.Parse(countReg.Match(headString).Value);
 
                 //填充旅客的人数
@@ -1109,9 +1109,9 @@ namespace GARVENEX.CommonObject.Objects
                 // Reg1 is applied to the tnReg match, not to the whole item. The numbered groups
                 // refer to Reg1's group order.
                 GroupCollection groups = Reg1.Match(tnReg.Match(pis[0].pnrItemStr).Value).Groups;
-                string headPart = groups[1].Value;
-                string bodyPart = groups[2].Value;
-                string endName = groups[8].Value;
+                string headPart = groups["ticketHead"].Value;
+                string bodyPart = groups["ticketNum"].Value;
+                string endName = groups["endName"].Value;
 
                 if (!string.IsNullOrEmpty(endName) && this.Traveler.Length > 0)
                 {
@@ -1148,11 +1148,11 @@ namespace GARVENEX.CommonObject.Objects
                     if (tnReg.IsMatch(pis[innerIndex].pnrItemStr))
                     {
                         GroupCollection groups = Reg1.Match(tnReg.Match(pis[innerIndex].pnrItemStr).Value).Groups;
-                        string headPart = groups[1].Value;
-                        string bodyPart = groups[2].Value;
+                        string headPart = groups["ticketHead"].Value;
+                        string bodyPart = groups["ticketNum"].Value;
                         string tailPart = !string.IsNullOrEmpty(groups[3].Value) ? groups[3].Value : !string.IsNullOrEmpty(groups[4].Value) ? groups[4].Value : "";
                         string shortNum = groups[6].Value;
-                        string endName = groups[8].Value;
+                        string endName = groups["endName"].Value;
                         if(!string.IsNullOrEmpty(shortNum))
                         {
                             // The first two characters of the short number are dropped before it

@@ -168,12 +168,12 @@ namespace GARVENEX.CommonObject.Objects
             // Cabin includes an optional class suffix such as 经济舱; Trim removes the trailing space
             // the pattern may capture.
             this.cabinStr = this.regCabin.Match(sfcStr).Value.Trim();
-            this.fare = Convert.ToDouble(this.regFare.Match(sfcStr).Value);
+            this.fare = Convert.ToDouble(GetAmountText(this.regFare.Match(sfcStr), sfcStr));
             // A missing tax is accepted only when the block says "免税费", and then it is set to 0;
             // otherwise construction fails.
             if (this.regTax.IsMatch(sfcStr))
             {
-                this.tax = GetDoubleValue(this.regTax.Match(sfcStr).Value);
+                this.tax = GetDoubleValue(GetAmountText(this.regTax.Match(sfcStr), sfcStr));
             }
             else
             {
@@ -187,7 +187,7 @@ namespace GARVENEX.CommonObject.Objects
             // Same rule for yq: it is 0 only when "免基建费" is present, else an exception is thrown.
             if (this.regYq.IsMatch(sfcStr))
             {
-                this.yq = GetDoubleValue(this.regYq.Match(sfcStr).Value.Trim());
+                this.yq = GetDoubleValue(GetAmountText(this.regYq.Match(sfcStr), sfcStr).Trim());
             }
             else
             {
@@ -215,6 +215,20 @@ namespace GARVENEX.CommonObject.Objects
             {
                 return double.Parse(str);
             }
+        }
+
+        /// <summary>
+        /// Returns the numeric text of a field match; when the match is a letter code, the amount
+        /// that directly follows it is returned, or an empty string if there is none.
+        /// </summary>
+        private static string GetAmountText(Match m, string str)
+        {
+            if (m.Value.Length == 0 || !char.IsLetter(m.Value[0]))
+            {
+                return m.Value;
+            }
+            Match num = Regex.Match(str.Substring(m.Index + m.Length), @"^\s?\d+(\.\d+)?");
+            return num.Success ? num.Value.Trim() : "";
         }
 
         public static List<PatInfo> GetPatInfoByPatString(string patStr)

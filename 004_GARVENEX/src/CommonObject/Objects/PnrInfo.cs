@@ -143,9 +143,9 @@ namespace GARVENEX.CommonObject.Objects
             string[] items = PNRItem2Str(pnris);
             foreach (string str in items)
             {
-                // The passenger number is the text between the first N and the next slash; for
-                // "NI123456/P2" the match starts after the N of "NI".
-                Regex nRegex = new Regex("(?<=N)(.*?)(?=/)", RegexOptions.IgnoreCase);
+                // The passenger number is the digits after the "/P" passenger tag; for
+                // "NI123456/P2" the match is "2".
+                Regex nRegex = new Regex("(?<=/P)(\\d+)", RegexOptions.IgnoreCase);
                 if (nRegex.IsMatch(str))
                 {
                     int index = Convert.ToInt32(nRegex.Match(str).Value);

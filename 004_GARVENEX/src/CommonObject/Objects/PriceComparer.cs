@@ -25,7 +25,11 @@ namespace GARVENEX.CommonObject.Objects
             }
             else
             {
-                if (x.ticketPrice == 0)
+                if (x.ticketPrice == 0 && y.ticketPrice == 0)
+                {
+                    i = 0;
+                }
+                else if (x.ticketPrice == 0)
                 {
                     i = 1;
                 }

@@ -41,7 +41,7 @@ namespace GARVENEX.CommonObject.Objects
                 int level = string.IsNullOrEmpty(priValue) ? -2 : (int.Parse(priValue) - int.Parse(priValue) * 2); 
                 // Keys compare as strings, so "10..." sorts before "9..."; ordering by the counter
                 // holds only while the numbers have the same digit count.
-                string guid = (i++).ToString() + Guid.NewGuid().ToString();//自增序号加 Guid 作为提示的键
+                string guid = (System.Threading.Interlocked.Increment(ref i) - 1).ToString() + Guid.NewGuid().ToString();//自增序号加 Guid 作为提示的键
 
                 // Runs before the insert, so a new type-8420 tip replaces any earlier one for the
                 // same order, even when that one sits at a different level.
@@ -67,11 +67,14 @@ namespace GARVENEX.CommonObject.Objects
         public int GetTipsCount()
         {
             int count = 0;
-            // Reads without the lock, so a concurrent add or delete can make this enumeration
-            // throw.
-            foreach (int i in tipsInfo.Keys)
+            // Reads under the same lock as add and delete, so the enumeration sees a stable
+            // collection.
+            lock (tipsInfo)
             {
-                count += tipsInfo[i].Count;
+                foreach (int i in tipsInfo.Keys)
+                {
+                    count += tipsInfo[i].Count;
+                }
             }
             return count;
         }

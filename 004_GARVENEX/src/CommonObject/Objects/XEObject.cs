@@ -11,10 +11,10 @@ namespace GARVENEX.CommonObject.Objects
     public class XEComparer : IComparer
     {
         /// <summary>
-        /// Matches the text before the first slash, so "XE3/4/5(...)" yields "XE3"; the result must
-        /// be numeric for Convert.ToInt32 or it throws.
+        /// Matches the first number with its sign, so "XE3/4/5(...)" yields "3", "5P1" yields "5"
+        /// and "-5/P1" yields "-5".
         /// </summary>
-        private static Regex reg = new Regex(@"((?!/).)+(?=/)", RegexOptions.IgnoreCase);
+        private static Regex reg = new Regex(@"-?\d+", RegexOptions.IgnoreCase);
 
         #region IComparer 成员
 

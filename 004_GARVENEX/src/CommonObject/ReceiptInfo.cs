@@ -117,9 +117,9 @@ namespace GARVENEX.CommonObject{
             else
                 this.PassengerName = nameStr;
 
-            // Empty alternatives make this pattern match an empty string at the first position
-            // when nothing earlier fits, so Endorsegments can be empty.
-            reg = new Regex(@"(?<=EP:)\d{11}||(?<=EP:).[A-Z]\d{10}||(?<=EP:)[A-Z]\d{9}(?=CP-)", RegexOptions.IgnoreCase);
+            // The first alternative that fits after "EP:" is taken; Endorsegments is empty when
+            // none fits.
+            reg = new Regex(@"(?<=EP:)\d{11}|(?<=EP:).[A-Z]\d{10}|(?<=EP:)[A-Z]\d{9}(?=CP-)", RegexOptions.IgnoreCase);
             Endorsegments = reg.Match(detrStr).Value.Trim();//签注
             // A six-character code directly before "EP:" is preferred; otherwise everything
             // between "BK:" and "BJ-E:" is taken.
@@ -135,9 +135,8 @@ namespace GARVENEX.CommonObject{
 
             if ((PassengerPnr.Length > 6) && PassengerPnr.EndsWith("1E"))
             {
-                // TrimEnd removes every trailing '1' and 'E', not just one "1E" pair, so a code
-                // ending in those letters loses more.
-                PassengerPnr = PassengerPnr.TrimEnd('1', 'E');
+                // Only the one trailing "1E" pair is removed, so the code itself stays whole.
+                PassengerPnr = PassengerPnr.Substring(0, PassengerPnr.Length - 2);
             }
             // A missing field gives an empty string, since Match returns an empty Value on
             // failure.

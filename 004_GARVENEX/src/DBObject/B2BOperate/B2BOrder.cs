@@ -359,7 +359,7 @@ namespace GARVENEX.DBObject.B2BOperate
         }
 
         /// <summary>
-        /// Unlike the other setters, this one does not add to ModifyProperties.
+        /// Like the other setters, this one adds to ModifyProperties.
         /// </summary>
         public string DzOfficeNum
         {
@@ -370,6 +370,10 @@ namespace GARVENEX.DBObject.B2BOperate
             set
             {
                 this.dzOfficeNum = value;
+                if (RecordModify)
+                {
+                    ModifyProperties.Add("DzOfficeNum");
+                }
             }
         }
 

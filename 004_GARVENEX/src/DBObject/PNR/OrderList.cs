@@ -234,11 +234,12 @@ namespace GARVENEX.DBObject.PNR
                 this.FlightNum = this.FlightNum + info.FlightNum + "|";
                 this.FromCity = this.FromCity + info.FromTo.Substring(0, 3) + "|";
                 this.ToCity = this.ToCity + info.FromTo.Substring(3) + "|";
-                if (info.LeaveTime < DateTime.Now)
+                DateTime leaveTime = info.LeaveTime;
+                if (leaveTime < DateTime.Now)
                 {
-                    info.LeaveTime.AddYears(1);
+                    leaveTime = leaveTime.AddYears(1);
                 }
-                this.FlightDate = this.FlightDate + info.LeaveTime.ToShortDateString() + "|";
+                this.FlightDate = this.FlightDate + leaveTime.ToShortDateString() + "|";
                 this.Cabin = this.Cabin + ((info.CabinInfo.Count != 0) ? (info.CabinInfo[0].cabinName + "|") : "|");
                 if (!string.IsNullOrEmpty(info.status))
                 {

@@ -100,7 +100,7 @@ namespace GARVENEX.DBObject.PriceEngine
         }
         /// <summary>
         /// Inserts each fare as its own commit, so one bad row does not stop the rest. A database
-        /// error logs that row's SQL and moves on. Any other error is dropped without a log.
+        /// error logs that row's SQL and moves on. Any other error is logged and the loop moves on.
         /// Nothing tells the caller which rows failed.
         /// </summary>
         public void InsertIntoBasicPrice(List<BasicPrice> basicPrices)
@@ -123,13 +123,14 @@ namespace GARVENEX.DBObject.PriceEngine
                 }
                 catch (Exception e)
                 {
+                    Logger.Error(e.ToString());
                     continue;
                 }
             }
         }
         /// <summary>
-        /// A database error gives an empty array, so callers cannot tell "no fares" from "read
-        /// failed". Any other error is wrapped in PriceDBException.
+        /// A database error, like any other error, is wrapped in PriceDBException, so an empty
+        /// array always means "no fares".
         /// </summary>
         public static BasicPrice[] SelectBasicPrice()
         {
@@ -139,7 +140,7 @@ namespace GARVENEX.DBObject.PriceEngine
             }
             catch (DBException e)
             {
-                return new BasicPrice[] { };
+                throw new PriceDBException(e.Message);
             }
             catch (Exception e)
             {

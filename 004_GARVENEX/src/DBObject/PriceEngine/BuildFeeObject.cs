@@ -32,8 +32,8 @@ namespace GARVENEX.DBObject.PriceEngine
             set { _buildFee = value; if (this.RecordModify) this.ModifyProperties.Add("BuildFee"); }
         }
         /// <summary>
-        /// Commits one row at a time and skips any row that throws, with no logging, so a partial
-        /// insert is reported as success.
+        /// Commits one row at a time. A row that fails is skipped and the rest go on; the errors
+        /// are then thrown together as PriceDBException.
         /// </summary>
         public static void InsertIntoBuildfee(List<BuildFeeObject> bfObjects)
         {
@@ -46,18 +46,22 @@ namespace GARVENEX.DBObject.PriceEngine
                 }
                 catch (DBException e)
                 {
+                    sb.AppendLine(e.Message);
                     continue;
                 }
                 catch (Exception e)
                 {
+                    sb.AppendLine(e.Message);
                     continue;
                 }
             }
+            if (sb.Length > 0)
+                throw new PriceDBException(sb.ToString());
         }
         /// <summary>
         /// Deletes row by row after a full select. A row that fails stops the loop, and rows
-        /// already deleted stay deleted. SelectBuildFee turns a database error into an empty array,
-        /// so a failed read here deletes nothing and throws nothing.
+        /// already deleted stay deleted. A failed read throws PriceDBException before any row is
+        /// deleted.
         /// </summary>
         public static void DeleteAllBuildFee()
         {
@@ -79,7 +83,7 @@ namespace GARVENEX.DBObject.PriceEngine
             }
         }
         /// <summary>
-        /// A database error gives an empty array, and any other error becomes PriceDBException.
+        /// Any error, including a database error, becomes PriceDBException.
         /// </summary>
         public static BuildFeeObject[] SelectBuildFee()
         {
@@ -89,7 +93,7 @@ namespace GARVENEX.DBObject.PriceEngine
             }
             catch (DBException e)
             {
-                return new BuildFeeObject[] { };
+                throw new PriceDBException(e.Message);
             }
             catch (Exception e)
             {

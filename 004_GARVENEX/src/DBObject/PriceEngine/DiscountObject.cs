@@ -97,12 +97,13 @@ namespace GARVENEX.DBObject.PriceEngine
             set { _addTime = value; if (this.RecordModify) this.ModifyProperties.Add("AddTime"); }
         }
         /// <summary>
-        /// Each discount is committed on its own. A database error logs the SQL and continues.
-        /// Other errors are skipped silently.
+        /// Each discount is committed on its own. Any error logs the SQL and the exception and
+        /// continues; afterwards PriceDBException is thrown if any row failed.
         /// </summary>
         public static void InsertIntoDiscount(List<DiscountObject> discounts)
         {
             StringBuilder sb = new StringBuilder();
+            bool failed = false;
             foreach (DiscountObject d in discounts)
             {
                 string sql = d.GetInsertSql();
@@ -118,17 +119,22 @@ namespace GARVENEX.DBObject.PriceEngine
                 {
                     // This logs the SQL before the semicolon swap, not the exact text that was
                     // sent.
-                    Logger.Error(sql);
+                    Logger.Error(sql + Environment.NewLine + e.ToString());
+                    failed = true;
                     continue;
                 }
                 catch (Exception e)
                 {
+                    Logger.Error(sql + Environment.NewLine + e.ToString());
+                    failed = true;
                     continue;
                 }
             }
+            if (failed)
+                throw new PriceDBException("One or more discounts could not be stored.");
         }
         /// <summary>
-        /// An empty array means either no rows or a database error. Other failures throw
+        /// An empty array means no rows. A database error or other failure throws
         /// PriceDBException.
         /// </summary>
         public static DiscountObject[] SelectDiscount()
@@ -139,7 +145,7 @@ namespace GARVENEX.DBObject.PriceEngine
             }
             catch (DBException e)
             {
-                return new DiscountObject[] { };
+                throw new PriceDBException(e.Message);
             }
             catch (Exception e)
             {

@@ -78,8 +78,8 @@ namespace GARVENEX.DBObject.PriceEngine
             set { _addTime = value; if (this.RecordModify) this.ModifyProperties.Add("AddTime"); }
         }
         /// <summary>
-        /// Each row is committed on its own, and both database and other errors are skipped with no
-        /// log. The caller gets no count of what was saved.
+        /// Each row is committed on its own; rows that fail are skipped, and their errors are raised
+        /// together as PriceDBException once all rows have been tried.
         /// </summary>
         public static void InsertIntoFuelfee(List<FuelFeeObject> ffObjects)
         {
@@ -92,16 +92,20 @@ namespace GARVENEX.DBObject.PriceEngine
                 }
                 catch (DBException e)
                 {
+                    sb.AppendLine(e.Message);
                     continue;
                 }
                 catch (Exception e)
                 {
+                    sb.AppendLine(e.Message);
                     continue;
                 }
             }
+            if (sb.Length > 0)
+                throw new PriceDBException(sb.ToString());
         }
         /// <summary>
-        /// A database error gives an empty array, and any other error becomes PriceDBException.
+        /// A database error or any other error becomes PriceDBException.
         /// </summary>
         public static FuelFeeObject[] SelectFuelFee()
         {
@@ -111,7 +115,7 @@ namespace GARVENEX.DBObject.PriceEngine
             }
             catch (DBException e)
             {
-                return new FuelFeeObject[] { };
+                throw new PriceDBException(e.Message);
             }
             catch (Exception e)
             {

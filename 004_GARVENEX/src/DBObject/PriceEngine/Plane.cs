@@ -82,7 +82,7 @@ namespace GARVENEX.DBObject.PriceEngine
             }
         }
         /// <summary>
-        /// A database error gives an empty array, and any other error becomes PriceDBException.
+        /// A database error, like any other error, becomes PriceDBException.
         /// </summary>
         public static Plane[] SelectPlane()
         {
@@ -92,7 +92,7 @@ namespace GARVENEX.DBObject.PriceEngine
             }
             catch (DBException e)
             {
-                return new Plane[] { };
+                throw new PriceDBException(e.Message);
             }
             catch (Exception e)
             {

@@ -101,10 +101,10 @@ namespace GARVENEX.DBObject.SMS
             try
             {
                 SMSRecord record = new SMSRecord();
-                // With end.Date as an inclusive upper bound, a record stamped during the end day,
-                // e.g. 14:30, is later than midnight and is left out.
+                // The upper bound is the last moment of the end day, so records stamped during
+                // the end day, e.g. 14:30, are included.
                 record.SearchCondition.Add("RecordTime",new SearchCondition(DbSearchTypeEnum.LargeEqual,from.Date));
-                record.SearchCondition.Add("RecordTime", new SearchCondition(DbSearchTypeEnum.SmallEqual, end.Date));
+                record.SearchCondition.Add("RecordTime", new SearchCondition(DbSearchTypeEnum.SmallEqual, end.Date.AddDays(1).AddTicks(-1)));
                 // Empty or null phone or name means that filter is skipped, not matched against an
                 // empty value.
                 if(!string.IsNullOrEmpty(telnum))
@@ -134,8 +134,9 @@ namespace GARVENEX.DBObject.SMS
             {
                 smsRecord.InsertOne();
             }
-            catch
+            catch (Exception ex)
             {
+                Logger.Error(ex.ToString());
             }
         }
         /// <summary>
@@ -144,15 +145,16 @@ namespace GARVENEX.DBObject.SMS
         /// <param name="smsRecordList"></param>
         public static void InsertNewSms(List<SMSRecord> smsRecordList)
         {
-            try
+            foreach (var item in smsRecordList)
             {
-                foreach (var item in smsRecordList)
+                try
                 {
                     item.InsertOne();
                 }
-            }
-            catch
-            {
+                catch (Exception ex)
+                {
+                    Logger.Error(ex.ToString());
+                }
             }
         }
         /// <summary>

@@ -101,7 +101,7 @@ namespace GARVENEX.GARVENEXEtermControls
                                 // A one-character command is only painted when it stands with
                                 // spaces on both sides; matches at the start or near the end of
                                 // the text are skipped.
-                                if (str.Length == 1 && (index == 0 || index + str.Length + 1 >= this.Text.Length || this.Text.Substring(index - 1, 1) != " " || this.Text.Substring(index + str.Length + 1, 1) != " ")) continue;
+                                if (str.Length == 1 && (index == 0 || index + str.Length >= this.Text.Length || this.Text.Substring(index - 1, 1) != " " || this.Text.Substring(index + str.Length, 1) != " ")) continue;
 
                                 //获取输入光标相对当前文件左上角的位置
                                 Point pt = this.GetPositionFromCharIndex(index);
@@ -110,9 +110,10 @@ namespace GARVENEX.GARVENEXEtermControls
                                 this.lbPrompt.Text = str;
 
                                 //用背景色刷新输入框中旧的字符串和前后字符串
-                                g.FillRectangle(new SolidBrush(this.BackColor),
-                                    pt.X - (this.lbPrompt.Width / 4), pt.Y,
-                                    lbPrompt.PreferredWidth, lbPrompt.PreferredHeight);
+                                using (SolidBrush bg = new SolidBrush(this.BackColor))
+                                    g.FillRectangle(bg,
+                                        pt.X - (this.lbPrompt.Width / 4), pt.Y,
+                                        lbPrompt.PreferredWidth, lbPrompt.PreferredHeight);
 
 
                                 // Drawn a quarter of the label's width to the left, the same
@@ -161,9 +162,10 @@ namespace GARVENEX.GARVENEXEtermControls
             int startIndex = this.GetCharIndexFromPosition(pt);
             int line = this.GetLineFromCharIndex(startIndex);
             // On the last line the erase runs to the end of the text; otherwise it stops just
-            // before the next line's first character.
+            // before the line break that ends the line.
             if (line >= this.Lines.Length - 1) index = this.Text.Length;
             else index = this.GetFirstCharIndexFromLine(line + 1) - 1;
+            if (index > 0 && index < this.Text.Length && this.Text[index] == '\n' && this.Text[index - 1] == '\r') index--;
 
             string oldString = this.Text.Substring(startIndex, index - startIndex);
 
@@ -190,6 +192,7 @@ namespace GARVENEX.GARVENEXEtermControls
             tmp.SelectedText = newString; //新值换回产选择的字符段
 
             this.Text = tmp.Text;
+            tmp.Dispose();
 
             // Puts the caret back where erasing started, with nothing selected.
             this.Select(startIndex, 0); 
@@ -235,6 +238,7 @@ namespace GARVENEX.GARVENEXEtermControls
             tmp.SelectedText = newString; //新值换回产选择的字符段
 
             this.Text = tmp.Text;
+            tmp.Dispose();
 
             this.Select(startIndex, 0); 
 
@@ -327,10 +331,10 @@ namespace GARVENEX.GARVENEXEtermControls
                 DrawRedString();
                 DrawPrompt();
             }
-            else if ((m.Msg == 0x0100 && m.WParam.ToInt32() == 37) ||
-                    m.WParam.ToInt32() == 38 ||
-                    m.WParam.ToInt32() == 39 ||
-                    m.WParam.ToInt32() == 40)
+            else if (m.Msg == 0x0100 && (m.WParam.ToInt64() == 37 ||
+                    m.WParam.ToInt64() == 38 ||
+                    m.WParam.ToInt64() == 39 ||
+                    m.WParam.ToInt64() == 40))
             {
                 DrawPrompt();
             }

@@ -91,10 +91,10 @@ namespace GARVENEX.GARVENEXEtermControls
             {
                 DrawPrompt();
             }
-            else if ((m.Msg == 0x0100 && m.WParam.ToInt32() == 37) ||
+            else if (m.Msg == 0x0100 && (m.WParam.ToInt32() == 37 ||
                     m.WParam.ToInt32() == 38 ||
                     m.WParam.ToInt32() == 39 ||
-                    m.WParam.ToInt32() == 40)
+                    m.WParam.ToInt32() == 40))
             {
                 DrawPrompt();
             }

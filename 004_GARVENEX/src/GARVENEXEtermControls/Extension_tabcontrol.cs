@@ -219,7 +219,10 @@ namespace GARVENEX.GARVENEXEtermControls
         /// </summary>
         private void tabCityName_MouseEnter(object sender, EventArgs e)
         {
+            System.Drawing.Font oldFont = (sender as Label).Font;
             (sender as Label).Font = new System.Drawing.Font((sender as Label).Font.FontFamily, (sender as Label).Font.Size, System.Drawing.FontStyle.Bold);
+            if ((sender as Label).Parent != null && !ReferenceEquals(oldFont, (sender as Label).Parent.Font))
+                oldFont.Dispose();
             (sender as Label).ForeColor = this._activeColor;
         }
 
@@ -228,7 +231,10 @@ namespace GARVENEX.GARVENEXEtermControls
         /// </summary>
         private void tabCityName_MouseLeave(object sender, EventArgs e)
         {
+            System.Drawing.Font oldFont = (sender as Label).Font;
             (sender as Label).Font = new System.Drawing.Font((sender as Label).Font.FontFamily, (sender as Label).Font.Size, System.Drawing.FontStyle.Regular);
+            if ((sender as Label).Parent != null && !ReferenceEquals(oldFont, (sender as Label).Parent.Font))
+                oldFont.Dispose();
             (sender as Label).ForeColor = System.Drawing.Color.FromArgb(0x55, 0x55, 0x55);
         }
 

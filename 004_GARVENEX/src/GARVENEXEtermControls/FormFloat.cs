@@ -70,8 +70,7 @@ namespace GARVENEX.GARVENEXEtermControls
         private pos Pos_cursor;//可以屏幕的座标
         private Point Pos_form;//得到窗体的位置
         /// <summary>
-        /// The main form's Location is added to this panel's own Location, which is relative to its
-        /// parent while it is a child, to get the panel's screen position.
+        /// Holds the main form's Location as read on each tick.
         /// </summary>
         private Point Pos_mainForm;//得到主窗体的位置
         /// <summary>
@@ -277,10 +276,14 @@ namespace GARVENEX.GARVENEXEtermControls
             if (this.Text.Trim() != String.Empty)
             {
                 RectangleF rect = new RectangleF(10, 0, 500, borderTopHeight);
-                StringFormat strFormat = new StringFormat();
-                strFormat.Alignment = StringAlignment.Near;
-                strFormat.LineAlignment = StringAlignment.Center;
-                g.DrawString(this.Text, new Font("黑体", 10), new SolidBrush(this.ForeColor), rect, strFormat);
+                using (StringFormat strFormat = new StringFormat())
+                using (Font font = new Font("黑体", 10))
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    strFormat.Alignment = StringAlignment.Near;
+                    strFormat.LineAlignment = StringAlignment.Center;
+                    g.DrawString(this.Text, font, brush, rect, strFormat);
+                }
             }
         }
 
@@ -619,9 +622,11 @@ namespace GARVENEX.GARVENEXEtermControls
                 Pos_mainForm = new Point(0, 0);
             //得到窗体的位置
             Pos_form = this.Location;
-            // For example, with the main form at (100,50) and the panel at (200,80), 300 wide and
-            // 20 tall, the screen box is x 300 to 600 and y 130 to 150, edges included.
-            Pos_form = new Point(Pos_form.X + Pos_mainForm.X, Pos_form.Y + Pos_mainForm.Y);
+            // The parent maps the panel's Location to the screen; a top-level panel's Location is
+            // already on screen. For example, with the panel's top-left at (300,130) on screen, 300
+            // wide and 20 tall, the screen box is x 300 to 600 and y 130 to 150, edges included.
+            if (this.Parent != null)
+                Pos_form = this.Parent.PointToScreen(Pos_form);
             //可以屏幕的座标
             GetCursorPos(ref Pos_cursor);
             if (Pos_cursor.x >= Pos_form.X && Pos_cursor.x <= Pos_form.X + this.Width && Pos_cursor.y >= Pos_form.Y && Pos_cursor.y <= Pos_form.Y + this.Height && this.Visible)
@@ -676,10 +681,13 @@ namespace GARVENEX.GARVENEXEtermControls
             {
                 Point mouseSet = new Point();
                 mouseSet = Control.MousePosition;
-                // The new location is the cursor plus the stored offset, minus the main form's
-                // location and the fixed 8 and 30. For example, with the cursor at (500,300), a
-                // grab at (40,10) and the main form at (100,50), the panel moves to (352,210).
-                mouseSet.Offset(m_MouseOffset.X - p.X - 8, m_MouseOffset.Y - p.Y - 30);
+                // The new location is the cursor plus the stored offset. While the panel is a
+                // child, the main form's location and the fixed 8 and 30 are also subtracted. For
+                // example, with the cursor at (500,300), a grab at (40,10) and the main form at
+                // (100,50), a child panel moves to (352,210).
+                mouseSet.Offset(m_MouseOffset.X, m_MouseOffset.Y);
+                if (!this.TopLevel)
+                    mouseSet.Offset(-p.X - 8, -p.Y - 30);
                 Location = mouseSet;
                 b_IsMoveForm = true;
             }
@@ -687,14 +695,21 @@ namespace GARVENEX.GARVENEXEtermControls
 
         private void yForm_MouseUp(object sender, MouseEventArgs e)
         {
+            bool moved = b_IsMoveForm;
             b_IsMoveForm = false;
             if (userOpacity)
             {
+                Point screenPos = this.Location;
                 // TopLevel must be false before the panel is given a Parent, because Windows Forms
                 // rejects adding a top-level form as a child.
                 this.TopLevel = false;
                 this.Parent = Application.OpenForms["FrmEtermHome"];
                 this.Opacity = 1;
+                if (moved)
+                {
+                    Point p = Application.OpenForms["FrmEtermHome"].Location;
+                    this.Location = new Point(screenPos.X - p.X - 8, screenPos.Y - p.Y - 30);
+                }
             }
             // Keeps the panel above the main form's other child controls after each click or drag.
             this.BringToFront();

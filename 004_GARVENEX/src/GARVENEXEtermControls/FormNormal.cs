@@ -202,10 +202,14 @@ namespace GARVENEX.GARVENEXEtermControls
                 // width. It spans the top strip, so centering the line puts the text halfway down
                 // the strip.
                 RectangleF rect = new RectangleF(left, 0, 500, borderTopHeight);
-                StringFormat fmt = new StringFormat();
-                fmt.Alignment = StringAlignment.Near;
-                fmt.LineAlignment = StringAlignment.Center;
-                g.DrawString(this.Text, new Font("宋体", 10), new SolidBrush(this.ForeColor), rect, fmt);
+                using (StringFormat fmt = new StringFormat())
+                using (Font font = new Font("宋体", 10))
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    fmt.Alignment = StringAlignment.Near;
+                    fmt.LineAlignment = StringAlignment.Center;
+                    g.DrawString(this.Text, font, brush, rect, fmt);
+                }
             }
         }
 
@@ -395,10 +399,8 @@ namespace GARVENEX.GARVENEXEtermControls
 
             // Hiding happens at paint time, so clearing MinBtnShow or MaxBtnShow takes effect at
             // the next repaint.
-            if (!minBtnShow)
-                this.pictureBoxMin.Visible = false;
-            if (!maxBtnShow)
-                this.pictureBoxMax.Visible = false;
+            this.pictureBoxMin.Visible = minBtnShow;
+            this.pictureBoxMax.Visible = maxBtnShow;
             DrawPanel(e.Graphics);
             // The buttons are repositioned on every paint, which is how they follow the right edge
             // after a resize. Until the first paint they stay at the negative X positions set in

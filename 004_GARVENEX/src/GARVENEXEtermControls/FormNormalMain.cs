@@ -184,10 +184,14 @@ namespace GARVENEX.GARVENEXEtermControls
                 // The caption box is 500 px wide and as tall as the title strip, which is 30 px.
                 // With LineAlignment set to Center, the text sits midway in the strip.
                 RectangleF layoutRectangle = new RectangleF((float)left, (float)0, (float)500, (float)this.borderTopHeight);
-                StringFormat format = new StringFormat();
-                format.Alignment = StringAlignment.Near;
-                format.LineAlignment = StringAlignment.Center;
-                g.DrawString(this.NormalText, new Font("宋体", 10f), new SolidBrush(this.ForeColor), layoutRectangle, format);
+                using (StringFormat format = new StringFormat())
+                using (Font font = new Font("宋体", 10f))
+                using (SolidBrush brush = new SolidBrush(this.ForeColor))
+                {
+                    format.Alignment = StringAlignment.Near;
+                    format.LineAlignment = StringAlignment.Center;
+                    g.DrawString(this.NormalText, font, brush, layoutRectangle, format);
+                }
             }
         }
 
@@ -338,7 +342,7 @@ namespace GARVENEX.GARVENEXEtermControls
         }
 
         /// <summary>
-        /// Visibility is only turned off here; nothing in this class sets it back to true. The
+        /// The buttons' visibility follows MinBtnShow and MaxBtnShow here. The
         /// border is drawn first, then the buttons are repositioned, then the icon and caption are
         /// drawn over the border.
         /// </summary>
@@ -349,14 +353,8 @@ namespace GARVENEX.GARVENEXEtermControls
             e.Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
            
 
-            if (!(this.minBtnShow))
-            {
-                this.pictureBoxMin.Visible = false;
-            }
-            if (!(this.maxBtnShow))
-            {
-                this.pictureBoxMax.Visible = false;
-            }
+            this.pictureBoxMin.Visible = this.minBtnShow;
+            this.pictureBoxMax.Visible = this.maxBtnShow;
             this.DrawPanel(e.Graphics);
             this.DrawStateBoxPosition();
             if (this.ShowIcon)

@@ -51,7 +51,7 @@ namespace GARVENEX.GARVENEXEtermControls
 
             // Trailing spaces in some remarks pad the text so the descriptions line up when
             // listed.
-            keys.Add("Alt+F4", new keyConfigEntity("(Alt)+F4 退出程序.              ", new KeyEventArgs(Keys.Control | Keys.A)));
+            keys.Add("Alt+F4", new keyConfigEntity("(Alt)+F4 退出程序.              ", new KeyEventArgs(Keys.Alt | Keys.F4)));
             keys.Add("Ctrl+D", new keyConfigEntity("Ctrl+D 打开一个到指定地址的会话.", new KeyEventArgs(Keys.Control | Keys.D)));
             keys.Add("Ctrl+E", new keyConfigEntity("Ctrl+E 改变当前会话的端口.     ", new KeyEventArgs(Keys.Control | Keys.E)));
             keys.Add("Ctrl+Space+R", new keyConfigEntity("(Ctrl+Space+)R 返回当前会话的.", new KeyEventArgs(Keys.Control | Keys.Space | Keys.RButton)));

@@ -97,11 +97,11 @@ namespace GARVENEX.GARVENEXEtermControls
             {
                 string str2 = obj3.ToString();
                 // PYCity entries hold the initials padded to eight characters followed by the city
-                // name, so the name is read from index 10 on and the initials from the first ten
+                // name, so the name is read from index 8 on and the initials from the first eight
                 // characters.
-                if (((str2.Length >= length) && (str2.Substring(0, length).ToUpper() == inputStr.ToUpper())) && !dictionary.Contains(str2.Substring(10).Trim()))
+                if (((str2.Length >= length) && (str2.Substring(0, length).ToUpper() == inputStr.ToUpper())) && !dictionary.Contains(str2.Substring(8).Trim()))
                 {
-                    dictionary.Add(str2.Substring(10).Trim(), str2.Substring(10).Trim() + " ( " + str2.Substring(0, 10).Trim() + " )");
+                    dictionary.Add(str2.Substring(8).Trim(), str2.Substring(8).Trim() + " ( " + str2.Substring(0, 8).Trim() + " )");
                 }
             }
             foreach (object obj4 in PinYinCity.Keys)
@@ -273,6 +273,7 @@ namespace GARVENEX.GARVENEXEtermControls
             {
                 this.textChangeFrom = 1;
                 this.tb.Text = this.tb.Text.Trim();
+                this.textChangeFrom = 0;
             }
             else if (this.textChangeFrom != 1)
             {

@@ -377,11 +377,15 @@ namespace GARVENEX.GARVENEXEtermControls
         /// <param name="e"></param>
         private void tabCity_OnClickCityEvent(object sender, EventArgs e)
         {
-            // Assigning the name can refresh the suggestion list through tbMain_TextChanged.
-            // lb_Click then commits the selected suggestion and hides the list before the popup is
-            // disposed.
+            // The flag keeps the assignment from refreshing the suggestion list; the clicked name
+            // is kept and the list is hidden before the popup is disposed.
+            textChangeFrom = 1;
             tb.tbMain.Text = ((Label) sender).Text;
-            lb_Click(null, null);
+            textChangeFrom = 0;
+            ConfirmSinglePanel();
+            _szm = GetSzmFormCityName(tb.tbMain.Text);
+            tb.Focus();
+            pnlMoveableForListBox.Visible = false;
             TabCity.Dispose();
             pnlMoveable.Visible = false;
         }
@@ -424,6 +428,7 @@ namespace GARVENEX.GARVENEXEtermControls
             {
                 textChangeFrom = 1;
                 tb.tbMain.Text = tb.tbMain.Text.Trim();
+                textChangeFrom = 0;
                 return;
             }
             // 如果是从下拉列表选择的值也不刷新可选城市列表
@@ -488,7 +493,8 @@ namespace GARVENEX.GARVENEXEtermControls
             if (e.KeyValue == 13)
             {
                 // Enter commits the highlighted suggestion and closes the list.
-                tbTextSetFromListBox();
+                if (pnlMoveableForListBox.Visible)
+                    tbTextSetFromListBox();
                 pnlMoveableForListBox.Visible = false;
             }
         }
@@ -654,7 +660,7 @@ namespace GARVENEX.GARVENEXEtermControls
             {
                 for (int i = 0; i < cp.Length; i++)
                 {
-                    if (cp[i].Left != this.pnlMoveable.Left && cp[i].Controls.Count > 0)
+                    if (cp[i] != this.pnlMoveable && cp[i].Controls.Count > 0)
                         cp[i].Controls[0].Dispose();
                 }
             }
@@ -696,10 +702,10 @@ namespace GARVENEX.GARVENEXEtermControls
                     iFirstLetter = Encoding.ASCII.GetBytes(s.Substring(0, 1))[0];
                     if (iFirstLetter > 64 && iFirstLetter < 69) d[@"A D"].Add(PinYinCity[s]);
                     else if (iFirstLetter > 68 && iFirstLetter < 73) d[@"E H"].Add(PinYinCity[s]);
-                    else if (iFirstLetter > 73 && iFirstLetter < 78) d[@"I N"].Add(PinYinCity[s]);
-                    else if (iFirstLetter > 77 && iFirstLetter < 83) d[@"O R"].Add(PinYinCity[s]);
-                    else if (iFirstLetter > 82 && iFirstLetter < 89) d[@"S V"].Add(PinYinCity[s]);
-                    else if (iFirstLetter > 88 && iFirstLetter < 91) d[@"W Z"].Add(PinYinCity[s]);
+                    else if (iFirstLetter > 72 && iFirstLetter < 79) d[@"I N"].Add(PinYinCity[s]);
+                    else if (iFirstLetter > 78 && iFirstLetter < 83) d[@"O R"].Add(PinYinCity[s]);
+                    else if (iFirstLetter > 82 && iFirstLetter < 87) d[@"S V"].Add(PinYinCity[s]);
+                    else if (iFirstLetter > 86 && iFirstLetter < 91) d[@"W Z"].Add(PinYinCity[s]);
                 }
                 #endregion
 

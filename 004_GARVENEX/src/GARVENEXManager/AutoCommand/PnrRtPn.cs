@@ -8,6 +8,7 @@ namespace GARVENEX.GARVENEXManager.AutoCommand
     {
         PnrInfo pnrObj = null;
         bool shouldRtn = false;
+        bool rtnSent = false;
         override protected string FirstResult()
         {
             // Must run before base.FirstResult, because a team record with no traveller name
@@ -38,7 +39,7 @@ namespace GARVENEX.GARVENEXManager.AutoCommand
         }
         /// <summary>
         /// The record is parsed once. It is parsed again only after an alternate-command reply for
-        /// a team, so that the name can be checked a second time.
+        /// a team, and the alternate command is then not sent again.
         /// </summary>
         private void CheckShouldRTN()
         {
@@ -50,11 +51,12 @@ namespace GARVENEX.GARVENEXManager.AutoCommand
             if (pnrObj != null && pnrObj.IsTeam && shouldRtn)
             {
                 pnrObj = new PnrInfo(Info);
+                rtnSent = true;
             }
 
-            // The retry holds while the record is a team whose first traveller's name is empty. An
-            // empty traveller list ends it.
-            shouldRtn = pnrObj != null && pnrObj.IsTeam && pnrObj.Traveler != null && pnrObj.Traveler.Length > 0
+            // The retry holds while the record is a team whose first traveller's name is empty, and
+            // the alternate command has not been sent yet. An empty traveller list ends it.
+            shouldRtn = !rtnSent && pnrObj != null && pnrObj.IsTeam && pnrObj.Traveler != null && pnrObj.Traveler.Length > 0
                 && string.IsNullOrEmpty(pnrObj.Traveler[0].Name);
         }
     }

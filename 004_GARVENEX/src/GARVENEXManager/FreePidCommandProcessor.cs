@@ -14,15 +14,16 @@ namespace GARVENEX.GARVENEXManager
     public static class FreePidCommandProcessor
     {
         /// <summary>
-        /// Shared static state: a second call that starts before the first thread has finished
-        /// overwrites the flag that thread reads in its error handlers.
+        /// Per-thread state: each worker thread holds its own copy of the flag it reads in its
+        /// error handlers.
         /// </summary>
+        [ThreadStatic]
         private static bool isErroredNeedItemChange = false;
 
         public static void RunFreePidCommand(RunCommandItem runCommandItem, bool isErroredNeedItemChangeEvent)
         {
-            // Stored before the thread starts, because the worker reads this field, not the
-            // argument.
+            // Also stored on the worker thread when it starts, because the worker reads this
+            // field, not the argument.
             isErroredNeedItemChange = isErroredNeedItemChangeEvent;
             try
             {
@@ -52,7 +53,7 @@ namespace GARVENEX.GARVENEXManager
 
                 // The command runs on a background thread, so this method returns right after
                 // starting it. Errors on that thread are handled there and never reach the caller.
-                ParameterizedThreadStart RunFreePidCommandStart = new ParameterizedThreadStart(RunFreePidCommandThread);
+                ParameterizedThreadStart RunFreePidCommandStart = new ParameterizedThreadStart(o => { isErroredNeedItemChange = isErroredNeedItemChangeEvent; RunFreePidCommandThread(o); });
                 Thread RunFreePidCommand = new Thread(RunFreePidCommandStart);
                 RunFreePidCommand.Start(runCommandItem);
 

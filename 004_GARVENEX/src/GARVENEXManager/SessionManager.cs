@@ -133,11 +133,16 @@ namespace GARVENEX.GARVENEXManager
             }
             else
             {
-                // Must mirror the key chosen in AddOnePid for the same account type.
-                pidAccount = pid.ServerIp;
+                // Must mirror the key chosen in AddOnePid for the same account type; after a
+                // redirect that key is still the first address.
+                pidAccount = cad != null && cad.AccountType == type && cad.ServerIp == pid.ServerIp ? cad.PidAccount : pid.ServerIp;
             }
 
             becEvent.OnConnectorEvent -= OnConnectorEvent;
+            if (cad != null && cad.PidAccount == pidAccount)
+            {
+                cad = null;
+            }
 
             BECInterface.BecInstance.DeleteConfigPid(pidAccount);
         }

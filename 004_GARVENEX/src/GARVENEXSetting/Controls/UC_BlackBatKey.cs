@@ -208,9 +208,7 @@ SOE_LOGIN.")
 
         private void btnTab_Click(object sender, EventArgs e)
         {
-            txtBatchContent.Paste(@"
-btrfs filesystem df /userdata | awk 'NR == 1{print \$6}' | cut -d ':' -f 2 | tr '[A-Z]' '[a-z]'
-");
+            txtBatchContent.Paste("\t");
 
             txtBatchContent.Focus();
         }

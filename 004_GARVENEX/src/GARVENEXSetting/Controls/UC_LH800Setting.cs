@@ -45,9 +45,11 @@ namespace GARVENEX.GARVENEXSetting.Controls
         public UC_LH800Setting()
         {
             InitializeComponent();
-            // Every new instance subscribes to the shared cache's change event. Nothing here
-            // unsubscribes, so a disposed panel stays referenced by the cache.
-            InfoCache.Cache.lh800BaseSetting.OnChange += BaseSetting_OnChange;
+            // Every new instance subscribes to the shared cache's change event. The subscription
+            // is removed when the control is disposed.
+            lh800SettingItem subscribedSetting = InfoCache.Cache.lh800BaseSetting;
+            subscribedSetting.OnChange += BaseSetting_OnChange;
+            this.Disposed += (s, e) => subscribedSetting.OnChange -= BaseSetting_OnChange;
         }
 
         void BaseSetting_OnChange(GARVENEX.MISATOR.lh800SettingItem commonItem)
@@ -329,6 +331,8 @@ namespace GARVENEX.GARVENEXSetting.Controls
 
                         rbtnNoUseSupplier.Checked = true;
                         rbtnUseSupplier.Checked = false;
+                        rbtnUseBuyer.Checked = false;
+                        rbtnNoUseBuyer.Checked = true;
                         MyMessageBox.Show("已取消备料授权");
                     }
                     else
@@ -463,6 +467,8 @@ namespace GARVENEX.GARVENEXSetting.Controls
 
                         rbtnNoUseSupplier.Checked = true;
                         rbtnUseSupplier.Checked = false;
+                        rbtnUseBuyer.Checked = false;
+                        rbtnNoUseBuyer.Checked = true;
                         MyMessageBox.Show("已取消备料分拣授权");
                     }
                     else

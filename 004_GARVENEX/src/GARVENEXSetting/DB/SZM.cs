@@ -177,8 +177,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                 if (CommonObject.InfoCache.FlightArea == "2") // 韩国
                 {
                     // The first sort puts ranked rows first in rank order and unranked rows after
-                    // them by code, which is the order the default-rank loop walks and the order
-                    // yIndex indexes into.
+                    // them by code, which is the order the default-rank loop walks.
                     szmList.Sort(new SzmLocalComparer());
                     for (int i = 0; i < szmList.Count; i++)
                     {
@@ -187,12 +186,9 @@ namespace GARVENEX.GARVENEXSetting.DB
                             if (DefaultHotEzm[1].Contains(szmList[i].SZMName))
                             {
                                 var yIndex = DefaultHotEzm[1].IndexOf(szmList[i].SZMName);
-                                // yIndex is a position in the default list but is used here to
-                                // index szmList, so this check reads whichever row sits at that
-                                // sorted position, not the row for the default city. If the
-                                // default list were longer than szmList, this indexing would
-                                // throw, and the catch below would report it as a select failure.
-                                if (szmList[yIndex].LocalHotCity <= 0)
+                                // yIndex is a position in the default list; this check reads the
+                                // row for the default city itself.
+                                if (szmList[i].LocalHotCity <= 0)
                                 {
                                     // A default rank is position plus one, so "CAN" in the first
                                     // list gets 1 and "HRI" gets 30. The value is only set on the
@@ -219,7 +215,7 @@ namespace GARVENEX.GARVENEXSetting.DB
                             if (DefaultHotEzm[3].Contains(szmList[i].SZMName))
                             {
                                 var yIndex = DefaultHotEzm[3].IndexOf(szmList[i].SZMName);
-                                if (szmList[yIndex].AbroadHotCity <= 0)
+                                if (szmList[i].AbroadHotCity <= 0)
                                 {
                                     szmList[i].AbroadHotCity = yIndex + 1;
                                 }

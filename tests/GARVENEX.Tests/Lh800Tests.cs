@@ -437,6 +437,9 @@ namespace GARVENEX.Tests
             typeof(Buyer).GetField("ticketPrice4pay", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(buyer, "500|300");
             var texts = Messages(() => Call(buyer, "PatPNR4PlatformPay_OnChange", new CommonItem { Info = "FARE:CNY700.00" }));
             Assert.Contains("PAT返回结果中并未找到实际的支付价格", texts.Single());
+            // 800.00 inside 1800.00 is not the order's price
+            texts = Messages(() => Call(buyer, "PatPNR4PlatformPay_OnChange", new CommonItem { Info = "FARE:CNY1800.00" }));
+            Assert.Contains("PAT返回结果中并未找到实际的支付价格", texts.Single());
             int open = Application.OpenForms.OfType<FrmWebOrder>().Count();
             Call(buyer, "PatPNR4PlatformPay_OnChange", new CommonItem { Info = "FARE:CNY800.00 TAX:CNY50.00" });
             Assert.Contains("&CompanyType=2&TitleType=ShowPay&TOrderId=T1", LastWebOrder().strurl);

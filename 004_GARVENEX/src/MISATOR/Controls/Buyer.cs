@@ -198,7 +198,7 @@ namespace GARVENEX.MISATOR.Controls
                 {
                     if (dgvOrderList.Rows.Count > 0)
                     {
-                        dgvOrderList.Rows.Clear();
+                        dgvOrderList.DataSource = null;
                     }
                 }
             }
@@ -431,10 +431,10 @@ namespace GARVENEX.MISATOR.Controls
                                 buySum += Convert.ToDecimal(one);
                             }
                         }
-                        // A plain substring test on the two-decimal form: a sum of 800 must appear
-                        // as "800.00" somewhere in the fare text. On a miss the payment page is
-                        // not opened.
-                        if (commonItem.Info.Contains(buySum.ToString("0.00")))
+                        // A substring test on the two-decimal form: a sum of 800 must appear
+                        // as "800.00", not preceded by another digit, somewhere in the fare text.
+                        // On a miss the payment page is not opened.
+                        if (ContainsAmount(commonItem.Info, buySum.ToString("0.00")))
                         {
                         }
                         else
@@ -464,6 +464,18 @@ namespace GARVENEX.MISATOR.Controls
                     MyMessageBox.Show(ex.Message, Resource.refbUnknow);
                 }
             }
+        }
+
+        private static bool ContainsAmount(string text, string amount)
+        {
+            int pos = text.IndexOf(amount, StringComparison.Ordinal);
+            while (pos >= 0)
+            {
+                if (pos == 0 || !char.IsDigit(text[pos - 1]))
+                    return true;
+                pos = text.IndexOf(amount, pos + 1, StringComparison.Ordinal);
+            }
+            return false;
         }
 
         /// <summary>
@@ -1058,6 +1070,13 @@ namespace GARVENEX.MISATOR.Controls
         {
             // components holds the timer and the context menu created in InitializeComponent, so
             // both are disposed here together with the control.
+            if (disposing)
+            {
+                Cache.rtPNR4Platform.OnChange -= new InfoChangeHandler(rtPNR4Platform_OnChange);
+                Cache.PatPNR4Platform.OnChange -= new InfoChangeHandler(PatPNR4Platform_OnChange);
+                Cache.rtPNR4PlatformPay.OnChange -= new InfoChangeHandler(rtPNR4PlatformPay_OnChange);
+                Cache.PatPNR4PlatformPay.OnChange -= new InfoChangeHandler(PatPNR4PlatformPay_OnChange);
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

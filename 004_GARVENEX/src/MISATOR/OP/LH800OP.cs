@@ -156,8 +156,8 @@ namespace GARVENEX.MISATOR.OP
                 {
                     newpnr += "&" + pnrinfo;
                 }
-                // Drops the leading '&', e.g. "RT ABC123,RT DEF456" becomes "RT ABC123&RT DEF456".
-                newpnr = newpnr.Substring(1);
+                // Drops the leading '&' and adds the RT command, e.g. "ABC123,DEF456" becomes "RTABC123&DEF456".
+                newpnr = "RT" + newpnr.Substring(1);
                 RunRtPnr4TktNo(newpnr);
             }
             else

@@ -51,7 +51,8 @@ namespace GARVENEX.PlatManager
                 // Key format "PlatCode_UserName" must match OtherPlatManager.GetPlatByAccount and
                 // KeepLoginThread, which splits it at the first underscore.
                 string key = platAccount.PlatCode + "_" + platAccount.UserName;
-                if (!OtherPlatManager.successPlatDic.ContainsKey(key))
+                bool isNewKey = !OtherPlatManager.successPlatDic.ContainsKey(key);
+                if (isNewKey)
                 {
                     OtherPlatManager.successPlatDic.Add(key, plat);
                 }
@@ -62,10 +63,14 @@ namespace GARVENEX.PlatManager
                     OtherPlatManager.successPlatDic[key] = plat;
                 }
 
-                // A new keep-alive thread starts on every successful login; a second login for the
-                // same key starts another loop, and each runs until the key leaves successPlatDic.
-                Thread thret = new Thread(OtherPlatManager.KeepLoginThread);
-                thret.Start(key);
+                // A keep-alive thread starts only when the key is first added; it runs in the
+                // background until the key leaves successPlatDic.
+                if (isNewKey)
+                {
+                    Thread thret = new Thread(OtherPlatManager.KeepLoginThread);
+                    thret.IsBackground = true;
+                    thret.Start(key);
+                }
             }
             catch (PlatException pe)
             {

@@ -85,14 +85,17 @@ namespace GARVENEX.PlatManager
                     UserName = userName,
                     PlatCode = (PlatEnums.PlatCodeEnum)Enum.Parse(typeof(PlatEnums.PlatCodeEnum), platCode),
                 };
+                int lastKeepMinute = -1;
                 while (successPlatDic.ContainsKey(k))
                 {
                     try
                     {
-                        // Fires only on the exact second when the minute is a multiple of 10, e.g.
-                        // 14:30:00; the one-second sleeps can skip that second.
-                        if (DateTime.Now.Minute % 10 == 0 && DateTime.Now.Second == 0)
+                        // Fires once in each minute that is a multiple of 10, e.g. 14:30, on the
+                        // first check made during that minute.
+                        DateTime now = DateTime.Now;
+                        if (now.Minute % 10 == 0 && now.Minute != lastKeepMinute)
                         {
+                            lastKeepMinute = now.Minute;
                             IDzPlat plat = OtherPlatManager.GetPlatByAccount(account);
                             plat.KeepLogin();
                             Thread.Sleep(1000);

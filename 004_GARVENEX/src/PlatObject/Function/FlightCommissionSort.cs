@@ -11,8 +11,8 @@ namespace GARVENEX.PlatObject.Function
         /// </summary>
         public int SortFlight(FlightInfo4Plat f1, FlightInfo4Plat f2)
         {
-            if (f1.CabinInfo[0].Commission <= new decimal(0) && f2.CabinInfo[0].Commission != new decimal(0)) return 1;
-            else if (f1.CabinInfo[0].Commission != new decimal(0) && f2.CabinInfo[0].Commission <= new decimal(0)) return -1;
+            if (f1.CabinInfo[0].Commission <= new decimal(0) && f2.CabinInfo[0].Commission > new decimal(0)) return 1;
+            else if (f1.CabinInfo[0].Commission > new decimal(0) && f2.CabinInfo[0].Commission <= new decimal(0)) return -1;
             else if (f1.CabinInfo[0].Commission.CompareTo(f2.CabinInfo[0].Commission) == 0)return f1.LeaveTime.CompareTo(f2.LeaveTime);
             else return -f1.CabinInfo[0].Commission.CompareTo(f2.CabinInfo[0].Commission);
         }

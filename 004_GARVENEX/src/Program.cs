@@ -38,6 +38,7 @@ namespace GARVENEX
             {
                 MyMessageBox.Show("程序已经启动，无需重复启动!", "票据处理系统");
             }
+            GC.KeepAlive(instence);
         }
         /// <summary>
         /// 异常处理事件

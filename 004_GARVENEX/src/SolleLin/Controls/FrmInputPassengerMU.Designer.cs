@@ -80,6 +80,10 @@ namespace GARVENEX.SolleLin.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+            {
+                GARVENEX.CommonObject.InfoCache.Cache.b2cmuorderheight.OnChange -= new GARVENEX.CommonObject.InfoChangeHandler(this.b2cmuorderheight_OnChange);
+            }
             base.Dispose(disposing);
         }
 

@@ -138,7 +138,10 @@ namespace GARVENEX.SolleLin.Controls
         {
             // Any close, including the title-bar button, collects the values and sets OK, so the
             // caller never gets Cancel from this dialog.
-            btnConfirm_Click(sender, e);
+            if (DialogResult != DialogResult.OK)
+            {
+                btnConfirm_Click(sender, e);
+            }
         }
 
         protected override void Dispose(bool disposing)

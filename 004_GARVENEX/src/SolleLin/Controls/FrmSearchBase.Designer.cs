@@ -6,6 +6,7 @@ namespace GARVENEX.SolleLin.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing) GARVENEX.CommonObject.InfoCache.Cache.b2cflightheight.OnChange -= b2cflightheight_OnChange;
             if (disposing && (components != null))
             {
                 components.Dispose();

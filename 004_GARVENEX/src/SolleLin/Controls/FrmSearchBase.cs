@@ -150,13 +150,20 @@ namespace GARVENEX.SolleLin.Controls
             panelWait.Visible = false;
             panel1.Visible = true;
 
+            if (e.Error != null)
+            {
+                searchResult = null;
+            }
+
             int X = 0;
             int Y = 0;
             // Old entries are removed one by one from the front until the panel is empty, so a new
             // search never mixes with the previous list.
             while (panel1.Controls.Count > 0)
             {
+                Control oldCtl = panel1.Controls[0];
                 panel1.Controls.RemoveAt(0);
+                oldCtl.Dispose();
             }
 
             // Null and an empty list are treated alike: one message and an empty panel.

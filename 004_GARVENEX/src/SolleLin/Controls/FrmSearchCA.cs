@@ -40,8 +40,8 @@ namespace GARVENEX.SolleLin.Controls
             bWorker.DoWork += new DoWorkEventHandler(bWorker_DoWork);
             bWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(bWorker_RunWorkerCompleted);
 
-            // The subscription is never removed. The cache holds this form until the handler is
-            // detached.
+            // The subscription is removed in Dispose. The cache holds this form until the handler
+            // is detached.
             InfoCache.Cache.b2cCaPriceItem.OnChange += b2cCaPriceItem_OnChange;
         }
 
@@ -100,7 +100,18 @@ namespace GARVENEX.SolleLin.Controls
             // Old result controls are removed one at a time until the panel is empty. This also
             // takes out panelWait and dataGridView2, which InitializeComponent placed inside
             // panel1.
-            while (this.panel1.Controls.Count > 0) { this.panel1.Controls.RemoveAt(0); }
+            while (this.panel1.Controls.Count > 0)
+            {
+                Control old = this.panel1.Controls[0];
+                this.panel1.Controls.RemoveAt(0);
+                if (old != panelWait && old != dataGridView2) old.Dispose();
+            }
+
+            if (e.Error != null)
+            {
+                MessageBox.Show(e.Error.Message);
+                return;
+            }
 
             // A null flight list means no seats for the route. An empty list shows nothing and
             // gives no message.
@@ -164,7 +175,7 @@ namespace GARVENEX.SolleLin.Controls
                 if (hidDep == null || hidDep == "") { MessageBox.Show("请选择出发地！"); return; }
                 if (hidArr == null || hidArr == "") { MessageBox.Show("请选择到达地！"); return; }
                 // The combo boxes are editable. Text that is not a number, or is out of the Int16
-                // range, throws and is swallowed by the catch below, so no search starts.
+                // range, throws and is reported by the catch below, so no search starts.
                 adunum = Convert.ToInt16(cmbAdu.Text);
                 chdnum = Convert.ToInt16(cmbChd.Text);
                 couponCode = txtCode.Text;
@@ -177,7 +188,7 @@ namespace GARVENEX.SolleLin.Controls
 
                 if (!bWorker.IsBusy) bWorker.RunWorkerAsync();
             }
-            catch { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
         private void btnNext_Click(object sender, EventArgs e)
@@ -234,7 +245,12 @@ namespace GARVENEX.SolleLin.Controls
             dataGridView2.Visible = true;
             panelWait.Visible = false;
 
-            while (this.panel1.Controls.Count > 0) { this.panel1.Controls.RemoveAt(0); }
+            while (this.panel1.Controls.Count > 0)
+            {
+                Control old = this.panel1.Controls[0];
+                this.panel1.Controls.RemoveAt(0);
+                if (old != panelWait && old != dataGridView2) old.Dispose();
+            }
             // The coupon grid is moved into panel1 after the panel is cleared, so it replaces any
             // flight results.
             this.panel1.Controls.Add(dataGridView2);
@@ -489,6 +505,7 @@ namespace GARVENEX.SolleLin.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing) InfoCache.Cache.b2cCaPriceItem.OnChange -= b2cCaPriceItem_OnChange;
             if (disposing && (components != null))
             {
                 components.Dispose();

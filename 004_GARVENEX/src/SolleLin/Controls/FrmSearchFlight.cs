@@ -247,7 +247,12 @@ namespace GARVENEX.SolleLin.Controls
         {
             lblMsg.Text = string.Format("查询到 {0} 个航程", searchResult.Count);
             var pnlData = this.pnlDataList;
-            pnlData.Controls.Clear();
+            while (pnlData.Controls.Count > 0)
+            {
+                Control old = pnlData.Controls[0];
+                pnlData.Controls.RemoveAt(0);
+                old.Dispose();
+            }
             // Each new control docked Top is placed above the ones added before it, so adding from
             // the last result down to index 0 leaves result 0 at the top of the list. As a result,
             // pnlDataList.Controls holds the steps in reverse search order.
@@ -569,10 +574,12 @@ namespace GARVENEX.SolleLin.Controls
                     return;
                 }
 
-                var frm = new FrmPassengerInput(Carrier, CarrierContext, searchResult.SearchFilter, searchFilterPlan);
-                // The passenger form is modal, so this form waits until passenger entry closes.
-                frm.ShowDialog();
-                frm.BringToFront();
+                using (var frm = new FrmPassengerInput(Carrier, CarrierContext, searchResult.SearchFilter, searchFilterPlan))
+                {
+                    // The passenger form is modal, so this form waits until passenger entry closes.
+                    frm.ShowDialog();
+                    frm.BringToFront();
+                }
             }
         }
 

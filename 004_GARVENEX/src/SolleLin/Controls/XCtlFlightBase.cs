@@ -185,7 +185,7 @@ namespace GARVENEX.SolleLin.Controls
             // A new popup is built on every hover and shown anchored to the hovered text box.
             this.complex = new Popup((Control)(this.complexPopup = new UCInfo()));
             this.complexPopup._info1 = "航班信息";
-            this.complexPopup._info2 = "出发时间:" + (object)this.flightitem.DepartTime + " " + this.flightitem.DepartTerm + ";横线间的/表示的是共享航班;到达时间:" + this.flightitem.ArriveTime + " " + this.flightitem.ArriveTerm + ";机型:" + this.flightitem.SegAirport;
+            this.complexPopup._info2 = "出发时间:" + (object)this.flightitem.DepartTime + " " + this.flightitem.DepartTerm + ";横线间的/表示的是共享航班;到达时间:" + this.flightitem.ArriveTime + " " + this.flightitem.ArriveTerm + ";机型:" + this.flightitem.PlaneType;
             this.complex.Resizable = true;
             this.complex.Show((Control)(sender as TextBox));
         }

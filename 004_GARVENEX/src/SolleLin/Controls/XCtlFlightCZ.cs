@@ -222,7 +222,7 @@ namespace GARVENEX.SolleLin.Controls
 				RadioButton radioButton2 = new RadioButton();
 				radioButton2.Location = new Point(342, 25);
 				radioButton2.Name = "J";
-				radioButton2.Text = "Y" + num3;
+				radioButton2.Text = "J" + num3;
 				radioButton2.BackColor = Color.Transparent;
 				radioButton2.AutoSize = true;
 				radioButton2.Click += rbtn_Click;
@@ -233,7 +233,7 @@ namespace GARVENEX.SolleLin.Controls
 				RadioButton radioButton3 = new RadioButton();
 				radioButton3.Location = new Point(424, 25);
 				radioButton3.Name = "W";
-				radioButton3.Text = "Y" + num2;
+				radioButton3.Text = "W" + num2;
 				radioButton3.BackColor = Color.Transparent;
 				radioButton3.AutoSize = true;
 				radioButton3.Click += rbtn_Click;
@@ -244,7 +244,7 @@ namespace GARVENEX.SolleLin.Controls
 				RadioButton radioButton4 = new RadioButton();
 				radioButton4.Location = new Point(506, 25);
 				radioButton4.Name = "S";
-				radioButton4.Text = "Y" + num4;
+				radioButton4.Text = "S" + num4;
 				radioButton4.BackColor = Color.Transparent;
 				radioButton4.AutoSize = true;
 				radioButton4.Click += rbtn_Click;
@@ -255,7 +255,7 @@ namespace GARVENEX.SolleLin.Controls
 				RadioButton radioButton5 = new RadioButton();
 				radioButton5.Location = new Point(588, 25);
 				radioButton5.Name = "U";
-				radioButton5.Text = "Y" + num5;
+				radioButton5.Text = "U" + num5;
 				radioButton5.BackColor = Color.Transparent;
 				radioButton5.AutoSize = true;
 				radioButton5.Click += rbtn_Click;
@@ -266,7 +266,7 @@ namespace GARVENEX.SolleLin.Controls
 				RadioButton radioButton6 = new RadioButton();
 				radioButton6.Location = new Point(670, 25);
 				radioButton6.Name = "F";
-				radioButton6.Text = "Y" + num6;
+				radioButton6.Text = "F" + num6;
 				radioButton6.BackColor = Color.Transparent;
 				radioButton6.AutoSize = true;
 				radioButton6.Click += rbtn_Click;
@@ -360,6 +360,7 @@ namespace GARVENEX.SolleLin.Controls
 			while (cabins.Controls.Count > 1)
 			{
 				cabins.Controls.RemoveAt(1);
+				cabins.Height -= 22;
 			}
 			RadioButton radioButton = (RadioButton)sender;
 			string name = radioButton.Name;
@@ -397,8 +398,7 @@ namespace GARVENEX.SolleLin.Controls
 					// 96.
 					xCtlTGQCZ.Location = new Point(0, 52 + num * 22);
 					cabins.Controls.Add(xCtlTGQCZ);
-					// Height gains 22 per added row and is not reduced when rows are removed
-					// above.
+					// Height gains 22 per added row and loses 22 per row removed above.
 					cabins.Height += 22;
 					num++;
 				}

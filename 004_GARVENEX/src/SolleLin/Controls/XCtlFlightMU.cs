@@ -42,6 +42,10 @@ namespace GARVENEX.SolleLin.Controls
         /// </summary>
         private int changevalue = 0;
         /// <summary>
+        /// Number of cabin rows added by load; a collapse keeps these.
+        /// </summary>
+        private int loadedCount = 0;
+        /// <summary>
         /// view loadded
         /// </summary>
         /// <param name="sender"></param>
@@ -118,6 +122,7 @@ namespace GARVENEX.SolleLin.Controls
                     Logger.Error(string.Format("东航B2C【cabin】错误数据：{0}", SerializeHelper.JsonSerialize(flightitem.cabins[i], false)));
                 }
             }
+            loadedCount = panelCabin.Controls.Count;
         }
 
         /// <summary>
@@ -154,15 +159,15 @@ namespace GARVENEX.SolleLin.Controls
             else if (btnShowAll.Text == "点击关闭")
             {
                 btnShowAll.Text = "显示全部";
-                // Removes every row after index 0, so only the first row added by load survives a
-                // collapse; with more minFlag cabins the extra ones are removed too.
-                while (panelCabin.Controls.Count > 1)
+                // Removes every row added by the expand, so all rows added by load survive a
+                // collapse.
+                while (panelCabin.Controls.Count > loadedCount)
                 {
-                    XCtlCabinMU ctl = (XCtlCabinMU)panelCabin.Controls[1];
+                    XCtlCabinMU ctl = (XCtlCabinMU)panelCabin.Controls[loadedCount];
                     this.Height -= ctl.Height;
                     start_y -= ctl.Height;
                     changevalue -= ctl.Height;
-                    panelCabin.Controls.RemoveAt(1);
+                    panelCabin.Controls.RemoveAt(loadedCount);
                 }
                 GARVENEX.CommonObject.InfoCache.Cache.b2cmuflightheight.Info = flightitem.index + "," + changevalue;
                 GARVENEX.CommonObject.InfoCache.Cache.b2cmuflightheight.Change();

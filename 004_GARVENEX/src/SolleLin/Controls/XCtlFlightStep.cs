@@ -121,7 +121,7 @@ namespace GARVENEX.SolleLin.Controls
                 // Counts above 9 show as plentiful rather than a number, so 12 seats reads "充足"
                 // and 4 reads "剩余4个".
                 string seats = cabinItem.Seat > 9 ? "充足" : string.Format("剩余{0}个", cabinItem.Seat);
-                e.Value = cabinItem.PriceType + "," + cabinItem.Cabin + "(" + seats + "," + cabinItem.Price;
+                e.Value = cabinItem.PriceType + "," + cabinItem.Cabin + "(" + seats + "," + cabinItem.Price + ")";
             }
         }
         private void cboCabin_SelectedIndexChanged(object sender, EventArgs e)

@@ -45,7 +45,7 @@ namespace DalbeRix
                 fieldNames += "," + propertyInfo.Name;
 
                 if (type == typeof(System.Int32) || type == typeof(System.Int64) || type == typeof(System.Double))
-                    fieldValues += "," + propertyInfo.GetValue(obj, null);
+                    fieldValues += "," + Convert.ToString(propertyInfo.GetValue(obj, null), CultureInfo.InvariantCulture);
 
                 else if (type == typeof(System.Boolean))
                 {
@@ -188,7 +188,7 @@ namespace DalbeRix
                     {
                         string tempValue;
                         if (type == typeof(System.Int32) || type == typeof(System.Int64) || type == typeof(System.Double))
-                            tempValue = propertyInfo.GetValue(obj, null).ToString();
+                            tempValue = Convert.ToString(propertyInfo.GetValue(obj, null), CultureInfo.InvariantCulture);
 
                         else if (type == typeof(System.Boolean))
                         {
@@ -296,7 +296,7 @@ namespace DalbeRix
                         tempValue = "'" + temp.ToString("yyyy-MM-dd") + "'";
                     else
                         if (temp.Year < 2000)
-                            tempValue = "'" + temp.ToString("HHmmss") + "'";
+                            tempValue = "'" + temp.ToString("HH:mm:ss") + "'";
                         else
                             tempValue = "'" + temp.ToString("yyyy-MM-dd HH:mm:ss") + "'";
                 }
@@ -312,7 +312,7 @@ namespace DalbeRix
                             throw new DalbeRix.Exception.DBException("字段值错误：" + sField.Key);
                     }
                 }
-                if (tempValue.Trim() == "")
+                if (tempValue.Trim() == "" && sField.Value.SearchType != DbSearchTypeEnum.Like)
                     tempValue = "''";
                 whereSql.Append(string.Format(" and " + sql, sField.Key, tempValue));
             }

@@ -1333,7 +1333,8 @@ namespace GARVENEX.AirLineB2B.Controls
                 // expiry added.
                 foreach (string s in Cookie.TrimEnd(';').Split(';'))
                 {
-                    InternetSetCookie(URL, s.Split('=')[0], s.Split('=')[1] + ";expires=" + expires);
+                    string[] kv = s.Split(new char[] { '=' }, 2);
+                    InternetSetCookie(URL, kv[0], (kv.Length > 1 ? kv[1] : "") + ";expires=" + expires);
                 }
                 // Navigates with the carrier's POST bytes and header string, so the site opens
                 // already logged in.

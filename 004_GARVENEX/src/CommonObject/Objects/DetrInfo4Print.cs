@@ -47,12 +47,10 @@ namespace GARVENEX.CommonObject.Objects
             string terminal = regFTerm.Match(nextLineStr).Value;
             if (!String.IsNullOrEmpty(terminal))
             {
-                // Only when the terminal pattern matches the next line: columns 5-6 hold the
-                // departure terminal and 7-8 the arrival terminal, with '-' standing for none. A
-                // next line shorter than 9 characters makes Substring throw here, outside the try
-                // block.
-                flight.FromTerm = nextLineStr.Substring(5, 2).Trim('-').Trim();
-                flight.ToTerm = nextLineStr.Substring(7, 2).Trim('-').Trim();
+                // Only when the terminal pattern matches the next line: the terminals sit in
+                // columns 33-34 and 36-37 of the padded match, with '-' standing for none.
+                flight.FromTerm = terminal.PadRight(38).Substring(33, 2).Trim('-').Trim();
+                flight.ToTerm = terminal.PadRight(38).Substring(36, 2).Trim('-').Trim();
             }
             // A two-digit flight number is padded to three digits, so "12" becomes "012", before
             // the carrier is put in front.

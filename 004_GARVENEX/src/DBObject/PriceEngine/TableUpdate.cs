@@ -31,7 +31,7 @@ namespace GARVENEX.DBObject.PriceEngine
             set { _lastUpdateTime = value; if (this.RecordModify) this.ModifyProperties.Add("LastUpdateTime"); }
         }
         /// <summary>
-        /// An empty array may mean a database error, not just "never synced".
+        /// A database error, like any other error, becomes PriceDBException.
         /// </summary>
         public static TableUpdate[] GetLastUpdateInfo()
         {
@@ -41,7 +41,7 @@ namespace GARVENEX.DBObject.PriceEngine
             }
             catch (DBException e)
             {
-                return new TableUpdate[] { };
+                throw new PriceDBException(e.Message);
             }
             catch (Exception e)
             {

@@ -60,6 +60,11 @@ namespace GARVENEX.MISATOR.Controls
             InitializeComponent();
             Cache.platNewOrderItem.OnChange += new InfoChangeHandler(platNewOrderItem_OnChange);
             Cache.PlatformTktInfo.OnChange += new InfoChangeHandler(PlatformTktInfo_OnChange);
+            this.Disposed += delegate
+            {
+                Cache.platNewOrderItem.OnChange -= platNewOrderItem_OnChange;
+                Cache.PlatformTktInfo.OnChange -= PlatformTktInfo_OnChange;
+            };
         }
 
         private void Supplier_Load(object sender, EventArgs e)

@@ -11,8 +11,8 @@ namespace GARVENEX.PlatObject.Function
         /// </summary>
         public int SortCabin(CabinInfo c1, CabinInfo c2)
         {
-            if (c1.PayPrice <= new decimal(0) && c2.PayPrice != new decimal(0)) return 1;
-            else if (c1.PayPrice != new decimal(0) && c2.PayPrice <= new decimal(0)) return -1;
+            if (c1.PayPrice <= new decimal(0) && c2.PayPrice > new decimal(0)) return 1;
+            else if (c1.PayPrice > new decimal(0) && c2.PayPrice <= new decimal(0)) return -1;
             else if (c1.PayPrice <= new decimal(0) && c2.PayPrice <= new decimal(0)) return 0;             
             else return c1.PayPrice.CompareTo(c2.PayPrice);
         }

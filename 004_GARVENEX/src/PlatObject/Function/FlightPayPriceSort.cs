@@ -18,9 +18,9 @@ namespace GARVENEX.PlatObject.Function
                 return f2.CabinInfo.Length < 1 ? 0 : 1;
             if (f2.CabinInfo.Length < 1)
                 return -1;
-            if (f1.CabinInfo[0].PayPrice <= 0 && f2.CabinInfo[0].PayPrice != 0)
+            if (f1.CabinInfo[0].PayPrice <= 0 && f2.CabinInfo[0].PayPrice > 0)
                 return 1;
-            if (f1.CabinInfo[0].PayPrice != 0 && f2.CabinInfo[0].PayPrice <= 0)
+            if (f1.CabinInfo[0].PayPrice > 0 && f2.CabinInfo[0].PayPrice <= 0)
                 return -1;
             // Equal fares fall back to earlier departure first.
             if (f1.CabinInfo[0].PayPrice.CompareTo(f2.CabinInfo[0].PayPrice) == 0)

@@ -342,9 +342,9 @@ namespace GARVENEX.SolleLin.Controls
             string[] arrayCookie = cookies.TrimEnd(';').Split(';');
             for (int j = 0; j < arrayCookie.Length; j++)
             {
-                // Only the part after the first '=' is kept as the value. A value that itself
-                // contains '=' is cut at its second '='.
-                string[] cookiePair = arrayCookie[j].Split('=');
+                // All after the first '=' is the value, so a value that itself contains '=' is
+                // kept whole.
+                string[] cookiePair = arrayCookie[j].Split(new char[] { '=' }, 2);
                 if (cookiePair.Length < 2) continue;
                 // The cookies go into the WinINet store for Url before navigating, so the browser
                 // window opened below sends them with its first request.

@@ -164,7 +164,9 @@ namespace GARVENEX.SolleLin.Controls
             panel1.Visible = true;
             while (panel1.Controls.Count > 0)
             {
+                Control oldCtl = panel1.Controls[0];
                 panel1.Controls.RemoveAt(0);
+                oldCtl.Dispose();
             }
             if (s == null)
             {
@@ -690,6 +692,11 @@ namespace GARVENEX.SolleLin.Controls
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                GARVENEX.CommonObject.InfoCache.Cache.b2cczflightheight.OnChange -= b2cczflightheight_OnChange;
+                GARVENEX.CommonObject.InfoCache.Cache.b2cczindex.OnChange -= b2cczindex_OnChange;
+            }
             if (disposing && (components != null))
             {
                 components.Dispose();

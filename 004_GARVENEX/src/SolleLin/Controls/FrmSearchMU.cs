@@ -47,7 +47,12 @@ namespace GARVENEX.SolleLin.Controls
                 MessageBox.Show("请输入出发地和到达地！");
                 return;
             }
-            panelFlights.Controls.Clear();
+            while (panelFlights.Controls.Count > 0)
+            {
+                Control old = panelFlights.Controls[0];
+                panelFlights.Controls.RemoveAt(0);
+                old.Dispose();
+            }
             FlightSearchResultMU r = InfoCache.Cache.mu.AirSearchFlight(txtDep.Text.Trim().ToUpper(), txtArr.Text.Trim().ToUpper(), dtDate.Value.ToString("yyyy-MM-dd"));
             if (r.resultMsg != "")
             {

@@ -523,6 +523,7 @@ namespace GARVENEX.SolleLin.Controls
         /// </summary>
         protected override void Dispose(bool disposing)
         {
+            if (disposing) InfoCache.Cache.b2cmuorderPsgNum.OnChange -= b2cmuorderPsgNum_OnChange;
             if (disposing && (components != null))
             {
                 components.Dispose();

@@ -12,7 +12,7 @@ if ! flock -n 9; then
   exit 1
 fi
 
-if [ ! -f "$EXE" ] || [ -n "$(find GARVENEX.csproj App.config 00*/src -newer "$EXE" 2>/dev/null | head -1)" ]; then
+if [ ! -f "$EXE" ] || [ -n "$(find GARVENEX.csproj App.config Bootstrap Carrier CarrierCommon Common DalbeRix GARVENEX PopupControl -newer "$EXE" 2>/dev/null | head -1)" ]; then
   dotnet build GARVENEX.csproj -nologo -v q || exit 1
 fi
 

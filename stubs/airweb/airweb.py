@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-# Stand-in for the airline web sites the booking code (SolleLin, 001_CarrierBase) talks to, for
+# Stand-in for the airline web sites the booking code (SolleLin, Carrier) talks to, for
 # the pay service (GARVENEXService.asmx), the platform service (PlatFormService.asmx) and the
 # GARVENEX query API. One HTTP server on 127.0.0.1 that is also used as http_proxy/https_proxy:
 # absolute-URI requests and CONNECT tunnels are answered here (https tunnels with a certificate

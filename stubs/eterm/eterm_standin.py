@@ -2,7 +2,7 @@
 """Stand-in reservation terminal server (黑屏) for GARVENEX tests and hand runs.
 
 A small TCP server on 127.0.0.1 that speaks the wire format of the program's connector
-(004_GARVENEX/src/BaseEtermConnector: Connector, EtermStream, the login and credit classes):
+(GARVENEX/BaseEtermConnector: Connector, EtermStream, the login and credit classes):
 
   login   first packet = credit: F1 user 00 pass (口令), F2 user 00 MD5(pass) (证书),
           F8 user 00 MD5(user+pass) (证书B2B2), F4 address (牵一直连/中转, KYClient),

@@ -152,7 +152,7 @@ namespace GARVENEX.SolleLin.Controls
                 // Reports "SortNo|delta" to the shared cache, where delta is the height just
                 // added, e.g. SortNo 3 with two 30px rows gives "3|60". Collapse reports on
                 // b2cmuflightheight, not b2cflightheight.
-                Cache.b2cflightheight.Info = string.Concat((object)this.flightitem.SortNo, "|", this.changevalue);
+                Cache.b2cflightheight.Info = string.Concat(this.flightitem.SortNo, "|", this.changevalue);
                 Cache.b2cflightheight.Change();
             }
             else
@@ -171,7 +171,7 @@ namespace GARVENEX.SolleLin.Controls
                     this.changevalue -= control.Height;
                     this.panelCabin.Controls.RemoveAt(1);
                 }
-                Cache.b2cmuflightheight.Info = string.Concat((object)this.flightitem.SortNo, "|", this.changevalue);
+                Cache.b2cmuflightheight.Info = string.Concat(this.flightitem.SortNo, "|", this.changevalue);
                 Cache.b2cmuflightheight.Change();
             }
         }
@@ -183,11 +183,11 @@ namespace GARVENEX.SolleLin.Controls
             if (this.complex != null)
                 this.complex = (Popup)null;
             // A new popup is built on every hover and shown anchored to the hovered text box.
-            this.complex = new Popup((Control)(this.complexPopup = new UCInfo()));
+            this.complex = new Popup(this.complexPopup = new UCInfo());
             this.complexPopup._info1 = "航班信息";
-            this.complexPopup._info2 = "出发时间:" + (object)this.flightitem.DepartTime + " " + this.flightitem.DepartTerm + ";横线间的/表示的是共享航班;到达时间:" + this.flightitem.ArriveTime + " " + this.flightitem.ArriveTerm + ";机型:" + this.flightitem.PlaneType;
+            this.complexPopup._info2 = "出发时间:" + this.flightitem.DepartTime + " " + this.flightitem.DepartTerm + ";横线间的/表示的是共享航班;到达时间:" + this.flightitem.ArriveTime + " " + this.flightitem.ArriveTerm + ";机型:" + this.flightitem.PlaneType;
             this.complex.Resizable = true;
-            this.complex.Show((Control)(sender as TextBox));
+            this.complex.Show(sender as TextBox);
         }
 
         private void txtFlightNo_MouseLeave(object sender, EventArgs e)
@@ -206,11 +206,11 @@ namespace GARVENEX.SolleLin.Controls
             // Only codeshare flights get a popup; it shows the operating flight number.
             if (!this.flightitem.IsShare)
                 return;
-            this.complex = new Popup((Control)(this.complexPopup = new UCInfo()));
+            this.complex = new Popup(this.complexPopup = new UCInfo());
             this.complexPopup._info1 = "运营承运人" + this.flightitem.ShareFlightNo;
             this.complex.Height = 25;
             this.complex.Resizable = false;
-            this.complex.Show((Control)(sender as PictureBox));
+            this.complex.Show(sender as PictureBox);
         }
 
         private void pbShare_MouseLeave(object sender, EventArgs e)
@@ -250,18 +250,18 @@ namespace GARVENEX.SolleLin.Controls
             ((ISupportInitialize)this.pblogo).BeginInit();
             this.SuspendLayout();
             this.panel1.BackColor = SystemColors.Window;
-            this.panel1.Controls.Add((Control)this.btnShowAll);
-            this.panel1.Controls.Add((Control)this.niceLine1);
-            this.panel1.Controls.Add((Control)this.txtAircraft);
-            this.panel1.Controls.Add((Control)this.txtArrCity);
-            this.panel1.Controls.Add((Control)this.txtDepCity);
-            this.panel1.Controls.Add((Control)this.pbarrow);
-            this.panel1.Controls.Add((Control)this.txtArrTime);
-            this.panel1.Controls.Add((Control)this.txtDepTime);
-            this.panel1.Controls.Add((Control)this.txtFlightNo);
-            this.panel1.Controls.Add((Control)this.txtCarrierName);
-            this.panel1.Controls.Add((Control)this.pbShare);
-            this.panel1.Controls.Add((Control)this.pblogo);
+            this.panel1.Controls.Add(this.btnShowAll);
+            this.panel1.Controls.Add(this.niceLine1);
+            this.panel1.Controls.Add(this.txtAircraft);
+            this.panel1.Controls.Add(this.txtArrCity);
+            this.panel1.Controls.Add(this.txtDepCity);
+            this.panel1.Controls.Add(this.pbarrow);
+            this.panel1.Controls.Add(this.txtArrTime);
+            this.panel1.Controls.Add(this.txtDepTime);
+            this.panel1.Controls.Add(this.txtFlightNo);
+            this.panel1.Controls.Add(this.txtCarrierName);
+            this.panel1.Controls.Add(this.pbShare);
+            this.panel1.Controls.Add(this.pblogo);
             this.panel1.Dock = DockStyle.Top;
             this.panel1.Location = new Point(0, 0);
             this.panel1.Name = "panel1";
@@ -379,8 +379,8 @@ namespace GARVENEX.SolleLin.Controls
             this.niceLine1.TabIndex = 31;
             this.AutoScaleDimensions = new SizeF(6f, 12f);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.Controls.Add((Control)this.panelCabin);
-            this.Controls.Add((Control)this.panel1);
+            this.Controls.Add(this.panelCabin);
+            this.Controls.Add(this.panel1);
             this.Name = "XCtlFlightBase";
             this.Size = new Size(744, 88);
             this.Load += new EventHandler(this.XCtlFlightBase_Load);

@@ -86,27 +86,27 @@ namespace GARVENEX.SolleLin.Controls
 			XmlNode xmlDocument = flightDoc.DocumentElement;
 			// Insert(2, ":") needs at least two characters, so "0850" becomes "08:50". A shorter
 			// value throws.
-			string text = xmlDocument.SelectSingleNode("Flight/@depTime").InnerText.Insert(2, ":");
-			string text2 = xmlDocument.SelectSingleNode("Flight/@arrTime").InnerText.Insert(2, ":");
-			string innerText = xmlDocument.SelectSingleNode("Flight/@flightNumber").InnerText;
-			string innerText2 = xmlDocument.SelectSingleNode("Flight/@depAirport").InnerText;
-			string innerText3 = xmlDocument.SelectSingleNode("Flight/@arrAirport").InnerText;
-			string innerText4 = xmlDocument.SelectSingleNode("Flight/@airEquipType").InnerText;
-			string text3 = innerText4 == "789" ? "2.2" : "2.4";
-			string innerText5 = xmlDocument.SelectSingleNode("Flight/DeptTerminalBuilding").InnerText;
-			string innerText6 = xmlDocument.SelectSingleNode("Planes/Plane").InnerText;
-			string text4 = innerText5 == "" ? "2.4" : "2.2";
-			string innerText7 = xmlDocument.SelectSingleNode("Flight/@stopQuantity").InnerText;
-			string innerText8 = xmlDocument.SelectSingleNode("Flight/@operatingAirline").InnerText;
+			string depTime = xmlDocument.SelectSingleNode("Flight/@depTime").InnerText.Insert(2, ":");
+			string arrTime = xmlDocument.SelectSingleNode("Flight/@arrTime").InnerText.Insert(2, ":");
+			string flightNo = xmlDocument.SelectSingleNode("Flight/@flightNumber").InnerText;
+			string depAirport = xmlDocument.SelectSingleNode("Flight/@depAirport").InnerText;
+			string arrAirport = xmlDocument.SelectSingleNode("Flight/@arrAirport").InnerText;
+			string equipType = xmlDocument.SelectSingleNode("Flight/@airEquipType").InnerText;
+			string stopCount = equipType == "789" ? "2.2" : "2.4";
+			string deptTerminal = xmlDocument.SelectSingleNode("Flight/DeptTerminalBuilding").InnerText;
+			string planeCode = xmlDocument.SelectSingleNode("Planes/Plane").InnerText;
+			string stopNote = deptTerminal == "" ? "2.4" : "2.2";
+			string stopQuantity = xmlDocument.SelectSingleNode("Flight/@stopQuantity").InnerText;
+			string operatingAirline = xmlDocument.SelectSingleNode("Flight/@operatingAirline").InnerText;
 			// 99999 marks a class with no cabin seen yet. Each counter ends as the lowest rbd for
 			// its class; for rbd values 5, 3 and 7 it ends at 3. Any counter still at 99999 after
 			// the loop gets no radio button below.
-			int num = 99999;
-			int num2 = 99999;
-			int num3 = 99999;
-			int num4 = 99999;
-			int num5 = 99999;
-			int num6 = 99999;
+			int lowestY = 99999;
+			int lowestW = 99999;
+			int lowestJ = 99999;
+			int lowestS = 99999;
+			int lowestU = 99999;
+			int lowestF = 99999;
 			XmlNodeList xmlNodeList = xmlDocument.SelectNodes("Cabins/Cabin");
 			for (int i = 0; i < xmlNodeList.Count; i++)
 			{
@@ -117,73 +117,72 @@ namespace GARVENEX.SolleLin.Controls
 				{
 					continue;
 				}
-				int num7 = int.Parse(xmlNode.SelectSingleNode("@rbd").InnerText);
-				string innerText9 = xmlNode.SelectSingleNode("@cabinClass").InnerText;
-				string text5 = innerText9;
+				int rbd = int.Parse(xmlNode.SelectSingleNode("@rbd").InnerText);
+				string cabinClass = xmlNode.SelectSingleNode("@cabinClass").InnerText;
 				XCtlTGQCZ xCtlTGQCZ;
-				if (text5 != null)
+				if (cabinClass != null)
 				{
 					// "Y" and "Economy" share one list. "F" breaks out of the switch to the code
 					// after it, which fills lbxs. Every other class continues to the next cabin
 					// unlisted.
-					switch (text5)
+					switch (cabinClass)
 					{
 					case "Y":
 					case "Economy":
-						if (num7 < num)
+						if (rbd < lowestY)
 						{
-							num = num7;
+							lowestY = rbd;
 						}
 						xCtlTGQCZ = new XCtlTGQCZ();
 						xCtlTGQCZ.cabinstr = xmlNode.OuterXml;
-						xCtlTGQCZ.flightno = innerText;
+						xCtlTGQCZ.flightno = flightNo;
 						lfs.Add(xCtlTGQCZ);
 						continue;
 					case "J":
 					{
-						if (num7 < num3)
+						if (rbd < lowestJ)
 						{
-							num3 = num7;
+							lowestJ = rbd;
 						}
 						XCtlTGQCZ xCtlTGQCZ3 = new XCtlTGQCZ();
 						xCtlTGQCZ3.cabinstr = xmlNode.OuterXml;
-						xCtlTGQCZ3.flightno = innerText;
+						xCtlTGQCZ3.flightno = flightNo;
 						ljs.Add(xCtlTGQCZ3);
 						continue;
 					}
 					case "W":
 					{
-						if (num7 < num2)
+						if (rbd < lowestW)
 						{
-							num2 = num7;
+							lowestW = rbd;
 						}
 						XCtlTGQCZ xCtlTGQCZ2 = new XCtlTGQCZ();
 						xCtlTGQCZ2.cabinstr = xmlNode.OuterXml;
-						xCtlTGQCZ2.flightno = innerText;
+						xCtlTGQCZ2.flightno = flightNo;
 						lws.Add(xCtlTGQCZ2);
 						continue;
 					}
 					case "S":
 					{
-						if (num7 < num4)
+						if (rbd < lowestS)
 						{
-							num4 = num7;
+							lowestS = rbd;
 						}
 						XCtlTGQCZ xCtlTGQCZ4 = new XCtlTGQCZ();
 						xCtlTGQCZ4.cabinstr = xmlNode.OuterXml;
-						xCtlTGQCZ4.flightno = innerText;
+						xCtlTGQCZ4.flightno = flightNo;
 						lsws.Add(xCtlTGQCZ4);
 						continue;
 					}
 					case "U":
 					{
-						if (num7 < num5)
+						if (rbd < lowestU)
 						{
-							num5 = num7;
+							lowestU = rbd;
 						}
 						XCtlTGQCZ xCtlTGQCZ5 = new XCtlTGQCZ();
 						xCtlTGQCZ5.cabinstr = xmlNode.OuterXml;
-						xCtlTGQCZ5.flightno = innerText;
+						xCtlTGQCZ5.flightno = flightNo;
 						llxs.Add(xCtlTGQCZ5);
 						continue;
 					}
@@ -192,93 +191,93 @@ namespace GARVENEX.SolleLin.Controls
 					case "F":
 						break;
 					}
-					if (num7 < num6)
+					if (rbd < lowestF)
 					{
-						num6 = num7;
+						lowestF = rbd;
 					}
 					XCtlTGQCZ xCtlTGQCZ6 = new XCtlTGQCZ();
 					xCtlTGQCZ6.cabinstr = xmlNode.OuterXml;
-					xCtlTGQCZ6.flightno = innerText;
+					xCtlTGQCZ6.flightno = flightNo;
 					lbxs.Add(xCtlTGQCZ6);
 				}
 			}
 			// Each class has a fixed x column 82 px apart, starting at 260. An absent class leaves
 			// a gap instead of shifting the others.
-			if (num != 99999)
+			if (lowestY != 99999)
 			{
 				RadioButton radioButton = new RadioButton();
 				radioButton.Location = new Point(260, 25);
 				// Name carries the class code that rbtn_Click switches on, so the two sets of
 				// codes must match.
 				radioButton.Name = "Y";
-				radioButton.Text = "Y" + num;
+				radioButton.Text = "Y" + lowestY;
 				radioButton.BackColor = Color.Transparent;
 				radioButton.AutoSize = true;
 				radioButton.Click += rbtn_Click;
 				panel1.Controls.Add(radioButton);
 			}
-			if (num3 != 99999)
+			if (lowestJ != 99999)
 			{
 				RadioButton radioButton2 = new RadioButton();
 				radioButton2.Location = new Point(342, 25);
 				radioButton2.Name = "J";
-				radioButton2.Text = "J" + num3;
+				radioButton2.Text = "J" + lowestJ;
 				radioButton2.BackColor = Color.Transparent;
 				radioButton2.AutoSize = true;
 				radioButton2.Click += rbtn_Click;
 				panel1.Controls.Add(radioButton2);
 			}
-			if (num2 != 99999)
+			if (lowestW != 99999)
 			{
 				RadioButton radioButton3 = new RadioButton();
 				radioButton3.Location = new Point(424, 25);
 				radioButton3.Name = "W";
-				radioButton3.Text = "W" + num2;
+				radioButton3.Text = "W" + lowestW;
 				radioButton3.BackColor = Color.Transparent;
 				radioButton3.AutoSize = true;
 				radioButton3.Click += rbtn_Click;
 				panel1.Controls.Add(radioButton3);
 			}
-			if (num4 != 99999)
+			if (lowestS != 99999)
 			{
 				RadioButton radioButton4 = new RadioButton();
 				radioButton4.Location = new Point(506, 25);
 				radioButton4.Name = "S";
-				radioButton4.Text = "S" + num4;
+				radioButton4.Text = "S" + lowestS;
 				radioButton4.BackColor = Color.Transparent;
 				radioButton4.AutoSize = true;
 				radioButton4.Click += rbtn_Click;
 				panel1.Controls.Add(radioButton4);
 			}
-			if (num5 != 99999)
+			if (lowestU != 99999)
 			{
 				RadioButton radioButton5 = new RadioButton();
 				radioButton5.Location = new Point(588, 25);
 				radioButton5.Name = "U";
-				radioButton5.Text = "U" + num5;
+				radioButton5.Text = "U" + lowestU;
 				radioButton5.BackColor = Color.Transparent;
 				radioButton5.AutoSize = true;
 				radioButton5.Click += rbtn_Click;
 				panel1.Controls.Add(radioButton5);
 			}
-			if (num6 != 99999)
+			if (lowestF != 99999)
 			{
 				RadioButton radioButton6 = new RadioButton();
 				radioButton6.Location = new Point(670, 25);
 				radioButton6.Name = "F";
-				radioButton6.Text = "F" + num6;
+				radioButton6.Text = "F" + lowestF;
 				radioButton6.BackColor = Color.Transparent;
 				radioButton6.AutoSize = true;
 				radioButton6.Click += rbtn_Click;
 				panel1.Controls.Add(radioButton6);
 			}
-			lblARRTIME.Text = text2;
-			lblDEPTIME.Text = text;
-			lblFLIGHTNO.Text = innerText;
+			lblARRTIME.Text = arrTime;
+			lblDEPTIME.Text = depTime;
+			lblFLIGHTNO.Text = flightNo;
 			// An empty operatingAirline means no codeshare note, and the label is blanked.
-			if (innerText8 != "")
+			if (operatingAirline != "")
 			{
-				lblCodeShare.Text = "该航班为代码共享，实际承运由：" + innerText8;
+				lblCodeShare.Text = "该航班为代码共享，实际承运由：" + operatingAirline;
 			}
 			else
 			{
@@ -286,15 +285,15 @@ namespace GARVENEX.SolleLin.Controls
 			}
 			// baseinfo is only appended to, so the tooltip text assumes load runs once per
 			// control.
-			baseinfo = baseinfo + "起飞  " + text + " " + getCityName(innerText2) + "[" + innerText2 + "]\r\n";
-			baseinfo = baseinfo + "到达  " + text2 + " " + getCityName(innerText3) + "[" + innerText3 + "]\r\n";
+			baseinfo = baseinfo + "起飞  " + depTime + " " + getCityName(depAirport) + "[" + depAirport + "]\r\n";
+			baseinfo = baseinfo + "到达  " + arrTime + " " + getCityName(arrAirport) + "[" + arrAirport + "]\r\n";
 			baseinfo += "-----------------------\r\n";
-			baseinfo = baseinfo + "经停次数\u3000" + text3 + "次\r\n" + text4 + "\r\n";
-			baseinfo = baseinfo + "机型\u3000\u3000" + getPlaneName(innerText6) + "\r\n";
-			baseinfo = baseinfo + "机建费用：" + getAirTax(innerText6) + "\r\n";
+			baseinfo = baseinfo + "经停次数\u3000" + stopCount + "次\r\n" + stopNote + "\r\n";
+			baseinfo = baseinfo + "机型\u3000\u3000" + getPlaneName(planeCode) + "\r\n";
+			baseinfo = baseinfo + "机建费用：" + getAirTax(planeCode) + "\r\n";
 			baseinfo = baseinfo + "燃油费用：" + ADULTFUELTAX + "元\r\n";
 			baseinfo += "-----------------------\r\n";
-			baseinfo = baseinfo + "经停占飞行时间比：" + innerText7;
+			baseinfo = baseinfo + "经停占飞行时间比：" + stopQuantity;
 		}
 
 		/// <summary>
@@ -364,7 +363,7 @@ namespace GARVENEX.SolleLin.Controls
 			}
 			RadioButton radioButton = (RadioButton)sender;
 			string name = radioButton.Name;
-			int num = 0;
+			int row = 0;
 			List<XCtlTGQCZ> selected;
 			switch (name)
 			{
@@ -394,13 +393,13 @@ namespace GARVENEX.SolleLin.Controls
 			{
 				foreach (XCtlTGQCZ xCtlTGQCZ in selected)
 				{
-					// Rows stack 22 px apart from y = 52, so the third row (num = 2) sits at y =
+					// Rows stack 22 px apart from y = 52, so the third row (row = 2) sits at y =
 					// 96.
-					xCtlTGQCZ.Location = new Point(0, 52 + num * 22);
+					xCtlTGQCZ.Location = new Point(0, 52 + row * 22);
 					cabins.Controls.Add(xCtlTGQCZ);
 					// Height gains 22 per added row and loses 22 per row removed above.
 					cabins.Height += 22;
-					num++;
+					row++;
 				}
 			}
 			cabins.Location = new Point(0, 0);

@@ -122,9 +122,8 @@ namespace GARVENEX.GARVENEXEtermControls
             {
                 // The first pass creates and registers a grid for every key, so the second pass
                 // can index _showPages by any key.
-                foreach (string str in this._TabPages.Keys)
+                foreach (string key in this._TabPages.Keys)
                 {
-                    string str2 = str;
                     //列外层隔行内容容器
                     TableLayoutPanel item = new TableLayoutPanel();
                     item.BackColor = System.Drawing.Color.Transparent;
@@ -139,15 +138,14 @@ namespace GARVENEX.GARVENEXEtermControls
                         item.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 85f));
                     }
 
-                    this._showPages.Add(str2, item);
+                    this._showPages.Add(key, item);
                     this.PagePanel.Controls.Add(item);
                 }
-                foreach (string str in this._TabPages.Keys)
+                foreach (string key in this._TabPages.Keys)
                 {
-                    string str2 = str;
                     // The first key enumerated becomes the initial selection.
                     if (string.IsNullOrEmpty(this.keyName))
-                        this.keyName = str2;
+                        this.keyName = key;
                     //航空头
                     Label label = new Label
                     {
@@ -159,7 +157,7 @@ namespace GARVENEX.GARVENEXEtermControls
                         Cursor = Cursors.Hand,
                         BorderStyle = System.Windows.Forms.BorderStyle.None,
                         Margin = new Padding(0, 0, 2, 0),
-                        Text = str2,
+                        Text = key,
                         TextAlign = System.Drawing.ContentAlignment.MiddleCenter
                     };
                     // The header's Text is the full key and is never shortened, because
@@ -167,13 +165,13 @@ namespace GARVENEX.GARVENEXEtermControls
                     // how it is drawn.
                     label.Click += tabTitle_Click;
                     this.HeadPanel.Controls.Add(label);
-                    foreach (string str3 in this._TabPages[str2])
+                    foreach (string cityName in this._TabPages[key])
                     {
                         Label label2 = new Label();
                         // For example, a six-character name shows its first four characters; names
                         // of four characters or fewer are shown whole.
-                        label2.Text = str3.Length > 4 ? str3.Substring(0, 4) : str3;
-                        label2.Tag = str3;
+                        label2.Text = cityName.Length > 4 ? cityName.Substring(0, 4) : cityName;
+                        label2.Tag = cityName;
                         cityNameTip.SetToolTip(label2, label2.Tag.ToString());
                         label2.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                         label2.BackColor = System.Drawing.Color.Transparent;
@@ -182,7 +180,7 @@ namespace GARVENEX.GARVENEXEtermControls
                         label2.Click += tabCityName_Click;
                         label2.MouseEnter += tabCityName_MouseEnter;
                         label2.MouseLeave += tabCityName_MouseLeave;
-                        this._showPages[str2].Controls.Add(label2);
+                        this._showPages[key].Controls.Add(label2);
                     }
                 }
                 // Runs after every grid is filled, so only the first key's grid stays visible.

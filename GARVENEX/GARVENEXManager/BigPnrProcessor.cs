@@ -116,15 +116,15 @@ namespace GARVENEX.GARVENEXManager
                 // The form posts the code trimmed and upper-cased, with a 30-second timeout.
                 string postdata = "Button=SENIN&INE=" + bigPnr.ToUpper().Trim();
                 string returnUrl = EnvironmentC.Strings.Get(146578);
-                string str2 = HttpUtils.PostAndGetHTML(returnUrl, EnvironmentC.Strings.Get(146710), new CookieContainer(), postdata, EnvironmentC.Strings.Get(17222), Encoding.GetEncoding(EnvironmentC.Strings.Get(16524)), 30);
-                if (string.IsNullOrEmpty(str2))
+                string html = HttpUtils.PostAndGetHTML(returnUrl, EnvironmentC.Strings.Get(146710), new CookieContainer(), postdata, EnvironmentC.Strings.Get(17222), Encoding.GetEncoding(EnvironmentC.Strings.Get(16524)), 30);
+                if (string.IsNullOrEmpty(html))
                 {
                     return "";
                 }
                 Regex regArea = new Regex(EnvironmentC.Strings.Get(146810), RegexOptions.IgnoreCase);
                 // Takes the first group of the area pattern. A missing match gives an empty
                 // string, which callers treat as failure.
-                bigPnr_txt = regArea.Match(str2).Groups[1].ToString().Replace(EnvironmentC.Strings.Get(2330), EnvironmentC.Strings.Get(168));
+                bigPnr_txt = regArea.Match(html).Groups[1].ToString().Replace(EnvironmentC.Strings.Get(2330), EnvironmentC.Strings.Get(168));
             }
             catch { }
             return bigPnr_txt;
@@ -143,13 +143,13 @@ namespace GARVENEX.GARVENEXManager
                 string postdata = "Button=SENIN&INE=" + bigPnr.ToUpper() + "&OUTF=&PAGESIZE=0&NEWCSS=";
                 string returnUrl = EnvironmentC.Strings.Get(147264);
                 string referUrl = EnvironmentC.Strings.Get(147382);
-                string str2 = HttpUtils.PostAndGetHTML(returnUrl, referUrl, new CookieContainer(), postdata, EnvironmentC.Strings.Get(17222), Encoding.GetEncoding(EnvironmentC.Strings.Get(16524)), 30,true,false);
-                if (string.IsNullOrEmpty(str2))
+                string html = HttpUtils.PostAndGetHTML(returnUrl, referUrl, new CookieContainer(), postdata, EnvironmentC.Strings.Get(17222), Encoding.GetEncoding(EnvironmentC.Strings.Get(16524)), 30,true,false);
+                if (string.IsNullOrEmpty(html))
                 {
                     return "";
                 }
                 Regex regArea = new Regex(EnvironmentC.Strings.Get(147528), RegexOptions.IgnoreCase);
-                bigPnr_txt = regArea.Match(str2).Groups[1].ToString().Replace(EnvironmentC.Strings.Get(2330), EnvironmentC.Strings.Get(168));
+                bigPnr_txt = regArea.Match(html).Groups[1].ToString().Replace(EnvironmentC.Strings.Get(2330), EnvironmentC.Strings.Get(168));
             }
             catch { }
             return bigPnr_txt;

@@ -22,19 +22,19 @@ namespace GARVENEX.DBObject.CloudData
             // Replacements run envelope names first, then user names, then T's names, each applied
             // to the whole text; a lookup throws KeyNotFoundException if a type has no map.
             Dictionary<string, string> dictionary = Config.DicTypeAndFieldRelation[typeof(TransObj<FHDBObjectBase>)];
-            foreach (string str in dictionary.Keys)
+            foreach (string cloudName in dictionary.Keys)
             {
-                info = info.Replace(str, dictionary[str]);
+                info = info.Replace(cloudName, dictionary[cloudName]);
             }
             dictionary = Config.DicTypeAndFieldRelation[typeof(UserInfo)];
-            foreach (string str2 in dictionary.Keys)
+            foreach (string cloudName in dictionary.Keys)
             {
-                info = info.Replace(str2, dictionary[str2]);
+                info = info.Replace(cloudName, dictionary[cloudName]);
             }
             dictionary = Config.DicTypeAndFieldRelation[typeof(T)];
-            foreach (string str3 in dictionary.Keys)
+            foreach (string cloudName in dictionary.Keys)
             {
-                info = info.Replace(str3, dictionary[str3]);
+                info = info.Replace(cloudName, dictionary[cloudName]);
             }
             return info;
         }

@@ -83,9 +83,9 @@ namespace GARVENEX.GARVENEXEtermControls
             // romanization, then name.
             OrderedDictionary dictionary = new OrderedDictionary();
             int length = inputStr.Length;
-            foreach (object obj2 in SZMcityFullName.Keys)
+            foreach (object item in SZMcityFullName.Keys)
             {
-                string key = obj2.ToString();
+                string key = item.ToString();
                 // An empty input matches every key, so focusing or clicking an empty box lists
                 // every city.
                 if (((key.Length >= length) && (key.Substring(0, length).ToUpper() == inputStr.ToUpper())) && !dictionary.Contains(SZMcityFullName[key].ToString()))
@@ -93,32 +93,32 @@ namespace GARVENEX.GARVENEXEtermControls
                     dictionary.Add(SZMcityFullName[key].ToString(), SZMcityFullName[key].ToString() + " ( " + key + " )");
                 }
             }
-            foreach (object obj3 in PYCity)
+            foreach (object item in PYCity)
             {
-                string str2 = obj3.ToString();
+                string entry = item.ToString();
                 // PYCity entries hold the initials padded to eight characters followed by the city
                 // name, so the name is read from index 8 on and the initials from the first eight
                 // characters.
-                if (((str2.Length >= length) && (str2.Substring(0, length).ToUpper() == inputStr.ToUpper())) && !dictionary.Contains(str2.Substring(8).Trim()))
+                if (((entry.Length >= length) && (entry.Substring(0, length).ToUpper() == inputStr.ToUpper())) && !dictionary.Contains(entry.Substring(8).Trim()))
                 {
-                    dictionary.Add(str2.Substring(8).Trim(), str2.Substring(8).Trim() + " ( " + str2.Substring(0, 8).Trim() + " )");
+                    dictionary.Add(entry.Substring(8).Trim(), entry.Substring(8).Trim() + " ( " + entry.Substring(0, 8).Trim() + " )");
                 }
             }
-            foreach (object obj4 in PinYinCity.Keys)
+            foreach (object item in PinYinCity.Keys)
             {
-                string str3 = obj4.ToString();
-                if (((str3.Length >= length) && (str3.Substring(0, length).ToUpper() == inputStr.ToUpper())) && !dictionary.Contains(PinYinCity[str3].ToString()))
+                string pinYin = item.ToString();
+                if (((pinYin.Length >= length) && (pinYin.Substring(0, length).ToUpper() == inputStr.ToUpper())) && !dictionary.Contains(PinYinCity[pinYin].ToString()))
                 {
-                    dictionary.Add(PinYinCity[str3].ToString(), PinYinCity[str3].ToString() + " ( " + str3 + " )");
+                    dictionary.Add(PinYinCity[pinYin].ToString(), PinYinCity[pinYin].ToString() + " ( " + pinYin + " )");
                 }
             }
-            foreach (object obj5 in citySZM.Keys)
+            foreach (object item in citySZM.Keys)
             {
-                string str4 = obj5.ToString();
+                string cityName = item.ToString();
                 // Unlike the other rules, name matching is case-sensitive.
-                if (((str4.Length >= length) && (str4.Substring(0, length) == inputStr)) && !dictionary.Contains(str4))
+                if (((cityName.Length >= length) && (cityName.Substring(0, length) == inputStr)) && !dictionary.Contains(cityName))
                 {
-                    dictionary.Add(str4, str4 + " ( " + citySZM[str4].ToString() + " )");
+                    dictionary.Add(cityName, cityName + " ( " + citySZM[cityName].ToString() + " )");
                 }
             }
             string[] array = new string[dictionary.Count];
@@ -154,32 +154,32 @@ namespace GARVENEX.GARVENEXEtermControls
             PinYinCity = new Dictionary<string, string>();
             PYCity = new ArrayList();
             citySZM = new Dictionary<string, string>();
-            foreach (string str in this.allSzm)
+            foreach (string entry in this.allSzm)
             {
                 // Each entry must be at least three characters: a three-letter code followed by
                 // the city name, such as "ABCName" giving key "ABC" and name "Name". Shorter
                 // entries throw.
-                string key = str.Substring(0, 3);
-                string str3 = str.Substring(3);
+                string key = entry.Substring(0, 3);
+                string cityName = entry.Substring(3);
 
-                string pinYin = PinYin.GetPinYin(str3);
-                string py = PinYin.GetPY(str3);
+                string pinYin = PinYin.GetPinYin(cityName);
+                string py = PinYin.GetPY(cityName);
 
                 // Duplicate codes, names or romanizations keep the first entry seen.
                 if (!SZMcityFullName.ContainsKey(key))
                 {
-                    SZMcityFullName.Add(key, str3);
+                    SZMcityFullName.Add(key, cityName);
                 }
-                if (!citySZM.ContainsKey(str3))
+                if (!citySZM.ContainsKey(cityName))
                 {
-                    citySZM.Add(str3, key);
+                    citySZM.Add(cityName, key);
                 }
                 if (!PinYinCity.ContainsKey(pinYin))
                 {
                     // Initials are added only together with a new full romanization, so two cities
                     // sharing a romanization contribute only the first one's initials.
-                    PinYinCity.Add(pinYin, str3);
-                    PYCity.Add(string.Format("{0, -8}{1}      ", py, str3));
+                    PinYinCity.Add(pinYin, cityName);
+                    PYCity.Add(string.Format("{0, -8}{1}      ", py, cityName));
                 }
             }
         }
@@ -300,12 +300,12 @@ namespace GARVENEX.GARVENEXEtermControls
                 // Setting tb.Text below raises TextChanged; with textChangeFrom at 1 that handler
                 // does not rebuild the list from the chosen name.
                 this.textChangeFrom = 1;
-                string str = this.lb.SelectedValue.ToString().Trim();
+                string cityName = this.lb.SelectedValue.ToString().Trim();
                 // Each list entry reads "Name ( code )", so cutting at the first '(' keeps the
                 // name with a trailing space.
-                str = str.Substring(0, str.IndexOf('('));
-                this.tb.Text = str;
-                this.szm = GetSzmFormCityName(str);
+                cityName = cityName.Substring(0, cityName.IndexOf('('));
+                this.tb.Text = cityName;
+                this.szm = GetSzmFormCityName(cityName);
                 this.tb.Focus();
                 this.tb.SelectionStart = this.tb.Text.Length;
                 this.tb.SelectionLength = 0;

@@ -243,14 +243,14 @@ namespace GARVENEX.AirLineB2B.Controls
                     return;
                 }
                 List<GARVENEXSetting.DB.CarrierUsers> list = new List<GARVENEXSetting.DB.CarrierUsers>();
-                string text = commonItem.Info.Split('|')[0];
+                string carrierName = commonItem.Info.Split('|')[0];
                 string pnr = commonItem.Info.Split('|')[1];
                 foreach (GARVENEXSetting.DB.CarrierUsers value2 in InfoCache.CarrierUserDic.Values)
                 {
                     // Display names from the carrier list map onto account codes: three names map
                     // to CZ, MU and GD, and one to TC. Any other value must equal the account's
                     // carrier code exactly. Only accounts with inuse == 1 are candidates.
-                    if (text == "南航")
+                    if (carrierName == "南航")
                     {
                         if (value2.carrier == "CZ" && value2.inuse == 1)
                         {
@@ -258,7 +258,7 @@ namespace GARVENEX.AirLineB2B.Controls
                         }
                         continue;
                     }
-                    switch (text)
+                    switch (carrierName)
                     {
                         case "东航":
                             if (value2.carrier == "MU" && value2.inuse == 1)
@@ -279,7 +279,7 @@ namespace GARVENEX.AirLineB2B.Controls
                             }
                             continue;
                     }
-                    if (value2.carrier == text && value2.inuse == 1)
+                    if (value2.carrier == carrierName && value2.inuse == 1)
                     {
                         AddCarrierUsers(list, value2);
                     }
@@ -287,7 +287,7 @@ namespace GARVENEX.AirLineB2B.Controls
                 // list is never null here; only the empty case matters.
                 if (list == null || list.Count == 0)
                 {
-                    MyMessageBox.Show("系统中没有配置：" + text + "的账户，请配置后使用.");
+                    MyMessageBox.Show("系统中没有配置：" + carrierName + "的账户，请配置后使用.");
                     return;
                 }
                 GARVENEXSetting.DB.CarrierUsers carrierUsers = new GARVENEXSetting.DB.CarrierUsers();
@@ -334,7 +334,7 @@ namespace GARVENEX.AirLineB2B.Controls
                 pNRQueueInfo.equalTicketPrice = false;
                 // The isgroup flag comes from the uppercase name against the group-supporting
                 // carrier set.
-                pNRQueueInfo.isgroup = Carrier.Base.SystemSettings.supportCarrierGroup.Contains(text.ToUpper());
+                pNRQueueInfo.isgroup = Carrier.Base.SystemSettings.supportCarrierGroup.Contains(carrierName.ToUpper());
                 PNRQueueInfo queue = pNRQueueInfo;
                 PNRProcessor.RunPNR(queue);
                 // Setting Info before Change makes listeners read the new tab name.
@@ -416,13 +416,13 @@ namespace GARVENEX.AirLineB2B.Controls
                 Invoke(method);
                 return;
             }
-            string text = "";
+            string carrierName = "";
             CarrierInfo carrierInfo = new CarrierInfo();
             carrierInfo.carrierCode = AirCode;
             // An unknown code that makes getCarrierName throw leaves the carrier name empty.
             try
             {
-                text = carrierInfo.getCarrierName();
+                carrierName = carrierInfo.getCarrierName();
             }
             catch
             {
@@ -432,7 +432,7 @@ namespace GARVENEX.AirLineB2B.Controls
                 XFrmTktOut xFrmTktOut = new XFrmTktOut();
                 xFrmTktOut.pay = strPay;
                 xFrmTktOut.Text = "PNR：" + strPNR + "  出票界面";
-                xFrmTktOut.title = string.Format("航空公司：{0}  B2B账号：{1}  PNR：{2}", text, strB2BName, strPNR);
+                xFrmTktOut.title = string.Format("航空公司：{0}  B2B账号：{1}  PNR：{2}", carrierName, strB2BName, strPNR);
                 xFrmTktOut.pay_logon_id = strPay_logon_id;
                 xFrmTktOut.pay_type = strPay_type;
                 xFrmTktOut.available_balance = strAvailable_balance;
@@ -446,12 +446,12 @@ namespace GARVENEX.AirLineB2B.Controls
             }
             catch (Exception)
             {
-                string text2 = string.Format("航空公司：{0}   B2B账号：{1}   PNR：{2} 的出票情况如下：", text, strB2BName, strPNR);
+                string message = string.Format("航空公司：{0}   B2B账号：{1}   PNR：{2} 的出票情况如下：", carrierName, strB2BName, strPNR);
                 foreach (CommTktInfo lTktInfo in lTktInfos)
                 {
-                    text2 = text2 + lTktInfo.name + ":" + lTktInfo.tktno + System.Environment.NewLine;
+                    message = message + lTktInfo.name + ":" + lTktInfo.tktno + System.Environment.NewLine;
                 }
-                MessageBox.Show(text2, "PNR：" + strPNR + "  出票界面", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(message, "PNR：" + strPNR + "  出票界面", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 
@@ -496,9 +496,7 @@ namespace GARVENEX.AirLineB2B.Controls
             foreach (DataRow row in newOrder.Rows)
             {
                 row["订单状态名"] = GarvenexOP.GetOrderStateName(row["订单状态"].ToString());
-                string text = row["航空公司"].ToString();
-                carrierInfo.carrierCode = text;
-                string array;
+                carrierInfo.carrierCode = row["航空公司"].ToString();
                 try
                 {
                     // An unknown carrier code leaves the name cell empty instead of aborting the
@@ -511,23 +509,19 @@ namespace GARVENEX.AirLineB2B.Controls
                 // A route or child cell holding a 3-letter code is replaced by the first SZMArray
                 // entry whose first three characters match. Every entry must have at least 3
                 // characters, or Substring throws. With no match the cell is unchanged.
-                string[] array2 = sZMArray;
-                foreach (string text2 in array2)
+                foreach (string entry in sZMArray)
                 {
-                    array = text2;
-                    if (row["行程"].ToString() == array.Substring(0, 3))
+                    if (row["行程"].ToString() == entry.Substring(0, 3))
                     {
-                        row["行程"] = array;
+                        row["行程"] = entry;
                         break;
                     }
                 }
-                array2 = sZMArray;
-                foreach (string text3 in array2)
+                foreach (string entry in sZMArray)
                 {
-                    array = text3;
-                    if (row["儿童"].ToString() == array.Substring(0, 3))
+                    if (row["儿童"].ToString() == entry.Substring(0, 3))
                     {
-                        row["儿童"] = array;
+                        row["儿童"] = entry;
                         break;
                     }
                 }
@@ -549,17 +543,16 @@ namespace GARVENEX.AirLineB2B.Controls
                 DataTable dataTable = (DataTable)dgvNewOrder.DataSource;
                 // The row is read through DefaultView so a sorted grid returns the clicked row,
                 // not the underlying table row.
-                string text = dataTable.DefaultView[e.RowIndex]["订单状态"].ToString();
-                string text2 = text;
-                if (text2 != null)
+                string state = dataTable.DefaultView[e.RowIndex]["订单状态"].ToString();
+                if (state != null)
                 {
                     // Each known state enables only its actions. PendingPayment allows pay and
                     // cancel. OutTicketNow allows ticketing. OutTicketSucceed allows refund,
                     // suspend, resume, upgrade, error refund and ticket view. Cancelled allows
                     // none. An unknown state leaves the buttons as they were.
-                    if (!(text2 == "PendingPayment"))
+                    if (!(state == "PendingPayment"))
                     {
-                        if (text2 == "OutTicketNow")
+                        if (state == "OutTicketNow")
                         {
                             btnOrderCancel.Enabled = false;
                             btnOrderPay.Enabled = false;
@@ -571,7 +564,7 @@ namespace GARVENEX.AirLineB2B.Controls
                             btnErrorRefund.Enabled = false;
                             btnViewTkt.Enabled = false;
                         }
-                        else if (text2 == "OutTicketSucceed")
+                        else if (state == "OutTicketSucceed")
                         {
                             btnOrderCancel.Enabled = false;
                             btnOrderPay.Enabled = false;
@@ -583,7 +576,7 @@ namespace GARVENEX.AirLineB2B.Controls
                             btnErrorRefund.Enabled = true;
                             btnViewTkt.Enabled = true;
                         }
-                        else if (text2 == "Cancelled")
+                        else if (state == "Cancelled")
                         {
                             btnOrderCancel.Enabled = false;
                             btnOrderPay.Enabled = false;
@@ -667,12 +660,12 @@ namespace GARVENEX.AirLineB2B.Controls
         private void btnBigPnrCarrier_Click(object sender, EventArgs e)
         {
             bigClick = true;
-            string text = cmbCarrier.SelectedValue.ToString();
+            string carrierName = cmbCarrier.SelectedValue.ToString();
             // Carriers in the group-support set are refused here; the message asks for their large
             // code to be handled through the small-code whitelist. This check runs before PNR
             // validation. SelectedValue must be non-null, or ToString throws with nothing to catch
             // it.
-            if (Carrier.Base.SystemSettings.supportCarrierGroup.Contains(text.ToUpper()))
+            if (Carrier.Base.SystemSettings.supportCarrierGroup.Contains(carrierName.ToUpper()))
             {
                 MessageBox.Show("本航空公司暂时不支持大编码PNR解析,请将本航空公司的大编码添加到小编码白名单,谢谢");
                 return;
@@ -688,11 +681,11 @@ namespace GARVENEX.AirLineB2B.Controls
                 MyMessageBox.Show("请先选择大编码PNR的航空公司！");
                 return;
             }
-            string text2 = tbPNR.Text.Trim();
+            string pnr = tbPNR.Text.Trim();
             List<GARVENEXSetting.DB.CarrierUsers> list = new List<GARVENEXSetting.DB.CarrierUsers>();
             foreach (GARVENEXSetting.DB.CarrierUsers value3 in InfoCache.CarrierUserDic.Values)
             {
-                if (text == "南航")
+                if (carrierName == "南航")
                 {
                     if (value3.carrier == "CZ" && value3.inuse == 1)
                     {
@@ -700,7 +693,7 @@ namespace GARVENEX.AirLineB2B.Controls
                     }
                     continue;
                 }
-                switch (text)
+                switch (carrierName)
                 {
                     case "东航":
                         if (value3.carrier == "MU" && value3.inuse == 1)
@@ -721,14 +714,14 @@ namespace GARVENEX.AirLineB2B.Controls
                         }
                         continue;
                 }
-                if (value3.carrier == text && value3.inuse == 1)
+                if (value3.carrier == carrierName && value3.inuse == 1)
                 {
                     AddCarrierUsers(list, value3);
                 }
             }
             if (list == null || list.Count == 0)
             {
-                MyMessageBox.Show("系统中没有配置：" + text + "的账户，请配置后使用.");
+                MyMessageBox.Show("系统中没有配置：" + carrierName + "的账户，请配置后使用.");
                 return;
             }
             GARVENEXSetting.DB.CarrierUsers carrierUsers = new GARVENEXSetting.DB.CarrierUsers();
@@ -740,7 +733,7 @@ namespace GARVENEX.AirLineB2B.Controls
             {
                 FrmSelectCarrierUser frmSelectCarrierUser = new FrmSelectCarrierUser();
                 frmSelectCarrierUser.lcu = list;
-                frmSelectCarrierUser.pnr = text2;
+                frmSelectCarrierUser.pnr = pnr;
                 DialogResult dialogResult = frmSelectCarrierUser.ShowDialog();
                 if (dialogResult == DialogResult.OK)
                 {
@@ -766,14 +759,14 @@ namespace GARVENEX.AirLineB2B.Controls
                 ext1 = carrierUsers.ext1
             };
             pNRQueueInfo.carrierUserBase = carrierUserBase;
-            pNRQueueInfo.PNR = text2;
+            pNRQueueInfo.PNR = pnr;
             pNRQueueInfo.State = PNRState.Policy;
             pNRQueueInfo.TicketState = TicketState.No;
             pNRQueueInfo.SmallPNR = "";
             pNRQueueInfo.equalTicketPrice = false;
             // This is always false at this point, since group-supporting carriers were rejected at
             // the top.
-            pNRQueueInfo.isgroup = Carrier.Base.SystemSettings.supportCarrierGroup.Contains(text.ToUpper());
+            pNRQueueInfo.isgroup = Carrier.Base.SystemSettings.supportCarrierGroup.Contains(carrierName.ToUpper());
             PNRQueueInfo queue = pNRQueueInfo;
             PNRProcessor.RunPNR(queue);
         }
@@ -847,21 +840,21 @@ namespace GARVENEX.AirLineB2B.Controls
                     {
                         ProgressForm.OpenWaitFormOperate("正在连接远程服务器", "关闭");
                         string akNO = string.Empty;
-                        string text;
+                        string bigPnr;
                         // The wait form opened just above is closed here, before any dialog, also
                         // when the conversion throws. The conversion call runs on the UI thread
                         // and blocks it until it returns.
                         try
                         {
-                            text = GarvenexOP.ConvertSmallToBigPNR(tbPNR.Text.Trim(), out akNO);
+                            bigPnr = GarvenexOP.ConvertSmallToBigPNR(tbPNR.Text.Trim(), out akNO);
                         }
                         finally
                         {
                             InfoCache.Cache.closeWaitFormItem.Change();
                         }
-                        if (!string.IsNullOrEmpty(text) && !string.IsNullOrEmpty(akNO))
+                        if (!string.IsNullOrEmpty(bigPnr) && !string.IsNullOrEmpty(akNO))
                         {
-                            tbPNR.Text = text;
+                            tbPNR.Text = bigPnr;
                             cmbCarrier.SelectedValue = akNO;
                             // Null sender and args are fine here: btnBigPnrCarrier_Click reads
                             // only cmbCarrier and tbPNR, which were just set. If akNO is not among
@@ -884,11 +877,11 @@ namespace GARVENEX.AirLineB2B.Controls
                         if (bigClick)
                         {
                             pnrInfo.LargePNR = pnrInfo.PNR;
-                            string text2 = commonItem.Info;
+                            string rtText = commonItem.Info;
                             // The same Replace is applied twice. Since the replacement is empty,
                             // one pass already removes every "RT:" and the second is a no-op.
-                            text2 = text2.Replace("RT:", "").Replace("RT:", "");
-                            string[] array = text2.Split('$');
+                            rtText = rtText.Replace("RT:", "").Replace("RT:", "");
+                            string[] fields = rtText.Split('$');
                             try
                             {
                                 // Takes the third '$'-separated field from the end and its part
@@ -896,11 +889,11 @@ namespace GARVENEX.AirLineB2B.Controls
                                 // "ABC123". The value is accepted only when it is exactly 6
                                 // characters. Any index error is swallowed, and PNR then keeps the
                                 // large code.
-                                string text3 = array[array.Length - 3];
-                                string text4 = text3.Split('/')[1];
-                                if (text4.Length == 6)
+                                string field = fields[fields.Length - 3];
+                                string smallPnr = field.Split('/')[1];
+                                if (smallPnr.Length == 6)
                                 {
-                                    pnrInfo.PNR = text4;
+                                    pnrInfo.PNR = smallPnr;
                                 }
                             }
                             catch
@@ -1466,13 +1459,13 @@ namespace GARVENEX.AirLineB2B.Controls
                 MessageBox.Show("无航空公司，不能进行次操作型");
                 return;
             }
-            bool flag = false;
+            bool found = false;
             List<GARVENEXSetting.DB.CarrierUsers> list = new List<GARVENEXSetting.DB.CarrierUsers>();
             foreach (GARVENEXSetting.DB.CarrierUsers value in InfoCache.CarrierUserDic.Values)
             {
                 if (value.carrier == carrier && value.b2buser.ToUpper() == b2buser.ToUpper())
                 {
-                    flag = true;
+                    found = true;
                     GARVENEXSetting.DB.CarrierUsers carrierUsers = new GARVENEXSetting.DB.CarrierUsers();
                     carrierUsers.b2buser = value.b2buser;
                     carrierUsers.b2bpwd = value.b2bpwd;
@@ -1491,7 +1484,7 @@ namespace GARVENEX.AirLineB2B.Controls
             {
                 ICarrier carrier2 = null;
                 CarrierInfo carrierInfo = new CarrierInfo();
-                if (flag)
+                if (found)
                 {
                     carrierInfo.b2bUserName = list[0].b2buser;
                     carrierInfo.b2bUserPass = list[0].b2bpwd;
@@ -1499,7 +1492,7 @@ namespace GARVENEX.AirLineB2B.Controls
                     carrier2 = GarvenexOP.getICarrier(carrierInfo);
                 }
                 // A login dialog is shown when no carrier object was built or its session reports
-                // logged out. flag is true whenever list has one entry, so carrier2 stays null
+                // logged out. found is true whenever list has one entry, so carrier2 stays null
                 // only if getICarrier returns null.
                 if (carrier2 == null || !carrier2.GetLoginStatus())
                 {

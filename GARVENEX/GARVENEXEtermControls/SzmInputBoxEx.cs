@@ -653,8 +653,8 @@ namespace GARVENEX.GARVENEXEtermControls
         private void ConfirmSinglePanel()
         {
             // Every box names its panel "pnlMoveable", so this finds the panels of all boxes on
-            // the Form. Each one whose Left differs from this box's panel has its first child
-            // disposed, which closes that popup.
+            // the Form. Each one other than this box's own panel has its first child disposed,
+            // which closes that popup.
             Control[] cp = this.TopLevelControl.Controls.Find("pnlMoveable", true);
             if (cp != null && cp.Length > 0)
             {

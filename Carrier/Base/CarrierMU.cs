@@ -5,7 +5,8 @@
  * index, product index and session id, then commit; onestepCommit chains these steps and
  * onestepPay adds payment. Payment goes SelectBank → ChinaPayPayment → PublicPayMethod to reach
  * the bank gateway form. The gateway callback left in _notifyURL is then replayed by TktOut_sync,
- * or by TktOut2 on a background thread, and the ticket numbers are read from the order details.
+ * or, handed on with the order data, by TktOut2 on a background thread, and the ticket numbers are
+ * read from the order details.
  * Errors travel in the shared errMsg field, and the isbusy flag keeps the fare lookup and the
  * order commit from overlapping.
  */
@@ -44,9 +45,10 @@ namespace Carrier.Base
          
         /// <summary>
         /// Gateway callback address, written through the out parameter of getChinaPay or
-        /// getChinaPayPlatform and read by TktOut_sync and TktOut2. SelectBank clears it at the
-        /// start of every payment, so a callback from an earlier payment is never replayed. When it
-        /// is empty, both ticket steps skip straight to their failure message.
+        /// getChinaPayPlatform and read by TktOut_sync (TktOut2 gets its own copy with the order
+        /// data). SelectBank clears it at the start of every payment, so a callback from an earlier
+        /// payment is never replayed. When it is empty, both ticket steps skip straight to their
+        /// failure message.
         /// </summary>
         private String _notifyURL;
 
@@ -794,10 +796,12 @@ namespace Carrier.Base
                 // empty.
                 if (!isSync)
                 {
-                    // The order data travels to the ticket step as one 'amount|pnr|order' string,
-                    // for example '1280|ABC123|123456'. The receiver splits it on '|', so none of
-                    // the three values may contain that character.
-                    string obj = pay_amount + "|" + pnrno + "|" + orderno;
+                    // The order data travels to the ticket step as one 'amount|pnr|order|callback'
+                    // string, for example '1280|ABC123|123456|http://...'. The receiver splits it on
+                    // '|', so none of the first three values may contain that character; the
+                    // callback address, last, is kept whole, so a later payment on this instance
+                    // cannot change it.
+                    string obj = pay_amount + "|" + pnrno + "|" + orderno + "|" + _notifyURL;
                     Thread thread = new Thread(new ParameterizedThreadStart(TktOut2));
                     thread.IsBackground = true;//这里将出票线程设置为后台线程
                     thread.SetApartmentState(ApartmentState.STA);
@@ -1249,24 +1253,25 @@ namespace Carrier.Base
             String pnrno = str.Split('|')[1];
             String totalPrice = str.Split('|')[0];
             String orderno = str.Split('|')[2];
+            String notifyURL = str.Split(new char[] { '|' }, 4)[3];
             ParseHTML ph = new ParseHTML();
             List<CommTktInfo> lcki = new List<CommTktInfo>();
             lastVisit = System.DateTime.Now;
             try
             {
                 // The callback address is the value ChinaPayPayment set just before it started
-                // this thread.
-                if (!string.IsNullOrEmpty(_notifyURL))
+                // this thread, handed on with the order data.
+                if (!string.IsNullOrEmpty(notifyURL))
                 {
                     //得到支付消息表单
-                    Logger.Info("TktOut2回调地址:" + _notifyURL);
+                    Logger.Info("TktOut2回调地址:" + notifyURL);
                     string result = string.Empty;
-                    int _split = _notifyURL.Split('?').Length - 1;
+                    int _split = notifyURL.Split('?').Length - 1;
                     // Same '?' splitting as TktOut_sync: with two or more '?', the last part is
                     // posted as the body to the rest.
                     if (_split > 1)
                     {
-                        string[] ss = _notifyURL.Split('?');
+                        string[] ss = notifyURL.Split('?');
                         string content = ss[_split];
                         string ss2 = string.Empty;
                         for (int i = 0; i < _split; i++)
@@ -1284,9 +1289,9 @@ namespace Carrier.Base
                     }
                     else
                     {
-                        result = HttpUtils.PostAndGetHTML(_notifyURL, "", Paycookiecontainer, "", "GET", encoding, HTTP_TIMEOUT);
+                        result = HttpUtils.PostAndGetHTML(notifyURL, "", Paycookiecontainer, "", "GET", encoding, HTTP_TIMEOUT);
                         if(result==null)
-                            result = HttpUtils.PostAndGetHTML(_notifyURL, "", Paycookiecontainer, "", "GET", encoding, HTTP_TIMEOUT);
+                            result = HttpUtils.PostAndGetHTML(notifyURL, "", Paycookiecontainer, "", "GET", encoding, HTTP_TIMEOUT);
                     }
                     // Every early exit reports the still-empty ticket list with false, so the
                     // platform learns of the failure.
@@ -1303,9 +1308,9 @@ namespace Carrier.Base
                     string post = GetFormString(lfe);
                     string url2 = url;
                     //这里是利用表单误差解决方案，但是需要发2次
-                    content1 = HttpUtils.PostAndGetHTML(url2, _notifyURL, CookieContainer, post, "POST", encoding, HTTP_TIMEOUT, true,true);
+                    content1 = HttpUtils.PostAndGetHTML(url2, notifyURL, CookieContainer, post, "POST", encoding, HTTP_TIMEOUT, true,true);
                     if (content1 == null)
-                        content1 = HttpUtils.PostAndGetHTML(url2, _notifyURL, CookieContainer, post, "POST", encoding, HTTP_TIMEOUT,true,true);
+                        content1 = HttpUtils.PostAndGetHTML(url2, notifyURL, CookieContainer, post, "POST", encoding, HTTP_TIMEOUT,true,true);
 
                     if (!string.IsNullOrEmpty(content1))
                     {

@@ -25,7 +25,7 @@ namespace GARVENEX.PlatObject.Function
                     proxy.Address = new Uri(string.Format("http://10.255.31.{0}:3188", new Random().Next(255)));
                 if (proxy.Address != null)
                 {
-                    proxy.Credentials = new NetworkCredential("lx_liuyali", "8EdcalRiM2DY");
+                    proxy.Credentials = new NetworkCredential(System.Configuration.ConfigurationManager.AppSettings["proxyUser"], System.Configuration.ConfigurationManager.AppSettings["proxyPassword"]);
                     request.Proxy = proxy;
                 }
             }

@@ -400,7 +400,8 @@ namespace GARVENEX.AirLineB2B.Controls
             pages = 0;
             // The payment-channel carrier groups from SystemSettings search by PNR (and, for
             // yeePay, order number) only, so date, status and bank fields are disabled and the web
-            // buttons are off. Unlisted carriers get every field.
+            // buttons are off. Unlisted carriers get every field. Only 1Y turns the PNR box off.
+            this.tbPNR.Enabled = true;
             if (SystemSettings.yeePaySupportCarrier.Contains(currentCarrier.carrierCode.ToUpper()))
             {
                 this.startDateTimePicker1.Enabled = false;
@@ -959,7 +960,7 @@ namespace GARVENEX.AirLineB2B.Controls
                 }
                 startIndex = html.IndexOf("class=\"red bold\">机票");
                 endIndex = html.IndexOf("待支付</td>");
-                if (endIndex > startIndex)
+                if (startIndex > -1 && endIndex > startIndex)
                 {
                     method = html.Substring(startIndex, endIndex - startIndex);
                     // The first "<digits>.00 元</td>" anywhere in the page gives the amount without

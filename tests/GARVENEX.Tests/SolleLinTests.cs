@@ -549,8 +549,12 @@ namespace GARVENEX.Tests
             Field<System.Windows.Forms.TextBox>(psg, "txtCertificateNo").Text = "110101198001011234";
             Field<System.Windows.Forms.TextBox>(psg, "txtMobile").Text = "13800000000";
             Field<System.Windows.Forms.TextBox>(input, "txtContactName").Text = "孙八";
-            Field<System.Windows.Forms.TextBox>(input, "txtContactMobile").Text = "13800000000";
             Field<System.Windows.Forms.TextBox>(input, "txtContactEmail").Text = "s@example.com";
+            // a mobile the SMS step refuses stops the booking, and 确定 can be pressed again
+            Field<System.Windows.Forms.TextBox>(input, "txtContactMobile").Text = "1380000";
+            Assert.Equal(" 调用短信验证接口返回失败，错误码：手机号码格式错误", Assert.Single(Messages(() => Call(input, "btnOK_Click"))));
+            Assert.True(Field<System.Windows.Forms.Button>(input, "btnOK").Enabled);
+            Field<System.Windows.Forms.TextBox>(input, "txtContactMobile").Text = "13800000000";
             var shown = Messages(() => Call(input, "btnOK_Click"), System.Windows.Forms.DialogResult.Cancel);
             Assert.Matches(@"B2B订单号为:B\d+,实际支付金额为:\d+元", Assert.Single(shown));
         }

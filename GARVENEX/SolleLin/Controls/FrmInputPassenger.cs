@@ -202,7 +202,7 @@ namespace GARVENEX.SolleLin.Controls
             }
             #endregion
             // The button is disabled so that a second click cannot send the same requests again
-            // while this handler runs.
+            // while this handler runs; every way out of it enables the button again.
             btnOK.Enabled = false;
             
                 
@@ -374,6 +374,7 @@ namespace GARVENEX.SolleLin.Controls
                 if (string.IsNullOrEmpty(Json_CreateBill))
                 {
                     MessageBox.Show("当前舱位剩余数量不足，实际支付价格:" + flightItem.CabinPriceItems[0].Price + "元！");
+                    btnOK.Enabled = true;
                     return;
                 }
                 //调用接口获取短信验证码
@@ -398,6 +399,7 @@ namespace GARVENEX.SolleLin.Controls
                         strCol = "，错误码：" + mm.Groups[1].Value;
                     }
                     MessageBox.Show("调用短信验证接口返回失败" + strCol);
+                    btnOK.Enabled = true;
                     return;
                 }
                 
@@ -527,6 +529,7 @@ namespace GARVENEX.SolleLin.Controls
                 if(result == null)
                 {
                     MessageBox.Show("下单失败！");
+                    btnOK.Enabled = true;
                     return;
                 }
                 // The raw order reply is logged before it is parsed.
@@ -537,6 +540,7 @@ namespace GARVENEX.SolleLin.Controls
                 // Any failure before the order reply, including a missing JSON field or a failed
                 // cast, ends the flow here with its message.
                 MessageBox.Show(ex.Message);
+                btnOK.Enabled = true;
                 return;
             }
             try

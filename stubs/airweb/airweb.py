@@ -439,7 +439,7 @@ def b2c(hd, carrier, path):
         return (200, "application/json", json.dumps({"flights": [{"Flight": x["flightNo"], "Cabin": cab}], "resultMsg": "", "items": ca_items(s, x, cab)}, ensure_ascii=False))
     if path == "/b2c/flightSearch.do" and carrier == "CZ":
         # PricedItinerary: NO is the flight number that the cabin pick carries; Flight holds the number as text and
-        # the card's attributes; each Cabin carries its class and rank (rbd) and the fare row (B2CCzCabinInfo).
+        # the card's attributes; each Cabin carries its class and rank (rbd) and the fare row (B2CCzCabinInfo, with the cabin's description).
         fl = flights_for("CZ", f["dep"], f["arr"], f["date"])
         hm = lambda t: t.replace(":", "")
         its = "".join("<PricedItinerary><NO>%s</NO><DepAirport>%s</DepAirport><ArriAirport>%s</ArriAirport><DepTime>%s</DepTime><ArriTime>%s</ArriTime>"
@@ -450,7 +450,7 @@ def b2c(hd, carrier, path):
                          "".join("<Cabin rbd='%d' cabinClass='Y'><Code>%s</Code><Agency>%s</Agency><Class>Y</Class><Costcode/><Rule/><SubClass>%s</SubClass><CloseHour>2</CloseHour>"
                                  "<Money>%d</Money><Printout/><Refund/><GoBackMoney/><Rd/><Rebook/><Price>%d</Price><Comment>%s</Comment><CabinCode>%s</CabinCode>"
                                  "<B2CCzCabinInfo><CabDesc>%s</CabDesc><BuyPrice>%d</BuyPrice><FlightDiscount>%d折,%s</FlightDiscount><PickSeat>可选座,余票充足</PickSeat></B2CCzCabinInfo></Cabin>"
-                                 % (n, p["cabin"], p["cabin"], p["cabin"], p["price"], p["price"], p["name"], p["cabin"], p["cabin"], p["price"],
+                                 % (n, p["cabin"], p["cabin"], p["cabin"], p["price"], p["price"], p["name"], p["cabin"], p["name"], p["price"],
                                     p["price"] * 10 // x["products"][-1]["price"], p["name"]) for n, p in enumerate(x["products"])))
                       for x in fl)
         return (200, "text/xml", '<?xml version="1.0" encoding="utf-8"?><soap:Envelope xmlns:soap="http://schemas.xmlsoap.org/soap/envelope/"><soap:Body>'
@@ -588,7 +588,7 @@ def travelsky(hd, path):
         return travelsky_search(f)
     if path.endswith("/v1/sendmessage"):
         ok = bool(re.fullmatch(r"1\d{10}", f.get("mobile", "")))
-        return (200, "application/json", json.dumps({"OK": ok}))
+        return (200, "application/json", json.dumps({"OK": ok, "DataCode": "" if ok else "手机号码格式错误"}, separators=(",", ":"), ensure_ascii=False))
     if path.endswith("/v1.1/createprebill"):
         bill = json.loads(f["CreateBilljson"])
         trips = bill.get("GoTrips") or []

@@ -43,9 +43,9 @@ namespace GARVENEX.SolleLin.Controls {
           cabinDoc.LoadXml(cabinstr);
           // cabinstr is one Cabin element; B2CCzCabinInfo is its child.
           XmlNode xd = cabinDoc.DocumentElement;
-          // cab is taken from CabDesc, the same node read again into cabDesc, so the radio text
-          // shows that value twice.
-          string _cab = xd.SelectSingleNode("B2CCzCabinInfo/CabDesc").InnerText;
+          // cab is the cabin's Code, which FrmSearchCZ looks the picked cabin up by; the radio
+          // shows it before the description.
+          string _cab = xd.SelectSingleNode("Code").InnerText;
           cab = _cab;
           string cabDesc = xd.SelectSingleNode("B2CCzCabinInfo/CabDesc").InnerText;
           string price = xd.SelectSingleNode("B2CCzCabinInfo/BuyPrice").InnerText;

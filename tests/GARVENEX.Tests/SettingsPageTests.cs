@@ -123,6 +123,11 @@ namespace GARVENEX.Tests
                 page.SaveCadAccountAfterLogin();
                 Assert.Equal("demo|pw|127.0.0.1|8350|1|1", string.Join("|", DbManagerSQL.Query("select UserName, Pwd, Ip, Port, LoginType, IsSavePwd from Users").Tables[0].Rows[0].ItemArray));
                 Assert.Equal("127.0.0.1", DbManagerSQL.GetSingle("select SetValue from ServerList").ToString());
+                // choosing the saved account while secure transport is ticked shows its own port
+                Field<CheckBox>(page, "chbIsSafeTrans").Checked = true;
+                Field<ComboBox>(page, "cmbAccount").Text = "demo";
+                page.GetType().GetMethod("userNmComboBox_SelectedIndexChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(page, new object[] { null, EventArgs.Empty });
+                Assert.Equal("8350", Field<TextBox>(page, "txtServerPort").Text);
                 login.Port = 443; login.isSavePwd = false;
                 page.SaveCadAccountAfterLogin();
                 Assert.Equal("demo||127.0.0.1|443|1|0", string.Join("|", DbManagerSQL.Query("select UserName, Pwd, Ip, Port, LoginType, IsSavePwd from Users").Tables[0].Rows[0].ItemArray));

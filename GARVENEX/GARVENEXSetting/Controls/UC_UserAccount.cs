@@ -460,9 +460,9 @@ namespace GARVENEX.GARVENEXSetting.Controls
                     cbServerIp.Text = "";
                 }
                
-                this.txtServerPort.Text = user.Port.ToString();
                 // Port 443, the standard HTTPS port, ticks secure transport. Changing Checked
-                // raises chbIsSafeTrans_CheckedChanged, which writes 443 or 80 into the port box.
+                // raises chbIsSafeTrans_CheckedChanged, which writes 443 or 80 into the port box,
+                // so the stored port is written after it.
                 if (user.Port == 443)
                 {
                     this.chbIsSafeTrans.Checked = true;
@@ -471,6 +471,7 @@ namespace GARVENEX.GARVENEXSetting.Controls
                 {
                     this.chbIsSafeTrans.Checked = false;
                 }
+                this.txtServerPort.Text = user.Port.ToString();
                 
                 // Reverse lookup from the stored enum value to its display key in
                 // Config.cadAccountTypelist. Setting Text on this drop-down list selects the

@@ -1275,7 +1275,8 @@ namespace GARVENEX.GARVENEXEtermControls
             // Key character 20 copies the selection to the clipboard and then removes it.
             if (e.KeyChar == 20)
             {
-                Clipboard.SetText((sender as TextBoxBase).SelectedText);//复制+剪切
+                if ((sender as TextBoxBase).SelectionLength > 0)
+                    Clipboard.SetText((sender as TextBoxBase).SelectedText);//复制+剪切
                 (sender as TextBoxBase).SelectedText = string.Empty;
             }
             else if ((sender as TextBoxBase).SelectionLength > 1 && e.KeyChar != 8 && e.KeyChar != 27)//选取多个字符后的非退格键和非Esc键的处理，说明：8是退格键ASCII编码，27是ESC键ASCII编码
@@ -1396,6 +1397,9 @@ namespace GARVENEX.GARVENEXEtermControls
                 this.tbCurrent.Text = this.tbCurrent.Text.Replace(((char)4).ToString(), string.Empty);
                 int curLine = this.tbCurrent.GetLineFromCharIndex(this.tbCurrent.Text.TrimEnd(new char[0]).Length);
                 int curLineFirstChar = this.tbCurrent.GetFirstCharIndexFromLine(curLine + 1);
+                // With no line after it, the caret goes to the end of the text.
+                if (curLineFirstChar < 0)
+                    curLineFirstChar = this.tbCurrent.TextLength;
                 this.tbCurrent.Select(curLineFirstChar, 0);
             }
         }

@@ -585,6 +585,15 @@ namespace GARVENEX.Tests
                     menu.Items["tsmiCopy"].PerformClick();
                     Assert.Equal("PEKSHA", System.Windows.Forms.Clipboard.GetText());
                     Assert.Equal("PEKSHA", box.Text.Substring(at, 6));
+                    // Ctrl+T (character 20) with nothing selected cuts nothing and keeps the clipboard
+                    box.Select(box.TextLength, 0);
+                    typeof(System.Windows.Forms.Control).GetMethod("OnKeyPress", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(box, new object[] { new System.Windows.Forms.KeyPressEventArgs((char)20) });
+                    Assert.Equal("PEKSHA", System.Windows.Forms.Clipboard.GetText());
+                    // Ctrl+D (character 4) typed on the last line is taken out, the caret stays at the end
+                    box.SelectedText = "\u0004";
+                    Assert.DoesNotContain("\u0004", box.Text);
+                    Assert.Equal(box.TextLength, box.SelectionStart);
                     Assert.False(s.Logged("command: AV PEKSHA/15JUL" + Environment.NewLine + "command:"));
                 }
                 finally { CommandProcessor.DisConnect(); }

@@ -98,7 +98,7 @@ namespace GARVENEX.GARVENEXManager
                     try
                     {
                         // Creation failures are swallowed. A null b2b then falls through to the
-                        // login dialog below.
+                        // login dialog below, unless the carrier is one that skips it.
                         b2b = GarvenexOP.getICarrier(ci);
                     }
                     catch
@@ -109,7 +109,7 @@ namespace GARVENEX.GARVENEXManager
                 {
                     try
                     {
-                        if (pairCode != "HU" || pairCode != "CZ_CZH" || pairCode != "HF_CZH" || pairCode != "ZU_CZH" || pairCode != "HX_CZH")
+                        if (pairCode != "HU" && pairCode != "CZ_CZH" && pairCode != "HF_CZH" && pairCode != "ZU_CZH" && pairCode != "HX_CZH")
                         {
                             //帐号登录
                             FrmCarrierLogin frmLogin = new FrmCarrierLogin();

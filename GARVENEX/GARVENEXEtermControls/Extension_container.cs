@@ -107,8 +107,10 @@ namespace GARVENEX.GARVENEXEtermControls
 
             this.TitlePanel.Visible = false;
 
-            this.MainPanel.Controls.Add(this.TitlePanel);
+            // The fill panel is added first, so Windows Forms docks the title strip before it
+            // and the content starts below the strip.
             this.MainPanel.Controls.Add(this.ContentPanel);
+            this.MainPanel.Controls.Add(this.TitlePanel);
 
             this.Controls.Add(this.MainPanel);
         }

@@ -56,8 +56,8 @@ namespace GARVENEX.CommonObject.Objects
             //去掉结尾的no more output非航班信息（如航班有供应商代码的信息）。
             avInfo = avInfo.TrimEnd(Config.formatEnd);
             avInfo = avInfo.Replace((char)TeminalChar.CharacterReturn, (char)TeminalChar.SpaceShift);
-            // After this line every newline becomes '\r'. The AVH splitter looks for "\n<", so
-            // extension info is only split off when it is present in some other form.
+            // After this line every newline becomes '\r', which is what the AVF page cut (">\r")
+            // and the AVH extension split ("\r<") look for.
             avInfo = avInfo.Replace('\n', '\r');
             AnalyseAvInfo.AnalyseAV(this, avInfo, avBaseCmd);
 

@@ -34,8 +34,9 @@ namespace GARVENEX.CommonObject.Objects
 
         private static void AnalyseAVHF(AVHInfo result, string avInfo, string avBaseCmd)
         {
-            // Everything after the first ">\n" is discarded, so only the text before it is parsed.
-            string[] avInfoSplit = avInfo.Split(new string[]{">\n"},StringSplitOptions.None);
+            // Everything after the first ">\r" is discarded, so only the text before it is parsed
+            // (AVHInfo.SetAvInfo hands the reply on with its newlines made '\r').
+            string[] avInfoSplit = avInfo.Split(new string[]{">\r"},StringSplitOptions.None);
             string flightInfoStr = avInfoSplit[0];
             AnalyseAV( result,  flightInfoStr, "AVH");
         }
@@ -44,11 +45,11 @@ namespace GARVENEX.CommonObject.Objects
         private static void AnalyseAvh(AVHInfo result, string avInfo, string avBaseCmd)
         {
             //是否扩展
-            string[] extendIndoSplit = avInfo.Split(new string[] { "\n<" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] extendIndoSplit = avInfo.Split(new string[] { "\r<" }, StringSplitOptions.RemoveEmptyEntries);
             //扩展无航段信息信息
             if (extendIndoSplit.Length >= 2)
             {
-                // When the reply has a "\n<" section, only the text before it is parsed for
+                // When the reply has a "\r<" section, only the text before it is parsed for
                 // flights and the second part is kept as extension info; later parts are dropped.
                 avInfo = extendIndoSplit[0];
                 result.extendInfo = extendIndoSplit[1];

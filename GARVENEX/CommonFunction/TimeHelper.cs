@@ -15,7 +15,7 @@ namespace GARVENEX.CommonFunction
                 throw new Exception("非法的日期格式：" + date);
 
             DateTime dt = new DateTime();
-            TryParse(date, "00", out dt);
+            TryParse(date, "0000", out dt);
             // Takes the first two letters of the English DayOfWeek name as the weekday prefix,
             // e.g. "TH".
             string week = dt.DayOfWeek.ToString().Substring(0, 2).ToUpper();

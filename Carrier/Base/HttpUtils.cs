@@ -1353,7 +1353,7 @@ namespace Carrier.Base
                 byte[] strConvUTF = strEncoding.GetBytes(str);
                 byte[] strConvUTFbyte = Encoding.Convert(strEncoding, strEncodingUTF, strConvUTF);//将原来编码的字符串置换为目标编码的字符串 
 
-                String strUTF = System.Text.Encoding.GetEncoding("GBK").GetString(strConvUTFbyte);
+                String strUTF = strEncodingUTF.GetString(strConvUTFbyte);
                 return strUTF;
             }
             catch (Exception er)

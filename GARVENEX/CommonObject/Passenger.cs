@@ -226,9 +226,8 @@ namespace GARVENEX.CommonObject
             get
             {
                 bool result = true;
-                // Accepts 13 characters: digit, alphanumeric, 7 digits, alphanumeric, 2 digits,
-                // alphanumeric. A longer ID number fails.
-                string regex = @"^\d[0-9A-Za-z]\d{7}[\d0-9A-Za-z]\d{2}[\d0-9A-Za-z]$";        
+                // Accepts a national ID number: 15 digits, or 17 digits and a digit or X.
+                string regex = @"^(\d{15}|\d{17}[\dXx])$";        
                                 
                 foreach (var item in passengersInfoList)
                 {

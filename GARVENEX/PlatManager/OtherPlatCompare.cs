@@ -54,7 +54,7 @@ namespace GARVENEX.PlatManager
                 bool isNewKey = !OtherPlatManager.successPlatDic.ContainsKey(key);
                 if (isNewKey)
                 {
-                    OtherPlatManager.successPlatDic.Add(key, plat);
+                    OtherPlatManager.successPlatDic.TryAdd(key, plat);
                 }
                 else
                 {
@@ -210,7 +210,8 @@ namespace GARVENEX.PlatManager
                 plat.Logout();
 
                 // Removing the key also ends that account's keep-alive loop at its next check.
-                OtherPlatManager.successPlatDic.Remove(platAccount.PlatCode + "_" + platAccount.UserName);
+                IDzPlat removed;
+                OtherPlatManager.successPlatDic.TryRemove(platAccount.PlatCode + "_" + platAccount.UserName, out removed);
 
                 // If dicPlat has no entry for this PlatCode, the indexer throws
                 // KeyNotFoundException, which goes to the general catch and is logged.

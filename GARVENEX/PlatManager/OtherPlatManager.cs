@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
@@ -21,7 +22,7 @@ namespace GARVENEX.PlatManager
         /// <summary>
         /// 当前已经登陆状态的平台  账号
         /// </summary>
-        public static Dictionary<string, IDzPlat> successPlatDic = new Dictionary<string, IDzPlat>();
+        public static ConcurrentDictionary<string, IDzPlat> successPlatDic = new ConcurrentDictionary<string, IDzPlat>();
 
         /// <summary>
         /// Returns the logged-in instance for the account if there is one, otherwise gets one from
@@ -36,11 +37,12 @@ namespace GARVENEX.PlatManager
 
             string key = account.PlatCode + "_" + account.UserName;
 
-            // This lookup runs outside the lock, while login, logout and the keep-alive threads
-            // modify successPlatDic.
-            if (successPlatDic.ContainsKey(key))
+            // successPlatDic is safe to read while login, logout and the keep-alive threads
+            // change it; one TryGetValue finds the instance or not.
+            IDzPlat loggedIn;
+            if (successPlatDic.TryGetValue(key, out loggedIn))
             {
-                return successPlatDic[key];
+                return loggedIn;
             }
 
             lock (dicPlat)
@@ -109,7 +111,8 @@ namespace GARVENEX.PlatManager
                     {
                         // A platform error ends the session: removing the key makes this loop
                         // exit, and later lookups no longer return this instance.
-                        successPlatDic.Remove(k);
+                        IDzPlat removed;
+                        successPlatDic.TryRemove(k, out removed);
                         Logger.Error(Resources.PlatOrderService_KeepLoginThread_平台保持登录出现错误 + pe.ToString());
                         Thread.Sleep(1000);
                     }

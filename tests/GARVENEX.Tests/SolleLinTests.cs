@@ -620,6 +620,20 @@ namespace GARVENEX.Tests
             string page = Find<System.Windows.Forms.Label>(System.Windows.Forms.Application.OpenForms.OfType<GARVENEX.AirLineB2B.Controls.FrmOrders>().Last()).Single().Text;
             Assert.Contains("地址：http://easternmiles.ceair.com/order/air-order!queryOrderDetails.shtml?orderNo=" + or.b2corderno, page);
             Assert.Matches(@"Cookie：.*sid=s\d", page);
+            // with more than a page of orders, 下一页 queries page 2, and a new search starts at page 1 again
+            for (int i = 0; i < 10; i++)
+                BookMU(mu, "SHA", "SZX", "赵六" + i, "110101197001011234");
+            foreach (string button in new[] { "btnSearch", "btnNext", "btnSearch" })
+            {
+                Assert.True(Field<System.Windows.Forms.Button>(frm, button).Enabled);
+                Call(frm, button + "_Click", Field<System.Windows.Forms.Button>(frm, button));
+                for (int i = 0; i < 300 && !Field<System.Windows.Forms.Button>(frm, "btnSearch").Enabled; i++)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.EndsWith(button == "btnNext" ? "当前第 2页" : "当前第 1页", Field<System.Windows.Forms.Label>(frm, "labelPage").Text);
+            }
         }
 
         // W11: 订单管理's flight, route and date columns show the order's

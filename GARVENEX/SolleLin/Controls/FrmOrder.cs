@@ -120,6 +120,8 @@ namespace GARVENEX.SolleLin.Controls
             // SelectedValue is null when the combo box has no bound list, and the ToString call
             // would then throw on the UI thread.
             string state = StateComboBox1One.SelectedValue.ToString();
+            // A new search starts again at page 1; only the paging buttons keep the page number.
+            if (sender != btnPrev && sender != btnNext) page = 1;
             string no = tbOrder.Text.Trim();
             string tktno = txttktno.Text.Trim();
             string from = startDateTimePicker1.Value.ToString("yyyy-MM-dd");
@@ -236,14 +238,15 @@ namespace GARVENEX.SolleLin.Controls
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnPrev_Click(object sender, EventArgs e)
         {
-            // Changing page does not run a query by itself. The new page number only takes effect
-            // on the next search.
+            // Changing page runs the query again for the new page with the current criteria.
             this.page--;
+            btnSearch_Click(sender, e);
         }
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void btnNext_Click(object sender, EventArgs e)
         {
             this.page++;
+            btnSearch_Click(sender, e);
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

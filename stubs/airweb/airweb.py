@@ -459,7 +459,8 @@ def b2c(hd, carrier, path):
                 '<PricedItineraries>%s</PricedItineraries></OTA_AirLowFareSearchRS></soap:Body></soap:Envelope>'
                 % (f["dep"], cname(f["dep"])[0], cname(f["dep"])[1], f["arr"], cname(f["arr"])[0], cname(f["arr"])[1], its))
     if path == "/b2c/processOrder.do" and carrier == "CZ":
-        arg = dict(re.findall(r"CZArg\.(\w+)='([^']*)';", f.get("czArg", "")))
+        # the name='value'; pairs are read up to the first text that is not one
+        arg = dict(re.findall(r"CZArg\.(\w+)='([^']*)';", re.match(r"(CZArg\.\w+='[^']*';)*", f.get("czArg", "")).group(0)))
         if not arg.get("flightnumber") or not arg.get("cabincode"):
             return (200, "text/plain", "ERROR:请选择航班舱位")
         no = "CZ%d" % (880001 + len(ORDERS))

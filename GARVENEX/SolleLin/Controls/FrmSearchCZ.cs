@@ -152,7 +152,9 @@ namespace GARVENEX.SolleLin.Controls
         void bWorker_DoWork(object sender, DoWorkEventArgs e)
         {
             // This runs on the worker thread and only stores the raw response in the field s. All
-            // parsing and control changes wait for RunWorkerCompleted on the UI thread.
+            // parsing and control changes wait for RunWorkerCompleted on the UI thread. A call that
+            // throws leaves s null, so an earlier response is not shown again.
+            s = null;
             s = (GARVENEX.CommonObject.InfoCache.Cache.cz).AirSearchFlight(this.hidDep,this.hidArr, this.date, "A", "");
         }
 
@@ -500,8 +502,8 @@ namespace GARVENEX.SolleLin.Controls
                 // they cannot break the name='value'; pairs.
                 builder.Append("CZArg.xcly_res_v2_PricerQuery='" + System.Web.HttpUtility.UrlEncode(STR_xcly_res_v2_PricerQuery) + "';");
                 builder.Append("CZArg.cabinclosedhour='" + STR_cabinCloseHour + "';");
-                builder.Append(STR_depAirport);
-                builder.Append(STR_arriAirport);
+                builder.Append("CZArg.depairport='" + (STR_depAirport) + "';");
+                builder.Append("CZArg.arriairport='" + (STR_arriAirport) + "';");
                 builder.Append("CZArg.orgcity='" + System.Web.HttpUtility.UrlEncode(STR_depCity) + "';");
                 builder.Append("CZArg.dstcity='" + System.Web.HttpUtility.UrlEncode(STR_arriCity) + "';");
                 builder.Append("CZArg.deaDate='" + (STR_deaDate) + "';");
@@ -526,7 +528,7 @@ namespace GARVENEX.SolleLin.Controls
                 builder.Append("CZArg.adultPrice1='" + (tPrice) + "';");
                 builder.Append("CZArg.yindaoziyuan9='" + (STR_comment) + "';");
                 builder.Append("CZArg.cabinclass='" + (STR_cabinClassName) + "';");
-                builder.Append(STR_cabinCodeNo);
+                builder.Append("CZArg.cabincodeno='" + (STR_cabinCodeNo) + "';");
                 builder.Append("CZArg.searchXML='" + (STR_searchXML) + "';");
                 builder.Append("CZArg.flightnumber='" + (STR_orderflightNo) + "';");
                 builder.Append("CZArg.meal='" + (STR_meal) + "';");

@@ -944,10 +944,11 @@ namespace GARVENEX.AirLineB2B.Controls
             Regex reg;
             string payprice;
             // For 3U the amount is read from the order page HTML. The page must have the ticket
-            // marker before the "待支付</td>" cell; otherwise the order counts as not found.
+            // marker before the "待支付</td>" cell; otherwise the order counts as not found. A
+            // session dropped by a carrier change gives no page, as a lapsed login does.
             if (currentCarrierUser.carrier == "3U")
             {
-                html = icurrentCarrier.AirOrderHtml(book_no, "", postdata);
+                html = icurrentCarrier == null ? null : icurrentCarrier.AirOrderHtml(book_no, "", postdata);
                 if (string.IsNullOrEmpty(html))
                 {
                     MyMessageBox.Show("支付的时候，订单号查询不到,或登录失效请重新登录");
@@ -1337,9 +1338,9 @@ namespace GARVENEX.AirLineB2B.Controls
                     string[] kv = s.Split(new char[] { '=' }, 2);
                     InternetSetCookie(URL, kv[0], (kv.Length > 1 ? kv[1] : "") + ";expires=" + expires);
                 }
-                // Navigates with the carrier's POST bytes and header string, so the site opens
-                // already logged in.
-                wb.Navigate(URL, "", bt, POST);
+                // Navigates with the carrier's POST bytes and header string, so the site opens in
+                // a browser window of its own, already logged in.
+                wb.Navigate(URL, "_blank", bt, POST);
             }
         }
 

@@ -1538,8 +1538,8 @@ namespace GARVENEX.AirLineB2B.Controls
                     new FrmOrders { strurl = OrderpostURL, data = PostDataBytes, strCookies = OrderpostData, strAddree = strStatic }.Show();
                     return;
                 }
-                // The WebBrowser is created without a parent. Only the navigation side effect is
-                // used; the last one is kept and released on the next click or at disposal.
+                // The WebBrowser is created without a parent and opens the page in a browser window
+                // of its own; the last one is kept and released on the next click or at disposal.
                 if (openWebBrowser != null)
                 {
                     openWebBrowser.Dispose();
@@ -1578,7 +1578,7 @@ namespace GARVENEX.AirLineB2B.Controls
                 }
                 // strStatic is passed as the extra HTTP headers string. A non-null PostDataBytes
                 // makes this navigation a POST.
-                webBrowser.Navigate(OrderpostURL, "_self", PostDataBytes, strStatic);
+                webBrowser.Navigate(OrderpostURL, "_blank", PostDataBytes, strStatic);
             }
         }
 

@@ -1243,8 +1243,8 @@ namespace GARVENEX.GARVENEXEtermControls
             {
 
                 // Works on a scratch copy: the span from the caret line's first character to the
-                // next line's first character is replaced, and the result is assigned back in one
-                // step with the caret index restored.
+                // next line's first character is replaced by spaces, keeping its line break, and the
+                // result is assigned back in one step with the caret index restored.
                 TextBox TB = new TextBox();
                 TB.Text = (sender as TextBoxBase).Text;
                 Point position;
@@ -1256,7 +1256,7 @@ namespace GARVENEX.GARVENEXEtermControls
                 StringBuilder emptyChars = new StringBuilder();
                 for (int i = 0; i < promtPositionEnd - promtPositionStart; i++)
                 {
-                    emptyChars.Append("");
+                    emptyChars.Append(TB.SelectedText[i] == '\r' || TB.SelectedText[i] == '\n' ? TB.SelectedText[i] : ' ');
                 }
                 TB.SelectedText = (emptyChars.ToString());//替换从开始到结束的所有值
                 (sender as TextBoxBase).Text = TB.Text;//赋值替换后的文本          

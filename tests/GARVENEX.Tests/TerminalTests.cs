@@ -468,6 +468,19 @@ namespace GARVENEX.Tests
                     Type(box, "", System.Windows.Forms.Keys.Up);
                     Type(box, "", System.Windows.Forms.Keys.F12);
                     Assert.True(Pump(() => s.Logged("command: DA" + Environment.NewLine + "command: DA")), box.Text);
+                    // 清除光标行, once bound to a key, blanks the caret's line and keeps its break, so no line below moves up
+                    var saved = GARVENEX.GARVENEXEtermControls.KeyConfig.keys["清除光标行"];
+                    GARVENEX.GARVENEXEtermControls.KeyConfig.keys["清除光标行"] = new GARVENEX.GARVENEXEtermControls.KeyConfig.keyConfigEntity("", new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.F11));
+                    try
+                    {
+                        box.Text = "◢DA" + Environment.NewLine + "◢" + Environment.NewLine;
+                        box.Select(1, 0);
+                        Type(box, "", System.Windows.Forms.Keys.F11);
+                        Assert.Equal(3, box.Lines.Length);
+                        Assert.Equal("   ", box.Lines[0]);
+                        Assert.Equal(4 + 2 * Environment.NewLine.Length, box.TextLength);
+                    }
+                    finally { GARVENEX.GARVENEXEtermControls.KeyConfig.keys["清除光标行"] = saved; }
                 }
                 finally { CommandProcessor.DisConnect(); }
             }

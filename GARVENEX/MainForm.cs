@@ -1618,7 +1618,7 @@ namespace GARVENEX
                     update.installUpdateRestart(resultItems[3], resultItems[4], "cmd /c start " + Application.StartupPath + @"\UpdateArchive",
                        tempFileCompare, allPath,
                         "version", filePath, resultItems[1]);
-                    this.Close();
+                    this.Invoke(new MethodInvoker(this.Close));
                 }
             }
             catch { }

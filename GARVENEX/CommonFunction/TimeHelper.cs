@@ -233,10 +233,10 @@ namespace GARVENEX.CommonFunction
 
         public static bool TryParse(DateTime dt, out string date, out string time)
         {
-            // Neither day nor time is zero-padded, so 9:05 becomes "95" for the time.
+            // The day is not zero-padded; the time is four digits, so 9:05 becomes "0905".
             date = dt.Day.ToString() + GetMonthEn(dt.Month.ToString()) + dt.Year.ToString().Substring(2, 2);
 
-            time = dt.Hour.ToString() + dt.Minute.ToString();
+            time = dt.Hour.ToString("00") + dt.Minute.ToString("00");
 
             return true;
         }
